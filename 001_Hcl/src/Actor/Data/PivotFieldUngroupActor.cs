@@ -1,0 +1,11 @@
+using TalretecParameterSetModule;
+
+namespace Hcl.Actor.Data
+{
+    /// <summary>
+    /// All behaviour comes from HclParamActor.
+    /// </summary>
+    internal class PivotFieldUngroupActor : HclParamActor
+    {
+    }
+}

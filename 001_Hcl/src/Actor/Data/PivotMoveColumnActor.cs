@@ -1,0 +1,48 @@
+using HclAppModule;
+using TalretecParameterSetModule;
+
+using Talretec.Controls;
+using Talretec.Controls.Views;
+using Hcl.Dialog;
+
+namespace Hcl.Actor.Data
+{
+    internal class PivotMoveColumnActor : HclParamActor
+    {
+        #region Overrides
+        /// <summary>
+        /// Returning 1 lets the execute step run with the set left unchanged.
+        /// </summary>
+        protected override int OnModify(TalretecParameterSet set)
+        {
+            return 1;
+        }
+
+
+        protected override bool OnExecute(TalretecParameterSet set)
+        {
+            CHclPivotLayoutMgrProxy layoutMgr = DocProxy.GetPivotLayoutManager();
+            CHclPivotObjProxy pivotObj = layoutMgr.GetSelectedPivotObj();
+            if (pivotObj != null)
+            {
+                int nSrcPos = -1;
+                int nSrcId = -1;
+                int nDstPos = -1;
+                int nDstId = -1;
+
+                layoutMgr.GetCurrentItemInfo(ref nDstPos, ref nDstId, ref nSrcPos, ref nSrcId);
+
+                layoutMgr.Start((uint)TdChanges.TD_PIVOT_FIELD_FIELD);
+                layoutMgr.SetSrcPivotField(nSrcPos, nSrcId, -1, nDstPos);
+                // The same move as the other area commands, with the column area as destination.
+                layoutMgr.SetDstPivotField(-1, (int)TD_AREA.TD_COL, -1);
+                layoutMgr.End(pivotObj.GetPivotFieldList().IsDelayedUpdateMode() == false);
+            }
+
+            HclDlgApp.UpdaterManager.Update((uint)UIComponents.kDocument, FrameWindow.UpdatePriority.Max);
+
+            return true;
+        }
+        #endregion Overrides
+    }
+}

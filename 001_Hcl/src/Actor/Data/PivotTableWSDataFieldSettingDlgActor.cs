@@ -1,0 +1,80 @@
+using HclAppModule;
+using TalretecParameterSetModule;
+
+using Talretec.Controls.Views;
+using Talretec.Controls.Dialogs;
+using Talretec.Controls.Widgets;
+using Talretec.Office.Dlg;
+
+using Hcl.Actor.Data;
+using Hcl.Dialog;
+
+namespace Hcl.Actor.Data
+{
+    /// <summary>
+    /// PivotTableWSDataFieldSetting Dialog 계약
+    /// </summary>
+    internal class PivotTableWSDataFieldSettingDlgActor : PivotDataFieldSettingDlgActor
+    {
+        #region Override
+
+        /// <summary>
+        /// Both indexes are set through SetSelectedFIeld before Run. The defaults depend on them.
+        /// </summary>
+        public int m_field;
+        public int m_dataIdx;
+
+        protected override bool OnGetDefault(TalretecParameterSet set)
+        {
+            CHclPivotLayoutMgrProxy pivotlayoutMgr = DocProxy.GetPivotLayoutManager();
+            CHclPivotObjProxy pivotobj = pivotlayoutMgr.GetSelectedPivotObj();
+
+            if (pivotobj == null) return false;
+
+            string sName = null;
+            string sSummaryOpt = null;
+            int nSummaryIdx = 0;
+            int formatIdx = 0;
+            bool bNoCalc = false;
+            // m_dataIdx picks the data field, while m_field is stored as the summary data index.
+            if (!pivotobj.GetDataFieldInfo(m_dataIdx, ref sName, ref sSummaryOpt, ref nSummaryIdx, ref formatIdx, ref bNoCalc))
+                return false;
+
+            // Field type 0 marks a data field. The other field dialog uses 1.
+            if (sName != null && sSummaryOpt != null)
+            {                
+                // The name and summary items are written only when the engine returns both
+                // strings. The number format, field index, sheet and object id are written either
+                // way.
+                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, TalretecParameterType.Int, 0);
+                set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, sSummaryOpt);
+                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, TalretecParameterType.Int, nSummaryIdx);
+                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_DATA_IDX, TalretecParameterType.Int, m_field);
+                set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, sName);
+            }
+            
+            string sNumFmt = "";
+            // The data field's format index is turned into its format string here, so the number
+            // format dialog can start from it.
+            DocProxy.GetValueFormat(formatIdx, ref sNumFmt);
+            set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT, sNumFmt);
+
+            set.SetUInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_FIELDINDEX, TalretecParameterType.UnsignedInt, m_dataIdx);
+
+            int sheetId = DocProxy.GetActiveSheet();
+            set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_SHEETID, TalretecParameterType.Int, sheetId);
+            set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_ID, TalretecParameterType.Int, pivotobj.GetPivotObjID());
+
+            return true;
+        }
+
+        #endregion Override
+
+        public void SetSelectedFIeld(int field, int dataIdx)
+        {
+            m_field = field; m_dataIdx = dataIdx;
+
+            return;
+        }
+    }
+}

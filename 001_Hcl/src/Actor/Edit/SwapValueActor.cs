@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows;
+using Hcl.Dialog;
+using Talretec.Controls.Model;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+
+namespace Hcl.Actor.Edit
+{
+    [Guid("860c8639-367f-4069-95be-7eb79588361d")]
+    class SwapValueActor : HclParamActor
+    {
+        protected override bool OnInit(HclCommand command)
+        {
+            string str = command.Engine.StringManager.GetFormatString("IDS_Swap", ContainerType.Application);
+            if (string.IsNullOrEmpty(str) == false)
+            {
+                // An empty or missing "IDS_Swap" string keeps the default undo label; base
+                // initialisation still runs last either way.
+                command.UndoRedo = str;
+            }
+            return base.OnInit(command);
+        }
+    }
+}

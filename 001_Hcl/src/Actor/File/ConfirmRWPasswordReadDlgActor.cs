@@ -1,0 +1,34 @@
+using System.Text;
+using TalretecParameterSetModule;
+
+namespace Hcl.Actor.File
+{
+    class ConfirmRWPasswordReadDlgActor : HclDlgActor
+    {
+        protected override Talretec.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
+        {
+            // The engine set id is fixed at 1031 rather than SetId. The write actor uses the same
+            // id.
+            Talretec.Office.Dlg.ParameterSetConverter pCvt = new Talretec.Office.Dlg.ParameterSetConverter(0, 1031);
+         
+            pCvt.Add((int)HclDlgConfirmRWPassword.Item.RW_PASSWORD,
+                    (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_STRING,
+                    16385,
+                    (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_STRING,
+                    false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+
+           return pCvt;
+        }
+
+        /// <summary>
+        /// Read mode: both read-only flags are cleared and MODE_READ is set.
+        /// </summary>
+        protected override void OnUpdateDlgSet(TalretecParameterSet dlgSet)
+        {
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.USE_READONLY, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 0);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.READONLY, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 0);
+            dlgSet.SetString((int)HclDlgConfirmRWPassword.Item.APP_NAME, HclDlgApp.StringManager.GetString("IDS_HCell", false));
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.MODE_READ, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 1);
+        }
+    }
+}

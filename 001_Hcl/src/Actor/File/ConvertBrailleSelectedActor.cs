@@ -1,0 +1,13 @@
+using TalretecParameterSetModule;
+using TalretecSheetLib;
+using Hcl.Foundation.CellAddr;
+
+namespace Hcl.Actor.File
+{
+    /// <summary>
+    /// Runs the action with default parameter handling.
+    /// </summary>
+    class ConvertBrailleSelectedActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,46 @@
+using TalretecParameterKeyModule;
+
+namespace Hcl.Actor.File
+{
+    class InsertKOGLDlgActor : HclDlgActor
+    {
+        protected override Talretec.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
+        {
+            Talretec.Office.Dlg.ParameterSetConverter pCvt = new Talretec.Office.Dlg.ParameterSetConverter(0, SetId);
+
+            // Five items of type 6 are linked. Dialog items 2 and 3 map to 16388 and 16387, which
+            // is not in key order.
+            pCvt.Add(0,
+                6,
+                16385,
+                6,
+                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+
+            pCvt.Add(1,
+                6,
+                16386,
+                6,
+                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+
+            pCvt.Add(2,
+                6,
+                16388,
+                6,
+                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+
+            pCvt.Add(3,
+                6,
+                16387,
+                6,
+                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+
+            pCvt.Add(4,
+                6,
+                16389,
+                6,
+                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+
+            return pCvt;
+        }
+    }
+}

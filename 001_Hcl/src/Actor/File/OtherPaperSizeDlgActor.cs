@@ -1,0 +1,10 @@
+using TalretecParameterSetModule;
+namespace Hcl.Actor.File
+{
+    /// <summary>
+    /// Reuses the page setup actor unchanged for custom paper size.
+    /// </summary>
+    class OtherPaperSizeDlgActor : PageSetupDlgActor
+    {
+    }
+}

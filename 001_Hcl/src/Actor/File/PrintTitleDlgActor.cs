@@ -1,0 +1,12 @@
+using TalretecParameterSetModule;
+using TalretecTableModule;
+
+namespace Hcl.Actor.File
+{
+    /// <summary>
+    /// Reuses the page setup actor unchanged for print titles.
+    /// </summary>
+    class PrintTitleDlgActor : PageSetupDlgActor
+    {
+    }
+}

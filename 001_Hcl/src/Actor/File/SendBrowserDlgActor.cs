@@ -1,0 +1,12 @@
+using TalretecParameterSetModule;
+using Talretec.Controls;
+
+namespace Hcl.Actor.File
+{
+    /// <summary>
+    /// There are no overrides, so all behaviour comes from HclParamActor.
+    /// </summary>
+    class SendBrowserDlgActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 굵게 Bold
+    /// </summary>
+    class BoldActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 보통 CharShapeNormal
+    /// </summary>
+    class CharShapeNormalActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,57 @@
+using TalretecParameterSetModule ;
+using TalretecTableModule ;
+using Talretec.Office.Dlg ;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Column width increase or decrease dialog, which follows the same rules as
+    /// RowHeightIncDecDlgActor.
+    /// </summary>
+    class ColWidthIncDecDlgActor : HclDlgActor
+    {
+        protected override IParameterSetConverter OnCreateParameterSetConverter()
+        {
+            ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
+            convert.Add(0, 9, TalretecParameterSetModule.PINCORDEC.INC_OR_DEC,
+                9, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+            convert.Add(1, 11, TalretecParameterSetModule.PINCORDEC.INCREMENT_VALUE,
+                11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+            convert.Add(2, 11, TalretecParameterSetModule.PINCORDEC.DECREMENT_VALUE,
+                11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+            return convert;
+        }
+
+        /// <summary>
+        /// Both amount fields are reset to 0 each time the dialog opens.
+        /// </summary>
+        protected override void OnUpdateDlgSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+        {
+            dlgSet.SetDouble(1, 11, 0.0d);
+            dlgSet.SetDouble(2, 11, 0.0d);
+        }
+
+        /// <summary>
+        /// The direction is inverted for the engine, and only the chosen direction's amount is sent
+        /// as a current-culture string.
+        /// </summary>
+        protected override void OnUpdateEngineSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+        {
+            double LEINCSIZE = engineSet.GetDouble(TalretecParameterSetModule.PINCORDEC.INCREMENT_VALUE);
+            double LEDECSIZE = engineSet.GetDouble(TalretecParameterSetModule.PINCORDEC.DECREMENT_VALUE);
+            int nIncDec = engineSet.GetInt(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC);
+
+            // 엔진쪽은 0과 1이 바뀌어 있대서 정정함.
+            if (nIncDec == (int)PINCORDEC.INC_DEC.INC)
+            {
+                engineSet.SetInt(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC, 9, (int)PINCORDEC.INC_DEC.DEC);
+                engineSet.SetString(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC_VALUE, LEINCSIZE.ToString());
+            }
+            else
+            {
+                engineSet.SetInt(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC, 9, (int)PINCORDEC.INC_DEC.INC);
+                engineSet.SetString(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC_VALUE, LEDECSIZE.ToString());
+            }
+        }
+    }
+}

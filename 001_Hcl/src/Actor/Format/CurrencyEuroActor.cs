@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 유로 CurrencyEuro
+    /// </summary>
+    class CurrencyEuroActor : HclParamActor
+    {
+    }
+}

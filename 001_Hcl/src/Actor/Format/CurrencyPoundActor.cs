@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 파운드 CurrencyPound
+    /// </summary>
+    class CurrencyPoundActor : HclParamActor
+    {
+    }
+}

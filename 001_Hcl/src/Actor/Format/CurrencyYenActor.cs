@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 엔 CurrencyYen
+    /// </summary>
+    class CurrencyYenActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 기울임 Italic
+    /// </summary>
+    class ItalicActor : HclParamActor
+    {
+    }
+}

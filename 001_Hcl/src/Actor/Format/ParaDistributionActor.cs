@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 배분 정렬 ParaDistribution
+    /// </summary>
+    class ParaDistributionActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 왼쪽 정렬 ParaLeft
+    /// </summary>
+    class ParaLeftActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using TalretecParameterSetModule ;
+using TalretecTableModule ;
+using Talretec.Office.Dlg ;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Sheet rename dialog. The new name is passed through as a string, type 1, in both directions.
+    /// </summary>
+    class RenameSheetDlgActor : HclDlgActor
+    {
+        protected override IParameterSetConverter OnCreateParameterSetConverter()
+        {
+            ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
+            convert.Add(0, 1, TalretecParameterSetModule.PSTRING.VALUE,
+                1, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+            return convert;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using TalretecParameterSetModule ;
+using TalretecTableModule ;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Runs the action with default parameter handling.
+    /// </summary>
+    class RowHeightDecActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using TalretecParameterSetModule ;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Runs the action with default parameter handling.
+    /// </summary>
+    class RowHeightIncActor : HclParamActor
+    {
+    }
+}

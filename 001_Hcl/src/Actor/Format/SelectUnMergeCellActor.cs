@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 합친 셀 나누기 SelectUnMergeCell
+    /// </summary>
+    class SelectUnMergeCellActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 취소선 StrikeOut
+    /// </summary>
+    class StrikeOutActor : HclParamActor
+    {
+    }
+}

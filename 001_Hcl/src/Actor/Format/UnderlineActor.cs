@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 밑줄 Underline
+    /// </summary>
+    class UnderlineActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// 줄바꿈 WordWrap
+    /// </summary>
+    class WordWrapActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,119 @@
+using System.Text;
+
+using Talretec.Dialog;
+using Talretec.Controls;
+using Talretec.Controls.Widgets;
+using Talretec.Controls.Views;
+using Talretec.Office.Dlg;
+using HclAppModule;
+using TalretecParameterSetModule;
+using HclResModule;
+
+namespace Hcl.Actor.Insert
+{
+    class DateTimeStringActor : HclParamActor
+    {
+    }
+
+    partial class DateTimeFormatDlgActor : HclDlgActor
+    {
+        #region dispose override
+
+        bool disposed = false;
+
+        /// <summary>
+        /// Same guard as in the other actors: handlers are unregistered only once, before base
+        /// disposal.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposed)
+                return;
+
+            if (disposing)
+            {
+                UnregisterEvent();
+            }
+
+            base.Dispose(disposing);
+
+            disposed = true;
+        }
+
+        #endregion
+        protected override IParameterSetConverter OnCreateParameterSetConverter()
+        {
+            return new DateTimeFormatDlgParameterSetConverter(this.DocProxy, 0, SetId);
+        }
+
+        /// <summary>
+        /// Custom converter: only the format string goes to the dialog, and the engine gets the
+        /// format that the two chosen indices select.
+        /// </summary>
+        private class DateTimeFormatDlgParameterSetConverter : Talretec.Office.Dlg.IParameterSetConverter
+        {
+            int dlgSetId;
+            int engineSetId;
+
+            HclAppModule.HclDocProxy docProxy;
+
+            public DateTimeFormatDlgParameterSetConverter(HclAppModule.HclDocProxy docProxy, int dlgSetId, int engineSetId)
+            {
+                this.docProxy = docProxy;
+                this.dlgSetId = dlgSetId;
+                this.engineSetId = engineSetId;
+            }
+
+            ~DateTimeFormatDlgParameterSetConverter()
+            {
+                this.docProxy = null;
+            }
+
+            #region IParameterSetConverter Members
+
+            public TalretecParameterSetModule.TalretecParameterSet ToDlgSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+            {
+                TalretecParameterSetModule.TalretecParameterSet dlgSet = new TalretecParameterSetModule.TalretecParameterSet(dlgSetId);
+            
+                // Dialog item 2 is set only when the engine has 0x4002, so a missing item leaves
+                // it unset.
+                if (engineSet.ItemExist(0x4002))
+                {
+                    dlgSet.SetString(2, engineSet.GetString(0x4002));                
+                }
+
+                return dlgSet;
+            }
+
+            public TalretecParameterSetModule.TalretecParameterSet ToEngineSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+            {
+                TalretecParameterSetModule.TalretecParameterSet engineSet = new TalretecParameterSetModule.TalretecParameterSet(engineSetId);
+                // Dialog items 0 and 1 are read as unsigned indices into the proxy's simple date
+                // list.
+                string strOutput = docProxy.GetSimpleDateList(dlgSet.GetUInt(0), dlgSet.GetUInt(1));
+                // An empty result leaves the engine set empty, so no format is applied.
+                if (strOutput != "")
+                {
+                    engineSet.SetString(0x4002, strOutput);
+                    engineSet.SetUInt(0x4003, 8, 0);
+                }
+                return engineSet;
+            }
+            #endregion
+        }
+
+
+    }
+
+
+
+    class InsertShortcutDateActor : HclParamActor
+    {
+    }
+
+    class InsertShortcutTimeActor : HclParamActor
+    {
+    }
+
+
+}

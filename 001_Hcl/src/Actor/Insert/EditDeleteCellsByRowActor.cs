@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Insert
+{
+    /// <summary>
+    /// 행 삭제하기 EditDeleteCellsByRow
+    /// </summary>
+    class EditDeleteCellsByRowActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.Insert
+{
+    /// <summary>
+    /// 행 삽입 InsertRow
+    /// </summary>
+    class InsertRowActor : HclParamActor
+    {
+    }
+}

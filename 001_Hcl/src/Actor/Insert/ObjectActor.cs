@@ -1,0 +1,21 @@
+using Talretec.Office.Dlg;
+using HclAppModule;
+using TalretecParameterSetModule;
+
+namespace Hcl.Actor.Insert
+{
+    /// <summary>
+    /// Actors with no overrides use HclParamActor's default behavior.
+    /// </summary>
+    class ObjectInsertTextActor : HclParamActor
+    {
+    }
+
+    class ObjectDeleteTextActor : HclParamActor
+    {
+    }
+
+    class CameraActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using HclAppModule;
+using Hcl;
+using Hcl.Dialog;
+using Hcl.MessageHandle;
+using Talretec.Controls;
+using Talretec.Office.Audio;
+using Talretec.Office.Dlg;
+using TalretecDrawModule;
+using HclEngineWrapper;
+using TalretecOfficeModule;
+using TalretecOfficeViewModule;
+using TalretecParameterSetModule;
+using Talretec.Foundation.UI;
+using Hcl.FileDialog;
+using System.Windows.Forms;
+using HclBaseModule;
+
+namespace Hcl.Actor.Insert
+{
+	/// <summary>
+	/// Has no overrides. The command runs entirely through the default HclParamActor behaviour.
+	/// </summary>
+	class RomanPersonNameActor : HclParamActor
+	{
+	}
+}

@@ -1,0 +1,59 @@
+using Hcf;
+using Talretec.Controls.Views;
+using Talretec.Office.Dlg;
+using TalretecParameterSetModule;
+
+using Hcl.Actor;
+using Hcl.Sdk;
+using Hcl.Define;
+using Hcl.Action;
+using Hcl.Dialog;
+using Hcl.Command;
+using Hcl.Engine;
+using Hcl.Utility;
+
+namespace Hcl.Actor.Tool
+{
+    internal class DicDlgActor : HclDlgActor
+    {
+        /// <summary>
+        /// Returns success without showing any dialog.
+        /// </summary>
+        protected override int OnPopup(TalretecParameterSet engineSet)
+        {
+            return (int)Hcf.TalretecRet.S_OK;
+        }
+    }
+
+    internal class HanjaDictionaryDlgActor : HclDlgActor
+    {
+        /// <summary>
+        /// Returns success without showing any dialog.
+        /// </summary>
+        protected override int OnPopup(TalretecParameterSet engineSet)
+        {
+            return (int)Hcf.TalretecRet.S_OK;
+        }
+    }
+
+    internal class ThesaurusDlgActor : HclDlgActor
+    {
+        /// <summary>
+        /// Returns success without showing any dialog.
+        /// </summary>
+        protected override int OnPopup(TalretecParameterSet engineSet)
+        {
+            return (int)Hcf.TalretecRet.S_OK;
+        }
+    }
+
+    // 13.3.3. 문서에서 자료 찾기(알림틀) -
+    // ClipLibFileFinder.cpp 참고
+    internal class FileFinderDlgActor : HclParamActor
+    {
+    }
+
+    class ReplacePrivateBlockActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using Talretec.Controls.Views;
+using TalretecParameterSetModule;
+
+using Hcl.Actor;
+using Hcl.Command;
+using Hcl.Engine;
+using Hcl.Dialog;
+using Hcl.Proxy;
+using Hcl.Define;
+
+namespace Hcl.Actor.Tool
+{
+    /// <summary>
+    /// Uses the base parameter actor as it is.
+    /// </summary>
+    internal class VBAEditorDlgActor : HclParamActor
+    {
+    }
+}
