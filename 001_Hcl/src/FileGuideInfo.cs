@@ -2,7 +2,7 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using Talretec.Controls.Model;
+using Hnc.Controls.Model;
 
 namespace Hcl
 {

@@ -2,6 +2,7 @@ namespace Hcl
 {
 	using HclCmnModule;
 	using HclAppModule;
+	using HclState = Hcl.HclColorProperty.State;
 
 	/// <summary>
 	/// Holds four colour properties set up with defaults, plus pass-through reads and writes of

@@ -9,7 +9,7 @@ namespace Hcl
 	{
 		#region ---- Method
 
-		public HclColorProperty(TalretecParameterSetModule.TalretecParameterSet colorSet)
+		public HclColorProperty(HncParameterSetModule.HncParameterSet colorSet)
 		{
 			this.ColorSet = colorSet;
 			this.StateVal = State.Valid;
@@ -18,7 +18,7 @@ namespace Hcl
 		#endregion
 		#region ---- Properties
 
-		public TalretecParameterSetModule.TalretecParameterSet ColorSet
+		public HncParameterSetModule.HncParameterSet ColorSet
 		{
 			get { return this.colorSet; }
 			// Setting null also sets the state to None, and a non-null value sets it to Valid.
@@ -50,7 +50,7 @@ namespace Hcl
 
 		#region ---- Field
 
-		private TalretecParameterSetModule.TalretecParameterSet colorSet;
+		private HncParameterSetModule.HncParameterSet colorSet;
 		#endregion
 
 		/// <summary>

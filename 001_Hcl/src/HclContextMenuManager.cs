@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Office.Controls.Manager;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Office.Controls.Manager;
 using HclAppModule;
 
 namespace Hcl

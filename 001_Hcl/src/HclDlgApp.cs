@@ -2,12 +2,12 @@ using Hcl.Dialog;
 using Hcl.EApp;
 using Hcl.EDoc;
 using Hcl.Util;
-using Talretec.Frame;
-using Talretec.Frame.Actions;
-using Talretec.Frame.Loader;
-using Talretec.Office.Dlg;
-using Talretec.Office.EApp;
-using Talretec.Office.Loader;
+using Hnc.Frame;
+using Hnc.Frame.Actions;
+using Hnc.Frame.Loader;
+using Hnc.Office.Dlg;
+using Hnc.Office.EApp;
+using Hnc.Office.Loader;
 using HclAppModule;
 using Hcl.UpdateList;
 using Hcl.Define;
@@ -21,7 +21,7 @@ namespace Hcl
     public sealed class HclDlgApp
     {
         private static HclDlgApp s_Instance = null;
-        private Talretec.Frame.FrameEngine frameEngine = null;
+        private Hnc.Frame.FrameEngine frameEngine = null;
 
         public static HclDlgApp Instance
         {
@@ -45,7 +45,7 @@ namespace Hcl
             private set;
         }
 
-        public Talretec.Frame.FrameEngine FrameEngine
+        public Hnc.Frame.FrameEngine FrameEngine
         {
             get
             {
@@ -60,9 +60,9 @@ namespace Hcl
 
                 DlgFactory = new Hcl.Dialog.HclDlgFactory(frameEngine.ControlEngine);
 
-                Talretec.Controls.Manager.EditExt.Instance.Start(
+                Hnc.Controls.Manager.EditExt.Instance.Start(
                     frameEngine.ControlEngine,
-                    new Talretec.Office.Dlg.OfficeEditExtSite(frameEngine.ControlEngine));
+                    new Hnc.Office.Dlg.OfficeEditExtSite(frameEngine.ControlEngine));
             }
         }
 
@@ -104,7 +104,7 @@ namespace Hcl
         /// <summary>
         /// 获取命令管理器。
         /// </summary>
-        public static Talretec.Frame.CommandManager CommandManager
+        public static Hnc.Frame.CommandManager CommandManager
         {
             get
             {
@@ -148,7 +148,7 @@ namespace Hcl
         /// <summary>
         /// 获取控件引擎。
         /// </summary>
-        public static Talretec.Controls.Engine ControlEngine
+        public static Hnc.Controls.Engine ControlEngine
         {
             get
             {
@@ -171,7 +171,7 @@ namespace Hcl
         /// <summary>
         /// 获取上下文菜单管理器.
         /// </summary>
-        public static Talretec.Controls.Manager.ContextMenuManager ContextMenuManager
+        public static Hnc.Controls.Manager.ContextMenuManager ContextMenuManager
         {
             get
             {
@@ -182,7 +182,7 @@ namespace Hcl
         /// <summary>
         /// 获取活动管理器.
         /// </summary>
-        public static Talretec.Controls.Manager.ActorManager ActorManager
+        public static Hnc.Controls.Manager.ActorManager ActorManager
         {
             get
             {
@@ -193,7 +193,7 @@ namespace Hcl
         /// <summary>
         /// 获取刷新管理器.
         /// </summary>
-        public static Talretec.Controls.Manager.UpdaterManager UpdaterManager
+        public static Hnc.Controls.Manager.UpdaterManager UpdaterManager
         {
             get
             {
@@ -204,7 +204,7 @@ namespace Hcl
         /// <summary>
         /// 获取字符串管理器.
         /// </summary>
-        public static Talretec.Controls.Manager.StringManager StringManager
+        public static Hnc.Controls.Manager.StringManager StringManager
         {
             get
             {
@@ -215,7 +215,7 @@ namespace Hcl
         /// <summary>
         /// 获取路径管理器.
         /// </summary>
-        public static Talretec.Controls.Manager.PathManager PathManager
+        public static Hnc.Controls.Manager.PathManager PathManager
         {
             get
             {
@@ -226,7 +226,7 @@ namespace Hcl
         /// <summary>
         /// 获取图片管理器.
         /// </summary>
-        public static Talretec.Controls.Manager.ImageManager ImageManager
+        public static Hnc.Controls.Manager.ImageManager ImageManager
         {
             get
             {
@@ -237,7 +237,7 @@ namespace Hcl
         /// <summary>
         /// 获取皮肤管理器.
         /// </summary>
-        public static Talretec.Controls.Manager.SkinManager SkinManager
+        public static Hnc.Controls.Manager.SkinManager SkinManager
         {
             get
             {
@@ -275,15 +275,15 @@ namespace Hcl
         /// <param name="dlgName">对话框名称</param>
         /// <param name="marker">标记</param>
         /// <returns>返回创建成功的对话框</returns>
-        public static Talretec.Office.Dlg.ParameterSetDlg CreateDlg(string dlgName, HclAppModule.HclMarker marker)
+        public static Hnc.Office.Dlg.ParameterSetDlg CreateDlg(string dlgName, HclAppModule.HclMarker marker)
         {
-            Talretec.Office.Dlg.ParameterSetDlg dlg = null;
+            Hnc.Office.Dlg.ParameterSetDlg dlg = null;
             switch (dlgName)
             {
                 // The spelling dialog is built straight from the frame engine instead of through
                 // DlgFactory.
                 case "SpellingDlg":
-                    dlg = new Talretec.Office.Dlg.SpellingDlg(Instance.FrameEngine);
+                    dlg = new Hnc.Office.Dlg.SpellingDlg(Instance.FrameEngine);
                     break;
                 default:
                     dlg = Instance.DlgFactory.Create(dlgName);

@@ -1,14 +1,14 @@
 using Hcl.EApp;
 using Hcl.EDoc;
 using Hcl.Widgets;
-using Talretec.Frame;
-using Talretec.Frame.Loader;
-using Talretec.Office.Dlg;
-using Talretec.Office.EApp;
-using Talretec.Office.Loader;
+using Hnc.Frame;
+using Hnc.Frame.Loader;
+using Hnc.Office.Dlg;
+using Hnc.Office.EApp;
+using Hnc.Office.Loader;
 using Hcl.Actor;
 using Hcl.UpdateList;
-using Talretec.Controls.Manager;
+using Hnc.Controls.Manager;
 using Hcl.Controls;
 
 namespace Hcl
@@ -16,7 +16,7 @@ namespace Hcl
 	/// <summary>
 	/// HCell对话框应用程序框架引擎。
 	/// </summary>
-	public class HclDlgFrameEngine : Talretec.Frame.FrameEngine
+	public class HclDlgFrameEngine : Hnc.Frame.FrameEngine
 	{
 		#region 开始结束
 		/// <summary>
@@ -41,7 +41,7 @@ namespace Hcl
 		/// 这个方法实际上是一个工厂方法，函数名没能反映实际作用。
 		/// </summary>
 		/// <returns>返回新创建的引擎对象</returns>
-		public override Talretec.Frame.FrameEngine Create()
+		public override Hnc.Frame.FrameEngine Create()
 		{
 			return new HclDlgFrameEngine();
 		}
@@ -64,17 +64,17 @@ namespace Hcl
 			// run first so that UxXmlLoader and ControlEngine exist before anything is registered.
 			base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl);
 			// 加载器注册
-			this.UxXmlLoader.Register(Talretec.Frame.Loader.UxXmlLoader.NodeType.Control, "PickRangePanel", new PickRangePanelLoader(this));
+			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "PickRangePanel", new PickRangePanelLoader(this));
 			// Each loader is keyed by the control node name used in the layout XML, so these names
 			// must match the XML exactly.
-			this.UxXmlLoader.Register(Talretec.Frame.Loader.UxXmlLoader.NodeType.Control, "MarginPreview", new MarginPreviewLoader(this));
-			this.UxXmlLoader.Register(Talretec.Frame.Loader.UxXmlLoader.NodeType.Control, "CellBorderPreview", new CellBorderPreviewLoader(this));
-			this.UxXmlLoader.Register(Talretec.Frame.Loader.UxXmlLoader.NodeType.Control, "HclFontPreview", new HclFontPreviewLoader(this));
-			this.UxXmlLoader.Register(Talretec.Frame.Loader.UxXmlLoader.NodeType.Control, "PatternPreview", new PatternPreviewLoader(this));
+			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "MarginPreview", new MarginPreviewLoader(this));
+			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "CellBorderPreview", new CellBorderPreviewLoader(this));
+			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "HclFontPreview", new HclFontPreviewLoader(this));
+			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "PatternPreview", new PatternPreviewLoader(this));
 			// Registers the factory that builds the filter and pivot menus created in
 			// HclContextMenuFactory.
 			this.ControlEngine.ContextMenuManager.RegisterFactory(new HclContextMenuFactory(this.ControlEngine));
-			Talretec.Office.Controls.LoaderRegister.Register(this);
+			Hnc.Office.Controls.LoaderRegister.Register(this);
 			return true;
 		}
 

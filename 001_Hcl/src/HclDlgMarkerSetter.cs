@@ -1,9 +1,9 @@
 using System;
 using Hcl.Actor;
 using Hcl.Dialog;
-using Talretec.Controls;
-using Talretec.Controls.Manager;
-using Talretec.Controls.Views;
+using Hnc.Controls;
+using Hnc.Controls.Manager;
+using Hnc.Controls.Views;
 using HclAppModule;
 
 namespace Hcl
@@ -30,7 +30,7 @@ namespace Hcl
             }
         }
 
-        void IMarkerSetter.SetMarkerToDlg(Talretec.Controls.Views.Dialog dlg, object marker)
+        void IMarkerSetter.SetMarkerToDlg(Hnc.Controls.Views.Dialog dlg, object marker)
         {
             if (dlg is HclParameterSetDlg)
             {

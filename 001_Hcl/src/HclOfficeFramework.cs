@@ -5,10 +5,10 @@ using System.Windows;
 using System.Windows.Threading;
 using System.Windows.Media.Imaging;
 using System.Drawing;
-using Talretec.Controls;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl
 {
@@ -135,7 +135,7 @@ namespace Hcl
         /// <summary>
         /// Always reports success; the editor's own outcome is not returned.
         /// </summary>
-        public override bool RunMathEditor(TalretecOfficeModule.CMathDataSet managedSet, IntPtr hParent)
+        public override bool RunMathEditor(HncOfficeModule.CMathDataSet managedSet, IntPtr hParent)
         {
             MathEditor.MathEditorApp.Instance.Run(HclDlgApp.PathManager.AppName, this.GetCulture(), managedSet, hParent);
             return true;
@@ -152,7 +152,7 @@ namespace Hcl
             return HclDlgApp.ActorManager.Run(cmd, marker);
         }
 
-        public override bool GetDefault(int actionId, ref TalretecParameterSet engineSet, IntPtr? marker)
+        public override bool GetDefault(int actionId, ref HncParameterSet engineSet, IntPtr? marker)
         {
             var cmd = HclDlgApp.CommandManager.GetCommand(actionId) as HclCommand;
             if (null == cmd)
@@ -177,7 +177,7 @@ namespace Hcl
             return false;
         }
 
-        public override int Modify(int actionId, ref TalretecParameterSet engineSet, IntPtr? marker)
+        public override int Modify(int actionId, ref HncParameterSet engineSet, IntPtr? marker)
         {
             var cmd = HclDlgApp.CommandManager.GetCommand(actionId) as HclCommand;
             if (null == cmd)
@@ -201,7 +201,7 @@ namespace Hcl
             return 0;
         }
 
-        public override bool Execute(int actionId, TalretecParameterSet engineSet, IntPtr? marker)
+        public override bool Execute(int actionId, HncParameterSet engineSet, IntPtr? marker)
         {
             var cmd = HclDlgApp.CommandManager.GetCommand(actionId) as HclCommand;
             if (null == cmd)
@@ -228,7 +228,7 @@ namespace Hcl
 	/// <summary>
 	/// Dialogs specific to this application; any other key falls back to the base factory.
 	/// </summary>
-	protected override ParameterSetDlg OnCreateDlg(string key, TalretecParameterSet engineSet)
+	protected override ParameterSetDlg OnCreateDlg(string key, HncParameterSet engineSet)
 	{
 	    switch (key)
 	    {
@@ -256,7 +256,7 @@ namespace Hcl
             return base.OnGetParameterSetConverter(key);
         }
 
-        protected override void OnUpdateDlgSet(string key, TalretecParameterSet set)
+        protected override void OnUpdateDlgSet(string key, HncParameterSet set)
         {
  	        base.OnUpdateDlgSet(key, set);
         }
@@ -276,7 +276,7 @@ namespace Hcl
         }
     }
 
-    class HclSpaceConfigManager : Talretec.Office.Controls.Manager.TalretecSpaceConfigManager
+    class HclSpaceConfigManager : Hnc.Office.Controls.Manager.HncSpaceConfigManager
     {
         /// <summary>
         /// Applying and restoring local configs both reload the engine state; saving and backing up

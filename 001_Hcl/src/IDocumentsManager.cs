@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.ExtendPane;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.ExtendPane;
 
 namespace Hcl
 {

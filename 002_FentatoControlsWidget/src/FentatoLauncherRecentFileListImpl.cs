@@ -4,19 +4,19 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 using System.Windows.Controls.Primitives;
-using Talretec.Controls.Manager;
-using Fentato.Controls.ViewModel;
-using Talretec.Controls.Native;
+using Hnc.Controls.Manager;
+using Hnc.Controls.ViewModel;
+using Hnc.Controls.Native;
 using System.Windows.Input;
 using System.Windows.Media;
-using Image = Talretec.Controls.Image;
+using Image = Hnc.Controls.Image;
 
-namespace Fentato.Controls.Widget
+namespace Hnc.Controls.Widget
 {
-    public sealed class FentatoLauncherRecentFileListImpl : ListBox, IDisposable, IEventLocker
+    public sealed class HncLauncherRecentFileListImpl : ListBox, IDisposable, IEventLocker
     {
         #region Fields
 
@@ -112,7 +112,7 @@ namespace Fentato.Controls.Widget
         /// PanelTemplateType를 참조한다.
         /// </summary>
         public static readonly DependencyProperty PanelTemplateTypeProperty =
-                            DependencyProperty.Register("PanelTemplateType", typeof(bool), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(false));
+                            DependencyProperty.Register("PanelTemplateType", typeof(bool), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(false));
         #endregion Bool
 
         #region Image
@@ -145,7 +145,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty NetfficeImageProperty =
-             DependencyProperty.Register("NetfficeImage", typeof(Image), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+             DependencyProperty.Register("NetfficeImage", typeof(Image), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
 
         //--------------------------------------------------------------------------------------
         public Image FixedUncheckedImage
@@ -174,7 +174,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty FixedUncheckedImageProperty =
-            DependencyProperty.Register("FixedUncheckedImage", typeof(Image), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+            DependencyProperty.Register("FixedUncheckedImage", typeof(Image), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
 
         //--------------------------------------------------------------------------------------
         public Image FixedCheckedImage
@@ -203,7 +203,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty FixedCheckedImageProperty =
-            DependencyProperty.Register("FixedCheckedImage", typeof(Image), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+            DependencyProperty.Register("FixedCheckedImage", typeof(Image), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
 
         //--------------------------------------------------------------------------------------
         public Image FixedUncheckedHoverImage
@@ -232,7 +232,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty FixedUncheckedHoverImageProperty =
-            DependencyProperty.Register("FixedUncheckedHoverImage", typeof(Image), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+            DependencyProperty.Register("FixedUncheckedHoverImage", typeof(Image), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
 
         //--------------------------------------------------------------------------------------
         public Image FixedCheckedHoverImage
@@ -261,7 +261,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty FixedCheckedHoverImageProperty =
-            DependencyProperty.Register("FixedCheckedHoverImage", typeof(Image), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+            DependencyProperty.Register("FixedCheckedHoverImage", typeof(Image), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
 
         //--------------------------------------------------------------------------------------
         public Image SelectCheckedImage
@@ -294,7 +294,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty SelectCheckedImageProperty =
-            DependencyProperty.Register("SelectCheckedImage", typeof(Image), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+            DependencyProperty.Register("SelectCheckedImage", typeof(Image), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
 
         //--------------------------------------------------------------------------------------
 
@@ -313,7 +313,7 @@ namespace Fentato.Controls.Widget
 
         public static readonly DependencyProperty SelectCheckedImageWidthProperty =
             DependencyProperty.Register("SelectCheckedImageWidth", typeof(double),
-            typeof(FentatoLauncherRecentFileData), new PropertyMetadata(0d));
+            typeof(HncLauncherRecentFileData), new PropertyMetadata(0d));
 
 
         //--------------------------------------------------------------------------------------
@@ -332,7 +332,7 @@ namespace Fentato.Controls.Widget
 
         public static readonly DependencyProperty SelectCheckedImageHeightProperty =
             DependencyProperty.Register("SelectCheckedImageHeight", typeof(double),
-            typeof(FentatoLauncherRecentFileData), new PropertyMetadata(0d));
+            typeof(HncLauncherRecentFileData), new PropertyMetadata(0d));
 
         //--------------------------------------------------------------------------------------
         public Image NoListItemImage
@@ -365,7 +365,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty NoListItemImageProperty =
-            DependencyProperty.Register("NoListItemImage", typeof(Image), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+            DependencyProperty.Register("NoListItemImage", typeof(Image), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
 
         //--------------------------------------------------------------------------------------
 
@@ -384,7 +384,7 @@ namespace Fentato.Controls.Widget
 
         public static readonly DependencyProperty NoListItemImageWidthProperty =
             DependencyProperty.Register("NoListItemImageWidth", typeof(double),
-            typeof(FentatoLauncherRecentFileData), new PropertyMetadata(0d));
+            typeof(HncLauncherRecentFileData), new PropertyMetadata(0d));
 
 
         //--------------------------------------------------------------------------------------
@@ -404,7 +404,7 @@ namespace Fentato.Controls.Widget
 
         public static readonly DependencyProperty NoListItemImageHeightProperty =
             DependencyProperty.Register("NoListItemImageHeight", typeof(double),
-            typeof(FentatoLauncherRecentFileData), new PropertyMetadata(0d));
+            typeof(HncLauncherRecentFileData), new PropertyMetadata(0d));
         #endregion image
 
         //--------------------------------------------------------------------------------------
@@ -422,7 +422,7 @@ namespace Fentato.Controls.Widget
         }
 
         public static readonly DependencyProperty NoListItemTextProperty =
-            DependencyProperty.Register("NoListItemText", typeof(string), typeof(FentatoLauncherRecentFileListImpl), new PropertyMetadata(null));
+            DependencyProperty.Register("NoListItemText", typeof(string), typeof(HncLauncherRecentFileListImpl), new PropertyMetadata(null));
         #endregion Properties
 
         #region Constructor
@@ -431,16 +431,16 @@ namespace Fentato.Controls.Widget
         /// The default style key points at this type, so its theme style is looked up by this class
         /// rather than by ListBox.
         /// </summary>
-        static FentatoLauncherRecentFileListImpl()
+        static HncLauncherRecentFileListImpl()
         {
             // Class handlers are registered once for the item container type and then route to the
             // owning list through ItemsControlFromItemContainer. Containers that belong to some
             // other kind of list are ignored.
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(FentatoLauncherRecentFileListImpl),
-                new FrameworkPropertyMetadata(typeof(FentatoLauncherRecentFileListImpl)));
-            EventManager.RegisterClassHandler(typeof(FentatoLauncherRecentFileData), Control.KeyDownEvent, new KeyEventHandler(Data_ItemKeyDown));
-            EventManager.RegisterClassHandler(typeof(FentatoLauncherRecentFileData), Control.MouseDoubleClickEvent, new MouseButtonEventHandler(Data_MouseDoubleClick));
-            EventManager.RegisterClassHandler(typeof(FentatoLauncherRecentFileData), Control.MouseLeftButtonUpEvent, new MouseButtonEventHandler(Data_MouseLeftButtonUp));
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(HncLauncherRecentFileListImpl),
+                new FrameworkPropertyMetadata(typeof(HncLauncherRecentFileListImpl)));
+            EventManager.RegisterClassHandler(typeof(HncLauncherRecentFileData), Control.KeyDownEvent, new KeyEventHandler(Data_ItemKeyDown));
+            EventManager.RegisterClassHandler(typeof(HncLauncherRecentFileData), Control.MouseDoubleClickEvent, new MouseButtonEventHandler(Data_MouseDoubleClick));
+            EventManager.RegisterClassHandler(typeof(HncLauncherRecentFileData), Control.MouseLeftButtonUpEvent, new MouseButtonEventHandler(Data_MouseLeftButtonUp));
         }
         #endregion Constructor
 
@@ -472,7 +472,7 @@ namespace Fentato.Controls.Widget
 
                 // Items are disposed before Clear. Each item's Disposing event also removes its
                 // PropertyChanged hook on this list.
-                foreach (FentatoLauncherRecentFileData item in Items)
+                foreach (HncLauncherRecentFileData item in Items)
                 {
                     if (item != null)
                     {
@@ -506,7 +506,7 @@ namespace Fentato.Controls.Widget
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Add:
                     // Only Add is handled. Items removed by Clear or Remove keep their
                     // PropertyChanged hook until they are disposed.
-                    foreach (FentatoLauncherRecentFileData item in e.NewItems)
+                    foreach (HncLauncherRecentFileData item in e.NewItems)
                     {
                         // Removing the handler before adding it keeps one subscription per item
                         // when the same item is added again, as Sort and DeleteCheckedItems do
@@ -516,7 +516,7 @@ namespace Fentato.Controls.Widget
                         item.PropertyChanged += new PropertyChangedEventHandler(item_PropertyChanged);
                         // The item is copied into its own local so the lambda unsubscribes the
                         // same item it was attached to.
-                        FentatoLauncherRecentFileData disposingItem = item;
+                        HncLauncherRecentFileData disposingItem = item;
                         disposingItem.Disposing += (s, args) =>
                         {
                             disposingItem.PropertyChanged -= new PropertyChangedEventHandler(item_PropertyChanged);
@@ -620,14 +620,14 @@ namespace Fentato.Controls.Widget
         /// <param name="e"></param>
         private static void Data_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            FentatoLauncherRecentFileData data = sender as FentatoLauncherRecentFileData;
+            HncLauncherRecentFileData data = sender as HncLauncherRecentFileData;
             if (data == null)
             {
                 return;
             }
             // The container is not always inside this type of list, and the handler then returns
             // without raising anything.
-            FentatoLauncherRecentFileListImpl list = ItemsControl.ItemsControlFromItemContainer(data) as FentatoLauncherRecentFileListImpl;
+            HncLauncherRecentFileListImpl list = ItemsControl.ItemsControlFromItemContainer(data) as HncLauncherRecentFileListImpl;
             if (list == null)
             {
                 return;
@@ -659,12 +659,12 @@ namespace Fentato.Controls.Widget
         /// </summary>
         private static void Data_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            FentatoLauncherRecentFileData data = sender as FentatoLauncherRecentFileData;
+            HncLauncherRecentFileData data = sender as HncLauncherRecentFileData;
             if (data == null)
             {
                 return;
             }
-            FentatoLauncherRecentFileListImpl list = ItemsControl.ItemsControlFromItemContainer(data) as FentatoLauncherRecentFileListImpl;
+            HncLauncherRecentFileListImpl list = ItemsControl.ItemsControlFromItemContainer(data) as HncLauncherRecentFileListImpl;
             if (list == null)
             {
                 return;
@@ -681,13 +681,13 @@ namespace Fentato.Controls.Widget
 
         private static void Data_ItemKeyDown(object sender, KeyEventArgs e)
         {
-            FentatoLauncherRecentFileData data = sender as FentatoLauncherRecentFileData;
+            HncLauncherRecentFileData data = sender as HncLauncherRecentFileData;
             if (data == null)
             {
                 return;
             }
 
-            FentatoLauncherRecentFileListImpl parent = ItemsControl.ItemsControlFromItemContainer(data) as FentatoLauncherRecentFileListImpl;
+            HncLauncherRecentFileListImpl parent = ItemsControl.ItemsControlFromItemContainer(data) as HncLauncherRecentFileListImpl;
             if (parent == null)
             {
                 return;
@@ -737,15 +737,15 @@ namespace Fentato.Controls.Widget
         /// <returns>FentatoLauncherRecentFileData null인 경우 대상이 아님</returns>
         private static FrameworkElement ItemHitTest(object sender, MouseButtonEventArgs e)
         {
-            FentatoLauncherRecentFileListImpl listBox = sender as FentatoLauncherRecentFileListImpl;
+            HncLauncherRecentFileListImpl listBox = sender as HncLauncherRecentFileListImpl;
             // InputHitTest returns the topmost element under the pointer. The result is null over
             // space that does not take hits, and the method then returns null.
             UIElement depObj = listBox.InputHitTest(e.GetPosition(listBox)) as UIElement;
             while (depObj != null)
             {
-                if (depObj is FentatoLauncherRecentFileData)
+                if (depObj is HncLauncherRecentFileData)
                 {
-                    FentatoLauncherRecentFileData item = depObj as FentatoLauncherRecentFileData;
+                    HncLauncherRecentFileData item = depObj as HncLauncherRecentFileData;
                     return item;
                 }
                 // Elements that are not UIElement end the walk and give null, because the as-cast
@@ -763,15 +763,15 @@ namespace Fentato.Controls.Widget
         private void Sort()
         {
             //1. 인덱스 값 순서대로 배치
-            List<FentatoLauncherRecentFileData> indexArray = new List<FentatoLauncherRecentFileData>();
-            List<FentatoLauncherRecentFileData> keepingSortItems = new List<FentatoLauncherRecentFileData>();
+            List<HncLauncherRecentFileData> indexArray = new List<HncLauncherRecentFileData>();
+            List<HncLauncherRecentFileData> keepingSortItems = new List<HncLauncherRecentFileData>();
 
             // The loop below stops once it reaches the largest Index, so that value is found
             // first. Items are assumed to have Index values from 0 upward.
             int maxIndex = 0;
             for (int i = 0; i < Items.Count; i++)
             {
-                FentatoLauncherRecentFileData item = this.Items[i] as FentatoLauncherRecentFileData;
+                HncLauncherRecentFileData item = this.Items[i] as HncLauncherRecentFileData;
                 if (item.Index > maxIndex)
                 {
                     maxIndex = item.Index;
@@ -787,7 +787,7 @@ namespace Fentato.Controls.Widget
             {
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    FentatoLauncherRecentFileData item = this.Items[i] as FentatoLauncherRecentFileData;
+                    HncLauncherRecentFileData item = this.Items[i] as HncLauncherRecentFileData;
                     if (sortIndex == item.Index)
                     {
                         indexArray.Add(item);
@@ -805,7 +805,7 @@ namespace Fentato.Controls.Widget
             //2. fixed를 제일 앞으로 배치.
             for (int i = 0; i < indexArray.Count; i++)
             {
-                FentatoLauncherRecentFileData keyItem = indexArray[i] as FentatoLauncherRecentFileData;
+                HncLauncherRecentFileData keyItem = indexArray[i] as HncLauncherRecentFileData;
                 if (keyItem.IsFiexd)
                 {
                     keepingSortItems.Add(keyItem);
@@ -814,7 +814,7 @@ namespace Fentato.Controls.Widget
 
             for (int i = 0; i < indexArray.Count; i++)
             {
-                FentatoLauncherRecentFileData keyItem = indexArray[i] as FentatoLauncherRecentFileData;
+                HncLauncherRecentFileData keyItem = indexArray[i] as HncLauncherRecentFileData;
                 if (!keyItem.IsFiexd)
                 {
                     keepingSortItems.Add(keyItem);
@@ -844,7 +844,7 @@ namespace Fentato.Controls.Widget
         /// <summary>
         /// 아이템 생성
         /// </summary>
-        public void Add(FentatoLauncherRecentFileData data)
+        public void Add(HncLauncherRecentFileData data)
         {
             // Adding goes through Items, so OnItemsChanged hooks the item's PropertyChanged.
             // Nothing is sorted and IsLastItem is not updated here.
@@ -857,10 +857,10 @@ namespace Fentato.Controls.Widget
         /// </summary>
         /// <param name="filePath"> 파일 패스 </param>
         /// <returns></returns>
-        public FentatoLauncherRecentFileData GetItem(string filePath)
+        public HncLauncherRecentFileData GetItem(string filePath)
         {
             // Returns the first item whose path matches exactly, or null when there is none.
-            foreach (FentatoLauncherRecentFileData item in Items)
+            foreach (HncLauncherRecentFileData item in Items)
             {
                 if (item.FilePath == filePath)
                 {
@@ -874,11 +874,11 @@ namespace Fentato.Controls.Widget
         ///  체크 전체 아이템 가져오기
         /// </summary>
         /// <returns></returns>
-        public List<FentatoLauncherRecentFileData> GetCheckedItems()
+        public List<HncLauncherRecentFileData> GetCheckedItems()
         {
             // A new list is built on each call, so changing it does not change Items.
-            List<FentatoLauncherRecentFileData> items = new List<FentatoLauncherRecentFileData>();
-            foreach (FentatoLauncherRecentFileData item in Items)
+            List<HncLauncherRecentFileData> items = new List<HncLauncherRecentFileData>();
+            foreach (HncLauncherRecentFileData item in Items)
             {
                 if (item.IsChecked)
                 {
@@ -893,8 +893,8 @@ namespace Fentato.Controls.Widget
         /// </summary>
         public void DeleteCheckedItems()
         {
-            List<FentatoLauncherRecentFileData> items = new List<FentatoLauncherRecentFileData>();
-            foreach (FentatoLauncherRecentFileData item in Items)
+            List<HncLauncherRecentFileData> items = new List<HncLauncherRecentFileData>();
+            foreach (HncLauncherRecentFileData item in Items)
             {
                 if (!item.IsChecked)
                 {
@@ -903,7 +903,7 @@ namespace Fentato.Controls.Widget
             }
             this.Items.Clear();
 
-            foreach (FentatoLauncherRecentFileData item in items)
+            foreach (HncLauncherRecentFileData item in items)
             {
                 this.Items.Add(item);
             }
@@ -917,7 +917,7 @@ namespace Fentato.Controls.Widget
             // This flips each checked item on its own, so a mix of pinned and unpinned checked
             // items swaps states instead of all ending the same way. Order is not changed; no sort
             // runs.
-            foreach (FentatoLauncherRecentFileData item in Items)
+            foreach (HncLauncherRecentFileData item in Items)
             {
                 if (item.IsChecked == true)
                 {
@@ -935,7 +935,7 @@ namespace Fentato.Controls.Widget
             // Counts every checked item whether it is pinned or not.
             int checkedCount = 0;
 
-            foreach (FentatoLauncherRecentFileData item in Items)
+            foreach (HncLauncherRecentFileData item in Items)
             {
                 if (item.IsChecked == true)
                 {
@@ -952,12 +952,12 @@ namespace Fentato.Controls.Widget
         public void UpdateRecentFiles(List<RecentFileData> recentFiles, bool updateFixed)
         {
             //1. 삭제데이터 제거
-            List<FentatoLauncherRecentFileData> DeleteItems = new List<FentatoLauncherRecentFileData>();
+            List<HncLauncherRecentFileData> DeleteItems = new List<HncLauncherRecentFileData>();
             for (int i = 0; i < Items.Count; i++)
             {
-                FentatoLauncherRecentFileData currentData = this.Items[i] as FentatoLauncherRecentFileData;
+                HncLauncherRecentFileData currentData = this.Items[i] as HncLauncherRecentFileData;
 
-                FentatoLauncherRecentFileData compareData = null;
+                HncLauncherRecentFileData compareData = null;
                 foreach (RecentFileData newData in recentFiles)
                 {
                     if (currentData.FilePath == newData.PathName)
@@ -974,7 +974,7 @@ namespace Fentato.Controls.Widget
                 }
             }
 
-            foreach (FentatoLauncherRecentFileData deleteitem in DeleteItems)
+            foreach (HncLauncherRecentFileData deleteitem in DeleteItems)
             {
                 this.Items.Remove(deleteitem);
                 // Each removed item is disposed here, which also fires its Disposing event so the
@@ -988,7 +988,7 @@ namespace Fentato.Controls.Widget
             {
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    FentatoLauncherRecentFileData currentData = this.Items[i] as FentatoLauncherRecentFileData;
+                    HncLauncherRecentFileData currentData = this.Items[i] as HncLauncherRecentFileData;
                     if (currentData.FilePath == newData.PathName)
                     {
                         currentData.Index = insertIndex;
@@ -1026,7 +1026,7 @@ namespace Fentato.Controls.Widget
             // Sort runs.
             for (int i = 0; i < Items.Count; i++)
             {
-                FentatoLauncherRecentFileData currentData = Items[i] as FentatoLauncherRecentFileData;
+                HncLauncherRecentFileData currentData = Items[i] as HncLauncherRecentFileData;
                 foreach (RecentFileData newData in recentFiles)
                 {
                     if (currentData.FilePath == newData.PathName)
@@ -1052,10 +1052,10 @@ namespace Fentato.Controls.Widget
         /// </summary>
         public void UpdateFixedState(RecentFileData data)
         {
-            FentatoLauncherRecentFileData compareData = null;
+            HncLauncherRecentFileData compareData = null;
             for (int i = 0; i < Items.Count; i++)
             {
-                FentatoLauncherRecentFileData currentData = Items[i] as FentatoLauncherRecentFileData;
+                HncLauncherRecentFileData currentData = Items[i] as HncLauncherRecentFileData;
                 if (currentData.FilePath == data.PathName)
                 {
                     currentData.IsFiexd = !currentData.IsFiexd;
@@ -1083,7 +1083,7 @@ namespace Fentato.Controls.Widget
             int fixedCount = 0;
             int unFixedCount = 0;
 
-            foreach (FentatoLauncherRecentFileData item in Items)
+            foreach (HncLauncherRecentFileData item in Items)
             {
                 if (item.IsChecked == true && item.IsChecked == true)
                 {

@@ -1,7 +1,7 @@
 using System;
-using Talretec.Controls;
+using Hnc.Controls;
 
-using TalretecParameterSet = TalretecParameterSetModule;
+using HncParameterSet = HncParameterSetModule;
 using HclApp = HclAppModule;
 
 namespace Hcl.Actor
@@ -29,7 +29,7 @@ namespace Hcl.Actor
 		/// <summary>
 		/// 액션 인터페이스
 		/// </summary>
-		protected TalretecParameterSet.TalretecAction Action { get; set; }
+		protected HncParameterSet.HncAction Action { get; set; }
 		
 		// 생성자
 		public HclParamActor() { 
@@ -79,12 +79,12 @@ namespace Hcl.Actor
 			// RunEventArgs 의 값을 설정한다.
 			OnSetRunEventArgs( args );
 
-			TalretecParameterSet.TalretecParameterSet set = null;
+			HncParameterSet.HncParameterSet set = null;
 
 			// A parameter set is built only when an action exists and the manager reports
 			// parameters for ActionId; otherwise Modify and Execute receive null.
 			if( Action != null && HclApp.HclActionManager.GetInstance().HasParam( ActionId ) ) {
-				set = new TalretecParameterSet.TalretecParameterSet( Action.GetSetId() );
+				set = new HncParameterSet.HncParameterSet( Action.GetSetId() );
 				if( !GetDefault( set ) ) {
 					if( set != null ) set.Dispose();
 					return false;
@@ -103,8 +103,8 @@ namespace Hcl.Actor
 			// History is recorded and focus restored only on success; the set is disposed and the
 			// action history view refreshed on every path that reaches Execute.
 			if( ret ) {
-				if(args.Sender is Talretec.Controls.Widgets.Check) {
-					var rect = (args.Sender as  Talretec.Controls.Widgets.Check).ContainerType;
+				if(args.Sender is Hnc.Controls.Widgets.Check) {
+					var rect = (args.Sender as  Hnc.Controls.Widgets.Check).ContainerType;
 
 					// Toolbar toggles from table, cell, shape or word art containers hand focus
 					// back to the editing view so typing continues there.
@@ -120,7 +120,7 @@ namespace Hcl.Actor
 			}
 
 			if( set != null ) set.Dispose();
-			(HclDlgApp.Framework as Talretec.Controls.Framework).Update(Talretec.Controls.UpdateTargets.ACTION_HISTORY, false);
+			(HclDlgApp.Framework as Hnc.Controls.Framework).Update(Hnc.Controls.UpdateTargets.ACTION_HISTORY, false);
 			return ret;
 		}
 		#region HCell에서 필요한 Property
@@ -164,7 +164,7 @@ namespace Hcl.Actor
 		}
 
 		// 파라미터 값 및 속성
-		public bool GetDefault( TalretecParameterSet.TalretecParameterSet set )
+		public bool GetDefault( HncParameterSet.HncParameterSet set )
 		{
 			// Every public step refuses to run until Init has succeeded.
 			if( !IsInit ) return false;
@@ -174,7 +174,7 @@ namespace Hcl.Actor
 
 		// 시스템에서 파라미터 셋을 변경 한다.
 		// 값을 셋팅 하는 부분
-		public int Modify( TalretecParameterSet.TalretecParameterSet set )
+		public int Modify( HncParameterSet.HncParameterSet set )
 		{
 			if( !IsInit ) return 0;
 
@@ -182,7 +182,7 @@ namespace Hcl.Actor
 		}
 
 		// 실행 하는 부분
-		public bool Execute( TalretecParameterSet.TalretecParameterSet set )
+		public bool Execute( HncParameterSet.HncParameterSet set )
 		{
 			if( !IsInit ) return false;
 
@@ -208,7 +208,7 @@ namespace Hcl.Actor
 
 			// 액션을 생성 한다.
 			if( ActionId != -1 ) {
-				TalretecParameterSet.TalretecAction action = HclApp.HclActionManager.GetInstance().CreateAction(Marker,ActionId);
+				HncParameterSet.HncAction action = HclApp.HclActionManager.GetInstance().CreateAction(Marker,ActionId);
 				if( action == null ) return false;
 				Action = action;
 			}
@@ -219,19 +219,19 @@ namespace Hcl.Actor
 		}
 
 		// 기본 파라미터셋 및 속성을 받아온다.
-		protected virtual bool OnGetDefault( TalretecParameterSet.TalretecParameterSet set )
+		protected virtual bool OnGetDefault( HncParameterSet.HncParameterSet set )
 		{
 			return Action.GetDefault( set );
 		}
 
 		// 파라미터 변경
-		protected virtual int OnModify( TalretecParameterSet.TalretecParameterSet set )
+		protected virtual int OnModify( HncParameterSet.HncParameterSet set )
 		{
 			return 1;
 		}
 
 		// 실행 하는 부분
-		protected virtual bool OnExecute( TalretecParameterSet.TalretecParameterSet set )
+		protected virtual bool OnExecute( HncParameterSet.HncParameterSet set )
 		{
 			return Action.Execute( set );
 		}

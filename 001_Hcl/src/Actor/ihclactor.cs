@@ -1,5 +1,5 @@
 using HclAppModule;
-using Talretec.Controls;
+using Hnc.Controls;
 
 namespace Hcl.Actor
 {

@@ -1,5 +1,5 @@
 using System;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 
 namespace Hcl.Actor
@@ -18,7 +18,7 @@ namespace Hcl.Actor
         /// <summary>
         /// 명령 입력 field 초기값 
         /// </summary>
-        bool GetDefault(TalretecParameterSet set);
+        bool GetDefault(HncParameterSet set);
 
         /// <summary>
         /// 명령 입력 field 조정
@@ -26,11 +26,11 @@ namespace Hcl.Actor
         /// <remarks>
         /// 타당성을 검사하는 이벤트 메시지
         /// </remarks>
-        int Modify(TalretecParameterSet set);
+        int Modify(HncParameterSet set);
 
         /// <summary>
         /// 명령에 해당하는 한셀 작업 수행
         /// </summary>
-        bool Execute(TalretecParameterSet set);
+        bool Execute(HncParameterSet set);
     }
 }

@@ -1,6 +1,6 @@
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Office.Controls.Manager;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Office.Controls.Manager;
 using Hcl.Widgets;
 
 namespace Hcl.Controls

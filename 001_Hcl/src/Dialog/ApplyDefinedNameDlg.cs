@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Talretec.Controls;
-using Talretec.Controls.Data;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Panels;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Data;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Panels;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 
 namespace Hcl.Dialog
 {
@@ -127,13 +127,13 @@ namespace Hcl.Dialog
         {
             // 1072 is the parameter set id passed in; the GetName call below fills it and keys
             // 16385 and 16386 are read back from it.
-            var ps = new TalretecParameterSet(1072);
+            var ps = new HncParameterSet(1072);
 
             string nameIDList = string.Empty;
             var list = Find("IDC_List") as List;
             var selection = list.SelectedIndexes;
 
-            TalretecParameterArray nameArray = Set.GetItemArray((int)ItemId.ID_NameIndexes);
+            HncParameterArray nameArray = Set.GetItemArray((int)ItemId.ID_NameIndexes);
 
             int nameIndex;
             var length = nameArray.GetCount();
@@ -230,7 +230,7 @@ namespace Hcl.Dialog
         /// </summary>
         private DataSource CreateNameList()
         {
-            TalretecParameterArray nameArray = Set.GetItemArray((int)ItemId.ID_NameArray);
+            HncParameterArray nameArray = Set.GetItemArray((int)ItemId.ID_NameArray);
 
             DataSource ret = new DataSource(Engine);
             int count = nameArray.GetCount();

@@ -1,12 +1,12 @@
 using System.Text;
-using Talretec.Controls;
-using Talretec.Office.Dlg;
-using Talretec.Controls.Data;
-using Talretec.Controls.Widgets;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
+using Hnc.Controls.Data;
+using Hnc.Controls.Widgets;
+using HncParameterSetModule;
 using HclAppModule;
 using Hcl.Widgets;
-using Talretec.Controls.Panels;
+using Hnc.Controls.Panels;
 
 namespace Hcl.Dialog
 {

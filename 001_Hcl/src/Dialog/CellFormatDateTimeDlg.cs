@@ -3,7 +3,7 @@ namespace Hcl.Dialog
 	using System.Collections.Generic;
 	using System.Windows.Media;
 	using Hcl.EngineWrapper;
-	using Talretec.Controls.Widgets;
+	using Hnc.Controls.Widgets;
 
 	/// <summary>
 	/// This dialog edits the date and time quick-pick lists. Built-in regional entries are fixed,
@@ -55,7 +55,7 @@ namespace Hcl.Dialog
 		/// 构造
 		/// </summary>
 		/// <param name="engine">Hcl 引擎</param>
-		public CellFormatDateTimeDlg(Talretec.Controls.Engine engine)
+		public CellFormatDateTimeDlg(Hnc.Controls.Engine engine)
             : base(engine, "hcell_cell_format_date_time_dlg.xml")
 		{
 
@@ -75,8 +75,8 @@ namespace Hcl.Dialog
 			this.typeListCtrl = this.Find("IDC_DateTimeList", true) as List;
 			if (this.typeListCtrl != null)
 			{
-				this.typeListCtrl.AddItem(new Talretec.Controls.Data(this.Engine.StringManager.GetString("IDS_Date", false), null, null));
-				this.typeListCtrl.AddItem(new Talretec.Controls.Data(this.Engine.StringManager.GetString("IDS_Time", false), null, null));
+				this.typeListCtrl.AddItem(new Hnc.Controls.Data(this.Engine.StringManager.GetString("IDS_Date", false), null, null));
+				this.typeListCtrl.AddItem(new Hnc.Controls.Data(this.Engine.StringManager.GetString("IDS_Time", false), null, null));
 				this.typeListCtrl.SelectedIndex = this.FormatType;
 				this.typeListCtrl.Commanding += new System.EventHandler(this.OnDateTimeClick);
 			}
@@ -89,7 +89,7 @@ namespace Hcl.Dialog
 
 				this.curFormatListCtrl.SelectedIndex = 0;
 				this.curFormatListCtrl.Commanding += new System.EventHandler(this.OnSelectCurrentFormatList);
-				this.curFormatListCtrl.SelectionMode = Talretec.Controls.Widgets.ListSelectionMode.Multiple;
+				this.curFormatListCtrl.SelectionMode = Hnc.Controls.Widgets.ListSelectionMode.Multiple;
 
 				InitCurrentFormatList();
 			}
@@ -101,7 +101,7 @@ namespace Hcl.Dialog
 				this.timeList = new List<string>();
 
 				this.allFormatListCtrl.Commanding += new System.EventHandler(this.OnSelectAllFormatList);
-				this.allFormatListCtrl.SelectionMode = Talretec.Controls.Widgets.ListSelectionMode.Multiple;
+				this.allFormatListCtrl.SelectionMode = Hnc.Controls.Widgets.ListSelectionMode.Multiple;
 
 				InitDateTimeList();
 			}
@@ -177,7 +177,7 @@ namespace Hcl.Dialog
 					// Every preset is previewed by formatting the same fixed sample value, so the
 					// rows differ only by format.
 					string _tag = DocProxy.GetValueFormatedText(38269.563136574073, this.dateList[i], false);
-					this.allFormatListCtrl.AddItem(new Talretec.Controls.Data(_tag, null, null));
+					this.allFormatListCtrl.AddItem(new Hnc.Controls.Data(_tag, null, null));
 				}
 
 				// The checked dictionary is built only once, on the first reset for this type.
@@ -227,7 +227,7 @@ namespace Hcl.Dialog
 						_tag = DocProxy.GetValueFormatedText(38269.563136574073, this.timeList[i], false);
 					}
 
-					this.allFormatListCtrl.AddItem(new Talretec.Controls.Data(_tag, null, null));
+					this.allFormatListCtrl.AddItem(new Hnc.Controls.Data(_tag, null, null));
 				}
 
 				if (this.checkTimeItems.Count == 0)
@@ -286,7 +286,7 @@ namespace Hcl.Dialog
 					_tag = DocProxy.GetValueFormatedText(38269.563136574073, _curFormatList[i], false);
 				}
 
-				this.curFormatListCtrl.AddItem(new Talretec.Controls.Data(_tag, null, null));
+				this.curFormatListCtrl.AddItem(new Hnc.Controls.Data(_tag, null, null));
 			}
 		}
 		#endregion
@@ -393,7 +393,7 @@ namespace Hcl.Dialog
 		{
 			for (int i = 0; i < selectedIndexes.Count; i++)
 			{
-				Talretec.Controls.Data _dataItem = this.allFormatListCtrl.GetItemAt(selectedIndexes[i]);
+				Hnc.Controls.Data _dataItem = this.allFormatListCtrl.GetItemAt(selectedIndexes[i]);
 				_dataItem.CaptionColor = Brushes.LightGray;
 			}
 		}
@@ -631,7 +631,7 @@ namespace Hcl.Dialog
 				{
 					for (int i = 0; i < _unHilightIndexes.Count; i++)
 					{
-						Talretec.Controls.Data _dataItem = this.allFormatListCtrl.GetItemAt(_unHilightIndexes[i]);
+						Hnc.Controls.Data _dataItem = this.allFormatListCtrl.GetItemAt(_unHilightIndexes[i]);
 						// Removed formats have their preset rows restored to black, so they can be
 						// inserted again.
 						_dataItem.CaptionColor = Brushes.Black;

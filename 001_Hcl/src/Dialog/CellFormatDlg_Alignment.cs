@@ -19,23 +19,23 @@ namespace Hcl.Dialog
 	/// </summary>
 	class CellFormatDlg_Alignment
 	{
-		private IHncSelectEditable h_AlignmentCombo = null;
-		private IHncSelectEditable v_AlignmentCombo = null;
-		private IHncCheckable wordWrapCheck = null;
-		private IHncCheckable fitInfoCellCheck = null;
-		private IHncCheckable mergeCellCheck = null;
-		private IHncNumberEditable leftMarginSpin = null;
-		private IHncNumberEditable rightMarginSpin = null;
-		private IHncSelectEditable indentationRadio = null;
-		private IHncNumberEditable indentationSpin = null;
-		private IHncSelectEditable lineSpacingCombo = null;
-		private IHncNumberEditable lineSpacingSpin = null;
-		private IHncNumberEditable paraTopSpin = null;
-		private IHncNumberEditable paraBottomSpin = null;
-		private IHncSelectEditable korUnitCombo = null;
-		private IHncSelectEditable engUnitCombo = null;
-		private IHncNumberEditable minSpacingSpin = null;
-		private IHncSelectEditable readOrderRadio = null;
+		private ISelectEditable h_AlignmentCombo = null;
+		private ISelectEditable v_AlignmentCombo = null;
+		private ICheckable wordWrapCheck = null;
+		private ICheckable fitInfoCellCheck = null;
+		private ICheckable mergeCellCheck = null;
+		private INumberEditable leftMarginSpin = null;
+		private INumberEditable rightMarginSpin = null;
+		private ISelectEditable indentationRadio = null;
+		private INumberEditable indentationSpin = null;
+		private ISelectEditable lineSpacingCombo = null;
+		private INumberEditable lineSpacingSpin = null;
+		private INumberEditable paraTopSpin = null;
+		private INumberEditable paraBottomSpin = null;
+		private ISelectEditable korUnitCombo = null;
+		private ISelectEditable engUnitCombo = null;
+		private INumberEditable minSpacingSpin = null;
+		private ISelectEditable readOrderRadio = null;
 		private Spin textRotationSpin = null;
 		private TextRotationCtrl textRotationCtrl = null;
 		/// <summary>
@@ -51,7 +51,7 @@ namespace Hcl.Dialog
 		/// mouse-leave, so that plain mouse moves do not change the angle.
 		/// </summary>
 		private bool bClicked = false;
-		private IHncCheckable verticalTextCheck = null;
+		private ICheckable verticalTextCheck = null;
 		/// <summary>
 		/// Value of parameter 36 that means vertical (stacked) text rather than an angle. The spin
 		/// and the rotation control show 0 for it.
@@ -266,42 +266,42 @@ namespace Hcl.Dialog
 		/// </summary>
 		private void BindingAlignmentTab()
 		{
-			h_AlignmentCombo = ParentTab.Find("IDC_H_AlignmentCombo", true) as IHncSelectEditable;
+			h_AlignmentCombo = ParentTab.Find("IDC_H_AlignmentCombo", true) as ISelectEditable;
 			if (null != h_AlignmentCombo)
 			{
 				Binder.BindSelect(h_AlignmentCombo, AlignmentSet, 19, 4);
 				h_AlignmentCombo.Commanding += new EventHandler(OnHoriAlignCombo);
 			}
 
-			v_AlignmentCombo = ParentTab.Find("IDC_V_AlignmentCombo", true) as IHncSelectEditable;
+			v_AlignmentCombo = ParentTab.Find("IDC_V_AlignmentCombo", true) as ISelectEditable;
 			if (null != v_AlignmentCombo)
 			{
 				Binder.BindSelect(v_AlignmentCombo, AlignmentSet, 20, 4);
 				v_AlignmentCombo.Commanding += new EventHandler(OnVerticalCombo);
 			}
 
-			wordWrapCheck = ParentTab.Find("IDC_WordWrapCheck", true) as IHncCheckable;
+			wordWrapCheck = ParentTab.Find("IDC_WordWrapCheck", true) as ICheckable;
 			if (null != wordWrapCheck)
 			{
 				Binder.BindCheck(wordWrapCheck, AlignmentSet, 21, true);
 				wordWrapCheck.Commanding += new EventHandler(OnWordWrap);
 			}
 
-			fitInfoCellCheck = ParentTab.Find("IDC_FitIntoCellCheck", true) as IHncCheckable;
+			fitInfoCellCheck = ParentTab.Find("IDC_FitIntoCellCheck", true) as ICheckable;
 			if (null != fitInfoCellCheck)
 			{
 				Binder.BindCheck(fitInfoCellCheck, AlignmentSet, 22, true);
 				fitInfoCellCheck.Commanding += new EventHandler(OnFitIntoCellCheck);
 			}
 
-			mergeCellCheck = ParentTab.Find("IDC_MergeCellCheck", true) as IHncCheckable;
+			mergeCellCheck = ParentTab.Find("IDC_MergeCellCheck", true) as ICheckable;
 			if (null != mergeCellCheck)
 			{
 				Binder.BindCheck(mergeCellCheck, AlignmentSet, 23, true);
 				mergeCellCheck.Commanding += new EventHandler(OnMergeCheck);
 			}
 
-			leftMarginSpin = ParentTab.Find("IDC_LeftMarginSpin", true) as IHncNumberEditable;
+			leftMarginSpin = ParentTab.Find("IDC_LeftMarginSpin", true) as INumberEditable;
 			if (null != leftMarginSpin)
 			{
 				Binder.BindNumberEdit(leftMarginSpin, AlignmentSet, 24, 4);
@@ -312,7 +312,7 @@ namespace Hcl.Dialog
 				leftMarginSpin.Commanding += new EventHandler(OnChangeLeftMargin);
 			}
 
-			rightMarginSpin = ParentTab.Find("IDC_RightMarginSpin", true) as IHncNumberEditable;
+			rightMarginSpin = ParentTab.Find("IDC_RightMarginSpin", true) as INumberEditable;
 			if (null != rightMarginSpin)
 			{
 				Binder.BindNumberEdit(rightMarginSpin, AlignmentSet, 25, 4);
@@ -323,14 +323,14 @@ namespace Hcl.Dialog
 				rightMarginSpin.Commanding += new EventHandler(OnChangeRightMargin);
 			}
 
-			indentationRadio = ParentTab.Find("IDC_IndentationRadio", true) as IHncSelectEditable;
+			indentationRadio = ParentTab.Find("IDC_IndentationRadio", true) as ISelectEditable;
 			if (null != indentationRadio)
 			{
 				Binder.BindSelect(indentationRadio, AlignmentSet, 26, 5);
 				indentationRadio.Commanding += new EventHandler(OnChangeIndentationRadio);
 			}
 
-			indentationSpin = ParentTab.Find("IDC_IndentationSpin", true) as IHncNumberEditable;
+			indentationSpin = ParentTab.Find("IDC_IndentationSpin", true) as INumberEditable;
 			if (null != indentationSpin)
 			{
 				Binder.BindNumberEdit(indentationSpin, AlignmentSet, 27, 4);
@@ -341,14 +341,14 @@ namespace Hcl.Dialog
 				indentationSpin.Commanding += new EventHandler(OnChangeIndedtationSpin);
 			}
 
-			lineSpacingCombo = ParentTab.Find("IDC_LineSpacingCombo", true) as IHncSelectEditable;
+			lineSpacingCombo = ParentTab.Find("IDC_LineSpacingCombo", true) as ISelectEditable;
 			if (null != lineSpacingCombo)
 			{
 				Binder.BindSelect(lineSpacingCombo, AlignmentSet, 28, 5);
 				lineSpacingCombo.Commanding += new EventHandler(OnLineSpacingCombo);
 			}
 
-			lineSpacingSpin = ParentTab.Find("IDC_LineSpacingSpin", true) as IHncNumberEditable;
+			lineSpacingSpin = ParentTab.Find("IDC_LineSpacingSpin", true) as INumberEditable;
 			if (null != lineSpacingSpin)
 			{
 				Binder.BindNumberEdit(lineSpacingSpin, AlignmentSet, 29, 4);
@@ -357,7 +357,7 @@ namespace Hcl.Dialog
 				lineSpacingSpin.Commanding += new EventHandler(OnChangeLineSpacing);
 			}
 
-			paraTopSpin = ParentTab.Find("IDC_ParaTopSpin", true) as IHncNumberEditable;
+			paraTopSpin = ParentTab.Find("IDC_ParaTopSpin", true) as INumberEditable;
 			if (null != paraTopSpin)
 			{
 				Binder.BindNumberEdit(paraTopSpin, AlignmentSet, 30, 4);
@@ -368,7 +368,7 @@ namespace Hcl.Dialog
 				paraTopSpin.Commanding += new EventHandler(OnChangeParaTopSpacing);
 			}
 
-			paraBottomSpin = ParentTab.Find("IDC_ParaBottomSpin", true) as IHncNumberEditable;
+			paraBottomSpin = ParentTab.Find("IDC_ParaBottomSpin", true) as INumberEditable;
 			if (null != paraBottomSpin)
 			{
 				Binder.BindNumberEdit(paraBottomSpin, AlignmentSet, 31, 4);
@@ -379,28 +379,28 @@ namespace Hcl.Dialog
 				paraBottomSpin.Commanding += new EventHandler(OnChangeParaBottomSpacing);
 			}
 
-			korUnitCombo = ParentTab.Find("IDC_KorUnitCombo", true) as IHncSelectEditable;
+			korUnitCombo = ParentTab.Find("IDC_KorUnitCombo", true) as ISelectEditable;
 			if (null != korUnitCombo)
 			{
 				Binder.BindSelect(korUnitCombo, AlignmentSet, 32, 6);
 				korUnitCombo.Commanding += new EventHandler(OnKorUnitCombo);
 			}
 
-			engUnitCombo = ParentTab.Find("IDC_EngUnitCombo", true) as IHncSelectEditable;
+			engUnitCombo = ParentTab.Find("IDC_EngUnitCombo", true) as ISelectEditable;
 			if (null != engUnitCombo)
 			{
 				Binder.BindSelect(engUnitCombo, AlignmentSet, 33, 6);
 				engUnitCombo.Commanding += new EventHandler(OnEnuUnitCombo);
 			}
 
-			minSpacingSpin = ParentTab.Find("IDC_MinSpacingSpin", true) as IHncNumberEditable;
+			minSpacingSpin = ParentTab.Find("IDC_MinSpacingSpin", true) as INumberEditable;
 			if (null != minSpacingSpin)
 			{
 				Binder.BindNumberEdit(minSpacingSpin, AlignmentSet, 34, 6);
 				minSpacingSpin.Commanding += new EventHandler(OnChangeCondense);
 			}
 
-			readOrderRadio = ParentTab.Find("IDC_ReadOrderRadio", true) as IHncSelectEditable;
+			readOrderRadio = ParentTab.Find("IDC_ReadOrderRadio", true) as ISelectEditable;
 			if (null != readOrderRadio)
 			{
 				Binder.BindSelect(readOrderRadio, AlignmentSet, 35, 6);
@@ -419,7 +419,7 @@ namespace Hcl.Dialog
 
 			// Not bound to a parameter. Vertical text is written by hand as VERTICAL_TEXT into
 			// item 36 on apply.
-			verticalTextCheck = ParentTab.Find("IDC_VerticalTextCheck", true) as IHncCheckable;
+			verticalTextCheck = ParentTab.Find("IDC_VerticalTextCheck", true) as ICheckable;
 			if (null != verticalTextCheck)
 			{
 				verticalTextCheck.Commanding += new EventHandler(OnChangeVerticalText);
@@ -830,7 +830,7 @@ namespace Hcl.Dialog
 		private void OnChangeIndentationRadio(object sender, EventArgs e)
 		{
 			Mask |= (int)AlignMask.ALIGNMASK_INDENTATION;
-			int nIndex =((IHncSelectEditable)sender).SelectedIndex;
+			int nIndex =((ISelectEditable)sender).SelectedIndex;
 			if (LastIndentationIndex >= 0 && LastIndentationIndex <= 2)
 			{
 				if (null != indentationSpin && !((Spin)indentationSpin).IsDontCare)
@@ -1101,7 +1101,7 @@ namespace Hcl.Dialog
                 if (null != indentationRadio && null != indentationSpin)
 				{
                     int indentationval;
-					nIndentationIndex = ((IHncSelectable)indentationRadio).SelectedIndex;
+					nIndentationIndex = ((ISelectable)indentationRadio).SelectedIndex;
 					if (1 == nIndentationIndex || 2 == nIndentationIndex)
 					{
 						// The range is set only when the remembered value carries a nonzero HCLURC
@@ -1231,7 +1231,7 @@ namespace Hcl.Dialog
 				AlignmentSet.SetInt(25, (int)AlignmentType.INTEGER, nValToSet);
 			}
 
-			int nIndentationIndex = ((IHncSelectable)indentationRadio).SelectedIndex;
+			int nIndentationIndex = ((ISelectable)indentationRadio).SelectedIndex;
 			if (-1 != nIndentationIndex)
 			{
 				if (1 == nIndentationIndex || 2 == nIndentationIndex)

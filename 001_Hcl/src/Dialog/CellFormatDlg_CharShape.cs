@@ -23,31 +23,31 @@ namespace Hcl.Dialog
         // 글자 모양
 
         // Standard Size Spin 컨트롤
-        IHncNumberEditable standardSizeSpin = null;
+        INumberEditable standardSizeSpin = null;
         // Relative Size Spin 컨트롤
-        IHncNumberEditable relativeSizeSpin = null;
+        INumberEditable relativeSizeSpin = null;
         // Text Position Spin 컨트롤
-        IHncNumberEditable textPositionSpin = null;
+        INumberEditable textPositionSpin = null;
         // Font Name Combo 컨트롤
-        IHncSelectEditable fontNameCombo = null;
+        ISelectEditable fontNameCombo = null;
         // Text Width Standard Spin 컨트롤
-        IHncNumberEditable textWidthStandardSpin = null;
+        INumberEditable textWidthStandardSpin = null;
         // Text Spacing Spin 컨트롤
-        IHncNumberEditable textSpacingSpin = null;
+        INumberEditable textSpacingSpin = null;
         // Text Bold Button 체크 컨트롤
-        IHncCheckable textBoldButton = null;
+        ICheckable textBoldButton = null;
         // Text Italic Button 체크 컨트롤
-        IHncCheckable textItalicButton = null;
+        ICheckable textItalicButton = null;
         // Text Emboss 체크 컨트롤
-        IHncCheckable textEmbossButton = null;
+        ICheckable textEmbossButton = null;
         // Text Engrave 체크 컨트롤
-        IHncCheckable textEngraveButton = null;
+        ICheckable textEngraveButton = null;
         // Text SuperScript Button 체크 컨트롤
-        IHncCheckable textSuperScriptButton = null;
+        ICheckable textSuperScriptButton = null;
         // Text SubScript Button 체크 컨트롤
-        IHncCheckable textSubScriptButton = null;
+        ICheckable textSubScriptButton = null;
         // Text Default Button 체크 컨트롤
-        IHncCheckable textDefaultButton = null;
+        ICheckable textDefaultButton = null;
         // Text Color Button 컨트롤
         ColorButton textColorButton = null;
         // Text Color Picker 컨트롤
@@ -59,31 +59,31 @@ namespace Hcl.Dialog
      
         ColorPicker shadeColorPicker = null;
         // Text Underline Button 체크 컨트롤
-        IHncCheckable textUnderlineButton = null;
+        ICheckable textUnderlineButton = null;
         // Underline Location Combo 컨트롤
-        IHncSelectEditable underlineLocationCombo = null;
+        ISelectEditable underlineLocationCombo = null;
         // Underline Color Button 컨트롤
         ColorButton underlineColorbtn = null;
         // Underling Style Combo 컨트롤
-        IHncSelectEditable underlingStyleCombo = null;
+        ISelectEditable underlingStyleCombo = null;
         // Underline Color Picker 컨트롤
         ColorPicker underlineColorPicker = null;
         // Text Account Underline Button 체크 컨트롤
-        IHncCheckable textAccUnderlineButton = null;
+        ICheckable textAccUnderlineButton = null;
         // Text Outline Button 체크 컨트롤
-        IHncCheckable textOutlineButton = null;
+        ICheckable textOutlineButton = null;
         // Text Shadow Button 체크 컨트롤
-        IHncCheckable textShadowButton = null;
+        ICheckable textShadowButton = null;
         // Text StlikeOut Button 체크 컨트롤
-        IHncCheckable textStlikeOutButton = null;
+        ICheckable textStlikeOutButton = null;
         // AccUnderling Style Combo 컨트롤
-        IHncSelectEditable accUnderlingStyleCombo = null;
+        ISelectEditable accUnderlingStyleCombo = null;
         // AccUndelineColor Picker 컨트롤
         ColorPicker accUnderlineColorPicker = null;
         // AccUnderline Color Button 컨트롤
         ColorButton accUnderlineColorbtn = null;
         // StlikeOutStyle 컨트롤
-        IHncSelectEditable stlikeOutStyleCombo = null;
+        ISelectEditable stlikeOutStyleCombo = null;
         // StlikeOutStyle Color Button 컨트롤
         ColorButton stlikeOutStyleColorButton = null;
         // StlikeOutStyle Color Picker 컨트롤
@@ -96,21 +96,21 @@ namespace Hcl.Dialog
         HncParameterSet  CharShapeSet = null;   
         Tab ParentTab = null;
         // 그림자
-        IHncSelectEditable shadowRadio = null;
+        ISelectEditable shadowRadio = null;
         // 그림자 컬러 피커
         ColorPicker shadowColorPicker;
         // 국자방향 X
-        IHncNumberEditable directionXSpin = null;
+        INumberEditable directionXSpin = null;
         // 국자방향 Y
-        IHncNumberEditable directionYSpin = null;
+        INumberEditable directionYSpin = null;
         // 윤곽선
-        IHncSelectEditable outlineShapeCombo = null;
+        ISelectEditable outlineShapeCombo = null;
         // 강조점
-        IHncSelectEditable outlinePointDotCombo = null;
+        ISelectEditable outlinePointDotCombo = null;
         // 빈칸에 글꼴
-        IHncCheckable blankMatchCheck = null;
+        ICheckable blankMatchCheck = null;
         // 한글 중 맞추기 체크
-        IHncCheckable kerningCheck = null;
+        ICheckable kerningCheck = null;
         // 선택한 SHADECOLOR값
         uint shadeColor = uint.MaxValue;
         private uint SelectedShadeColor
@@ -1495,7 +1495,7 @@ namespace Hcl.Dialog
         #region ExtTab Binding - InitExttabctrl
         private void BindingCharShapeExtTab()
         {
-            this.shadowRadio = this.ParentTab.Find("IDC_ShadowRadio", true) as IHncSelectEditable;
+            this.shadowRadio = this.ParentTab.Find("IDC_ShadowRadio", true) as ISelectEditable;
             if (this.shadowRadio != null)
             {
                 Binder.BindSelect(this.shadowRadio, this.CharShapeSet, 71, 6);
@@ -1509,7 +1509,7 @@ namespace Hcl.Dialog
             }
 
             // 기울임 Direction-X spin
-            this.directionXSpin = this.ParentTab.Find("IDC_DirectionXSpin", true) as IHncNumberEditable;
+            this.directionXSpin = this.ParentTab.Find("IDC_DirectionXSpin", true) as INumberEditable;
             if (this.directionXSpin != null)
             {
                 Binder.BindNumberEdit(this.directionXSpin, this.CharShapeSet, 73, 6);
@@ -1517,7 +1517,7 @@ namespace Hcl.Dialog
             }
 
             // 기울임 Direction-Y spin
-            this.directionYSpin = this.ParentTab.Find("IDC_DirectionYSpin", true) as IHncNumberEditable;
+            this.directionYSpin = this.ParentTab.Find("IDC_DirectionYSpin", true) as INumberEditable;
             if (this.directionYSpin != null)
             {
                 Binder.BindNumberEdit(this.directionYSpin, this.CharShapeSet, 74, 6);
@@ -1525,7 +1525,7 @@ namespace Hcl.Dialog
             }
 
             // 윤곽선
-            this.outlineShapeCombo = this.ParentTab.Find("IDC_OutlineShapeCombo", true) as IHncSelectEditable;
+            this.outlineShapeCombo = this.ParentTab.Find("IDC_OutlineShapeCombo", true) as ISelectEditable;
             if (this.outlineShapeCombo != null)
             {
                 Binder.BindSelect(this.outlineShapeCombo, this.CharShapeSet, 75, 6);
@@ -1533,7 +1533,7 @@ namespace Hcl.Dialog
             }
 
             // 강조점
-            this.outlinePointDotCombo = this.ParentTab.Find("IDC_OutlinePointDotCombo", true) as IHncSelectEditable;
+            this.outlinePointDotCombo = this.ParentTab.Find("IDC_OutlinePointDotCombo", true) as ISelectEditable;
             if (this.outlinePointDotCombo != null)
             {
                 Binder.BindSelect(this.outlinePointDotCombo, this.CharShapeSet, 76, 6);
@@ -1541,7 +1541,7 @@ namespace Hcl.Dialog
             }
 
             // 빈칸에 글꼴 
-            this.blankMatchCheck = this.ParentTab.Find("IDC_BlankMatchCheck", true) as IHncCheckable;
+            this.blankMatchCheck = this.ParentTab.Find("IDC_BlankMatchCheck", true) as ICheckable;
             if (this.blankMatchCheck != null)
             {
                 Binder.BindCheck(this.blankMatchCheck, this.CharShapeSet, 77, true);
@@ -1549,7 +1549,7 @@ namespace Hcl.Dialog
             }
 
             // 한글 중 맞추기
-            this.kerningCheck = this.ParentTab.Find("IDC_KerningCheck", true) as IHncCheckable;
+            this.kerningCheck = this.ParentTab.Find("IDC_KerningCheck", true) as ICheckable;
             if (this.kerningCheck != null)
             {
                 Binder.BindCheck(this.kerningCheck, this.CharShapeSet, 78, true);
@@ -1667,7 +1667,7 @@ namespace Hcl.Dialog
         {
             // Changing the shadow type marks 0x10000, and OnTextShadow marks all of 0xF0000.
             this.Mask |= 0x10000;
-            this.EnableCtrls((sender as IHncSelectEditable).SelectedIndex);
+            this.EnableCtrls((sender as ISelectEditable).SelectedIndex);
 
 
             Hnc.Controls.Widgets.ColorButton shadowColorButton = this.ParentTab.Find("IDC_ShadowColorButton", true) as Hnc.Controls.Widgets.ColorButton;

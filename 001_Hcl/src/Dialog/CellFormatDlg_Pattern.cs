@@ -505,7 +505,7 @@ namespace Hcl.Dialog
 
         private void CellFormatDlg_PatternShapesWidget_Commanding(object sender, EventArgs e)
         {
-            Hnc.Foundation.Interface.IHncSelectable selecList = sender as Hnc.Foundation.Interface.IHncSelectable;
+            Hnc.Foundation.Interface.ISelectable selecList = sender as Hnc.Foundation.Interface.ISelectable;
             if (null == selecList)
             {
                 return;

@@ -14,8 +14,8 @@ namespace Hcl.Dialog
     {
         #region 필드
 
-        IHncCheckable lockCheck = null;
-        IHncCheckable hideSheetCheck = null;
+        ICheckable lockCheck = null;
+        ICheckable hideSheetCheck = null;
 
         #endregion
 
@@ -78,7 +78,7 @@ namespace Hcl.Dialog
         /// </summary>
         private void InitControls()
         {
-            this.lockCheck = this.ParentTab.Find("IDC_LockCheck", true) as IHncCheckable;
+            this.lockCheck = this.ParentTab.Find("IDC_LockCheck", true) as ICheckable;
             if (null != this.lockCheck)
             {
                 // Binder ties each checkbox to its parameter; the Commanding handler only marks
@@ -87,7 +87,7 @@ namespace Hcl.Dialog
                 this.lockCheck.Commanding += this.OnLocked;
             }
 
-            this.hideSheetCheck = this.ParentTab.Find("IDC_HiddenCheck", true) as IHncCheckable;
+            this.hideSheetCheck = this.ParentTab.Find("IDC_HiddenCheck", true) as ICheckable;
             if (null != this.hideSheetCheck)
             {
                 Binder.BindCheck(this.hideSheetCheck, this.ProtectionSet, (int)patternset_param_code.PARAM_FormulaHidden, true);

@@ -1,9 +1,9 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Controls.AttrType;
-using Talretec.Controls.CustomViews;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Controls.AttrType;
+using Hnc.Controls.CustomViews;
 
 namespace Hcl.Dialog
 {

@@ -1,8 +1,8 @@
 namespace Hcl.Dialog
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
-    using Talretec.Office.Dlg;
+    using Hnc.Controls;
+    using Hnc.Controls.Widgets;
+    using Hnc.Office.Dlg;
     using System;
 
     /// <summary>

@@ -1,8 +1,8 @@
 namespace Hcl.Dialog
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
-    using Talretec.Office.Dlg;
+    using Hnc.Controls;
+    using Hnc.Controls.Widgets;
+    using Hnc.Office.Dlg;
 
     /// <summary>
     /// Dialog for the standard column width; the value sits at set index 1 under CELL_ATTR_WIDTH.

@@ -1,10 +1,10 @@
 namespace Hcl.Dialog
 {
     using System;
-    using Talretec.Controls;
-    using Talretec.Controls.Native;
-    using Talretec.Controls.Widgets;
-    using Talretec.Office.Dlg;
+    using Hnc.Controls;
+    using Hnc.Controls.Native;
+    using Hnc.Controls.Widgets;
+    using Hnc.Office.Dlg;
     using Hcl.Widgets;
 
     /// <summary>

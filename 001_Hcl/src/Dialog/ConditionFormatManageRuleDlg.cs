@@ -1,25 +1,25 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Talretec.Controls.Command;
-using Talretec.Controls.Native;
+using Hnc.Controls.Command;
+using Hnc.Controls.Native;
 using HclAppModule;
-using Talretec.Controls;
-using Talretec.Controls.Panels;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
 using System.Linq;
-using TalretecParameterSetModule;
-using Talretec.Controls.Factory;
+using HncParameterSetModule;
+using Hnc.Controls.Factory;
 using System.Data;
 using Hcl.Widgets;
 using System.Collections.Generic;
 using System.Windows.Threading;
-using MessageBox = Talretec.Controls.MessageBox;
-using Image = Talretec.Controls.Image;
-using Button = Talretec.Controls.Widgets.Button;
-using Label = Talretec.Controls.Widgets.Label;
-using ListView = Talretec.Controls.Widgets.ListView;
-using Grid = Talretec.Controls.Panels.Grid;
+using MessageBox = Hnc.Controls.MessageBox;
+using Image = Hnc.Controls.Image;
+using Button = Hnc.Controls.Widgets.Button;
+using Label = Hnc.Controls.Widgets.Label;
+using ListView = Hnc.Controls.Widgets.ListView;
+using Grid = Hnc.Controls.Panels.Grid;
 
 namespace Hcl.Dialog
 {
@@ -494,11 +494,11 @@ namespace Hcl.Dialog
         /// stored rule first. The set is returned even when the format dialog is cancelled, and the
         /// item keeps it in SetDXF.
         /// </summary>
-        private TalretecParameterSet OnModifyFormat(int priority, TalretecParameterSet set)
+        private HncParameterSet OnModifyFormat(int priority, HncParameterSet set)
         {
             if (set == null)
             {
-                set = new TalretecParameterSet(1098);
+                set = new HncParameterSet(1098);
                 this.manager.GetDXF(priority, ref set);
             }
             if (this.ModifyDXFCellFormatDlg(ref set))
@@ -510,7 +510,7 @@ namespace Hcl.Dialog
         /// Shows the cell format dialog for set. Returns true only if the defaults loaded and the
         /// dialog reported a change.
         /// </summary>
-        private bool ModifyDXFCellFormatDlg(ref TalretecParameterSet set)
+        private bool ModifyDXFCellFormatDlg(ref HncParameterSet set)
         {
             bool ret = false;
             HclCommand cmd = HclDlgApp.CommandManager.GetCommand(53943) as HclCommand;
@@ -526,7 +526,7 @@ namespace Hcl.Dialog
 			return ret;            
         }
 
-        private void ReDrawCurFormat(int priority, TalretecParameterSet set)
+        private void ReDrawCurFormat(int priority, HncParameterSet set)
         {
             ConditionItem item = FindConditionItem(priority);
             if (item == null)
@@ -762,11 +762,11 @@ namespace Hcl.Dialog
 		
             public Action<int> ApplyRangeChanged;
 
-		    public Func<int, TalretecParameterSet, TalretecParameterSet> ModifyFormat;
+		    public Func<int, HncParameterSet, HncParameterSet> ModifyFormat;
 
 			public int Priority;
 		
-			public TalretecParameterSet SetDXF;
+			public HncParameterSet SetDXF;
 
 			private bool disposed;
 			
@@ -1071,7 +1071,7 @@ namespace Hcl.Dialog
 				secondRange.Width = -2;
 				secondRange.EditWidth = -2;
 				secondRange.Height = -2;
-				andLabel.VertAlign = Talretec.Controls.AttrType.VertAlign.Middle;
+				andLabel.VertAlign = Hnc.Controls.AttrType.VertAlign.Middle;
 				oneRange.Width = -2;
 				oneRange.Height = -2;
 				cellTwoValueGrid.Add(firstRange, 0, 0);
@@ -1110,7 +1110,7 @@ namespace Hcl.Dialog
 				formatLabel.Image = null;
                 formatBtn.Caption = HclDlgApp.StringManager.GetString("IDS_Format", false);
 				formatBtn.Margin = new Thickness(0, rightMargin , 0, 0);
-				formatBtn.HorizAlign = Talretec.Controls.AttrType.HorizAlign.Center;
+				formatBtn.HorizAlign = Hnc.Controls.AttrType.HorizAlign.Center;
 				formatBtn.ContainerType = ContainerType.Edit;
 				formatBtn.BorderVisibility = new bool?(true);
 				row.ItemArray = new object[]{conditionGrid.GetNativeImpl(), rangeGrid.GetNativeImpl(), formatLabel.GetNativeImpl(), formatBtn.GetNativeImpl()};

@@ -1,4 +1,4 @@
-using TalretecEngineModule = Talretec.Controls.Engine;
+using HncEngineModule = Hnc.Controls.Engine;
 
 namespace Hcl.Dialog
 {
@@ -6,13 +6,13 @@ namespace Hcl.Dialog
     /// Read and write variants only add a distinct type over the shared base; both pass the engine
     /// straight through.
     /// </summary>
-    class ConfirmRWPasswordReadDlg : Talretec.Office.Dlg.ConfirmRWPasswordDlg
+    class ConfirmRWPasswordReadDlg : Hnc.Office.Dlg.ConfirmRWPasswordDlg
     {
-        public ConfirmRWPasswordReadDlg(TalretecEngineModule engine) : base(engine) { }
+        public ConfirmRWPasswordReadDlg(HncEngineModule engine) : base(engine) { }
     }
 
-    class ConfirmRWPasswordWriteDlg : Talretec.Office.Dlg.ConfirmRWPasswordDlg
+    class ConfirmRWPasswordWriteDlg : Hnc.Office.Dlg.ConfirmRWPasswordDlg
     {
-        public ConfirmRWPasswordWriteDlg(TalretecEngineModule engine) : base(engine) { }
+        public ConfirmRWPasswordWriteDlg(HncEngineModule engine) : base(engine) { }
     }
 }

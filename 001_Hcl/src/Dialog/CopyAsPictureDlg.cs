@@ -1,14 +1,14 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Panels;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 using Hcl;
 using Hcl.Widgets;
-using TalretecEngineModule = Talretec.Controls.Engine;
+using HncEngineModule = Hnc.Controls.Engine;
 
 namespace Hcl.Dialog
 {
@@ -41,7 +41,7 @@ namespace Hcl.Dialog
 		private bool disposed;
 
 		// Constructor
-		public CopyAsPictureDlg(TalretecEngineModule engine) : base(engine, "hcell_copy_picture.xml") { }
+		public CopyAsPictureDlg(HncEngineModule engine) : base(engine, "hcell_copy_picture.xml") { }
 
 		// Overriden
 		protected override void Dispose(bool disposing)

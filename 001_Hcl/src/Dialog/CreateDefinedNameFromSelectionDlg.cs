@@ -1,10 +1,10 @@
 using System;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
 
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using TalretecEngineModule = Talretec.Controls.Engine;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using HncEngineModule = Hnc.Controls.Engine;
 
 namespace Hcl.Dialog
 {
@@ -15,7 +15,7 @@ namespace Hcl.Dialog
 	public class CreateDefinedNameFromSelectionDlg : HclParameterSetDlg
 	{
 		// Constructor
-		public CreateDefinedNameFromSelectionDlg(TalretecEngineModule engine) : base(engine, "hcell_create_defined_name_from_selection_dlg.xml") { }
+		public CreateDefinedNameFromSelectionDlg(HncEngineModule engine) : base(engine, "hcell_create_defined_name_from_selection_dlg.xml") { }
 
 		/// <summary>
 		/// Order matters: these values are the parameter item ids bound to the checkboxes.

@@ -1,14 +1,14 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Graphics;
-using Talretec.Controls.Native;
-using Talretec.Controls.Panels;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Graphics;
+using Hnc.Controls.Native;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 using Hcl.Widgets;
-using TalretecEngineModule = Talretec.Controls.Engine;
+using HncEngineModule = Hnc.Controls.Engine;
 
 namespace Hcl.Dialog
 {
@@ -34,7 +34,7 @@ namespace Hcl.Dialog
         private bool disposed;
 
         // Constructor
-        public DataAnalysisDlg(TalretecEngineModule engine) : base(engine, "hcell_data_analysis_dlg.xml") { }
+        public DataAnalysisDlg(HncEngineModule engine) : base(engine, "hcell_data_analysis_dlg.xml") { }
 
         // Event 
         public event Func<string, bool> IsValidRanges
@@ -63,7 +63,7 @@ namespace Hcl.Dialog
         private void UnregisterEvent()
         {
             // Releases the subscribed validators when the dialog is disposed.
-            Talretec.Controls.Native.ExtensionMethods.Dispose(IsValidRangesDelegate);
+            Hnc.Controls.Native.ExtensionMethods.Dispose(IsValidRangesDelegate);
         }
 
         protected override void OnInitDialog()

@@ -1,12 +1,12 @@
 using System.Text;
 
-using Talretec.Controls.Widgets;
-using Talretec.Controls;
-using TalretecParameterSetModule;
+using Hnc.Controls.Widgets;
+using Hnc.Controls;
+using HncParameterSetModule;
 
 using Hcl.Dialog;
 using Hcl.Native;
-using Talretec.Utility;
+using Hnc.Utility;
 
 namespace Hcl.Dialog
 {
@@ -32,11 +32,11 @@ namespace Hcl.Dialog
         private int Oper2 = -1;
 
         // Constructors
-        public DataFilterCustomDlg(Talretec.Controls.Engine engine) : base(engine, "hcell_data_filter_custom_dlg.xml") { }
+        public DataFilterCustomDlg(Hnc.Controls.Engine engine) : base(engine, "hcell_data_filter_custom_dlg.xml") { }
         /// <summary>
         /// The marker overload lets the caller supply the document context.
         /// </summary>
-        public DataFilterCustomDlg(Talretec.Controls.Engine engine, HclAppModule.HclMarker marker) : this(engine)
+        public DataFilterCustomDlg(Hnc.Controls.Engine engine, HclAppModule.HclMarker marker) : this(engine)
         {
             Marker = marker;
         }
@@ -48,7 +48,7 @@ namespace Hcl.Dialog
 
             // Replaces the set from base init with a fresh one for id 1186 and fills it from the
             // filter data when present.
-            Set = new TalretecParameterSet(1186);
+            Set = new HncParameterSet(1186);
             if (FilterData != null) FilterData.FilterCustom(Set, true);
 
             // Init controls
@@ -65,7 +65,7 @@ namespace Hcl.Dialog
             Set.SetString(16389, OperandCombo2.EditingText);
 
             // Only the AND radio is checked; anything else is stored as OR.
-            var isAndRadio = (Find("IDC_AndRadio", true) as Talretec.Controls.Widgets.Radio).IsChecked.Value;
+            var isAndRadio = (Find("IDC_AndRadio", true) as Hnc.Controls.Widgets.Radio).IsChecked.Value;
             if (isAndRadio == true)
                 Set.SetInt(16390, 5, (int)Condition.AND);
             else
@@ -93,7 +93,7 @@ namespace Hcl.Dialog
         private void initControls()
         {
             // Field name
-            Talretec.Controls.Widgets.Label fieldName = Find("IDC_FieldNameLabel", true) as Talretec.Controls.Widgets.Label;
+            Hnc.Controls.Widgets.Label fieldName = Find("IDC_FieldNameLabel", true) as Hnc.Controls.Widgets.Label;
             if (fieldName != null)
             {
                 fieldName.Caption = Set.GetString(16385);
@@ -145,11 +145,11 @@ namespace Hcl.Dialog
             // Condition AND, OR
             if (Set.GetInt(16390) == (int)Condition.AND)
             {
-                (Find("IDC_AndRadio", true) as Talretec.Controls.Widgets.Radio).IsChecked = true;
+                (Find("IDC_AndRadio", true) as Hnc.Controls.Widgets.Radio).IsChecked = true;
             }
             else
             {
-                (Find("IDC_OrRadio", true) as Talretec.Controls.Widgets.Radio).IsChecked = true;
+                (Find("IDC_OrRadio", true) as Hnc.Controls.Widgets.Radio).IsChecked = true;
             }
 
             // Reset oper1, oper2(from popup menu item)

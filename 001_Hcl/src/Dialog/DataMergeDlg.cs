@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using Talretec.Controls.Widgets;
-using Talretec.Controls;
-using TalretecParameterSetModule;
+using Hnc.Controls.Widgets;
+using Hnc.Controls;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Widgets;
@@ -43,7 +43,7 @@ namespace Hcl.Dialog
 
                 #region Constructor
                 // Constructor
-		public DataMergeDlg(Talretec.Controls.Engine engine) : base(engine, "hcell_data_merge_dlg.xml") {}
+		public DataMergeDlg(Hnc.Controls.Engine engine) : base(engine, "hcell_data_merge_dlg.xml") {}
 		#endregion
 		
 		#region overriden
@@ -262,7 +262,7 @@ namespace Hcl.Dialog
 		private void SaveStatus()
 		{
                     // Reference
-                    TalretecParameterArray array = new TalretecParameterArray(0);
+                    HncParameterArray array = new HncParameterArray(0);
                     for (int i = 0; i < list.ItemsCount; i++)
                     {
 			array.SetString(i, list.GetItemAt(i).Caption);

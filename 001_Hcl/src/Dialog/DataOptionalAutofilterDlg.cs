@@ -1,12 +1,12 @@
 using System;
 
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using HncParameterSetModule;
 
 using Hcl.Dialog;
 using Hcl.Native;
-using Talretec.Utility;
+using Hnc.Utility;
 
 namespace Hcl.Dialog
 {
@@ -25,8 +25,8 @@ namespace Hcl.Dialog
         private Combo RangeCombo = null;
 
         // Constructor
-        public DataOptionalAutoFilterDlg(Talretec.Controls.Engine engine) : base(engine, "hcell_optional_auto_filter_dlg.xml") { }
-        public DataOptionalAutoFilterDlg(Talretec.Controls.Engine engine, HclAppModule.HclMarker marker) : this(engine)
+        public DataOptionalAutoFilterDlg(Hnc.Controls.Engine engine) : base(engine, "hcell_optional_auto_filter_dlg.xml") { }
+        public DataOptionalAutoFilterDlg(Hnc.Controls.Engine engine, HclAppModule.HclMarker marker) : this(engine)
         {
             Marker = marker;
         }
@@ -38,7 +38,7 @@ namespace Hcl.Dialog
 
             // A fresh set for id 1187 replaces the base one and is filled from the filter data
             // when present.
-            Set = new TalretecParameterSet(1187);
+            Set = new HncParameterSet(1187);
             if (FilterData != null) FilterData.FilterTop10(Set, true);
 
             initControls();

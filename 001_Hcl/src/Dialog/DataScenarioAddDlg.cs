@@ -1,8 +1,8 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 using System.Windows.Controls;
 using Hcl.Widgets;
 
@@ -19,7 +19,7 @@ namespace Hcl.Dialog
 		/// disposing; isEdit picks the edit caption, the name key read on open and the action run
 		/// on OK.
 		/// </summary>
-		public DataScenarioAddDlg(Engine engine, HclAppModule.HclMarker marker, TalretecParameterSet set, bool isEdit)
+		public DataScenarioAddDlg(Engine engine, HclAppModule.HclMarker marker, HncParameterSet set, bool isEdit)
             : base(engine, "hcell_data_scenario_add_dlg.xml")
 		{
 			Marker = marker;

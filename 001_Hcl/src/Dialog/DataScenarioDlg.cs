@@ -3,14 +3,14 @@ using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Text;
-using TalretecParameterSetModule;
-using Talretec.Controls;
-using Talretec.Controls.AttrType;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Controls.Native;
-using Talretec.Office.Dlg;
-using Talretec.MVVM;
+using HncParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.AttrType;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Controls.Native;
+using Hnc.Office.Dlg;
+using Hnc.MVVM;
 
 namespace Hcl.Dialog
 {
@@ -297,13 +297,13 @@ namespace Hcl.Dialog
             #region Scenario_List
             if (Set.ItemExist(16419) == true)	// att_scenario_list  상
             {
-                TalretecParameterSet sce = Set.GetItemSet(16419);	//att_scenario_list  상
+                HncParameterSet sce = Set.GetItemSet(16419);	//att_scenario_list  상
 
-                TalretecParameterArray name = sce.GetItemArray(16420);	// att_scenario_name  상
-                TalretecParameterArray changeCell = sce.GetItemArray(16422);	//att_make_change_cell_ref  상
-                TalretecParameterArray desc = sce.GetItemArray(16421);		// att_change_desc   상
-                TalretecParameterArray protect = sce.GetItemArray(16423);	// att_protection   상
-                TalretecParameterArray hide = sce.GetItemArray(16424);		//	att_hide   상                
+                HncParameterArray name = sce.GetItemArray(16420);	// att_scenario_name  상
+                HncParameterArray changeCell = sce.GetItemArray(16422);	//att_make_change_cell_ref  상
+                HncParameterArray desc = sce.GetItemArray(16421);		// att_change_desc   상
+                HncParameterArray protect = sce.GetItemArray(16423);	// att_protection   상
+                HncParameterArray hide = sce.GetItemArray(16424);		//	att_hide   상                
 
                 if (NameList != null && DescriptionList != null)
                 {

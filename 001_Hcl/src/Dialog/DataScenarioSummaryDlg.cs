@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using TalretecParameterSetModule;
-using Talretec.Controls;
-using Talretec.Controls.AttrType;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Native;
-using Talretec.Office.Dlg;
+using HncParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.AttrType;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Native;
+using Hnc.Office.Dlg;
 using Hcl.Widgets;
 
 namespace Hcl.Dialog
@@ -15,7 +15,7 @@ namespace Hcl.Dialog
 	/// </summary>
 	public class DataScenarioSummaryDlg : HclRangePickableDlg
 	{
-		public DataScenarioSummaryDlg( Engine engine, HclAppModule.HclMarker marker , TalretecParameterSet set )
+		public DataScenarioSummaryDlg( Engine engine, HclAppModule.HclMarker marker , HncParameterSet set )
             : base(engine, "hcell_data_scenario_summary_dlg.xml")
 		{
 			Marker = marker;

@@ -1,19 +1,19 @@
-using Talretec.HCell;
-using Talretec.Phoenix;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using TalretecAppModule;
+using Hnc.HCell;
+using Hnc.Phoenix;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using HncAppModule;
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 using HclCellModule;
 using System.Windows;
-using Talretec.Office.UI;
+using Hnc.Office.UI;
 
 namespace Hcl.Dialog
 {
     class DataSortWarningDlg : HclParameterSetDlg
     {
-        public DataSortWarningDlg(Engine engine, HclMarker marker, TalretecParameterSet sortDlgSet)
+        public DataSortWarningDlg(Engine engine, HclMarker marker, HncParameterSet sortDlgSet)
             : base(engine, "hcell_data_sort_warning_dlg.xml")
         {
             Marker = marker;

@@ -16,8 +16,8 @@ namespace Hcl.Dialog
     internal class ExportMetatagDlg : AddInRangePickableDlg
     {
 
-        IHncCheckable saveCopyFile = null;
-        IHncCheckable saveOriginFile = null;
+        ICheckable saveCopyFile = null;
+        ICheckable saveOriginFile = null;
         private enum SaveOption
         {
             CopyFile,
@@ -57,16 +57,16 @@ namespace Hcl.Dialog
             base.OnInitDialog();
 
             range.SetOption(this, 4);
-            Binder.BindEdit((IHncTextEditable)range, this.Set, (int)dialog_param_code.PARAM_equationstring, true);
+            Binder.BindEdit((ITextEditable)range, this.Set, (int)dialog_param_code.PARAM_equationstring, true);
             range.PanelDialog = this;
 
-            saveCopyFile = this.Find("IDC_SaveCopyFile", true) as IHncCheckable;
+            saveCopyFile = this.Find("IDC_SaveCopyFile", true) as ICheckable;
             if (null == saveCopyFile)
             {
                 return;
             }
             saveCopyFile.IsChecked = true;
-            saveOriginFile = this.Find("IDC_SaveOriginFile", true) as IHncCheckable;
+            saveOriginFile = this.Find("IDC_SaveOriginFile", true) as ICheckable;
         }
         /// <summary>
         /// InnerSaveOption must be set before base.OnOK, because that call sends it to the add-in.

@@ -1,18 +1,18 @@
 using System.Windows;
 using System.Windows.Threading;
 
-using Talretec.Controls;
-using Talretec.Controls.Media;
-using Talretec.Controls.Native;
-using Talretec.Controls.Panels;
-using Talretec.Controls.Widgets;
-using Talretec.Core;
+using Hnc.Controls;
+using Hnc.Controls.Media;
+using Hnc.Controls.Native;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
+using Hnc.Core;
 using Hcl.Widgets;
 using System.Linq;
 using System;
 using System.Collections.Generic;
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 
 namespace Hcl.Dialog
@@ -47,14 +47,14 @@ namespace Hcl.Dialog
         public delegate bool GetFormulaResultRef(ref string result, string formula, string activeCell, bool getArrayStr, bool local);
         public delegate bool GetParamFormulaResultRef(ref string result, string szFunc, int nParam, string formula, string activeCell, bool getArrayStr, bool local);
 
-        public event Action<TalretecParameterSet> LoadRecentFuncList;
+        public event Action<HncParameterSet> LoadRecentFuncList;
         public event Func<string, int> GetFuncIdFromName;
-        public event Func<TalretecParameterSet, bool> GetFuncInfo;
+        public event Func<HncParameterSet, bool> GetFuncInfo;
         public event Action<string, int, int> SetEditText;
         public event Func<string, int, int, string> GetFuncParamDesc;
         public event GetFormulaResultRef GetFormulaResult;
         public event GetParamFormulaResultRef GetParamFormulaResult;
-        public event Action<TalretecParameterSet> GetFuncParamsInfo;
+        public event Action<HncParameterSet> GetFuncParamsInfo;
         public event Func<HclDocProxy> GetDoc;
         public event Action<bool> EndEdit;
 
@@ -394,7 +394,7 @@ namespace Hcl.Dialog
         {
             if (mIsShowAll)
                 return;
-            foreach (Talretec.Controls.Panels.Linear item in this.linearParams.Children)
+            foreach (Hnc.Controls.Panels.Linear item in this.linearParams.Children)
             {
                 GetNativeImpl().Dispatcher.BeginInvoke(new Action(() =>
                 {
@@ -747,7 +747,7 @@ namespace Hcl.Dialog
                         // The host fills ID_RecentFuncName in Set before it is read.
                         LoadRecentFuncList(Set);
 
-                        TalretecParameterArray paramArray = Set.GetItemArray(ID_RecentFuncName);
+                        HncParameterArray paramArray = Set.GetItemArray(ID_RecentFuncName);
                         int nSize = paramArray.GetCount();
 
                         for (int i = 0; i < nSize; i++)
@@ -987,7 +987,7 @@ namespace Hcl.Dialog
 
             if (Set.ItemExist(ID_FuncParams))
             {
-                TalretecParameterArray param = Set.GetItemArray(ID_FuncParams);
+                HncParameterArray param = Set.GetItemArray(ID_FuncParams);
                 if (param != null && param.GetCount() > 0)
                 {
                     // Restored arguments never exceed the function's own parameter count, so
@@ -1064,8 +1064,8 @@ namespace Hcl.Dialog
                 #region 함수 파라미터 표출 컨트롤 설정
                 if (Set.ItemExist(ID_FunctionParamsTypes) && Set.ItemExist(ID_FunctionParamsNames))
                 {
-                    TalretecParameterArray arrParamsTypes = Set.GetItemArray(ID_FunctionParamsTypes);
-                    TalretecParameterArray arrParamsNames = Set.GetItemArray(ID_FunctionParamsNames);
+                    HncParameterArray arrParamsTypes = Set.GetItemArray(ID_FunctionParamsTypes);
+                    HncParameterArray arrParamsNames = Set.GetItemArray(ID_FunctionParamsNames);
 
                     // The types array length is taken as the parameter count for both arrays. The
                     // names array must have at least as many entries.
@@ -1466,7 +1466,7 @@ namespace Hcl.Dialog
         /// Replaces this dialog's Set with the given one, then reloads and mirrors into the cell
         /// editor.
         /// </summary>
-        public void UpdateDialog(TalretecParameterSet set)
+        public void UpdateDialog(HncParameterSet set)
         {
             set.Clone(this.Set);
 

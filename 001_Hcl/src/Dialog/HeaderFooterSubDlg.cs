@@ -1,12 +1,12 @@
 using System;
 using System.Text;
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
 using Hcl;
 using Hcl.Widgets;
 using Hcl.FileDialog;
-using TalretecBaseModule;
+using HncBaseModule;
 
 namespace Hcl.Dialog
 {
@@ -212,7 +212,7 @@ namespace Hcl.Dialog
 			}
 
 			ExplorerStyleFileDlg dlg = new HclImageFileOpenDialog(ExplorerStyleFileDlg.DIALOG_TYPE.OPEN, this.Engine.Framework as IStringSiteCli);
-			dlg.SetFilter(Talretec.Office.Util.ImageFilterUtil.GetLoadedImageFilter(this.Engine.StringManager));
+			dlg.SetFilter(Hnc.Office.Util.ImageFilterUtil.GetLoadedImageFilter(this.Engine.StringManager));
 			dlg.SetFilterIndex(1);
 
 			string strTitle = this.Engine.StringManager.GetString("IDS_InsertPictureDlg");

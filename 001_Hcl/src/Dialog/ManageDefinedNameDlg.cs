@@ -1,10 +1,10 @@
 using System;
 using System.Text;
-using Talretec.Controls;
-using Talretec.Controls.Datas;
-using Talretec.Controls.Datas.Maps;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Datas;
+using Hnc.Controls.Datas.Maps;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Dialog
 {
@@ -328,10 +328,10 @@ namespace Hcl.Dialog
 
             // Index 1 is ID_NameArray; each element is a set whose string items follow the NameId
             // order.
-            TalretecParameterSetModule.TalretecParameterArray paraArray = this.Set.GetItemArray(1);
+            HncParameterSetModule.HncParameterArray paraArray = this.Set.GetItemArray(1);
             for (int i = 0, count = paraArray.GetCount(); i < count; i++)
             {
-                TalretecParameterSetModule.TalretecParameterSet definedNameSet = paraArray.GetItemSet(i);
+                HncParameterSetModule.HncParameterSet definedNameSet = paraArray.GetItemSet(i);
                 String name = definedNameSet.GetString(0); //Name
                 String value = definedNameSet.GetString(1); //Value
                 String refField = definedNameSet.GetString(2); //Ref Field

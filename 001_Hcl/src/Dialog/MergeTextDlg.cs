@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Talretec.Controls;
-using Talretec.Controls.Datas;
-using Talretec.Controls.Datas.Maps;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Datas;
+using Hnc.Controls.Datas.Maps;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Dialog
 {

@@ -2,10 +2,10 @@ namespace Hcl.Dialog
 {
     using System;
     using System.Collections.Generic;
-    using Talretec.Controls;
-    using Talretec.Controls.Datas;
-    using Talretec.Controls.Datas.Maps;
-    using Talretec.Controls.Widgets;
+    using Hnc.Controls;
+    using Hnc.Controls.Datas;
+    using Hnc.Controls.Datas.Maps;
+    using Hnc.Controls.Widgets;
 
     /// <summary>
     /// MoveChart 대화상자를 정의한다.
@@ -38,7 +38,7 @@ namespace Hcl.Dialog
         /// </summary>
         private bool disposed;
 
-        private Talretec.Controls.Widgets.List sheetList;
+        private Hnc.Controls.Widgets.List sheetList;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MoveChartDlg"/> class.
@@ -47,7 +47,7 @@ namespace Hcl.Dialog
         /// <param name="engine">
         /// The cross-platform engine 
         /// </param>
-        public MoveChartDlg(Talretec.Controls.Engine engine)
+        public MoveChartDlg(Hnc.Controls.Engine engine)
             : base(engine, "hcell_move_chart_dlg.xml")
         {
         }
@@ -102,7 +102,7 @@ namespace Hcl.Dialog
         {
             base.OnInitDialog();
 
-            this.sheetList = this.Find("IDC_SheetList", true) as Talretec.Controls.Widgets.List;
+            this.sheetList = this.Find("IDC_SheetList", true) as Hnc.Controls.Widgets.List;
             // The sheet list starts with the first sheet selected.
             this.updateSheetList(0);
         }

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Talretec.Controls;
-using Talretec.Controls.Datas;
-using Talretec.Controls.Datas.Maps;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Datas;
+using Hnc.Controls.Datas.Maps;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Dialog
 {
@@ -175,7 +175,7 @@ namespace Hcl.Dialog
                 this.targetCombo.Commanding += new EventHandler(this.targetCombo_Commanding);
             }
 
-            this.sheetList = this.Find("IDC_NextSheetFront", true) as Talretec.Controls.Widgets.List;
+            this.sheetList = this.Find("IDC_NextSheetFront", true) as Hnc.Controls.Widgets.List;
             if (this.sheetList != null)
             {
                 this.sheetList.ItemDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.sheetList_ItemDoubleClick);

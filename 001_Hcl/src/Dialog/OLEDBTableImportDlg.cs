@@ -1,10 +1,10 @@
 using System;
 using System.Text;
 
-using Talretec.Controls;
-using Talretec.Controls.Datas;
-using Talretec.Controls.Datas.Maps;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Datas;
+using Hnc.Controls.Datas.Maps;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Dialog
 {
@@ -16,7 +16,7 @@ namespace Hcl.Dialog
         /// The marker and parameter set come from the caller rather than from the base class.
         /// </summary>
         public OLEDBTableImportDlg(Engine engine, HclAppModule.HclMarker marker,
-            TalretecParameterSetModule.TalretecParameterSet set) :
+            HncParameterSetModule.HncParameterSet set) :
             base(engine, "hcell_oledb_table_import_dlg.xml")
         {
             this.Marker = marker;

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Controls;
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using TalretecEnumSet = HclAppModule.Item;
-using TalretecParameterSetModule;
-using Image = Talretec.Controls.Image;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using HncEnumSet = HclAppModule.Item;
+using HncParameterSetModule;
+using Image = Hnc.Controls.Image;
 
 namespace Hcl.Dialog
 {
@@ -131,7 +131,7 @@ namespace Hcl.Dialog
         private void initColumnHeaders()
         {
             string strHeader;
-            TalretecParameterArray arrHeader = Set.GetItemArray(16390);
+            HncParameterArray arrHeader = Set.GetItemArray(16390);
             for (int i = 0; i < arrHeader.GetCount(); i++)
             {
                 strHeader = arrHeader.GetString(i);
@@ -167,7 +167,7 @@ namespace Hcl.Dialog
             IList<int> itemItems = listItem.SelectedIndexes;
 
             int nSelIndexNum = itemItems.Count;
-            var tmp = new TalretecParameterArray(nSelIndexNum);
+            var tmp = new HncParameterArray(nSelIndexNum);
             // The array is attached before it is filled, so the filling relies on tmp and the set
             // holding the same instance.
             Set.SetItemArray(16389, tmp);

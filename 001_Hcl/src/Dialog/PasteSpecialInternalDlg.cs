@@ -1,12 +1,12 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using TalretecEnumSet = HclAppModule.Item;
-using TalretecParameterSetModule;
-using Image = Talretec.Controls.Image;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using HncEnumSet = HclAppModule.Item;
+using HncParameterSetModule;
+using Image = Hnc.Controls.Image;
 
 
 namespace Hcl.Dialog

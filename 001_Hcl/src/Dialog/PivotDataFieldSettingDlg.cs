@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Controls;
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using Image = Talretec.Controls.Image;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using Image = Hnc.Controls.Image;
 
 namespace Hcl.Dialog
 {
@@ -150,7 +150,7 @@ namespace Hcl.Dialog
             // An empty name is refused and the dialog stays open.
             if (viewFieldName.Text.Length == 0)
             {
-                Talretec.Controls.MessageBox.Show(Engine, Engine.StringManager.GetString("SSERROR_CANNOT_BE_MODIFIED_PTITEM_NULL", false));
+                Hnc.Controls.MessageBox.Show(Engine, Engine.StringManager.GetString("SSERROR_CANNOT_BE_MODIFIED_PTITEM_NULL", false));
                 return;
             }
             Set.SetString((int)ItemId.ID_ViewName, viewFieldName.Text);

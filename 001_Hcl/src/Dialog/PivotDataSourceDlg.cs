@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using Image = Talretec.Controls.Image;
-using TalretecEnumSet = HclAppModule.Item;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using Image = Hnc.Controls.Image;
+using HncEnumSet = HclAppModule.Item;
+using HncParameterSetModule;
 
 namespace Hcl.Dialog
 {
@@ -20,7 +20,7 @@ namespace Hcl.Dialog
         private const int MSOLAP = 1;
 
         private List selectExtDataSource;
-        public PivotDataSourceDlg( Engine engine, HclAppModule.HclMarker marker, TalretecParameterSetModule.TalretecParameterSet set ) :base(engine, "hcell_pivot_data_source_dlg.xml")
+        public PivotDataSourceDlg( Engine engine, HclAppModule.HclMarker marker, HncParameterSetModule.HncParameterSet set ) :base(engine, "hcell_pivot_data_source_dlg.xml")
         {
             Marker = marker;
             Set = set;

@@ -1,14 +1,14 @@
 using System;
 using System.Text;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Dialog
 {
 	using Hcl.Actor;
 	using Hcl.Widgets;
-	using Talretec.Controls.Views;
-	using Talretec.Office.Dlg;
+	using Hnc.Controls.Views;
+	using Hnc.Office.Dlg;
 
 	/// <summary>
 	/// This is the main dialog of PivotTable
@@ -550,10 +550,10 @@ namespace Hcl.Dialog
 		/// </summary>
 		private bool ConnectODBC()
 		{
-			TalretecParameterSetModule.TalretecParameterSet odbc;
+			HncParameterSetModule.HncParameterSet odbc;
 			if (this.Set.ItemExist((int)ItemId.ID_QueryPage3) == false)
 			{
-				odbc = new TalretecParameterSetModule.TalretecParameterSet(OdbcQuerySetId);
+				odbc = new HncParameterSetModule.HncParameterSet(OdbcQuerySetId);
 				this.Set.SetItemSet((int)ItemId.ID_QueryPage3, odbc);
 			}
 			else
@@ -673,7 +673,7 @@ namespace Hcl.Dialog
 		{
 			if (this.Set.ItemExist((int)ItemId.ID_Page))
 			{
-				TalretecParameterSetModule.TalretecParameterArray page = this.Set.GetItemArray((int)ItemId.ID_Page);
+				HncParameterSetModule.HncParameterArray page = this.Set.GetItemArray((int)ItemId.ID_Page);
 				if (page != null && page.GetCount() > 0)
 				{
 					page.Dispose();
@@ -684,7 +684,7 @@ namespace Hcl.Dialog
 
 			if (this.Set.ItemExist((int)ItemId.ID_Row))
 			{
-				TalretecParameterSetModule.TalretecParameterArray rows = this.Set.GetItemArray((int)ItemId.ID_Row);
+				HncParameterSetModule.HncParameterArray rows = this.Set.GetItemArray((int)ItemId.ID_Row);
 				if (rows != null && rows.GetCount() > 0)
 				{
 					rows.Dispose();
@@ -695,7 +695,7 @@ namespace Hcl.Dialog
 
 			if (this.Set.ItemExist((int)ItemId.ID_Col))
 			{
-				TalretecParameterSetModule.TalretecParameterArray cols = this.Set.GetItemArray((int)ItemId.ID_Col);
+				HncParameterSetModule.HncParameterArray cols = this.Set.GetItemArray((int)ItemId.ID_Col);
 				if (cols != null && cols.GetCount() > 0)
 				{
 					cols.Dispose();
@@ -706,7 +706,7 @@ namespace Hcl.Dialog
 
 			if (this.Set.ItemExist((int)ItemId.ID_Data))
 			{
-				TalretecParameterSetModule.TalretecParameterArray data = this.Set.GetItemArray((int)ItemId.ID_Data);
+				HncParameterSetModule.HncParameterArray data = this.Set.GetItemArray((int)ItemId.ID_Data);
 				if (data != null && data.GetCount() > 0)
 				{
 					data.Dispose();

@@ -3,11 +3,11 @@ using System.Text;
 
 namespace Hcl.Dialog
 {
-	using Talretec.Controls;
-	using Talretec.Controls.Views;
-	using Talretec.Controls.Widgets;
+	using Hnc.Controls;
+	using Hnc.Controls.Views;
+	using Hnc.Controls.Widgets;
 
-	using Talretec.Office.Dlg;
+	using Hnc.Office.Dlg;
 
 	/// <summary>
 	/// PivotTable Option Dialog

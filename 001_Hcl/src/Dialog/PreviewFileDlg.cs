@@ -1,11 +1,11 @@
 using System.Windows;
 using Hcl.Properties;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Document.DocElement;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Document.DocElement;
 using HclAppModule;
-using TalretecDocSetModule;
-using TalretecParameterSetModule;
+using HncDocSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.Dialog
 {
@@ -24,7 +24,7 @@ namespace Hcl.Dialog
 		private ListView fileListView;
 		private bool     disposed;
 
-		public PreviewFileDlg( Engine engine, HclMarker marker, TalretecParameterSet set ) : base( engine, "hcell_preview_file_dlg.xml" )
+		public PreviewFileDlg( Engine engine, HclMarker marker, HncParameterSet set ) : base( engine, "hcell_preview_file_dlg.xml" )
 		{
 			Marker      = marker;
 			this.Set    = set;
@@ -79,12 +79,12 @@ namespace Hcl.Dialog
 
 			int rowCount = Set.GetInt( REQUEST_PREVIEW_FILE_ROW_COUNT );
 
-			TalretecParameterArray arrParma0 = Set.GetItemArray( REQUEST_PREVIEW_FILE_0 );
-			TalretecParameterArray arrParma1 = Set.GetItemArray( REQUEST_PREVIEW_FILE_1 );
-			TalretecParameterArray arrParma2 = Set.GetItemArray( REQUEST_PREVIEW_FILE_2 );
-			TalretecParameterArray arrParma3 = Set.GetItemArray( REQUEST_PREVIEW_FILE_3 );
-			TalretecParameterArray arrParma4 = Set.GetItemArray( REQUEST_PREVIEW_FILE_4 );
-			TalretecParameterArray arrParma5 = Set.GetItemArray( REQUEST_PREVIEW_FILE_5 );
+			HncParameterArray arrParma0 = Set.GetItemArray( REQUEST_PREVIEW_FILE_0 );
+			HncParameterArray arrParma1 = Set.GetItemArray( REQUEST_PREVIEW_FILE_1 );
+			HncParameterArray arrParma2 = Set.GetItemArray( REQUEST_PREVIEW_FILE_2 );
+			HncParameterArray arrParma3 = Set.GetItemArray( REQUEST_PREVIEW_FILE_3 );
+			HncParameterArray arrParma4 = Set.GetItemArray( REQUEST_PREVIEW_FILE_4 );
+			HncParameterArray arrParma5 = Set.GetItemArray( REQUEST_PREVIEW_FILE_5 );
 
 			// Each of the six arrays is read at index i for every row below rowCount, so each must
 			// hold at least rowCount entries; a count of zero leaves the list empty.

@@ -2,12 +2,12 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using Talretec.Controls;
-using Talretec.Controls.Collections;
-using Talretec.Controls.Dlg;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Controls.Collections;
+using Hnc.Controls.Dlg;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
 
 namespace Hcl.Dialog
 {
@@ -46,7 +46,7 @@ namespace Hcl.Dialog
 
             // The allowed-edits label is hidden because this layout file is shared with the sheet
             // dialog, and document protection has no edit options.
-            Find("IDC_Static_Allow", true).Visibility = Talretec.Controls.AttrType.Visibility.Hide;
+            Find("IDC_Static_Allow", true).Visibility = Hnc.Controls.AttrType.Visibility.Hide;
 
             // Called once at start so the fields match the checkbox before any click.
             ResetControl();

@@ -1,8 +1,8 @@
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using Talretec.Text;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using Hnc.Text;
 using System;
 using System.Text;
 
@@ -88,14 +88,14 @@ namespace Hcl.Dialog
 					if (deleteCellsLeftRadio != null)
 					{
 						deleteCellsLeftRadio.IsEnabled = false;
-						deleteCellsLeftRadio.Visibility = Talretec.Controls.AttrType.Visibility.Hidden;
+						deleteCellsLeftRadio.Visibility = Hnc.Controls.AttrType.Visibility.Hidden;
 					}
 
 					Radio deleteCellsUpRadio = this.Find("IDC_DeleteCellsUp") as Radio;
 					if (deleteCellsUpRadio != null)
 					{
 						deleteCellsUpRadio.IsEnabled = false;
-						deleteCellsUpRadio.Visibility = Talretec.Controls.AttrType.Visibility.Hidden;
+						deleteCellsUpRadio.Visibility = Hnc.Controls.AttrType.Visibility.Hidden;
 
 					}
 

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using Talretec.Text;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using Hnc.Text;
 
 namespace Hcl.Dialog
 {
@@ -179,10 +179,10 @@ namespace Hcl.Dialog
 		/// <param name="check">최초. 체크 또는 체크 해제 여부.</param>
 		private void InitChekableColumnsWidget(bool check)
 		{
-			TalretecParameterSetModule.TalretecParameterSet paramSet = Set;
+			HncParameterSetModule.HncParameterSet paramSet = Set;
 
 			// 컬럼 항목.
-			TalretecParameterSetModule.TalretecParameterArray columnHeaders = paramSet.GetItemArray((int)(useHeaderWidget.IsChecked.GetValueOrDefault() && useHeaderWidget.IsChecked.HasValue ? ItemId.ID_ColumnHeaders : ItemId.ID_Columns));
+			HncParameterSetModule.HncParameterArray columnHeaders = paramSet.GetItemArray((int)(useHeaderWidget.IsChecked.GetValueOrDefault() && useHeaderWidget.IsChecked.HasValue ? ItemId.ID_ColumnHeaders : ItemId.ID_Columns));
 			// With no column array the list stays empty, and UpdateCheckableColumns then returns
 			// early.
 			if (columnHeaders == null) return;
@@ -214,7 +214,7 @@ namespace Hcl.Dialog
 			}
 			
 			// Init.
-			TalretecParameterSetModule.TalretecParameterSet paramSet = Set;
+			HncParameterSetModule.HncParameterSet paramSet = Set;
 			int startRow = paramSet.GetInt((int)ItemId.ID_StartRow);
             int startCol = paramSet.GetInt((int)ItemId.ID_StartColumn);
 			int endRow = paramSet.GetInt((int)ItemId.ID_EndRow);
@@ -222,7 +222,7 @@ namespace Hcl.Dialog
 
 			// Update.
 			bool useHeader = useHeaderWidget.IsChecked.GetValueOrDefault() && useHeaderWidget.IsChecked.HasValue;
-			TalretecParameterSetModule.TalretecParameterArray columnHeaders = paramSet.GetItemArray((int)(useHeader ? ItemId.ID_ColumnHeaders : ItemId.ID_Columns));
+			HncParameterSetModule.HncParameterArray columnHeaders = paramSet.GetItemArray((int)(useHeader ? ItemId.ID_ColumnHeaders : ItemId.ID_Columns));
 			// With headers on, the highlighted selection starts one row lower so the header row is
 			// not treated as data; the whole range is still repainted.
 			SetSelection(startRow + (useHeader ? 1 : 0), startCol, endRow, endCol);
@@ -296,8 +296,8 @@ namespace Hcl.Dialog
 			if (Set.ItemExist((int)ItemId.ID_SelectedColumnIndexes))
 			{
 				// Init.
-				TalretecParameterSetModule.TalretecParameterArray columnIndexes = Set.GetItemArray((int)ItemId.ID_ColumnIndexes);
-				TalretecParameterSetModule.TalretecParameterArray checkedColumnIndexes = Set.GetItemArray((int)ItemId.ID_SelectedColumnIndexes);
+				HncParameterSetModule.HncParameterArray columnIndexes = Set.GetItemArray((int)ItemId.ID_ColumnIndexes);
+				HncParameterSetModule.HncParameterArray checkedColumnIndexes = Set.GetItemArray((int)ItemId.ID_SelectedColumnIndexes);
 
 				// Array. for CHECKED pair.
 				int checkedCheckableColCount = 0;

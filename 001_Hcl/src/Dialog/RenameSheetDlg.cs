@@ -1,8 +1,8 @@
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using Talretec.Text;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using Hnc.Text;
 using System;
 
 namespace Hcl.Dialog

@@ -1,8 +1,8 @@
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using Talretec.Text;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using Hnc.Text;
 using System;
 
 namespace Hcl.Dialog
@@ -105,7 +105,7 @@ namespace Hcl.Dialog
 		{
 			// The sender is assumed to be the selector; any index other than Inc enables the
 			// decrease amount.
-			ISelectable selectWidget = sender as Talretec.Controls.Widgets.ISelectEditable;
+			ISelectable selectWidget = sender as Hnc.Controls.Widgets.ISelectEditable;
 			int selectType = selectWidget.SelectedIndex;
 
 			if (selectType == (int)Type.Inc)

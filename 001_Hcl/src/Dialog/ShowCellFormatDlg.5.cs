@@ -1,9 +1,9 @@
 using System;
 
-using Talretec.Controls;
-using Talretec.Controls.AttrType;
-using Talretec.Controls.Panels;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.AttrType;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
 
 using Hcl.Define;
 using Hcl.Helper;
@@ -176,14 +176,14 @@ namespace Hcl.Dialog
 									// as stored. Other types are point lengths up to BlockHeight
 									// and pass through HCLURC_VALUE before display.
 									if(lspValType == 0) {
-										(lineSpacingSpin as Spin).Unit = Talretec.Controls.Native.UnitType.UNIT_DECIMAL_MILLI;
+										(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_DECIMAL_MILLI;
 										(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = 500;
 
 										z().SetLspValue(Set.GetInt(Define.HclParamSetMember.LspValue), lspValType);
 										lineSpacingSpin.Value = z().GetLspValue(lspValType);
 									}
 									else {
-										(lineSpacingSpin as Spin).Unit = Talretec.Controls.Native.UnitType.UNIT_POINT;
+										(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_POINT;
 										(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = z().BlockHeight;
 										(lineSpacingSpin as Spin).Ratio = 1000;
 
@@ -460,7 +460,7 @@ namespace Hcl.Dialog
 					idxLsp = (lineSpacingCombo as Combo).SelectedIndex;
 
 					if(idxLsp == 0) {
-						(lineSpacingSpin as Spin).Unit = Talretec.Controls.Native.UnitType.UNIT_DECIMAL_MILLI;
+						(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_DECIMAL_MILLI;
 						(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = 500;
 						(lineSpacingSpin as Spin).Precision = 0;
 
@@ -469,7 +469,7 @@ namespace Hcl.Dialog
 						}
 					}
 					else if(idxLsp == 1 || idxLsp == 2) {
-						(lineSpacingSpin as Spin).Unit = Talretec.Controls.Native.UnitType.UNIT_POINT;
+						(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_POINT;
 						(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = z().BlockHeight;
 						(lineSpacingSpin as Spin).Ratio = 1000;
 						(lineSpacingSpin as Spin).Precision = idxLsp == 1 ? 1 : 2;

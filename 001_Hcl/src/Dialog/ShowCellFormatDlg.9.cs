@@ -1,12 +1,12 @@
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using Talretec.Controls.Widgets;
-using TalretecObjModule;
-using TalretecFoundation;
+using Hnc.Controls.Widgets;
+using HncObjModule;
+using HncFoundation;
 using HclAppModule;
-using Talretec.Controls;
-using Talretec.Controls.Views;
+using Hnc.Controls;
+using Hnc.Controls.Views;
 
 namespace Hcl.Dialog
 {

@@ -1,9 +1,9 @@
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
-using Talretec.Grid.Sparkline;
-using Talretec.Office.Dlg;
-using Talretec.Text;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
+using Hnc.Grid.Sparkline;
+using Hnc.Office.Dlg;
+using Hnc.Text;
 using System;
 
 namespace Hcl.Dialog
@@ -78,8 +78,8 @@ namespace Hcl.Dialog
 				dataRangePanel.SetOption(this, (int)PickRangeFlag.R1c1Range);
 				dataPositionPanel.SetOption(this, (int)PickRangeFlag.Range);
 
-				Talretec.Office.Dlg.Binder.BindEdit(dataRangePanel, this.Set, (int)ItemId.IDC_DataRange, false);
-				Talretec.Office.Dlg.Binder.BindEdit(dataPositionPanel, this.Set, (int)ItemId.IDC_DataPosition, false);
+				Hnc.Office.Dlg.Binder.BindEdit(dataRangePanel, this.Set, (int)ItemId.IDC_DataRange, false);
+				Hnc.Office.Dlg.Binder.BindEdit(dataPositionPanel, this.Set, (int)ItemId.IDC_DataPosition, false);
 			}
 		}
 

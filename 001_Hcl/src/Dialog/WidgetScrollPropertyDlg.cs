@@ -1,13 +1,13 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Controls.Native;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Controls.Native;
+using Hnc.Office.Dlg;
 using Hcl.Widgets;
 
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.Dialog
 {

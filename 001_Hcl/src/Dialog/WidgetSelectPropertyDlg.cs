@@ -1,10 +1,10 @@
 using System;
 using Hcl.Widgets;
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Native;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Native;
+using Hnc.Office.Dlg;
 using HclAppModule;
 
 namespace Hcl.Dialog

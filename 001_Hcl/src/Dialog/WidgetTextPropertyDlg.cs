@@ -1,10 +1,10 @@
 using System;
 using System.Windows;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Controls.Native;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Controls.Native;
+using Hnc.Office.Dlg;
 using HclAppModule;
 using Hcl.Widgets;
 

@@ -1,13 +1,13 @@
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using TalretecOfficeModule;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using HncOfficeModule;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Label = Talretec.Controls.Widgets.Label;
+using Label = Hnc.Controls.Widgets.Label;
 
 namespace Hcl.Dialog
 {

@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
 
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using TalretecBaseModule;
-using Talretec.Office.Dlg;
-using TalretecOfficeModule;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using HncBaseModule;
+using Hnc.Office.Dlg;
+using HncOfficeModule;
 using Hcl.FileDialog;
 
 using HclAppModule;
-using Talretec.Office.Util;
+using Hnc.Office.Util;
 using Hcl.Dialog;
 using Hcl.Widgets;
 using HclEngineWrapper;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.FileDialog
 {
@@ -259,21 +259,21 @@ namespace Hcl.FileDialog
 			{
 				string selectedFileType = GetSelectedFileType();
 
-				TalretecAction act;
-				TalretecParameterSet set;
+				HncAction act;
+				HncParameterSet set;
 
 				// PDF uses its own password action and parameter set. Other file types use the
 				// encryption action with set 1264.
 				if (selectedFileType.Contains(".pdf"))
 				{
 					act = HclActionManager.GetInstance().CreateAction(Marker, 53399);
-					set = new TalretecParameterSet(16399);
+					set = new HncParameterSet(16399);
 				}
 				else
 				{
 					// Demand Encrypt
 					act = HclActionManager.GetInstance().CreateAction(Marker, 53260);  // kMDemandEncrypt
-					set = new TalretecParameterSet(1264);
+					set = new HncParameterSet(1264);
 				}
 
 				// The action executes only if defaults load and the popup returns 1. Both objects

@@ -9,7 +9,7 @@ namespace Hcl.Widgets
     using Hcl.Define;
     using Hcl.Base;
     using Hcl.Widgets;
-    using Talretec.Controls;
+    using Hnc.Controls;
 
     /// <summary>
     /// 테두리 선 설정 시 보여주는 Preview Widget 정리
@@ -196,7 +196,7 @@ namespace Hcl.Widgets
         /// <summary>
         /// The handler is removed again in UnregisterEvent during Dispose.
         /// </summary>
-        public CellBorderPreview(Talretec.Controls.Engine engine)
+        public CellBorderPreview(Hnc.Controls.Engine engine)
             : base(engine)
         {
             this.DownClicked += new MouseButtonEventHandler(CellBorderPreview_DownClicked);

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Widgets
 {
@@ -101,7 +101,7 @@ namespace Hcl.Widgets
         private Button searchDelBtn;
         private Hyperlink TreeViewMsgHlk;
         private CheckableTreeViewData allViewData;
-        private Talretec.Controls.Panels.Scroll treeViewNoMatches;// 搜索结果空内容时ui
+        private Hnc.Controls.Panels.Scroll treeViewNoMatches;// 搜索结果空内容时ui
 
         private Dictionary<string, int> searchList;
         private Dictionary<int, bool> filterItemStatus;
@@ -287,7 +287,7 @@ namespace Hcl.Widgets
             // menu start closing, the Closing handler reopens it instead of treating it as a real
             // close.
             CallSetFocus = true;
-            Talretec.Controls.Native.NativeMethods.SetFocus(hwndHost.Handle);
+            Hnc.Controls.Native.NativeMethods.SetFocus(hwndHost.Handle);
             CallSetFocus = false;
 
             if (this.searchEdit != null)
@@ -304,7 +304,7 @@ namespace Hcl.Widgets
                 IntPtr hwnd = this.Engine.FrameSite.CurrentFrame.GetWindowHandle(true);
                 if (hwnd != IntPtr.Zero)
                 {
-                    Talretec.Controls.Native.NativeMethods.SetFocus(hwnd);
+                    Hnc.Controls.Native.NativeMethods.SetFocus(hwnd);
                 }
                 return;
             }
@@ -333,13 +333,13 @@ namespace Hcl.Widgets
         private void cancel_Commanding(object sender, EventArgs e)
         {
             var button = sender as Button;
-            Talretec.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
+            Hnc.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
         }
 
         private void ok_Commanding(object sender, EventArgs e)
         {
             var button = sender as Button;
-            Talretec.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
+            Hnc.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
 
             OnOk();
         }
@@ -376,7 +376,7 @@ namespace Hcl.Widgets
         {
             var button = sender as Button;
             // The menu closes before any dialog or filter action runs.
-            Talretec.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
+            Hnc.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
 
             Int32[] value = new Int32[2];
             value = this.actionIdDic[button.Id];
@@ -399,7 +399,7 @@ namespace Hcl.Widgets
         void cellColorBtn_Commanding(object sender, EventArgs e)
         {
             var button = sender as Button;
-            Talretec.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
+            Hnc.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
 
             bool isCheck;
             // A ticked colour entry acts as a toggle. Clicking it again removes the whole auto
@@ -449,7 +449,7 @@ namespace Hcl.Widgets
         void fontColorBtn_Commanding(object sender, EventArgs e)
         {
             var button = sender as Button;
-            Talretec.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
+            Hnc.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
 
             bool isCheck;
             if (button.Id == "IDC_Font_Auto")
@@ -499,7 +499,7 @@ namespace Hcl.Widgets
         void moreColorBtn_Commanding(object sender, EventArgs e)
         {
             var button = sender as Button;
-            Talretec.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
+            Hnc.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
 
             bool isCell;
             // The same handler serves both "more colours" buttons. The id decides whether the
@@ -539,7 +539,7 @@ namespace Hcl.Widgets
             this.colorFilterBtn = this.Find(ColorFilterId, false) as Button;
             if (this.colorFilterBtn != null)
             {
-                this.colorFilterBtn.ButtonStyle = Talretec.Controls.Native.ButtonStyle.Text;
+                this.colorFilterBtn.ButtonStyle = Hnc.Controls.Native.ButtonStyle.Text;
             }
             this.textFilterBtn = this.Find(TextFilterId, false) as Button;
             this.numberFilterBtn = this.Find(NumberFilterId, false) as Button;
@@ -563,18 +563,18 @@ namespace Hcl.Widgets
             this.treeView = this.Find("IDC_FilterContents", true) as TreeView;
             if (this.treeView != null)
             {
-                this.treeView.ContainerType = Talretec.Controls.ContainerType.Tree;
-                this.treeView.Style = Talretec.Controls.Widgets.TreeViewItemStyle.List;
+                this.treeView.ContainerType = Hnc.Controls.ContainerType.Tree;
+                this.treeView.Style = Hnc.Controls.Widgets.TreeViewItemStyle.List;
             }
 
-            this.treeViewNoMatches = this.Find("IDC_FilterContentsNoMatches", true) as Talretec.Controls.Panels.Scroll;
+            this.treeViewNoMatches = this.Find("IDC_FilterContentsNoMatches", true) as Hnc.Controls.Panels.Scroll;
             if (this.treeViewNoMatches != null)
             {
                 this.treeViewNoMatches.Visibility = AttrType.Visibility.Collapsed;
             }
             
             //显示筛选树提示
-            this.TreeViewMsgHlk = this.Find("IDC_FilterTreeViewMsg", true) as Talretec.Controls.Widgets.Hyperlink;
+            this.TreeViewMsgHlk = this.Find("IDC_FilterTreeViewMsg", true) as Hnc.Controls.Widgets.Hyperlink;
             if (this.TreeViewMsgHlk != null)
             {
                 this.TreeViewMsgHlk.Visibility = AttrType.Visibility.Collapsed;
@@ -636,8 +636,8 @@ namespace Hcl.Widgets
                 // menu.
                 if (string.IsNullOrEmpty(this.searchEdit.Text))
                 {
-                    var button = sender as Talretec.Controls.Widgets.Edit;
-                    Talretec.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
+                    var button = sender as Hnc.Controls.Widgets.Edit;
+                    Hnc.Controls.Native.MenuItemBaseImpl.CloseRootMenu(button.GetNativeImpl());
                 }
                 else
                 {
@@ -1279,7 +1279,7 @@ namespace Hcl.Widgets
         public CheckableTreeViewData FindChildItem(CheckableTreeViewData parent, string itemName)
         {
             CheckableTreeViewData result = null;
-            System.Collections.ObjectModel.ObservableCollection<Talretec.Controls.TreeViewData> itemList;
+            System.Collections.ObjectModel.ObservableCollection<Hnc.Controls.TreeViewData> itemList;
             if (parent != null)
             {
                 itemList = parent.Items;

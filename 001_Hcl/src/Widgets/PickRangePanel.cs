@@ -2,11 +2,11 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Talretec.Controls;
-using Talretec.Controls.Panels;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Manager;
-using Talretec.Controls.Native;
+using Hnc.Controls;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Manager;
+using Hnc.Controls.Native;
 using HclAppModule;
 using Hcl.Dialog;
 
@@ -22,7 +22,7 @@ namespace Hcl.Widgets
         private Linear mainLinear;
         private Grid pickRangeGrid;
         private Edit pickRangeEdit;
-        private Talretec.Controls.Widgets.Button pickRangeButton;
+        private Hnc.Controls.Widgets.Button pickRangeButton;
 
         private HclRangePickableDlg parentDlg;
         private int refSelStart;
@@ -149,7 +149,7 @@ namespace Hcl.Widgets
         {
         }
 
-        public override Talretec.Controls.Views.IView Find(string id, bool descendant)
+        public override Hnc.Controls.Views.IView Find(string id, bool descendant)
         {
             return mainLinear.Find(id, descendant);
         }
@@ -157,7 +157,7 @@ namespace Hcl.Widgets
         public override void Update(int flag)
         {
             // A hidden panel skips the update of its children.
-            if (Visibility != Talretec.Controls.AttrType.Visibility.Show)
+            if (Visibility != Hnc.Controls.AttrType.Visibility.Show)
                 return;
 
             mainLinear.Update(flag);
@@ -195,9 +195,9 @@ namespace Hcl.Widgets
                 pickRangeEdit.PreviewKeyDown += PickRangePanel_PickRangeEdit_PreviewKeyDown;
                 pickRangeEdit.Commanding += Edit_Commanding;
                 pickRangeEdit.GetNativeImpl().PreviewMouseLeftButtonUp += PickRangePanel_PickRangeEdit_PreviewMouseLeftButtonUp;
-                pickRangeEdit.VertAlign = Talretec.Controls.AttrType.VertAlign.Center;
+                pickRangeEdit.VertAlign = Hnc.Controls.AttrType.VertAlign.Center;
                 pickRangeEdit.AllowDragDrop = false;
-                pickRangeButton = new Talretec.Controls.Widgets.Button(Engine);
+                pickRangeButton = new Hnc.Controls.Widgets.Button(Engine);
                 pickRangeButton.Image = Engine.ImageManager.GetImage("dlg_table_range.png");
                 
                 pickRangeButton.Commanding += PickRangePanel_PickRangeButton_Commanding;
@@ -254,7 +254,7 @@ namespace Hcl.Widgets
             set;
         }
 
-        public Talretec.Controls.ContainerType ContainerType { get; set; }
+        public Hnc.Controls.ContainerType ContainerType { get; set; }
 
         public bool Editable
         {
@@ -666,7 +666,7 @@ namespace Hcl.Widgets
 
 
         #region IEdit Member Function
-        string Talretec.Controls.Widgets.ITextable.Text
+        string Hnc.Controls.Widgets.ITextable.Text
         {
             get
             {
@@ -862,7 +862,7 @@ namespace Hcl.Widgets
             return pickRangeEdit;
         }
 
-        public Talretec.Controls.Widgets.Button GetPickRangeButton()
+        public Hnc.Controls.Widgets.Button GetPickRangeButton()
         {
             return pickRangeButton;
         }

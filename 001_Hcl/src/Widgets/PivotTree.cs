@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 
-using Talretec.Controls.Widgets;
-using Talretec.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls;
 using Hcl.Native;
 using Hcl.Controls.Visuals;
 using System.Windows.Controls.Primitives;

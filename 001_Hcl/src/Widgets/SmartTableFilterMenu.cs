@@ -1,13 +1,13 @@
 using System.Windows;
-using Talretec.Office;
-using Talretec.Office.UI.Data;
-using Talretec.Controls.Widgets;
+using Hnc.Office;
+using Hnc.Office.UI.Data;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Widgets
 {
     public class SmartTableFilterMenu : FilterMenu
     {
-        public SmartTableFilterMenu(Talretec.Controls.Engine engine) : base(engine, FilterMenuType.Smarttable) 
+        public SmartTableFilterMenu(Hnc.Controls.Engine engine) : base(engine, FilterMenuType.Smarttable) 
         {
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 using Hcl.Dialog;
-using Talretec.Controls.Model;
+using Hnc.Controls.Model;
 
 namespace Hcl.Actor.Data
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using Hcl.Dialog;
-using Talretec.Controls.Model;
-using Talretec.Controls;
-using Talretec.Controls.Views;
+using Hnc.Controls.Model;
+using Hnc.Controls;
+using Hnc.Controls.Views;
 
 namespace Hcl.Actor.Data
 {

@@ -1,12 +1,12 @@
 using System;
 
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Controls.Dialogs;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Controls.Dialogs;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.CellFormat;
 using Hcl.Actor.Data;
@@ -85,15 +85,15 @@ namespace Hcl.Actor.Data
             // both ways between dialog and engine.
             ParameterSetConverter converter = new ParameterSetConverter(0, SetId);
 
-            converter.Add(0, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(0, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
 
-            converter.Add(1, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(2, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(1, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(2, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
 
-        protected override void OnDlgSetSettingCompleted(ref TalretecParameterSet engineSet)
+        protected override void OnDlgSetSettingCompleted(ref HncParameterSet engineSet)
         {
         }
 
@@ -101,11 +101,11 @@ namespace Hcl.Actor.Data
         /// Copies the three dialog slots into the engine set by id, in the same order the converter
         /// defines them.
         /// </summary>
-        protected override void OnDlgSetToEngineSet(ref TalretecParameterSet engineSet, TalretecParameterSet dlgSet)
+        protected override void OnDlgSetToEngineSet(ref HncParameterSet engineSet, HncParameterSet dlgSet)
         {
-            engineSet.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, dlgSet.GetString(0));
-            engineSet.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, dlgSet.GetString(1));
-            engineSet.SetUInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, TalretecParameterType.UnsignedInt, dlgSet.GetUInt(2));
+            engineSet.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, dlgSet.GetString(0));
+            engineSet.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, dlgSet.GetString(1));
+            engineSet.SetUInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, HncParameterType.UnsignedInt, dlgSet.GetUInt(2));
         }
         #endregion Overrides
 
@@ -127,13 +127,13 @@ namespace Hcl.Actor.Data
         {
             string szVal = "";
 
-            if (EngineSet.ItemExist((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT) == false)
+            if (EngineSet.ItemExist((uint)HncParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT) == false)
                 return false;
 
             if (formatValue == null)
                 formatValue = new ShowCellFormatDlgActor.CellFormatValue(DocProxy);
 
-            szVal = EngineSet.GetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT);
+            szVal = EngineSet.GetString((uint)HncParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT);
 
             #region Show CellFormatDlg
 
@@ -141,9 +141,9 @@ namespace Hcl.Actor.Data
 
             dlg.ValueFormat += new Func<ShowCellFormatDlgActor.CellFormatValue>(ShowCellFormatDlgActor_getCellFormatValue);
 
-            TalretecParameterSetModule.TalretecParameterSet set = new TalretecParameterSetModule.TalretecParameterSet((uint)TalretecParameterSetId._PARAM_SETID_MULTIPLE
-            | (uint)TalretecParameterSetId._PARAM_SETID_CELLFORMAT_LIST);
-            set.SetString((uint)TalretecParameterSetId._PARAM_SETID_CELLFORMAT_USERNUMBERCODE, szVal);
+            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet((uint)HncParameterSetId._PARAM_SETID_MULTIPLE
+            | (uint)HncParameterSetId._PARAM_SETID_CELLFORMAT_LIST);
+            set.SetString((uint)HncParameterSetId._PARAM_SETID_CELLFORMAT_USERNUMBERCODE, szVal);
 
             dlg.Set = set;
 
@@ -151,11 +151,11 @@ namespace Hcl.Actor.Data
             // The engine format changes only when the dialog returns true and its own result item
             // is OK. A cancel leaves the engine value as it was.
             if (dlgRes == true &&
-                dlg.Set.GetInt((uint)TalretecParameterSetId._PARAM_SETID_RESULT) == Talretec.Controls.Dialogs.Dialog.OK)
+                dlg.Set.GetInt((uint)HncParameterSetId._PARAM_SETID_RESULT) == Hnc.Controls.Dialogs.Dialog.OK)
             {
-                szVal = dlg.Set.GetString((uint)TalretecParameterSetId._PARAM_SETID_CELLFORMAT_USERNUMBERCODE);
+                szVal = dlg.Set.GetString((uint)HncParameterSetId._PARAM_SETID_CELLFORMAT_USERNUMBERCODE);
 
-                EngineSet.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT, szVal);
+                EngineSet.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT, szVal);
             }
 
             // Removed before Dispose so the disposed dialog keeps no reference to this actor.

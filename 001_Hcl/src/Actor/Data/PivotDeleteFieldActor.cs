@@ -1,8 +1,8 @@
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Controls.Views;
+using Hnc.Controls;
+using Hnc.Controls.Views;
 using Hcl.Dialog;
 
 namespace Hcl.Actor.Data
@@ -13,13 +13,13 @@ namespace Hcl.Actor.Data
         /// <summary>
         /// Returning 1 lets the execute step run with the set left unchanged.
         /// </summary>
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             return 1;
         }
 
 
-        protected override bool OnExecute(TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSet set)
         {
             CHclPivotLayoutMgrProxy layoutMgr = DocProxy.GetPivotLayoutManager();
             CHclPivotObjProxy pivotObj = layoutMgr.GetSelectedPivotObj();

@@ -1,9 +1,9 @@
 using System;
 
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.Data;
 using Hcl.Dialog;
@@ -24,21 +24,21 @@ namespace Hcl.Actor.Data
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, this.SetId);
 
-            converter.Add(0, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_DATEGROUP_START, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(1, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_DATEGROUP_STOP, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(6, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_DATEGROUP_BOUNDARY_START, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(7, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_DATEGROUP_BOUNDARY_END, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(0, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_DATEGROUP_START, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(1, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_DATEGROUP_STOP, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(6, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_DATEGROUP_BOUNDARY_START, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(7, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_DATEGROUP_BOUNDARY_END, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
 
-            converter.Add(2, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_DATEGROUP_UNITBIT, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(2, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_DATEGROUP_UNITBIT, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
 
-            converter.Add(4, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_PIVOTID, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(5, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_PIVOTFIELD_INDEX, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(3, TalretecParameterType.Int, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_ID, TalretecParameterType.Int, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(4, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_GROUP_PIVOTID, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(5, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_GROUP_PIVOTFIELD_INDEX, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(3, HncParameterType.Int, (uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_ID, HncParameterType.Int, false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
 
-        protected override void OnDlgSetSettingCompleted(ref TalretecParameterSet engineSet)
+        protected override void OnDlgSetSettingCompleted(ref HncParameterSet engineSet)
         {
         }
 
@@ -46,7 +46,7 @@ namespace Hcl.Actor.Data
         /// Copies every mapped slot through the converter, so adding a slot to the converter
         /// carries it to the engine too.
         /// </summary>
-        protected override void OnDlgSetToEngineSet(ref TalretecParameterSet engineSet, TalretecParameterSet dlgSet)
+        protected override void OnDlgSetToEngineSet(ref HncParameterSet engineSet, HncParameterSet dlgSet)
         {
             (this.ParameterSetConverter as ParameterSetConverter).ToEngineSet(dlgSet, engineSet);
         }

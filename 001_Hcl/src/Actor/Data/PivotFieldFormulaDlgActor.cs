@@ -1,8 +1,8 @@
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.Data;
 using Hcl.Dialog;
@@ -45,8 +45,8 @@ namespace Hcl.Actor.Data
         {
             if (GetDefault(((PivotFieldFormulaDlg)Dlg).Set))
             {
-                TalretecParameterArray array = null;
-                array = ((PivotFieldFormulaDlg)Dlg).Set.GetItemArray((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDLIST);
+                HncParameterArray array = null;
+                array = ((PivotFieldFormulaDlg)Dlg).Set.GetItemArray((uint)HncParameterSetId._PARAM_SETID_PIVOTFIELDLIST);
                 if (array != null)
                 {
                     DataSource data = new DataSource(HclDlgApp.ControlEngine);
@@ -67,7 +67,7 @@ namespace Hcl.Actor.Data
             CHclPivotMgrProxy pivotMgr = this.DocProxy.GetPivotManager();
             if (pivotMgr != null)
             {
-                TalretecParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
+                HncParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
                 int nSheetId = set.GetInt(PivotSheetItemId);
                 int nPivotId = set.GetInt(PivotObjItemId);
                 string formulaString = null;
@@ -85,7 +85,7 @@ namespace Hcl.Actor.Data
             CHclPivotMgrProxy pivotMgr = this.DocProxy.GetPivotManager();
             if (pivotMgr != null)
             {
-                TalretecParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
+                HncParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
                 int nSheetId = set.GetInt(PivotSheetItemId);
                 int nPivotId = set.GetInt(PivotObjItemId);
 
@@ -122,7 +122,7 @@ namespace Hcl.Actor.Data
             CHclPivotMgrProxy pivotMgr = this.DocProxy.GetPivotManager();
             if (pivotMgr != null)
             {
-                TalretecParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
+                HncParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
                 int nSheetId = set.GetInt(PivotSheetItemId);
                 int nPivotId = set.GetInt(PivotObjItemId);
                 return pivotMgr.SetFormulaField(nSheetId, nPivotId, fieldName, formulaString, isDelete);
@@ -141,7 +141,7 @@ namespace Hcl.Actor.Data
             CHclPivotMgrProxy pivotMgr = this.DocProxy.GetPivotManager();
             if (pivotMgr != null)
             {
-                TalretecParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
+                HncParameterSet set = ((PivotFieldFormulaDlg)Dlg).Set.GetItemSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
                 int nSheetId = set.GetInt(PivotSheetItemId);
                 int nPivotId = set.GetInt(PivotObjItemId);
                 return pivotMgr.RecalcPivotTable(nSheetId, nPivotId, true);

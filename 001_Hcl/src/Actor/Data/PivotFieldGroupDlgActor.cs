@@ -1,7 +1,7 @@
 using System;
 
-using Talretec.Controls;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Data
 {

@@ -1,10 +1,10 @@
 using System;
 
-using Talretec.Controls;
+using Hnc.Controls;
 
 using HclAppModule;
-using TalretecParameterModule;
-using TalretecParameterSetModule;
+using HncParameterModule;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Data
 {
@@ -16,8 +16,8 @@ namespace Hcl.Actor.Data
     {
         #region Fields
 
-        protected TalretecParameterSet Set;
-        protected TalretecAction Action;
+        protected HncParameterSet Set;
+        protected HncAction Action;
         private bool disposed;
         private HclMarker marker;
 
@@ -72,12 +72,12 @@ namespace Hcl.Actor.Data
             this.Action = HclActionManager.GetInstance().CreateAction(this.Marker, (uint)TdActions.TD_GET_NUMBER_GROUP_VALUE);
             if (this.Action != null)
             {
-                this.Set = new TalretecParameterSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_NUMBERGROUP_INFO);
+                this.Set = new HncParameterSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_NUMBERGROUP_INFO);
                 // An early return leaves Set and Action held. They are freed later by Dispose.
                 if (this.Action.GetDefault(this.Set))
                 {
-                    int groupName = this.Set.GetUInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_GROUP_NAME);
-                    int fieldIdx = this.Set.GetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_ID);
+                    int groupName = this.Set.GetUInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_GROUP_NAME);
+                    int fieldIdx = this.Set.GetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_ID);
                     if (groupName == (int)TdGroupName.TD_FIELD_NUMBER_GROUP)
                     {
                         return this.DoNumGroup(fieldIdx);

@@ -1,9 +1,9 @@
 using System;
 
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.Data;
 using Hcl.Dialog;
@@ -24,20 +24,20 @@ namespace Hcl.Actor.Data
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, this.SetId);
 
-            converter.Add(0, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_START, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(1, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_STOP, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(5, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_BOUNDARY_START, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(6, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_BOUNDARY_END, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(0, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_START, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(1, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_STOP, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(5, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_BOUNDARY_START, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(6, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_BOUNDARY_END, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
 
-            converter.Add(2, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_UNIT, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(2, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_GROUP_NUMBERGROUP_UNIT, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
 
-            converter.Add(3, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_PIVOTID, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(4, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_GROUP_PIVOTFIELD_INDEX, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(3, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_GROUP_PIVOTID, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(4, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_GROUP_PIVOTFIELD_INDEX, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
 
-        protected override void OnDlgSetSettingCompleted(ref TalretecParameterSet engineSet)
+        protected override void OnDlgSetSettingCompleted(ref HncParameterSet engineSet)
         {
         }
         #endregion Overrides

@@ -1,14 +1,14 @@
 using System;
 
-using Talretec.Controls;
+using Hnc.Controls;
 
 using Hcl.Dialog;
 using Hcl.Widgets;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
 
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Data
 {
@@ -39,7 +39,7 @@ namespace Hcl.Actor.Data
         {
             if (args.Sender != null)
             {
-                IView view = ((Talretec.Controls.Views.View)args.Sender).Parent;
+                IView view = ((Hnc.Controls.Views.View)args.Sender).Parent;
                 if (view != null && (view.Parent is Hcl.Widgets.PivotList))
                 {
                     return ExecuteAction(view.Parent as Hcl.Widgets.PivotList);

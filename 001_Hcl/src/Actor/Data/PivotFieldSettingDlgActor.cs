@@ -1,17 +1,17 @@
 using System;
 
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
 
-using Talretec.Office.Dlg;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.Data;
 using Hcl.Dialog;
-using Talretec.Controls.Dialogs;
+using Hnc.Controls.Dialogs;
 
 namespace Hcl.Actor.Data
 {
@@ -48,34 +48,34 @@ namespace Hcl.Actor.Data
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, this.SetId);
 
-            converter.Add(0, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(0, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
 
-            converter.Add(1, TalretecParameterType.String, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, TalretecParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(2, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(3, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(1, HncParameterType.String, (uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, HncParameterType.String, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(2, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(3, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
 
-        protected override void OnDlgSetSettingCompleted(ref TalretecParameterSet engineSet)
+        protected override void OnDlgSetSettingCompleted(ref HncParameterSet engineSet)
         {
         }
 
-        protected override void OnDlgSetToEngineSet(ref TalretecParameterSet engineSet, TalretecParameterSet dlgSet)
+        protected override void OnDlgSetToEngineSet(ref HncParameterSet engineSet, HncParameterSet dlgSet)
         {
             var fieldType = dlgSet.GetUInt(3);
             // Field type 0 is a data field, and only it writes name, summary text and summary
             // index. Row, column and page fields send back just the field type.
             if (fieldType == 0) // data
             {
-                engineSet.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, dlgSet.GetString(0));
-                engineSet.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, dlgSet.GetString(1));
-                engineSet.SetUInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, TalretecParameterType.UnsignedInt, dlgSet.GetUInt(2));
-                engineSet.SetUInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, TalretecParameterType.UnsignedInt, dlgSet.GetUInt(3));
+                engineSet.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, dlgSet.GetString(0));
+                engineSet.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, dlgSet.GetString(1));
+                engineSet.SetUInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, HncParameterType.UnsignedInt, dlgSet.GetUInt(2));
+                engineSet.SetUInt((uint)HncParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, HncParameterType.UnsignedInt, dlgSet.GetUInt(3));
             }
             else // row, col, page
             {                
-                engineSet.SetUInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, TalretecParameterType.UnsignedInt, fieldType);
+                engineSet.SetUInt((uint)HncParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, HncParameterType.UnsignedInt, fieldType);
             }
         }
 
@@ -89,18 +89,18 @@ namespace Hcl.Actor.Data
         public bool FieldSettingAdv()
         {
             bool result = false;
-            TalretecParameterSetModule.TalretecAction getAction = null;
-            TalretecParameterSetModule.TalretecParameterSet set = null;
+            HncParameterSetModule.HncAction getAction = null;
+            HncParameterSetModule.HncParameterSet set = null;
 
             getAction = HclActionManager.GetInstance().CreateAction(this.Marker, (uint)TdActions.TD_GET_PIVOT_INFO);
             if (getAction != null)
             {
-                if (this.EngineSet.ItemExist((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_INFO) == false)
+                if (this.EngineSet.ItemExist((uint)HncParameterSetId._PARAM_SETID_PIVOT_INFO) == false)
                 {
-                    set = new TalretecParameterSetModule.TalretecParameterSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_INFO);
-                    set.SetInt(PivotInfoSheetItemId, TalretecParameterType.Int, this.EngineSet.GetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_SHEETID));
-                    set.SetInt(PivotInfoObjItemId, TalretecParameterType.Int, this.EngineSet.GetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_ID));
-                    set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_INDEX, TalretecParameterType.Int, this.EngineSet.GetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_ID));
+                    set = new HncParameterSetModule.HncParameterSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_INFO);
+                    set.SetInt(PivotInfoSheetItemId, HncParameterType.Int, this.EngineSet.GetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_SHEETID));
+                    set.SetInt(PivotInfoObjItemId, HncParameterType.Int, this.EngineSet.GetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_ID));
+                    set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_INDEX, HncParameterType.Int, this.EngineSet.GetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_FIELD_ID));
 
                     // When the engine cannot fill the new subset, it is disposed and no dialog is
                     // shown.
@@ -112,7 +112,7 @@ namespace Hcl.Actor.Data
                 }
                 else
                 {
-                    set = this.EngineSet.GetItemSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_INFO);
+                    set = this.EngineSet.GetItemSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_INFO);
                 }
 
                 if (set != null)
@@ -125,8 +125,8 @@ namespace Hcl.Actor.Data
                         set = dlg.Set;
                         // A confirmed set is stored only when the engine set had no pivot info
                         // yet. An existing subset is not replaced here.
-                        if (this.EngineSet.ItemExist((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_INFO) == false)
-                            this.EngineSet.SetItemSet((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_INFO, set);
+                        if (this.EngineSet.ItemExist((uint)HncParameterSetId._PARAM_SETID_PIVOT_INFO) == false)
+                            this.EngineSet.SetItemSet((uint)HncParameterSetId._PARAM_SETID_PIVOT_INFO, set);
 
                         result = true;
                     }

@@ -1,9 +1,9 @@
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
 using HclAppModule;
-using TalretecParameterModule;
-using TalretecParameterSetModule;
+using HncParameterModule;
+using HncParameterSetModule;
 using Hcl.Dialog;
 
 namespace Hcl.Actor.Data

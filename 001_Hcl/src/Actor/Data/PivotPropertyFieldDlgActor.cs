@@ -1,7 +1,7 @@
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.Data;
 using Hcl.Dialog;
@@ -27,18 +27,18 @@ namespace Hcl.Actor.Data
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, this.SetId);
 
-            converter.Add(0, TalretecParameterType.ItemSet, (uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO, TalretecParameterType.ItemSet, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(1, TalretecParameterType.UnsignedInt, (uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_FIELDINDEX, TalretecParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
-            converter.Add(2, TalretecParameterType.ItemArray, PivotFieldListItemId, TalretecParameterType.ItemArray, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(0, HncParameterType.ItemSet, (uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO, HncParameterType.ItemSet, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(1, HncParameterType.UnsignedInt, (uint)HncParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_FIELDINDEX, HncParameterType.UnsignedInt, false, ParameterSetConverter.ConvertDir.Both);
+            converter.Add(2, HncParameterType.ItemArray, PivotFieldListItemId, HncParameterType.ItemArray, false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
 
-        protected override void OnDlgSetSettingCompleted(ref TalretecParameterSet engineSet)
+        protected override void OnDlgSetSettingCompleted(ref HncParameterSet engineSet)
         {
         }
 
-        protected override void OnDlgSetToEngineSet(ref TalretecParameterSet engineSet, TalretecParameterSet dlgSet)
+        protected override void OnDlgSetToEngineSet(ref HncParameterSet engineSet, HncParameterSet dlgSet)
         {
             (this.ParameterSetConverter as ParameterSetConverter).ToEngineSet(dlgSet, engineSet);
         }

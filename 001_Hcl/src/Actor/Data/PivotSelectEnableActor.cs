@@ -1,7 +1,7 @@
 using Hcl.Dialog;
-using Talretec.Controls.Model;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls.Model;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Actor.Data
 {

@@ -1,7 +1,7 @@
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Actor.Data
 {
@@ -39,7 +39,7 @@ namespace Hcl.Actor.Data
         /// Returns 0 when the sender is not an Edit. An empty name sets the blank flag and writes
         /// no name item.
         /// </summary>
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             Edit edit = this.m_Args.Sender as Edit;
             if (edit == null)
@@ -48,12 +48,12 @@ namespace Hcl.Actor.Data
             }
             if (string.IsNullOrEmpty(edit.Text))
             {
-                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_NAME_BLANK, TalretecParameterType.Int, 1);
+                set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_NAME_BLANK, HncParameterType.Int, 1);
             }
             else
             {
-                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_NAME_BLANK, TalretecParameterType.Int, 0);
-                set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_INFO_NAME, edit.Text);
+                set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_NAME_BLANK, HncParameterType.Int, 0);
+                set.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_INFO_NAME, edit.Text);
             }
             return 1;
         }

@@ -1,10 +1,10 @@
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls.Views;
-using Talretec.Controls.Dialogs;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
+using Hnc.Controls.Views;
+using Hnc.Controls.Dialogs;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.Data;
 using Hcl.Dialog;
@@ -24,7 +24,7 @@ namespace Hcl.Actor.Data
         public int m_field;
         public int m_dataIdx;
 
-        protected override bool OnGetDefault(TalretecParameterSet set)
+        protected override bool OnGetDefault(HncParameterSet set)
         {
             CHclPivotLayoutMgrProxy pivotlayoutMgr = DocProxy.GetPivotLayoutManager();
             CHclPivotObjProxy pivotobj = pivotlayoutMgr.GetSelectedPivotObj();
@@ -46,24 +46,24 @@ namespace Hcl.Actor.Data
                 // The name and summary items are written only when the engine returns both
                 // strings. The number format, field index, sheet and object id are written either
                 // way.
-                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, TalretecParameterType.Int, 0);
-                set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, sSummaryOpt);
-                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, TalretecParameterType.Int, nSummaryIdx);
-                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_DATA_IDX, TalretecParameterType.Int, m_field);
-                set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, sName);
+                set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, HncParameterType.Int, 0);
+                set.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, sSummaryOpt);
+                set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, HncParameterType.Int, nSummaryIdx);
+                set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_DATA_IDX, HncParameterType.Int, m_field);
+                set.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, sName);
             }
             
             string sNumFmt = "";
             // The data field's format index is turned into its format string here, so the number
             // format dialog can start from it.
             DocProxy.GetValueFormat(formatIdx, ref sNumFmt);
-            set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT, sNumFmt);
+            set.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_NUMBERFORMAT, sNumFmt);
 
-            set.SetUInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_FIELDINDEX, TalretecParameterType.UnsignedInt, m_dataIdx);
+            set.SetUInt((uint)HncParameterSetId._PARAM_SETID_PIVOTFIELDSETTING_FIELDINDEX, HncParameterType.UnsignedInt, m_dataIdx);
 
             int sheetId = DocProxy.GetActiveSheet();
-            set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_SHEETID, TalretecParameterType.Int, sheetId);
-            set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_ID, TalretecParameterType.Int, pivotobj.GetPivotObjID());
+            set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_SHEETID, HncParameterType.Int, sheetId);
+            set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_ID, HncParameterType.Int, pivotobj.GetPivotObjID());
 
             return true;
         }

@@ -1,10 +1,10 @@
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using Talretec.Controls.Views;
-using Talretec.Controls.Dialogs;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
+using Hnc.Controls.Views;
+using Hnc.Controls.Dialogs;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
 
 using Hcl.Actor.Data;
 using Hcl.Dialog;
@@ -25,7 +25,7 @@ namespace Hcl.Actor.Data
         /// Reads the field twice with the last flag false, then true, into fName and name. Only the
         /// second call's result decides bRes.
         /// </summary>
-        protected override bool OnGetDefault(TalretecParameterSet set)
+        protected override bool OnGetDefault(HncParameterSet set)
         {
             CHclPivotLayoutMgrProxy pivotlayoutMgr = DocProxy.GetPivotLayoutManager();
             CHclPivotObjProxy pivotobj = pivotlayoutMgr.GetSelectedPivotObj();
@@ -42,18 +42,18 @@ namespace Hcl.Actor.Data
                 {
                     // Field type 1 marks a non-data field, the opposite of 0 in
                     // OnDlgSetToEngineSet.
-                    set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, TalretecParameterType.Int, 1);
-                    set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, fName);
-                    set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, TalretecParameterType.Int, idx);
-                    set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_DATA_IDX, TalretecParameterType.Int, m_field);
-                    set.SetString((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, name);                    
+                    set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOTLAYOUT_FIELDTYPE, HncParameterType.Int, 1);
+                    set.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY, fName);
+                    set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_IDX, HncParameterType.Int, idx);
+                    set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_SUMMARY_DATA_IDX, HncParameterType.Int, m_field);
+                    set.SetString((uint)HncParameterSetId._PARAM_SETID_PIVOT_FIELD_SETTING_NAME, name);                    
                 }
 
                 // Sheet and pivot object ids are written whenever a pivot object is selected, even
                 // if the field read failed.
                 int sheetId = DocProxy.GetActiveSheet();
-                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_SHEETID, TalretecParameterType.Int, sheetId);
-                set.SetInt((uint)TalretecParameterSetId._PARAM_SETID_PIVOT_OBJ_ID, TalretecParameterType.Int, pivotobj.GetPivotObjID());
+                set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_SHEETID, HncParameterType.Int, sheetId);
+                set.SetInt((uint)HncParameterSetId._PARAM_SETID_PIVOT_OBJ_ID, HncParameterType.Int, pivotobj.GetPivotObjID());
             }
             return bRes;
         }

@@ -1,5 +1,5 @@
-using TalretecParameterSetModule;
-using Talretec.Controls;
+using HncParameterSetModule;
+using Hnc.Controls;
 
 namespace Hcl.Actor.Edit
 {
@@ -9,10 +9,10 @@ namespace Hcl.Actor.Edit
         /// SELECT and MODE default to 1 first. The base call runs afterwards, so it can still
         /// overwrite them.
         /// </summary>
-        protected override bool OnGetDefault(TalretecParameterSet set)
+        protected override bool OnGetDefault(HncParameterSet set)
         {
-            set.SetUInt((int)TalretecParameterKeyModule.TalretecDlgsetSearchPen.Item.SELECT, 6, 1);
-            set.SetUInt((int)TalretecParameterKeyModule.TalretecDlgsetSearchPen.Item.MODE, 6, 1);
+            set.SetUInt((int)HncParameterKeyModule.HncDlgsetSearchPen.Item.SELECT, 6, 1);
+            set.SetUInt((int)HncParameterKeyModule.HncDlgsetSearchPen.Item.MODE, 6, 1);
             return base.OnGetDefault(set);
         }
     }

@@ -1,5 +1,5 @@
-using Talretec.Controls;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Edit
 {
@@ -19,16 +19,16 @@ namespace Hcl.Actor.Edit
             m_Args = args;
         }
 
-        protected override bool OnExecute(TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSet set)
         {
             if (m_Args == null)
                 return false;
 
             // Only toggle commands write MODE. Any other command type passes the set through
             // unchanged.
-            if (m_Args.CommandType == Talretec.Controls.CommandType.TOGGLE_COMMAND)
+            if (m_Args.CommandType == Hnc.Controls.CommandType.TOGGLE_COMMAND)
             {
-                set.SetUInt((int)TalretecParameterKeyModule.TalretecDlgsetSearchPen.Item.MODE, 6, m_SmartSearchPenMode ? 1 : 0);
+                set.SetUInt((int)HncParameterKeyModule.HncDlgsetSearchPen.Item.MODE, 6, m_SmartSearchPenMode ? 1 : 0);
             }
 
             return base.OnExecute(set);

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using Hcl.Dialog;
-using Talretec.Controls;
-using Talretec.Controls.Model;
+using Hnc.Controls;
+using Hnc.Controls.Model;
 
 namespace Hcl.Actor.Edit
 {

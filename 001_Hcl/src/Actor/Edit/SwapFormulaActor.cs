@@ -2,9 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows;
 using Hcl.Dialog;
-using Talretec.Controls.Model;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls.Model;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Actor.Edit
 {

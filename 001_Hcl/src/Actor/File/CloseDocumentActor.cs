@@ -1,5 +1,5 @@
-using TalretecParameterSetModule;
-using TalretecSheetLib;
+using HncParameterSetModule;
+using HncSheetLib;
 using Hcl.Foundation.CellAddr;
 
 namespace Hcl.Actor.File

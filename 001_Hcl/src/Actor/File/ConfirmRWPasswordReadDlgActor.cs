@@ -1,21 +1,21 @@
 using System.Text;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.File
 {
     class ConfirmRWPasswordReadDlgActor : HclDlgActor
     {
-        protected override Talretec.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
+        protected override Hnc.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
         {
             // The engine set id is fixed at 1031 rather than SetId. The write actor uses the same
             // id.
-            Talretec.Office.Dlg.ParameterSetConverter pCvt = new Talretec.Office.Dlg.ParameterSetConverter(0, 1031);
+            Hnc.Office.Dlg.ParameterSetConverter pCvt = new Hnc.Office.Dlg.ParameterSetConverter(0, 1031);
          
             pCvt.Add((int)HclDlgConfirmRWPassword.Item.RW_PASSWORD,
-                    (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_STRING,
+                    (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
                     16385,
-                    (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_STRING,
-                    false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                    (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
+                    false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
 
            return pCvt;
         }
@@ -23,12 +23,12 @@ namespace Hcl.Actor.File
         /// <summary>
         /// Read mode: both read-only flags are cleared and MODE_READ is set.
         /// </summary>
-        protected override void OnUpdateDlgSet(TalretecParameterSet dlgSet)
+        protected override void OnUpdateDlgSet(HncParameterSet dlgSet)
         {
-            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.USE_READONLY, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 0);
-            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.READONLY, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 0);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.USE_READONLY, (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL, 0);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.READONLY, (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL, 0);
             dlgSet.SetString((int)HclDlgConfirmRWPassword.Item.APP_NAME, HclDlgApp.StringManager.GetString("IDS_HCell", false));
-            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.MODE_READ, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 1);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.MODE_READ, (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL, 1);
         }
     }
 }

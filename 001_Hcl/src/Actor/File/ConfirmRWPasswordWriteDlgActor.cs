@@ -4,23 +4,23 @@ namespace Hcl.Actor.File
 {
     class ConfirmRWPasswordWriteDlgActor : HclDlgActor
     {
-        protected override Talretec.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
+        protected override Hnc.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
         {
             // Uses the same engine set 1031 as the read actor, but with RO_PASSWORD instead of
             // RW_PASSWORD.
-            Talretec.Office.Dlg.ParameterSetConverter pCvt = new Talretec.Office.Dlg.ParameterSetConverter(0, 1031);
+            Hnc.Office.Dlg.ParameterSetConverter pCvt = new Hnc.Office.Dlg.ParameterSetConverter(0, 1031);
             pCvt.Add((int)HclDlgConfirmRWPassword.Item.RO_PASSWORD,
-                (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_STRING,
+                (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
                 16385,
-                (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_STRING,
-                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
 
             // Dialog item 6 is linked as a bool to engine key 16387.
             pCvt.Add(6,
-                (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL,
+                (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL,
                 16387,
-                (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL,
-                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL,
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
 
             return pCvt;
         }
@@ -28,13 +28,13 @@ namespace Hcl.Actor.File
         /// <summary>
         /// Unlike the read actor, this sets READONLY to 1 and also sets HIDE_READ.
         /// </summary>
-        protected override void OnUpdateDlgSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+        protected override void OnUpdateDlgSet(HncParameterSetModule.HncParameterSet dlgSet)
         {
-            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.USE_READONLY, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 0);
-            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.READONLY, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 1);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.USE_READONLY, (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL, 0);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.READONLY, (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL, 1);
             dlgSet.SetString((int)HclDlgConfirmRWPassword.Item.APP_NAME, HclDlgApp.StringManager.GetString("IDS_HCell", false));
-            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.HIDE_READ, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 1);
-            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.MODE_READ, (int)TalretecParameterKeyModule.TalretecParameterKey.ParameterType.TYPE_BOOL, 1);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.HIDE_READ, (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL, 1);
+            dlgSet.SetUInt((int)HclDlgConfirmRWPassword.Item.MODE_READ, (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL, 1);
         }
     }
 }

@@ -1,7 +1,7 @@
-using TalretecActionModule;
-using TalretecParameterSetModule;
-using TalretecSheetLib;
-using Talretec.Office.Dlg;
+using HncActionModule;
+using HncParameterSetModule;
+using HncSheetLib;
+using Hnc.Office.Dlg;
 
 namespace Hcl.Actor.File
 {
@@ -17,13 +17,13 @@ namespace Hcl.Actor.File
             // The type codes must agree on both sides because values are copied as-is. Here the
             // first item uses 6, the second 1 and the third 4.
             convert.Add(0, 6,
-                TalretecParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_TYPE, 6,
+                HncParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_TYPE, 6,
                 false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
             convert.Add(1, 1,
-                TalretecParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_TYPE_CHANGE, 1,
+                HncParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_TYPE_CHANGE, 1,
                 false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
             convert.Add(2, 4,
-                TalretecParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_NOT_KOREANLANGUAGE, 4,
+                HncParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_NOT_KOREANLANGUAGE, 4,
                 false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
             return convert;
         }

@@ -1,11 +1,11 @@
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 using System.Text;
 
 namespace Hcl.Actor.File
 {
     class DocInfoDlgActor : HclDlgActor
     {
-        protected override Talretec.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
+        protected override Hnc.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
         {
             return new DocInfoDlgParameterSetConvert(0, SetId);
         }
@@ -14,7 +14,7 @@ namespace Hcl.Actor.File
         /// Written by hand because the engine data is spread over several nested item sets, not
         /// flat keys.
         /// </summary>
-        class DocInfoDlgParameterSetConvert :Talretec.Office.Dlg.IParameterSetConverter
+        class DocInfoDlgParameterSetConvert :Hnc.Office.Dlg.IParameterSetConverter
         {
             int dlgSetId;
             int engineSetId;
@@ -29,40 +29,40 @@ namespace Hcl.Actor.File
             /// Each dialog item is set only when its source item exists. Engine items that are
             /// absent leave the matching dialog items unset.
             /// </summary>
-            public TalretecParameterSet ToDlgSet(TalretecParameterSet engineSet)
+            public HncParameterSet ToDlgSet(HncParameterSet engineSet)
             {
-                var pSet = new TalretecParameterSet(dlgSetId);
+                var pSet = new HncParameterSet(dlgSetId);
 
                 //기본정보
-                TalretecParameterSet pBasicInfoSet = null;
+                HncParameterSet pBasicInfoSet = null;
                 // The basic info set is optional. DOCNAME is copied only when both the set and the
                 // item are present.
-                if (engineSet.ItemExist((int)TalretecParameterKeyModule.TalretecEngineSetting.Item.BASICINFO))
-                    pBasicInfoSet = engineSet.GetItemSet((int)TalretecParameterKeyModule.TalretecEngineSetting.Item.BASICINFO);
-                if (pBasicInfoSet != null && pBasicInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgsetDocInfo.Item.DOCNAME))
-                    pSet.SetString((int)DocIfoDlgKey.DocInfo_DocFileName, pBasicInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgsetDocInfo.Item.DOCNAME));
+                if (engineSet.ItemExist((int)HncParameterKeyModule.HncEngineSetting.Item.BASICINFO))
+                    pBasicInfoSet = engineSet.GetItemSet((int)HncParameterKeyModule.HncEngineSetting.Item.BASICINFO);
+                if (pBasicInfoSet != null && pBasicInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgsetDocInfo.Item.DOCNAME))
+                    pSet.SetString((int)DocIfoDlgKey.DocInfo_DocFileName, pBasicInfoSet.GetString((int)HncParameterKeyModule.HncDlgsetDocInfo.Item.DOCNAME));
 
-                TalretecParameterSet pDocInfoSet = null;
+                HncParameterSet pDocInfoSet = null;
                 // The document record fields and their count options are all copied across as
                 // strings.
-                if (engineSet.ItemExist((int)TalretecParameterKeyModule.TalretecParameterKey.EnginKeyType.Item_docinfo))
-                    pDocInfoSet = engineSet.GetItemSet((int)TalretecParameterKeyModule.TalretecParameterKey.EnginKeyType.Item_docinfo);
-                if (pDocInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.NEED_TO))
-                    pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Unit, pDocInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.NEED_TO));
-                if (pDocInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.TO_WHOM))
-                    pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Person, pDocInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.TO_WHOM));
-                if (pDocInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.OBJECT))
-                    pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Purpose, pDocInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.OBJECT));
-                if (pDocInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION))
-                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOption, pDocInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION));
-                if (pDocInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND))
-                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionKind, pDocInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND));
-                if (pDocInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR))
-                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionChar, pDocInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR));
-                if (pDocInfoSet.ItemExist((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE))
-                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionReservedType, pDocInfoSet.GetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE));
+                if (engineSet.ItemExist((int)HncParameterKeyModule.HncParameterKey.EnginKeyType.Item_docinfo))
+                    pDocInfoSet = engineSet.GetItemSet((int)HncParameterKeyModule.HncParameterKey.EnginKeyType.Item_docinfo);
+                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.NEED_TO))
+                    pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Unit, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.NEED_TO));
+                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.TO_WHOM))
+                    pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Person, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.TO_WHOM));
+                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.OBJECT))
+                    pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Purpose, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.OBJECT));
+                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION))
+                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOption, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION));
+                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND))
+                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionKind, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND));
+                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR))
+                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionChar, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR));
+                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE))
+                    pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionReservedType, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE));
 
-                TalretecParameterSet pCountSet = null;
+                HncParameterSet pCountSet = null;
                 // Nested set 1043 fills dialog item 4 and items 12 to 17. The engine keys do not
                 // follow the dialog order.
                 if (engineSet.ItemExist(1043))
@@ -82,7 +82,7 @@ namespace Hcl.Actor.File
                 if (pCountSet.ItemExist(16387))
                     pSet.SetString(17, pCountSet.GetString(16387));
 
-                TalretecParameterSet pCountInfoSet = null;
+                HncParameterSet pCountInfoSet = null;
                 // Nested set 1045 fills dialog items 18 to 23. Only item 18 is read as an int,
                 // with type 5; the rest are strings.
                 if (engineSet.ItemExist(1045))
@@ -107,7 +107,7 @@ namespace Hcl.Actor.File
             /// Only the document record fields are written back. The basic info and count sets are
             /// not.
             /// </summary>
-            public TalretecParameterSet ToEngineSet(TalretecParameterSet dlgSet)
+            public HncParameterSet ToEngineSet(HncParameterSet dlgSet)
             {
                 // Missing dialog items become empty strings, so the engine always receives all
                 // seven keys.
@@ -135,18 +135,18 @@ namespace Hcl.Actor.File
 
                 // The record goes into a nested docinfo set, which is attached to a fresh engine
                 // set.
-                TalretecParameterSet pDestSet = new TalretecParameterSet(engineSetId);
-                TalretecParameterSet pEngineSet = new TalretecParameterSet((int)TalretecParameterKeyModule.TalretecParameterKey.EnginKeyType.Item_docinfo);
+                HncParameterSet pDestSet = new HncParameterSet(engineSetId);
+                HncParameterSet pEngineSet = new HncParameterSet((int)HncParameterKeyModule.HncParameterKey.EnginKeyType.Item_docinfo);
 
-                pEngineSet.SetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.NEED_TO, str_Unit);
-                pEngineSet.SetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.TO_WHOM, str_Person);
-                pEngineSet.SetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord.Item.OBJECT, str_Purpose);
-                pEngineSet.SetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION, str_Option);
-                pEngineSet.SetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND, str_OptionKind);
-                pEngineSet.SetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR, str_OptionChar);
-                pEngineSet.SetString((int)TalretecParameterKeyModule.TalretecDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE, str_OptionReservedType);
+                pEngineSet.SetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.NEED_TO, str_Unit);
+                pEngineSet.SetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.TO_WHOM, str_Person);
+                pEngineSet.SetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.OBJECT, str_Purpose);
+                pEngineSet.SetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION, str_Option);
+                pEngineSet.SetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND, str_OptionKind);
+                pEngineSet.SetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR, str_OptionChar);
+                pEngineSet.SetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE, str_OptionReservedType);
 
-                pDestSet.SetItemSet((int)TalretecParameterKeyModule.TalretecParameterKey.EnginKeyType.Item_docinfo, pEngineSet);
+                pDestSet.SetItemSet((int)HncParameterKeyModule.HncParameterKey.EnginKeyType.Item_docinfo, pEngineSet);
 
                 return pDestSet;
             }

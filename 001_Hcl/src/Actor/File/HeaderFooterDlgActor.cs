@@ -1,11 +1,11 @@
-using TalretecActionModule ;
-using TalretecParameterSetModule ;
-using TalretecTableModule ;
+using HncActionModule ;
+using HncParameterSetModule ;
+using HncTableModule ;
 using System.IO ;
 using Hcl.Dialog;
-using Talretec.Office.Dlg;
-using Talretec.Controls.Views;
-using Talretec.Foundation.Model.Doc;
+using Hnc.Office.Dlg;
+using Hnc.Controls.Views;
+using Hnc.Foundation.Model.Doc;
 using HnxDlgLib;
 
 namespace Hcl.Actor.File

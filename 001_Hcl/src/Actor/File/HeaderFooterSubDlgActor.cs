@@ -1,13 +1,13 @@
 using System;
 using System.Text;
-using TalretecActionModule ;
-using TalretecParameterSetModule ;
-using TalretecTableModule ;
+using HncActionModule ;
+using HncParameterSetModule ;
+using HncTableModule ;
 using System.IO ;
 using Hcl.Dialog;
-using Talretec.Office.Dlg;
-using Talretec.Controls.Views;
-using Talretec.Foundation.Model.Doc;
+using Hnc.Office.Dlg;
+using Hnc.Controls.Views;
+using Hnc.Foundation.Model.Doc;
 
 namespace Hcl.Actor.File
 {
@@ -65,20 +65,20 @@ namespace Hcl.Actor.File
             // to that action.
             if (isHeader)
             {
-                command.ActionId = TalretecActionModule.HnxActionId.PAGESETUP_HEADER;
+                command.ActionId = HncActionModule.HnxActionId.PAGESETUP_HEADER;
             }
             else
             {
-                command.ActionId = TalretecActionModule.HnxActionId.PAGESETUP_FOOTER;
+                command.ActionId = HncActionModule.HnxActionId.PAGESETUP_FOOTER;
             }
 
             if (!Init(command))
                 return null;
 
-            TalretecParameterSetModule.TalretecParameterSet engineSet = null;
+            HncParameterSetModule.HncParameterSet engineSet = null;
             if (HclAppModule.HclActionManager.GetInstance().HasParam(this.ActionId))
             {
-                engineSet = new TalretecParameterSetModule.TalretecParameterSet(Action.GetSetId());
+                engineSet = new HncParameterSetModule.HncParameterSet(Action.GetSetId());
                 if (!GetDefault(engineSet))
                 {
                     if (!(null == engineSet))
@@ -92,13 +92,13 @@ namespace Hcl.Actor.File
             if (isHeader)
             {
                 // CLICKEDITEMID tells the dialog which of header or footer was opened.
-                engineSet.SetUInt(TalretecParameterSetModule.NxActionPsetId.CLICKEDITEMID, 9, TalretecActionModule.HnxActionId.PAGESETUP_HEADER);
+                engineSet.SetUInt(HncParameterSetModule.NxActionPsetId.CLICKEDITEMID, 9, HncActionModule.HnxActionId.PAGESETUP_HEADER);
             }
             else
             {
-                engineSet.SetUInt(TalretecParameterSetModule.NxActionPsetId.CLICKEDITEMID, 9, TalretecActionModule.HnxActionId.PAGESETUP_FOOTER);
+                engineSet.SetUInt(HncParameterSetModule.NxActionPsetId.CLICKEDITEMID, 9, HncActionModule.HnxActionId.PAGESETUP_FOOTER);
             }
-            engineSet.SetString(TalretecParameterSetModule.NxActionPsetId.CODE_STRING, codeString);
+            engineSet.SetString(HncParameterSetModule.NxActionPsetId.CODE_STRING, codeString);
             int nResult = Modify(engineSet);
             if (nResult == 0)
             {

@@ -2,35 +2,35 @@ namespace Hcl.Actor.File
 {
     class InsertCCLDlgActor:HclDlgActor
     {
-        protected override Talretec.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
+        protected override Hnc.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
         {
             // Four items of type 6 are linked. Engine key 16388 is skipped, so FaxInfo maps to
             // 16389.
-            Talretec.Office.Dlg.ParameterSetConverter pCvt = new Talretec.Office.Dlg.ParameterSetConverter(0, SetId);
+            Hnc.Office.Dlg.ParameterSetConverter pCvt = new Hnc.Office.Dlg.ParameterSetConverter(0, SetId);
 
             pCvt.Add((int)CCLKey.DefaultCCL,
                 6,
                 16385,
                 6,
-                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
 
             pCvt.Add((int)CCLKey.HeaderOrFooter,
                 6,
                 16386,
                 6,
-                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
 
             pCvt.Add((int)CCLKey.Page,
                6,
                16387,
                6,
-               false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+               false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
             
             pCvt.Add((int)CCLKey.FaxInfo,
                 6,
                 16389,
                 6,
-                false, Talretec.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
 
             return pCvt;
         }

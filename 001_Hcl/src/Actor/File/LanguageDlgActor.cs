@@ -1,12 +1,12 @@
 using Hcl.Dialog;
-using Talretec.Office.Dlg.Other_Dlg;
-using Talretec.Controls;
-using TalretecParameterSetModule;
-using TalretecServerModule;
-using TalretecSheetLib;
+using Hnc.Office.Dlg.Other_Dlg;
+using Hnc.Controls;
+using HncParameterSetModule;
+using HncServerModule;
+using HncSheetLib;
 using Hcl.Foundation.CellAddr;
-using TalretecParameterSetModule ;
-using TalretecTableModule ;
+using HncParameterSetModule ;
+using HncTableModule ;
 
 namespace Hcl.Actor.File
 {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using TalretecTableModule;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using HncTableModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 using Hcl.Dialog;
-using Talretec.Office.Dlg.Doc;
+using Hnc.Office.Dlg.Doc;
 
 namespace Hcl.Actor.File
 {
@@ -31,7 +31,7 @@ namespace Hcl.Actor.File
             (Dlg as PageSetupDlg).MakePaperInfo += MakePaperInfo;
             // The preview button and its handler are enabled only when the preview action is
             // enabled for this marker. Otherwise the dialog never raises ExecutePreview.
-            if (HclAppModule.HclActionManager.GetInstance().IsEnabledAction(Marker, TalretecActionModule.HnxActionId.HFDLG_PREVIEW))
+            if (HclAppModule.HclActionManager.GetInstance().IsEnabledAction(Marker, HncActionModule.HnxActionId.HFDLG_PREVIEW))
             {
                 (Dlg as PageSetupDlg).EnablePreview = true;
                 (Dlg as PageSetupDlg).ExecutePreview += new EventHandler(ExecutePreview);
@@ -67,7 +67,7 @@ namespace Hcl.Actor.File
         /// </summary>
         private void ExecutePreview(object sender, EventArgs e)
         {
-            TalretecParameterSet engineSet = ParameterSetConverter.ToEngineSet(Dlg.Set);
+            HncParameterSet engineSet = ParameterSetConverter.ToEngineSet(Dlg.Set);
             // If the command or actor cannot be obtained, preview silently does nothing.
             HclCommand command = HclDlgApp.CommandManager.GetCommand("Preview") as HclCommand;
             if (command == null)
@@ -99,7 +99,7 @@ namespace Hcl.Actor.File
         /// <summary>
         /// The dialog set id is 0. The engine set id comes from the action's SetId.
         /// </summary>
-        protected override Talretec.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
+        protected override Hnc.Office.Dlg.IParameterSetConverter OnCreateParameterSetConverter()
         {
             return new PageSetupDlgParameterSetConvert(0, SetId);
         }
@@ -122,7 +122,7 @@ namespace Hcl.Actor.File
         /// Chooses which dialog page opens first from the action id by writing item 2, then shows
         /// the dialog.
         /// </summary>
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             int result;
             int actionId = this.ActionId;
@@ -161,7 +161,7 @@ namespace Hcl.Actor.File
         /// Hand-written converter, since orientation and comment removal are stored as pairs of
         /// radio flags on the dialog side. Dialog item 32 is unused in both directions.
         /// </summary>
-        class PageSetupDlgParameterSetConvert : Talretec.Office.Dlg.IParameterSetConverter
+        class PageSetupDlgParameterSetConvert : Hnc.Office.Dlg.IParameterSetConverter
         {
             private int dlgSetId;
             private int engineSetId;
@@ -172,16 +172,16 @@ namespace Hcl.Actor.File
                 this.engineSetId = engineSetId;
             }
 
-            public TalretecParameterSetModule.TalretecParameterSet ToDlgSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+            public HncParameterSetModule.HncParameterSet ToDlgSet(HncParameterSetModule.HncParameterSet engineSet)
             {
-                TalretecParameterSetModule.TalretecParameterSet dlgSet = new TalretecParameterSetModule.TalretecParameterSet(dlgSetId);
-                dlgSet.SetUInt(0, 9, engineSet.GetUInt(TalretecActionModule.HnxActionPset.ID));
-                dlgSet.SetUInt(1, 9, engineSet.GetUInt(TalretecParameterSetModule.NxActionPsetId.PRINT_RANGE_ALL_NOSEL));
-                dlgSet.SetString(2, engineSet.GetString(TalretecActionModule.HnxActionPset.NAME));
+                HncParameterSetModule.HncParameterSet dlgSet = new HncParameterSetModule.HncParameterSet(dlgSetId);
+                dlgSet.SetUInt(0, 9, engineSet.GetUInt(HncActionModule.HnxActionPset.ID));
+                dlgSet.SetUInt(1, 9, engineSet.GetUInt(HncParameterSetModule.NxActionPsetId.PRINT_RANGE_ALL_NOSEL));
+                dlgSet.SetString(2, engineSet.GetString(HncActionModule.HnxActionPset.NAME));
 
                 //용지/사용자 설정.
-                TalretecParameterSetModule.TalretecParameterSet printPaperSet = engineSet.GetItemSet(TalretecParameterSetModule.NxActionPsetId.PRINTPAPER);
-                int printDir = printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.PRINT_DIRECTION);
+                HncParameterSetModule.HncParameterSet printPaperSet = engineSet.GetItemSet(HncParameterSetModule.NxActionPsetId.PRINTPAPER);
+                int printDir = printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.PRINT_DIRECTION);
                 // Engine direction 2 maps to radio item 4 and any other value maps to item 3, so
                 // exactly one of the two is set.
                 if (printDir == 2)
@@ -194,53 +194,53 @@ namespace Hcl.Actor.File
                     dlgSet.SetUInt(3, 6, 1);
                     dlgSet.SetUInt(4, 6, 0);
                 }
-                dlgSet.SetUInt(5, 9, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.WIDTH));
-                dlgSet.SetUInt(6, 9, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.HEIGHT));
-                dlgSet.SetString(7, printPaperSet.GetString(TalretecParameterSetModule.PPrintPaper.PRINTER_NAME));
-                dlgSet.SetUInt(8, 9, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.INCHMETRIC));
-                dlgSet.SetUInt(9, 6, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.PAPER_INDEX));
-                int nCopies = printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.COPIES);
-                int nRepeatColCnt = printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.REPEAT_COL_CNT);
+                dlgSet.SetUInt(5, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.WIDTH));
+                dlgSet.SetUInt(6, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.HEIGHT));
+                dlgSet.SetString(7, printPaperSet.GetString(HncParameterSetModule.PPrintPaper.PRINTER_NAME));
+                dlgSet.SetUInt(8, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.INCHMETRIC));
+                dlgSet.SetUInt(9, 6, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.PAPER_INDEX));
+                int nCopies = printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.COPIES);
+                int nRepeatColCnt = printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.REPEAT_COL_CNT);
                 // Copies and repeat-column count are clamped to at least 1 for the dialog. For
                 // example, an engine value of 0 is shown as 1.
                 dlgSet.SetUInt(10, 9, nCopies < 1 ? 1 : nCopies);
                 dlgSet.SetUInt(11, 9, nRepeatColCnt < 1 ? 1 : nRepeatColCnt);
-                dlgSet.SetUInt(12, 9, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.COPY_COLLECT));
-                dlgSet.SetUInt(13, 9, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.REPEAT_ROW));
-                dlgSet.SetItemArray(14, engineSet.GetItemArray(TalretecParameterSetModule.NxActionPsetId.CURRENT_PRINTER));
-                dlgSet.SetString(15, printPaperSet.GetString(TalretecParameterSetModule.PPrintPaper.PAPER_NAME));
-                dlgSet.SetUInt(16, 6, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.BIN));
-                dlgSet.SetUInt(17, 6, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.PPRINTQUALITY));
-                dlgSet.SetUInt(18, 9, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.PCONDENSE_TYPE));
-                dlgSet.SetUInt(19, 6, printPaperSet.GetUInt(TalretecParameterSetModule.PPrintPaper.BSMALL_PRINT));
+                dlgSet.SetUInt(12, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.COPY_COLLECT));
+                dlgSet.SetUInt(13, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.REPEAT_ROW));
+                dlgSet.SetItemArray(14, engineSet.GetItemArray(HncParameterSetModule.NxActionPsetId.CURRENT_PRINTER));
+                dlgSet.SetString(15, printPaperSet.GetString(HncParameterSetModule.PPrintPaper.PAPER_NAME));
+                dlgSet.SetUInt(16, 6, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.BIN));
+                dlgSet.SetUInt(17, 6, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.PPRINTQUALITY));
+                dlgSet.SetUInt(18, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.PCONDENSE_TYPE));
+                dlgSet.SetUInt(19, 6, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.BSMALL_PRINT));
 
                 // 꼬리말/머리말 설정.
-                TalretecParameterSetModule.TalretecParameterSet printAdjustSet = engineSet.GetItemSet(TalretecParameterSetModule.NxActionPsetId.PRINTADJUST);
-                dlgSet.SetUInt(20, 9, engineSet.GetUInt(TalretecParameterSetModule.NxActionPsetId.VALUE_INCHMETRIC));
-                dlgSet.SetUInt(21, 9, engineSet.GetUInt(TalretecParameterSetModule.NxActionPsetId.OPTION_INCHMETRIC));
-                dlgSet.SetInt(22, 4, printAdjustSet.GetInt(TalretecParameterSetModule.PPrintAdjust.LEFT));
-                dlgSet.SetInt(23, 4, printAdjustSet.GetInt(TalretecParameterSetModule.PPrintAdjust.TOP));
-                dlgSet.SetInt(24, 4, printAdjustSet.GetInt(TalretecParameterSetModule.PPrintAdjust.RIGHT));
-                dlgSet.SetInt(25, 4, printAdjustSet.GetInt(TalretecParameterSetModule.PPrintAdjust.BOTTOM));
-                dlgSet.SetInt(26, 4, printAdjustSet.GetInt(TalretecParameterSetModule.PPrintAdjust.HEADER));
-                dlgSet.SetInt(27, 4, printAdjustSet.GetInt(TalretecParameterSetModule.PPrintAdjust.FOOTER));
-                dlgSet.SetUInt(28, 6, printAdjustSet.GetUInt(TalretecParameterSetModule.PPrintAdjust.INCLUDE_HEAD_FOOT_IN_MARGIN));
-                dlgSet.SetUInt(29, 6, printAdjustSet.GetUInt(TalretecParameterSetModule.PPrintAdjust.INCLUDE_HEAD_FOOT_IN_ROW_COL));
-                dlgSet.SetUInt(30, 6, printAdjustSet.GetUInt(TalretecParameterSetModule.PPrintAdjust.AUTOFIT_WIDTH));
+                HncParameterSetModule.HncParameterSet printAdjustSet = engineSet.GetItemSet(HncParameterSetModule.NxActionPsetId.PRINTADJUST);
+                dlgSet.SetUInt(20, 9, engineSet.GetUInt(HncParameterSetModule.NxActionPsetId.VALUE_INCHMETRIC));
+                dlgSet.SetUInt(21, 9, engineSet.GetUInt(HncParameterSetModule.NxActionPsetId.OPTION_INCHMETRIC));
+                dlgSet.SetInt(22, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.LEFT));
+                dlgSet.SetInt(23, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.TOP));
+                dlgSet.SetInt(24, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.RIGHT));
+                dlgSet.SetInt(25, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.BOTTOM));
+                dlgSet.SetInt(26, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.HEADER));
+                dlgSet.SetInt(27, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.FOOTER));
+                dlgSet.SetUInt(28, 6, printAdjustSet.GetUInt(HncParameterSetModule.PPrintAdjust.INCLUDE_HEAD_FOOT_IN_MARGIN));
+                dlgSet.SetUInt(29, 6, printAdjustSet.GetUInt(HncParameterSetModule.PPrintAdjust.INCLUDE_HEAD_FOOT_IN_ROW_COL));
+                dlgSet.SetUInt(30, 6, printAdjustSet.GetUInt(HncParameterSetModule.PPrintAdjust.AUTOFIT_WIDTH));
 
                 // 시트 설정.
-                TalretecParameterSetModule.TalretecParameterSet printSheetSet = engineSet.GetItemSet(TalretecParameterSetModule.NxActionPsetId.PRINTSHEET);
-                dlgSet.SetUInt(31, 6, printSheetSet.GetUInt(TalretecParameterSetModule.PPrintSheet.PRINT_OPTION));
-                dlgSet.SetString(33, printSheetSet.GetString(TalretecParameterSetModule.PPrintSheet.PRINT_HORIALIGN));
-                dlgSet.SetString(34, printSheetSet.GetString(TalretecParameterSetModule.PPrintSheet.PRINT_VERTALIGN));
-                dlgSet.SetString(35, printSheetSet.GetString(TalretecParameterSetModule.PPrintSheet.REPEAT_ROW));
-                dlgSet.SetUInt(36, 6, printSheetSet.GetUInt(TalretecParameterSetModule.PPrintSheet.STRING_SET_CELL));
-                dlgSet.SetUInt(37, 6, printSheetSet.GetUInt(TalretecParameterSetModule.PPrintSheet.PRINT_OPTION_COLOR_PRINT));
-                dlgSet.SetUInt(38, 6, printSheetSet.GetUInt(TalretecParameterSetModule.PPrintSheet.HIDE_ROW_COL_PRINT));
-                dlgSet.SetUInt(39, 6, printSheetSet.GetUInt(TalretecParameterSetModule.PPrintSheet.LOCATION_PRINT_ORDER));
+                HncParameterSetModule.HncParameterSet printSheetSet = engineSet.GetItemSet(HncParameterSetModule.NxActionPsetId.PRINTSHEET);
+                dlgSet.SetUInt(31, 6, printSheetSet.GetUInt(HncParameterSetModule.PPrintSheet.PRINT_OPTION));
+                dlgSet.SetString(33, printSheetSet.GetString(HncParameterSetModule.PPrintSheet.PRINT_HORIALIGN));
+                dlgSet.SetString(34, printSheetSet.GetString(HncParameterSetModule.PPrintSheet.PRINT_VERTALIGN));
+                dlgSet.SetString(35, printSheetSet.GetString(HncParameterSetModule.PPrintSheet.REPEAT_ROW));
+                dlgSet.SetUInt(36, 6, printSheetSet.GetUInt(HncParameterSetModule.PPrintSheet.STRING_SET_CELL));
+                dlgSet.SetUInt(37, 6, printSheetSet.GetUInt(HncParameterSetModule.PPrintSheet.PRINT_OPTION_COLOR_PRINT));
+                dlgSet.SetUInt(38, 6, printSheetSet.GetUInt(HncParameterSetModule.PPrintSheet.HIDE_ROW_COL_PRINT));
+                dlgSet.SetUInt(39, 6, printSheetSet.GetUInt(HncParameterSetModule.PPrintSheet.LOCATION_PRINT_ORDER));
                 // REMOVE_COMMENT 0 selects radio 40 and any non-zero value selects radio 41. Only
                 // item 41 is read back in ToEngineSet.
-                if (printSheetSet.GetInt(TalretecParameterSetModule.PPrintSheet.REMOVE_COMMENT) == 0)
+                if (printSheetSet.GetInt(HncParameterSetModule.PPrintSheet.REMOVE_COMMENT) == 0)
                 {
                     dlgSet.SetUInt(40, 6, 1);
                     dlgSet.SetUInt(41, 6, 0);
@@ -250,7 +250,7 @@ namespace Hcl.Actor.File
                     dlgSet.SetUInt(40, 6, 0);
                     dlgSet.SetUInt(41, 6, 1);
                 }
-                dlgSet.SetUInt(42, 6, printAdjustSet.GetUInt(TalretecParameterSetModule.PPrintAdjust.SHEET_SIZE));
+                dlgSet.SetUInt(42, 6, printAdjustSet.GetUInt(HncParameterSetModule.PPrintAdjust.SHEET_SIZE));
                 return dlgSet;
             }
 
@@ -258,15 +258,15 @@ namespace Hcl.Actor.File
             /// Builds fresh sub-sets, so engine items not listed here are absent from the result
             /// rather than kept from the previous engine set.
             /// </summary>
-            public TalretecParameterSetModule.TalretecParameterSet ToEngineSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+            public HncParameterSetModule.HncParameterSet ToEngineSet(HncParameterSetModule.HncParameterSet dlgSet)
             {
-                TalretecParameterSetModule.TalretecParameterSet engineSet = new TalretecParameterSetModule.TalretecParameterSet(engineSetId);
+                HncParameterSetModule.HncParameterSet engineSet = new HncParameterSetModule.HncParameterSet(engineSetId);
                 // Dialog item 0 (the action id) is written only in ToDlgSet and is not sent back.
-                engineSet.SetUInt(TalretecParameterSetModule.NxActionPsetId.PRINT_RANGE_ALL_NOSEL, 9, dlgSet.GetUInt(1));
-                engineSet.SetString(TalretecActionModule.HnxActionPset.NAME, dlgSet.GetString(2));
+                engineSet.SetUInt(HncParameterSetModule.NxActionPsetId.PRINT_RANGE_ALL_NOSEL, 9, dlgSet.GetUInt(1));
+                engineSet.SetString(HncActionModule.HnxActionPset.NAME, dlgSet.GetString(2));
 
                 // 용지/사용자 설정.
-                TalretecParameterSetModule.TalretecParameterSet printPaperSet = new TalretecParameterSetModule.TalretecParameterSet(NxActionPsetId.PRINTPAPER);
+                HncParameterSetModule.HncParameterSet printPaperSet = new HncParameterSetModule.HncParameterSet(NxActionPsetId.PRINTPAPER);
                 // Only radio item 4 is read. Dialog 0/1 becomes engine 1/2, which matches the
                 // ToDlgSet test for printDir == 2.
                 int printDir = dlgSet.GetUInt(4);
@@ -287,7 +287,7 @@ namespace Hcl.Actor.File
                 engineSet.SetItemSet(NxActionPsetId.PRINTPAPER, printPaperSet);
 
                 // 꼬리말/머리말 설정.
-                TalretecParameterSetModule.TalretecParameterSet printAdjustSet = new TalretecParameterSetModule.TalretecParameterSet(NxActionPsetId.PRINTADJUST);
+                HncParameterSetModule.HncParameterSet printAdjustSet = new HncParameterSetModule.HncParameterSet(NxActionPsetId.PRINTADJUST);
                 // The unit flags go on the top-level engine set, not on the adjust sub-set.
                 engineSet.SetUInt(NxActionPsetId.VALUE_INCHMETRIC, 9, dlgSet.GetUInt(20));
                 engineSet.SetUInt(NxActionPsetId.OPTION_INCHMETRIC, 9, dlgSet.GetUInt(21));
@@ -303,7 +303,7 @@ namespace Hcl.Actor.File
                 engineSet.SetItemSet(NxActionPsetId.PRINTADJUST, printAdjustSet);
                 
                 // 시트 설정.
-                TalretecParameterSetModule.TalretecParameterSet printSheetSet = new TalretecParameterSetModule.TalretecParameterSet(NxActionPsetId.PRINTSHEET);
+                HncParameterSetModule.HncParameterSet printSheetSet = new HncParameterSetModule.HncParameterSet(NxActionPsetId.PRINTSHEET);
                 printSheetSet.SetUInt(PPrintSheet.PRINT_OPTION, 6, dlgSet.GetUInt(31));
                 printSheetSet.SetString(PPrintSheet.PRINT_HORIALIGN, dlgSet.GetString(33));
                 printSheetSet.SetString(PPrintSheet.PRINT_VERTALIGN, dlgSet.GetString(34));
@@ -315,7 +315,7 @@ namespace Hcl.Actor.File
                 // Radio item 41 is 1 exactly when comment removal is chosen, so it is passed
                 // through as the flag.
                 printSheetSet.SetUInt(PPrintSheet.REMOVE_COMMENT, 9, dlgSet.GetUInt(41));
-                printSheetSet.SetUInt(TalretecParameterSetModule.PPrintAdjust.SHEET_SIZE, 6, dlgSet.GetUInt(42));
+                printSheetSet.SetUInt(HncParameterSetModule.PPrintAdjust.SHEET_SIZE, 6, dlgSet.GetUInt(42));
                 engineSet.SetItemSet(NxActionPsetId.PRINTSHEET, printSheetSet);
 
                 return engineSet;

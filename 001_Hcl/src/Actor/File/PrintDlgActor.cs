@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-using TalretecParameterKeyModule;
-using Talretec.Office.Dlg;
+using HncParameterKeyModule;
+using Hnc.Office.Dlg;
 using Hcl.Dialog;
-using Talretec.Office.Util;
+using Hnc.Office.Util;
 using HclAppModule;
 using HclWrapperModule;
-using Talretec.Controls;
+using Hnc.Controls;
 
 
 namespace Hcl.Actor.File
@@ -30,9 +30,9 @@ namespace Hcl.Actor.File
                 this.engineSetId = engineSetId;
             }
 
-            public TalretecParameterSet ToDlgSet(TalretecParameterSet engineSet)
+            public HncParameterSet ToDlgSet(HncParameterSet engineSet)
             {
-                var pSet = new TalretecParameterSet(dlgSetId);
+                var pSet = new HncParameterSet(dlgSetId);
 
                 if (engineSet.ItemExist(16400))
                     pSet.SetUInt(2, 6, engineSet.GetUInt(16400));
@@ -63,7 +63,7 @@ namespace Hcl.Actor.File
                 if (engineSet.ItemExist(16436))
                     pSet.SetUInt(12, 6, engineSet.GetUInt(16436));
 
-                TalretecParameterSet pWatermarkSet = null;
+                HncParameterSet pWatermarkSet = null;
                 if (engineSet.ItemExist(513))
                     pWatermarkSet = engineSet.GetItemSet(513);
                 // With no watermark set, the dialog gets the print items only.
@@ -101,9 +101,9 @@ namespace Hcl.Actor.File
                 return pSet;
             }
 
-            public TalretecParameterSet ToEngineSet(TalretecParameterSet dlgSet)
+            public HncParameterSet ToEngineSet(HncParameterSet dlgSet)
             {
-                var pSet = new TalretecParameterSet(engineSetId);
+                var pSet = new HncParameterSet(engineSetId);
 
                 if (dlgSet.ItemExist(0))
                     pSet.SetString(16399, dlgSet.GetString(0));
@@ -145,7 +145,7 @@ namespace Hcl.Actor.File
 
                 // The watermark set is always created and attached, even when the dialog supplies
                 // no watermark items.
-                TalretecParameterSet pWatermarkSet = new TalretecParameterSet(513);
+                HncParameterSet pWatermarkSet = new HncParameterSet(513);
 
                 if (dlgSet.ItemExist(13))
                     pWatermarkSet.SetUInt(16384, 9, dlgSet.GetUInt(13));
@@ -208,12 +208,12 @@ namespace Hcl.Actor.File
         /// Restores the last used watermark settings from the recent manager. Stored numbers go
         /// through int.Parse, which throws FormatException on non-integer text.
         /// </summary>
-        protected override void OnUpdateDlgSet(TalretecParameterSet dlgSet)
+        protected override void OnUpdateDlgSet(HncParameterSet dlgSet)
         {
             //저장된 워터마크 정보를 설정해줌
 
             //워터마크 타입
-            Nullable<int> nRecentWatermarkType = ((Talretec.Office.Util.OfficeRecentManager)HclDlgApp.ControlEngine.RecentManager).GetWatermakrType(HclDlgApp.PathManager.AppName);
+            Nullable<int> nRecentWatermarkType = ((Hnc.Office.Util.OfficeRecentManager)HclDlgApp.ControlEngine.RecentManager).GetWatermakrType(HclDlgApp.PathManager.AppName);
             if (nRecentWatermarkType != null)
                 dlgSet.SetUInt((int)HclDlgsetWatermarkSetting.Item.TYPE, 9, nRecentWatermarkType.Value);
 
@@ -289,7 +289,7 @@ namespace Hcl.Actor.File
                 return;
             }
 
-            TalretecParameterSet set = new TalretecParameterSet(this.SetId);
+            HncParameterSet set = new HncParameterSet(this.SetId);
 
             bool bDefault = actor.GetDefault(set);
 
@@ -352,7 +352,7 @@ namespace Hcl.Actor.File
         /// Left empty on purpose, so nothing further is applied to the engine set after settings
         /// complete.
         /// </summary>
-        protected override void OnDlgSetSettingCompleted(ref TalretecParameterSet engineSet)
+        protected override void OnDlgSetSettingCompleted(ref HncParameterSet engineSet)
         {
         }
 
@@ -368,7 +368,7 @@ namespace Hcl.Actor.File
                 return;
 
             printer = HclEngineProxy.GetInstance().GetPrinterManager().FindPrinter(e.PrinterName);
-            (Dlg as Dialog.PrintDlg).SelectedPrinter.Status = (TalretecOfficeModule.PrinterStatusFlag)printer.GetStatus();
+            (Dlg as Dialog.PrintDlg).SelectedPrinter.Status = (HncOfficeModule.PrinterStatusFlag)printer.GetStatus();
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace Hcl.Actor.File
             if (string.IsNullOrEmpty((Dlg as Dialog.PrintDlg).SelectedPrinter.Name) == false)
             {
                 printer = HclEngineProxy.GetInstance().GetPrinterManager().FindPrinter((Dlg as Dialog.PrintDlg).SelectedPrinter.Name);
-                (Dlg as Dialog.PrintDlg).SelectedPrinter.Status = (TalretecOfficeModule.PrinterStatusFlag)printer.GetStatus();
+                (Dlg as Dialog.PrintDlg).SelectedPrinter.Status = (HncOfficeModule.PrinterStatusFlag)printer.GetStatus();
                 printer.DoPrinterPropertyDlg(HclDlgApp.FrameManager.CurrentFrame.GetWindowHandle(true), Marker);
             }
         }

@@ -1,5 +1,5 @@
-using TalretecParameterSetModule;
-using Talretec.Controls;
+using HncParameterSetModule;
+using Hnc.Controls;
 
 namespace Hcl.Actor.File
 {

@@ -1,6 +1,6 @@
-using TalretecParameterSetModule;
-using Talretec.Controls;
-using TalretecParameterKeyModule;
+using HncParameterSetModule;
+using Hnc.Controls;
+using HncParameterKeyModule;
 
 namespace Hcl.Actor.File
 {

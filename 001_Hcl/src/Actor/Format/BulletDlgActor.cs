@@ -1,11 +1,11 @@
-using TalretecBaseLib;
-using TalretecCoreModule;
-using TalretecParameterSetModule;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using Talretec.Office.Dlg.Doc;
-using TalretecActionModule;
-using TalretecOfficeModule;
+using HncBaseLib;
+using HncCoreModule;
+using HncParameterSetModule;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
+using Hnc.Office.Dlg.Doc;
+using HncActionModule;
+using HncOfficeModule;
 
 namespace Hcl.Actor.Format
 {
@@ -36,9 +36,9 @@ namespace Hcl.Actor.Format
             /// Only the section that matches the engine's paragraph type is filled in. The other
             /// index is cleared to 0 so that the dialog shows a single selection.
             /// </summary>
-            public TalretecParameterSetModule.TalretecParameterSet ToDlgSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+            public HncParameterSetModule.HncParameterSet ToDlgSet(HncParameterSetModule.HncParameterSet engineSet)
             {
-                TalretecParameterSetModule.TalretecParameterSet dlgSet = new TalretecParameterSet(dlgSetId);
+                HncParameterSetModule.HncParameterSet dlgSet = new HncParameterSet(dlgSetId);
                 // 65535 stays in place when the engine set has no numbering or bullet shape item.
                 int nBulletShapeCode = 65535;  // 불릿 모양 코드가 없을 때의 값.
 
@@ -49,30 +49,30 @@ namespace Hcl.Actor.Format
 
                     if (engineSet.ItemExist((int)PNUMBERING_OPTIONS.NUMBERING_FORMAT))
                     {
-                        TalretecParameterSetModule.TalretecParameterSet numberingFormatSet = engineSet.GetItemSet((int)PNUMBERING_OPTIONS.NUMBERING_FORMAT);
+                        HncParameterSetModule.HncParameterSet numberingFormatSet = engineSet.GetItemSet((int)PNUMBERING_OPTIONS.NUMBERING_FORMAT);
                         nBulletShapeCode = numberingFormatSet.GetUInt((int)PNUMBERINGTYPE.NUMBERING_TYPE);
                         // Numbering indexes are 1-based on the dialog. An unknown code gives -1 +
                         // 1 = 0, meaning no selection. For example, code 4 is position 2, so the
                         // dialog index is 3.
                         nNumberingIndex = GetNumberingFormatsIndex(nBulletShapeCode) + 1; // 대화상자의 index는 1부터 시작.
-                        dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_HEAD_NUMBER, 7, nNumberingIndex);
-                        dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET, 7, 0);  //PS_BULLET 값 Clear.
+                        dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_HEAD_NUMBER, 7, nNumberingIndex);
+                        dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET, 7, 0);  //PS_BULLET 값 Clear.
                     }
                                                             
                 }
                 else if (nNumberingParaType == (int)HeadingParagraphType.Bullet)
                 {
                     int nBulletIndex = 0;
-                    if (engineSet.ItemExist((int)TalretecActionModule.HnxActionPropParam.ITEM_BULLET_TYPE))
+                    if (engineSet.ItemExist((int)HncActionModule.HnxActionPropParam.ITEM_BULLET_TYPE))
                     {
-                        TalretecParameterSetModule.TalretecParameterSet bulletFormatSet = engineSet.GetItemSet((int)TalretecActionModule.HnxActionPropParam.ITEM_BULLET_TYPE);
+                        HncParameterSetModule.HncParameterSet bulletFormatSet = engineSet.GetItemSet((int)HncActionModule.HnxActionPropParam.ITEM_BULLET_TYPE);
                         nBulletShapeCode = bulletFormatSet.GetUInt((int)PPARABULLET.BULLET_NO);
                         // A bullet code that is not in BulletShapes returns Length + 1 (18), the
                         // custom-bullet slot, and the raw code goes to PS_BULLET_SHAPE_CODE.
                         nBulletIndex = GetBulletIndex(nBulletShapeCode);
-                        dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_HEAD_NUMBER, 7, 0);  //PS_HEAD_NUMBER 값 Clear.
-                        dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET, 7, nBulletIndex);
-                        dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET_SHAPE_CODE, 7, nBulletShapeCode);
+                        dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_HEAD_NUMBER, 7, 0);  //PS_HEAD_NUMBER 값 Clear.
+                        dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET, 7, nBulletIndex);
+                        dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET_SHAPE_CODE, 7, nBulletShapeCode);
                     }
                 }
 
@@ -83,23 +83,23 @@ namespace Hcl.Actor.Format
                 {
                     if (false == engineSet.ItemExist(16435))
                     {
-                        dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET_OPERATE, 7, (int)MeaningForMissingValue.Remove);
+                        dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET_OPERATE, 7, (int)MeaningForMissingValue.Remove);
                     }
                     else
                     {
-                        dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET_OPERATE, 7, (int)MeaningForMissingValue.DoNothing);
+                        dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET_OPERATE, 7, (int)MeaningForMissingValue.DoNothing);
                     }
                     bValueRemoval = false;
                 }
                 else
                 {
-                    dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET_OPERATE, 7, 0);
+                    dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET_OPERATE, 7, 0);
                     bValueRemoval = false;
                 }
                 // bValueRemoval is false on both branches, so PS_REMOVE_VALUE is always written as
                 // 0.
-                dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_REMOVE_VALUE, 6, bValueRemoval == true ? 1 : 0);
-                dlgSet.SetUInt((int)TalretecActionModule.BulletDlgPset.PS_CHANGE_APPLY_VALUE, 7, nNumberingParaType);
+                dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_REMOVE_VALUE, 6, bValueRemoval == true ? 1 : 0);
+                dlgSet.SetUInt((int)HncActionModule.BulletDlgPset.PS_CHANGE_APPLY_VALUE, 7, nNumberingParaType);
 
                 return dlgSet;
             }
@@ -108,10 +108,10 @@ namespace Hcl.Actor.Format
             /// Dispatches on the paragraph type the dialog applies. Any other value is sent as
             /// UNDEFINED (0).
             /// </summary>
-            public TalretecParameterSetModule.TalretecParameterSet ToEngineSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+            public HncParameterSetModule.HncParameterSet ToEngineSet(HncParameterSetModule.HncParameterSet dlgSet)
             {
-                TalretecParameterSetModule.TalretecParameterSet engineSet = new TalretecParameterSetModule.TalretecParameterSet(engineSetId);
-                int nAppliedValue = dlgSet.GetUInt((int)TalretecActionModule.BulletDlgPset.PS_CHANGE_APPLY_VALUE);
+                HncParameterSetModule.HncParameterSet engineSet = new HncParameterSetModule.HncParameterSet(engineSetId);
+                int nAppliedValue = dlgSet.GetUInt((int)HncActionModule.BulletDlgPset.PS_CHANGE_APPLY_VALUE);
                 if ((int)HeadingParagraphType.Numbering == nAppliedValue)
                 {
                     Number_ToEngineSet(dlgSet, engineSet);
@@ -128,9 +128,9 @@ namespace Hcl.Actor.Format
                 return engineSet;
             }
 
-            private void Number_ToEngineSet(TalretecParameterSetModule.TalretecParameterSet dlgSet, TalretecParameterSetModule.TalretecParameterSet engineSet)
+            private void Number_ToEngineSet(HncParameterSetModule.HncParameterSet dlgSet, HncParameterSetModule.HncParameterSet engineSet)
             {
-                int selNumber = dlgSet.GetUInt((int)TalretecActionModule.BulletDlgPset.PS_HEAD_NUMBER);
+                int selNumber = dlgSet.GetUInt((int)HncActionModule.BulletDlgPset.PS_HEAD_NUMBER);
 
                 // Index 0 means no numbering was chosen, so the type is sent as UNDEFINED and
                 // nothing else is written.
@@ -142,12 +142,12 @@ namespace Hcl.Actor.Format
 
                 engineSet.SetUInt((int)PTEXT_INOUT_OPTIONS.LISTINGPARA_TYPE, (int)PTEXT_INOUT_OPTIONS.LISTINGPARA_TYPE_TYPE, (int)SHAPETYPE.SHAPE_NUMBERING);       // Set Numbering type
 
-                TalretecParameterSetModule.TalretecParameterSet numberingFormatSet = new TalretecParameterSetModule.TalretecParameterSet(1282);
+                HncParameterSetModule.HncParameterSet numberingFormatSet = new HncParameterSetModule.HncParameterSet(1282);
                 // Without dialog item 16435, a new empty sub-set is nested under 16435. With it,
                 // the dialog's own sub-set is used and modified in place.
                 if (!dlgSet.ItemExist(16435))
                 {
-                    TalretecParameterSetModule.TalretecParameterSet numberingInfoSet = new TalretecParameterSetModule.TalretecParameterSet(1282);
+                    HncParameterSetModule.HncParameterSet numberingInfoSet = new HncParameterSetModule.HncParameterSet(1282);
                     numberingFormatSet.SetItemSet(16435, numberingInfoSet);
                 }
                 else
@@ -161,7 +161,7 @@ namespace Hcl.Actor.Format
                 {
                     // Operation 2 turns on flags 28672 and 16498 and copies dialog item 3 into
                     // 16497. Any other value clears those items.
-                    if (dlgSet.GetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET_OPERATE) == 2)
+                    if (dlgSet.GetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET_OPERATE) == 2)
                     {
                         numberingFormatSet.SetUInt(28672, 6, 1);
                         numberingFormatSet.SetUInt(16498, 6, 1);
@@ -187,9 +187,9 @@ namespace Hcl.Actor.Format
                 }
             }
 
-            private void Bullet_ToEngineSet(TalretecParameterSetModule.TalretecParameterSet dlgSet, TalretecParameterSetModule.TalretecParameterSet engineSet)
+            private void Bullet_ToEngineSet(HncParameterSetModule.HncParameterSet dlgSet, HncParameterSetModule.HncParameterSet engineSet)
             {
-                int selBullet = dlgSet.GetUInt((int)TalretecActionModule.BulletDlgPset.PS_BULLET);
+                int selBullet = dlgSet.GetUInt((int)HncActionModule.BulletDlgPset.PS_BULLET);
 
                 // Index 0 means no bullet was chosen, so the type is sent as UNDEFINED.
                 if (selBullet == 0)

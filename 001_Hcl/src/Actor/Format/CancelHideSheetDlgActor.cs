@@ -1,7 +1,7 @@
-using TalretecActionModule;
-using TalretecParameterSetModule;
-using TalretecSheetLib;
-using Talretec.Office.Dlg;
+using HncActionModule;
+using HncParameterSetModule;
+using HncSheetLib;
+using Hnc.Office.Dlg;
 
 namespace Hcl.Actor.Format
 {
@@ -14,11 +14,11 @@ namespace Hcl.Actor.Format
         protected override IParameterSetConverter OnCreateParameterSetConverter()
         {
             ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
-            convert.Add(0, 32769, TalretecParameterSetModule.PSHEET.AVAILABLE_SHEET_NAMES,
+            convert.Add(0, 32769, HncParameterSetModule.PSHEET.AVAILABLE_SHEET_NAMES,
                 32769, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
-            convert.Add(1, 32769, TalretecParameterSetModule.PSHEET.DEFAULT_SHEET_NAME,
+            convert.Add(1, 32769, HncParameterSetModule.PSHEET.DEFAULT_SHEET_NAME,
                 32769, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
-            convert.Add(2, 4, TalretecParameterSetModule.PVALUE.VALUE,
+            convert.Add(2, 4, HncParameterSetModule.PVALUE.VALUE,
                 4, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
 
             return convert;

@@ -1,5 +1,5 @@
-using TalretecParameterSetModule ;
-using TalretecSheetLib ;
+using HncParameterSetModule ;
+using HncSheetLib ;
 
 namespace Hcl.Actor.Format
 {

@@ -1,4 +1,4 @@
-using TalretecParameterSetModule ;
+using HncParameterSetModule ;
 
 namespace Hcl.Actor.Format
 {

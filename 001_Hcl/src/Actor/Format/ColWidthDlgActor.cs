@@ -1,6 +1,6 @@
-using TalretecParameterSetModule ;
-using TalretecTableModule ;
-using Talretec.Office.Dlg ;
+using HncParameterSetModule ;
+using HncTableModule ;
+using Hnc.Office.Dlg ;
 
 namespace Hcl.Actor.Format
 {
@@ -21,7 +21,7 @@ namespace Hcl.Actor.Format
         /// <summary>
         /// Item 16385 selects which dimension the value applies to. WIDTH is 0.
         /// </summary>
-        protected override void OnUpdateEngineSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+        protected override void OnUpdateEngineSet(HncParameterSetModule.HncParameterSet engineSet)
         {
             engineSet.SetInt(16385
                 , 5, (int)PVALUE.WIDTH_OR_HEIGHT.WIDTH);  // Width: 0, Height: 1

@@ -1,11 +1,11 @@
 using System;
-using TalretecParameterSetModule;
-using TalretecSheetLib;
-using Talretec.Office.Dlg;
-using Talretec.Controls.Views;
-using Talretec.Controls;
+using HncParameterSetModule;
+using HncSheetLib;
+using Hnc.Office.Dlg;
+using Hnc.Controls.Views;
+using Hnc.Controls;
 
-using TalretecActionModule ;
+using HncActionModule ;
 using Hcl.Foundation.CellAddr;
 
 namespace Hcl.Actor.Format
@@ -16,14 +16,14 @@ namespace Hcl.Actor.Format
     /// </summary>
     class ConditionFormatDlgBaseActor : HclDlgActor
     {
-        protected override void OnUpdateEngineSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+        protected override void OnUpdateEngineSet(HncParameterSetModule.HncParameterSet engineSet)
         {
             // Item 16385 carries the action id so that the engine can tell which conditional
             // format dialog produced the set.
             engineSet.SetInt(16385, 5, this.ActionId);
         }
 
-        protected override bool OnExecute(TalretecParameterSetModule.TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSetModule.HncParameterSet set)
         {
             // The new condition is inserted into the document before the action runs on the same
             // set.

@@ -1,5 +1,5 @@
-using TalretecParameterSetModule ;
-using TalretecTableModule ;
+using HncParameterSetModule ;
+using HncTableModule ;
 
 namespace Hcl.Actor.Format
 {

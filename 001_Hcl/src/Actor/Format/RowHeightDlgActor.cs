@@ -1,6 +1,6 @@
-using TalretecParameterSetModule ;
-using TalretecTableModule ;
-using Talretec.Office.Dlg ;
+using HncParameterSetModule ;
+using HncTableModule ;
+using Hnc.Office.Dlg ;
 
 namespace Hcl.Actor.Format
 {
@@ -13,7 +13,7 @@ namespace Hcl.Actor.Format
         protected override IParameterSetConverter OnCreateParameterSetConverter()
         {
             ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
-            convert.Add(0, 11, TalretecParameterSetModule.PVALUE.VALUE,
+            convert.Add(0, 11, HncParameterSetModule.PVALUE.VALUE,
                 11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
 
             return convert;

@@ -1,6 +1,6 @@
-using TalretecParameterSetModule ;
-using TalretecTableModule ;
-using Talretec.Office.Dlg ;
+using HncParameterSetModule ;
+using HncTableModule ;
+using Hnc.Office.Dlg ;
 
 namespace Hcl.Actor.Format
 {
@@ -13,11 +13,11 @@ namespace Hcl.Actor.Format
         protected override IParameterSetConverter OnCreateParameterSetConverter()
         {
             ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
-            convert.Add(0, 9, TalretecParameterSetModule.PINCORDEC.INC_OR_DEC,
+            convert.Add(0, 9, HncParameterSetModule.PINCORDEC.INC_OR_DEC,
                 9, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
-            convert.Add(1, 11, TalretecParameterSetModule.PINCORDEC.INCREMENT_VALUE,
+            convert.Add(1, 11, HncParameterSetModule.PINCORDEC.INCREMENT_VALUE,
                 11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
-            convert.Add(2, 11, TalretecParameterSetModule.PINCORDEC.DECREMENT_VALUE,
+            convert.Add(2, 11, HncParameterSetModule.PINCORDEC.DECREMENT_VALUE,
                 11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
 
             return convert;
@@ -27,7 +27,7 @@ namespace Hcl.Actor.Format
         /// Both amount fields are reset to 0 each time the dialog opens, so earlier amounts are not
         /// shown again.
         /// </summary>
-        protected override void OnUpdateDlgSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+        protected override void OnUpdateDlgSet(HncParameterSetModule.HncParameterSet dlgSet)
         {
             dlgSet.SetDouble(1, 11, 0.0d);
             dlgSet.SetDouble(2, 11, 0.0d);
@@ -37,22 +37,22 @@ namespace Hcl.Actor.Format
         /// Runs after conversion. The direction is inverted because the engine's 0 and 1 are the
         /// reverse of the dialog's, and only the amount for the chosen direction is sent.
         /// </summary>
-        protected override void OnUpdateEngineSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+        protected override void OnUpdateEngineSet(HncParameterSetModule.HncParameterSet engineSet)
         {
-            double LEINCSIZE = engineSet.GetDouble(TalretecParameterSetModule.PINCORDEC.INCREMENT_VALUE);
-            double LEDECSIZE = engineSet.GetDouble(TalretecParameterSetModule.PINCORDEC.DECREMENT_VALUE);
-            int nIncDec = engineSet.GetInt(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC);
+            double LEINCSIZE = engineSet.GetDouble(HncParameterSetModule.PINCORDEC.INCREMENT_VALUE);
+            double LEDECSIZE = engineSet.GetDouble(HncParameterSetModule.PINCORDEC.DECREMENT_VALUE);
+            int nIncDec = engineSet.GetInt(HncParameterSetModule.PINCORDEC.INC_OR_DEC);
 
             // 엔진쪽은 0과 1이 바뀌어 있대서 정정함.
             if (nIncDec == (int)PINCORDEC.INC_DEC.INC)
             {
-                engineSet.SetInt(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC, 9, (int)PINCORDEC.INC_DEC.DEC);
-                engineSet.SetString(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC_VALUE, LEINCSIZE.ToString());
+                engineSet.SetInt(HncParameterSetModule.PINCORDEC.INC_OR_DEC, 9, (int)PINCORDEC.INC_DEC.DEC);
+                engineSet.SetString(HncParameterSetModule.PINCORDEC.INC_OR_DEC_VALUE, LEINCSIZE.ToString());
             }
             else
             {
-                engineSet.SetInt(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC, 9, (int)PINCORDEC.INC_DEC.INC);
-                engineSet.SetString(TalretecParameterSetModule.PINCORDEC.INC_OR_DEC_VALUE, LEDECSIZE.ToString());
+                engineSet.SetInt(HncParameterSetModule.PINCORDEC.INC_OR_DEC, 9, (int)PINCORDEC.INC_DEC.INC);
+                engineSet.SetString(HncParameterSetModule.PINCORDEC.INC_OR_DEC_VALUE, LEDECSIZE.ToString());
             }
         }
     }

@@ -1,9 +1,9 @@
-using TalretecParameterSetModule ;
-using TalretecDocModule ;
-using TalretecCoreModule ;
-using TalretecBaseLib ;
-using TalretecShapeLib ;
-using TalretecActionModule ;
+using HncParameterSetModule ;
+using HncDocModule ;
+using HncCoreModule ;
+using HncBaseLib ;
+using HncShapeLib ;
+using HncActionModule ;
 
 namespace Hcl.Actor.Format
 {

@@ -1,14 +1,14 @@
-using Talretec.Controls;
-using Talretec.Controls.Patterns;
-using TalretecActionModule;
-using TalretecDocModule;
-using TalretecOfficeModule;
-using TalretecTableModule;
-using Talretec.Controls.Forms;
-using Talretec.Controls.Views;
-using TalretecCompatCtrlLib;
-using TalretecSelectionModule;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Patterns;
+using HncActionModule;
+using HncDocModule;
+using HncOfficeModule;
+using HncTableModule;
+using Hnc.Controls.Forms;
+using Hnc.Controls.Views;
+using HncCompatCtrlLib;
+using HncSelectionModule;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Format
 {

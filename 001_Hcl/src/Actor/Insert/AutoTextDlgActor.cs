@@ -3,10 +3,10 @@ using System.Linq;
 using System.Windows;
 using System.Text;
 
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Insert
 {
@@ -37,7 +37,7 @@ namespace Hcl.Actor.Insert
         /// <summary>
         /// Always returns 0; a dialog that is cancelled ends the loop over the remaining cells.
         /// </summary>
-        protected override int OnPopup(TalretecParameterSet engineSet)
+        protected override int OnPopup(HncParameterSet engineSet)
         {
             if (DocProxy == null)
                 return 0;
@@ -74,9 +74,9 @@ namespace Hcl.Actor.Insert
         /// Fills the dialog with the cell text and a suggested key, shows it, and stores the entry
         /// if the dialog is confirmed.
         /// </summary>
-        private bool ExecuteDialog(TalretecParameterSet engineSet, string text)
+        private bool ExecuteDialog(HncParameterSet engineSet, string text)
         {
-            TalretecOfficeModule.AutoTextProxy autoText = TalretecOfficeModule.AutoTextProxy.GetInstance();
+            HncOfficeModule.AutoTextProxy autoText = HncOfficeModule.AutoTextProxy.GetInstance();
 
             string key = text;
             int offset = SearchautoText(autoText, key);
@@ -87,7 +87,7 @@ namespace Hcl.Actor.Insert
                 key = key.Substring(0, offset);
             }
             if (engineSet == null)
-                engineSet = new TalretecParameterSet(1304);
+                engineSet = new HncParameterSet(1304);
 
             engineSet.SetString(0x4003, key);
             engineSet.SetString(0x4001, text);
@@ -146,7 +146,7 @@ namespace Hcl.Actor.Insert
         /// "abcd" and a match on "ab", tmp_i is 2 and the result is min(3, 4) = 3; with no match
         /// the result is 1.
         /// </summary>
-        private int SearchautoText(TalretecOfficeModule.AutoTextProxy autoText, string key)
+        private int SearchautoText(HncOfficeModule.AutoTextProxy autoText, string key)
         {
             string tmpAutoTextName = key;
             int nLen = key.Length;

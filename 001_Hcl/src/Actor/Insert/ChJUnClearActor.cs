@@ -1,6 +1,6 @@
-using Talretec.Office.Dlg;
+using Hnc.Office.Dlg;
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Insert
 {

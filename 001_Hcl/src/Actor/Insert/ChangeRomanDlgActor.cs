@@ -1,7 +1,7 @@
 using System.Windows;
 
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Insert
 {

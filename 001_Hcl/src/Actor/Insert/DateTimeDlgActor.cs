@@ -1,12 +1,12 @@
 using System.Text;
 
-using Talretec.Dialog;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
+using Hnc.Dialog;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 using HclResModule;
 
 namespace Hcl.Actor.Insert
@@ -50,7 +50,7 @@ namespace Hcl.Actor.Insert
         /// Custom converter: only the format string goes to the dialog, and the engine gets the
         /// format that the two chosen indices select.
         /// </summary>
-        private class DateTimeFormatDlgParameterSetConverter : Talretec.Office.Dlg.IParameterSetConverter
+        private class DateTimeFormatDlgParameterSetConverter : Hnc.Office.Dlg.IParameterSetConverter
         {
             int dlgSetId;
             int engineSetId;
@@ -71,9 +71,9 @@ namespace Hcl.Actor.Insert
 
             #region IParameterSetConverter Members
 
-            public TalretecParameterSetModule.TalretecParameterSet ToDlgSet(TalretecParameterSetModule.TalretecParameterSet engineSet)
+            public HncParameterSetModule.HncParameterSet ToDlgSet(HncParameterSetModule.HncParameterSet engineSet)
             {
-                TalretecParameterSetModule.TalretecParameterSet dlgSet = new TalretecParameterSetModule.TalretecParameterSet(dlgSetId);
+                HncParameterSetModule.HncParameterSet dlgSet = new HncParameterSetModule.HncParameterSet(dlgSetId);
             
                 // Dialog item 2 is set only when the engine has 0x4002, so a missing item leaves
                 // it unset.
@@ -85,9 +85,9 @@ namespace Hcl.Actor.Insert
                 return dlgSet;
             }
 
-            public TalretecParameterSetModule.TalretecParameterSet ToEngineSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+            public HncParameterSetModule.HncParameterSet ToEngineSet(HncParameterSetModule.HncParameterSet dlgSet)
             {
-                TalretecParameterSetModule.TalretecParameterSet engineSet = new TalretecParameterSetModule.TalretecParameterSet(engineSetId);
+                HncParameterSetModule.HncParameterSet engineSet = new HncParameterSetModule.HncParameterSet(engineSetId);
                 // Dialog items 0 and 1 are read as unsigned indices into the proxy's simple date
                 // list.
                 string strOutput = docProxy.GetSimpleDateList(dlgSet.GetUInt(0), dlgSet.GetUInt(1));

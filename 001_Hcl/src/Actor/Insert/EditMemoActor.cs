@@ -1,23 +1,23 @@
-using TalretecOfficeModule;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using TalretecDrawModule;
+using HncOfficeModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using HncDrawModule;
 using HclAppModule;
 using Hcl;
 using Hcl.MessageHandle;
-using Talretec.Controls;
+using Hnc.Controls;
 using Hcl.Dialog;
 
-using TalretecOfficeViewModule;
+using HncOfficeViewModule;
 using HclEngineWrapper;
-using Talretec.Foundation.UI;
-using Talretec.Office.Audio;
+using Hnc.Foundation.UI;
+using Hnc.Office.Audio;
 using Hcl.FileDialog;
 using System.Windows.Forms;
 using HclDrawModule;
-using Talretec.CommandManager;
+using Hnc.CommandManager;
 
-using Talretec.Draw;
+using Hnc.Draw;
 
 namespace Hcl.Actor.Insert
 {

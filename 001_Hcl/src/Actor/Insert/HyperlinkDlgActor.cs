@@ -1,13 +1,13 @@
 using System;
 using System.Windows;
 
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
-using Talretec.Dialog;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using Hnc.Dialog;
+using Hnc.Office.Dlg;
 using HclAppModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 using HclResModule;
 
 using Hcl.Dialog;

@@ -5,16 +5,16 @@ using System.Text;
 using System.Windows;
 using System.IO;
 
-using Talretec.Controls;
-using Talretec.Dialog;
-using Talretec.Office.Dlg;
-using Talretec.Office.Controls.Manager;
-using Talretec.Office.Util;
+using Hnc.Controls;
+using Hnc.Dialog;
+using Hnc.Office.Dlg;
+using Hnc.Office.Controls.Manager;
+using Hnc.Office.Util;
 
-using TalretecOfficeModule;
+using HncOfficeModule;
 using HclAppModule;
-using TalretecParameterSetModule;
-using Talretec.Controls.Widgets;
+using HncParameterSetModule;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Actor.Insert
 {
@@ -33,8 +33,8 @@ namespace Hcl.Actor.Insert
             public InsertClipartDlg Dlg { get; private set; }
 
             HclDrawTemplateMgrProxy clipartManagerProxy;
-            Talretec.Controls.Widgets.List currentCatList;
-            Talretec.Controls.Widgets.List currentImgList;
+            Hnc.Controls.Widgets.List currentCatList;
+            Hnc.Controls.Widgets.List currentImgList;
 
             /// <summary>
             /// Static, so key search is set up once per process and shared by all dialog instances.
@@ -146,7 +146,7 @@ namespace Hcl.Actor.Insert
                         if (string.IsNullOrEmpty(text))
                             continue;
                         else
-                            this.currentCatList.AddItem(new Talretec.Controls.Data(text, null, null));
+                            this.currentCatList.AddItem(new Hnc.Controls.Data(text, null, null));
                     }
                 }
 
@@ -173,7 +173,7 @@ namespace Hcl.Actor.Insert
                     if (string.IsNullOrEmpty(text))
                         continue;
                     else
-                        this.currentCatList.AddItem(new Talretec.Controls.Data(text, null, null));
+                        this.currentCatList.AddItem(new Hnc.Controls.Data(text, null, null));
                 }
 
                 // Selects the first entry, which is a user category when any exist.
@@ -231,11 +231,11 @@ namespace Hcl.Actor.Insert
                     if (string.IsNullOrEmpty(id) || string.IsNullOrEmpty(value))
                         return false;
 
-                    Talretec.Controls.Image image = GetImage(value);
+                    Hnc.Controls.Image image = GetImage(value);
                     if (image == null)
                         return false;
 
-                    this.currentImgList.AddItem(new Talretec.Controls.Data(id, image, value));
+                    this.currentImgList.AddItem(new Hnc.Controls.Data(id, image, value));
                 }
 
                 this.currentImgList.SelectedIndex = 0;
@@ -252,7 +252,7 @@ namespace Hcl.Actor.Insert
                 if (Dlg == null || Dlg.DownloadImageList == null)
                     return false;
 
-                Talretec.Controls.Widgets.List list = Dlg.DownloadImageList as Talretec.Controls.Widgets.List;
+                Hnc.Controls.Widgets.List list = Dlg.DownloadImageList as Hnc.Controls.Widgets.List;
                 if (list == null)
                     return false;
 
@@ -298,7 +298,7 @@ namespace Hcl.Actor.Insert
                         continue;
 
                     // file의 값을 Path로 해서 image를 만든다.
-                    Talretec.Controls.Image image = this.GetImage(file);
+                    Hnc.Controls.Image image = this.GetImage(file);
 
                     // image가 유효하지 않으면 건너띈다
                     if (image == null)
@@ -321,7 +321,7 @@ namespace Hcl.Actor.Insert
                 bool r = IsInitKeySearch;
                 if (r == false)
                 {
-                    r = TalretecOfficeModule.ClipartUtilProxy.InitKeySearch(2);
+                    r = HncOfficeModule.ClipartUtilProxy.InitKeySearch(2);
                     IsInitKeySearch = r;
                 }
 
@@ -337,9 +337,9 @@ namespace Hcl.Actor.Insert
                 if (Dlg == null || Dlg.Set == null)
                     return;
 
-                TalretecParameterArray imagePaths = Dlg.Set.GetItemArray(0);
+                HncParameterArray imagePaths = Dlg.Set.GetItemArray(0);
 
-                TalretecParameterSet engineDocSet = new TalretecParameterSet(this.setId);
+                HncParameterSet engineDocSet = new HncParameterSet(this.setId);
 
                 if (engineDocSet == null || imagePaths == null)
                     return;
@@ -348,7 +348,7 @@ namespace Hcl.Actor.Insert
                 // as a plain string under 0x4001.
                 if (setId == 2153)  // addCallback
                 {
-                    TalretecParameterArray pArray = new TalretecParameterArray(1);
+                    HncParameterArray pArray = new HncParameterArray(1);
                     pArray.SetString(0, imagePaths.GetString(0));
                     engineDocSet.SetItemArray(0x7000, pArray);                    
                 }
@@ -378,16 +378,16 @@ namespace Hcl.Actor.Insert
                         // and currentImgList becomes null.
                         if (Dlg.SharedCategoryList == null || Dlg.SharedCategoryList == null)
                             return;
-                        this.currentCatList = Dlg.SharedCategoryList as Talretec.Controls.Widgets.List;
-                        this.currentImgList = Dlg.SharedImageList as Talretec.Controls.Widgets.List;
+                        this.currentCatList = Dlg.SharedCategoryList as Hnc.Controls.Widgets.List;
+                        this.currentImgList = Dlg.SharedImageList as Hnc.Controls.Widgets.List;
                         break;
                     case InsertClipartDlg.TabType.Download:
                         break;
                     default:
                         if (Dlg.StandardCategoryList == null || Dlg.StandardImageList == null)
                             return;
-                        this.currentCatList = Dlg.StandardCategoryList as Talretec.Controls.Widgets.List;
-                        this.currentImgList = Dlg.StandardImageList as Talretec.Controls.Widgets.List;
+                        this.currentCatList = Dlg.StandardCategoryList as Hnc.Controls.Widgets.List;
+                        this.currentImgList = Dlg.StandardImageList as Hnc.Controls.Widgets.List;
                         break;
                         
                 }
@@ -396,13 +396,13 @@ namespace Hcl.Actor.Insert
             /// <summary>
             /// Returns null when the file is missing, so callers can skip or stop on it.
             /// </summary>
-            public Talretec.Controls.Image GetImage(string path)
+            public Hnc.Controls.Image GetImage(string path)
             {
                 FileInfo fi = new FileInfo(path);
                 if (fi == null || !fi.Exists)
                     return null;
 
-                Talretec.Controls.Image cimage = new Talretec.Controls.Image(HclDlgApp.ControlEngine, path);
+                Hnc.Controls.Image cimage = new Hnc.Controls.Image(HclDlgApp.ControlEngine, path);
 
                 return cimage;
             }
@@ -458,11 +458,11 @@ namespace Hcl.Actor.Insert
             {
                 if (HclDlgApp.ControlEngine.Framework.IsOption("LightSize") == true)
                 {
-                    if (InternalAddin.TalretecExistInternalAddin(@"${SharedData}\Clipart\category.ini") == false
-                        || InternalAddin.TalretecExistInternalAddin(@"${SharedData}\Clipart\CommonClipart\category.ini") == false)
+                    if (InternalAddin.HncExistInternalAddin(@"${SharedData}\Clipart\category.ini") == false
+                        || InternalAddin.HncExistInternalAddin(@"${SharedData}\Clipart\CommonClipart\category.ini") == false)
                     {
                         // 부가 콘텐츠 다운로드
-                        InternalAddin.TalretecDownloadInternalAddin("IDS_InsertClipart");
+                        InternalAddin.HncDownloadInternalAddin("IDS_InsertClipart");
 
                         return false;
                     }                    
@@ -473,7 +473,7 @@ namespace Hcl.Actor.Insert
             // IsInit is read before base.OnInit, so the site is created only on the first
             // initialization.
             bool r = IsInit;
-            Talretec.Controls.Views.Dialog dlg = HclDlgApp.ControlEngine.DlgManager.GetModeless(command.DlgName);
+            Hnc.Controls.Views.Dialog dlg = HclDlgApp.ControlEngine.DlgManager.GetModeless(command.DlgName);
             // An already open modeless instance is brought forward, and no second dialog is
             // created.
             if (dlg != null)
@@ -509,7 +509,7 @@ namespace Hcl.Actor.Insert
             return psc;
         }
 
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             int r = base.OnModify(set);
 

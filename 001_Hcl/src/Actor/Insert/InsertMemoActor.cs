@@ -1,17 +1,17 @@
-using TalretecOfficeModule;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using TalretecDrawModule;
+using HncOfficeModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using HncDrawModule;
 using HclAppModule;
 using Hcl;
 using Hcl.MessageHandle;
-using Talretec.Controls;
+using Hnc.Controls;
 using Hcl.Dialog;
 
-using TalretecOfficeViewModule;
+using HncOfficeViewModule;
 using HclEngineWrapper;
-using Talretec.Foundation.UI;
-using Talretec.Office.Audio;
+using Hnc.Foundation.UI;
+using Hnc.Office.Audio;
 using Hcl.FileDialog;
 using System.Windows.Forms;
 using HclBaseModule;
@@ -31,11 +31,11 @@ namespace Hcl.Actor.Insert
 			m_Args = args;
 		}
 
-		protected override bool OnExecute(TalretecParameterSet set)
+		protected override bool OnExecute(HncParameterSet set)
 		{
 			// Falls back to a fresh set when none is given. The set is disposed on every return
 			// path below.
-			TalretecParameterSet param = set != null ? set : new TalretecParameterSet(SetId);
+			HncParameterSet param = set != null ? set : new HncParameterSet(SetId);
 
 			bool bRet = false;
 			string szText;
@@ -46,9 +46,9 @@ namespace Hcl.Actor.Insert
                 // confirms with OK.
                 if (Marker.GetDocProxy().IsSelectionHasMemo())
 				{
-					int iResult = HclDlgApp.ControlEngine.Framework.WarningMessageUsingKey("IDS_COMMENT_OVERWRITE_WARNING", "IDS_Comments", (int)TalretecMessageBoxButton.OKCancel);
+					int iResult = HclDlgApp.ControlEngine.Framework.WarningMessageUsingKey("IDS_COMMENT_OVERWRITE_WARNING", "IDS_Comments", (int)HncMessageBoxButton.OKCancel);
 	
-					if (iResult == (int)TalretecMessageBoxResult.OK)
+					if (iResult == (int)HncMessageBoxResult.OK)
 					{
                         // The old comment owner is edited only after OK. A false result here is
                         // treated like a cancel.

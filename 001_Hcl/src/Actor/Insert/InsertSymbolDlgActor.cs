@@ -1,7 +1,7 @@
 using System.Text;
 
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 using HclResModule;
 
 using Hcl.Dialog;
@@ -20,7 +20,7 @@ namespace Hcl.Actor.Insert
         /// <summary>
         /// The string is read and the value is dropped; the engine set passes on unchanged.
         /// </summary>
-        protected override void OnUpdateEngineSet(TalretecParameterSet engineSet)
+        protected override void OnUpdateEngineSet(HncParameterSet engineSet)
         {
             engineSet.GetString(0x4001);
         }

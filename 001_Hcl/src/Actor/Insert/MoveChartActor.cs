@@ -1,21 +1,21 @@
-using TalretecOfficeModule;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using TalretecDrawModule;
+using HncOfficeModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using HncDrawModule;
 using HclAppModule;
 using Hcl;
 using Hcl.MessageHandle;
-using Talretec.Controls;
+using Hnc.Controls;
 using Hcl.Dialog;
 
-using TalretecOfficeViewModule;
+using HncOfficeViewModule;
 using HclEngineWrapper;
-using Talretec.Foundation.UI;
-using Talretec.Office.Audio;
+using Hnc.Foundation.UI;
+using Hnc.Office.Audio;
 using Hcl.FileDialog;
 using System.Windows.Forms;
 using HclBaseModule;
-using Talretec.Office.Chart;
+using Hnc.Office.Chart;
 using ApiWrapper;
 
 namespace Hcl.Actor.Insert

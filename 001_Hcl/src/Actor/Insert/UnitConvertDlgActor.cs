@@ -1,14 +1,14 @@
 using System;
 
-using Talretec.Office.Dlg;
+using Hnc.Office.Dlg;
 using HclAppModule;
-using TalretecParameterSetModule;
-using TalretecOfficeModule;
-using Talretec.Dialog;
+using HncParameterSetModule;
+using HncOfficeModule;
+using Hnc.Dialog;
 using HclResModule;
 
 using Hcl.Dialog;
-using Talretec.Controls;
+using Hnc.Controls;
 
 namespace Hcl.Actor.Insert
 {

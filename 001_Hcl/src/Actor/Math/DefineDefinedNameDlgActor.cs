@@ -2,21 +2,21 @@ using System;
 using System.Text;
 using System.IO;
 
-using TalretecOfficeModule;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using TalretecDrawModule;
+using HncOfficeModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using HncDrawModule;
 using HclAppModule;
 using Hcl;
 using Hcl.MessageHandle;
-using Talretec.Controls;
+using Hnc.Controls;
 using Hcl.Dialog;
 using Hcl.Widgets;
 
-using TalretecOfficeViewModule;
+using HncOfficeViewModule;
 using HclEngineWrapper;
-using Talretec.Foundation.UI;
-using Talretec.Office.Audio;
+using Hnc.Foundation.UI;
+using Hnc.Office.Audio;
 using Hcl.FileDialog;
 using System.Windows.Forms;
 using HclBaseModule;
@@ -65,25 +65,25 @@ namespace Hcl.Actor.Math
 			return DocProxy.FindName(name, sheetNum);
 		}
 
-		public bool GetName(int nameNum, TalretecParameterSet set)
+		public bool GetName(int nameNum, HncParameterSet set)
 		{
 			return DocProxy.GetName(nameNum, set, true);
 		}
 
 
-		override protected bool OnGetDefault(TalretecParameterSet set)
+		override protected bool OnGetDefault(HncParameterSet set)
 		{
 			set.SetInt(16396, 2, 1);
 
 			return base.OnGetDefault(set);
 		}
 
-		override protected void OnUpdateDlgSet(TalretecParameterSet dlgSet)
+		override protected void OnUpdateDlgSet(HncParameterSet dlgSet)
 		{
 			// Sheet names go into item 7 in sheet-index order, so position i matches sheet index
 			// i.
 			int docSheetCount = DocProxy.GetSheets();
-			TalretecParameterArray sheetNames = new TalretecParameterArray(docSheetCount);
+			HncParameterArray sheetNames = new HncParameterArray(docSheetCount);
 			for (int i = 0; i < docSheetCount; i++)
 			{
 				sheetNames.SetString(i, DocProxy.GetSheetName(i));
@@ -100,11 +100,11 @@ namespace Hcl.Actor.Math
 
 		}
 
-		public bool OnInsertDefineName(TalretecParameterSet dlgSet)
+		public bool OnInsertDefineName(HncParameterSet dlgSet)
 		{
 			// Converts with this actor's converter before inserting. The false flag is always
 			// passed from here.
-			TalretecParameterSet engineSet = ParameterSetConverter.ToEngineSet(dlgSet);
+			HncParameterSet engineSet = ParameterSetConverter.ToEngineSet(dlgSet);
 			return DocProxy.OnInsertDefineName(engineSet, false);
 			
 		}
@@ -135,7 +135,7 @@ namespace Hcl.Actor.Math
 			return ret;
 		}
 
-		override protected void OnUpdateDlgSet(TalretecParameterSet dlgSet)
+		override protected void OnUpdateDlgSet(HncParameterSet dlgSet)
 		{
 			bool IsFromPasteDefinedNameDlgActor = (ActionId == ControlId.IDS_DefinedName_Paste);
 			// Item 9 is 1 only when opened as the paste dialog, so the dialog can switch
@@ -149,8 +149,8 @@ namespace Hcl.Actor.Math
 			string szName = "";
 			string szSheetName = "";
 			
-			TalretecParameterSet set	= new TalretecParameterSet(1072);
-			TalretecParameterArray setArray = new TalretecParameterArray(0);
+			HncParameterSet set	= new HncParameterSet(1072);
+			HncParameterArray setArray = new HncParameterArray(0);
 
 			// Name numbers are 1-based, so the loop runs from 1 through the count inclusive. It
 			// does nothing when there are no names.
@@ -168,7 +168,7 @@ namespace Hcl.Actor.Math
 						szName = set.GetString(16385);
 						if (szName != null)
 						{
-							TalretecParameterSet item = new TalretecParameterSet(0);
+							HncParameterSet item = new HncParameterSet(0);
 							docSheet = set.GetUInt(16387);
 							item.SetInt(5, 6, docSheet);
 							item.SetString(0, szName);
@@ -217,7 +217,7 @@ namespace Hcl.Actor.Math
 
 			if (paramActor != null)
 			{
-				TalretecParameterSet paramSet = new TalretecParameterSet(1092); 
+				HncParameterSet paramSet = new HncParameterSet(1092); 
 				paramActor.GetDefault(paramSet);
 				paramSet.SetInt(16396, 2, 2);
 
@@ -238,7 +238,7 @@ namespace Hcl.Actor.Math
 
 			if (paramActor != null)
 			{
-				TalretecParameterSet paramSet = new TalretecParameterSet(1092);
+				HncParameterSet paramSet = new HncParameterSet(1092);
 				paramActor.GetDefault(paramSet);
 				// Edit mode: item 16396 is set to 0 and item 16397 to 1. The dialog is prefilled
 				// from the engine's name record below.
@@ -246,7 +246,7 @@ namespace Hcl.Actor.Math
 				paramSet.SetInt(16397, 2, 1);
 				int sheetIndex = DocProxy.GetSheetIndex(sheetName);
 
-				TalretecParameterSet setEngine = new TalretecParameterSet(1072);
+				HncParameterSet setEngine = new HncParameterSet(1072);
 				
 				// If the name is not found, GetName fails and the dialog opens with only the
 				// defaults.
@@ -287,7 +287,7 @@ namespace Hcl.Actor.Math
 
 			int refCount = 0;
 			int[] nNameNum = new int[count];
-			TalretecParameterSet setForTemp = new TalretecParameterSet(1072);
+			HncParameterSet setForTemp = new HncParameterSet(1072);
 			
 			for (i = 0; i < count; i++)
 			{
@@ -326,7 +326,7 @@ namespace Hcl.Actor.Math
 			}
 
 			// 삭제 경고
-			if (((Talretec.Controls.Framework)HclDlgApp.Framework).InfoMessage(szMessage, "", (int)TalretecMessageBoxButton.OKCancel) != (int)TalretecMessageBoxResult.OK)
+			if (((Hnc.Controls.Framework)HclDlgApp.Framework).InfoMessage(szMessage, "", (int)HncMessageBoxButton.OKCancel) != (int)HncMessageBoxResult.OK)
 				return;
 
 			// Deletion runs only after OK. The list is refreshed only when the result is 0.
@@ -366,7 +366,7 @@ namespace Hcl.Actor.Math
 		/// <summary>
 		/// Reapplies the defaults before rebuilding the list, so the mode item is reset as well.
 		/// </summary>
-		private void UpdateSet(TalretecParameterSet set)
+		private void UpdateSet(HncParameterSet set)
         {
             OnGetDefault(set);
             OnUpdateDlgSet(set);
@@ -395,15 +395,15 @@ namespace Hcl.Actor.Math
 			
 		}
 
-		override protected void OnUpdateDlgSet(TalretecParameterSet dlgSet)
+		override protected void OnUpdateDlgSet(HncParameterSet dlgSet)
 		{
 			base.OnUpdateDlgSet(dlgSet);
 
 			int iNameCount = DocProxy.GetCellNameCount();
-			TalretecParameterArray names = new TalretecParameterArray(0);
-			TalretecParameterArray ranges = new TalretecParameterArray(0);
+			HncParameterArray names = new HncParameterArray(0);
+			HncParameterArray ranges = new HncParameterArray(0);
 
-			TalretecParameterSet set = new TalretecParameterSet(1072);
+			HncParameterSet set = new HncParameterSet(1072);
 			// The active sheet is 0-based while scope is 1-based. Active sheet 0 matches scope 1.
 			int sheetNum = DocProxy.GetActiveSheet(); // 0부터 시작
 			int summaryCnt = 0;
@@ -462,7 +462,7 @@ namespace Hcl.Actor.Math
 			base.OnSetRunEventArgs( args);
 		}
 
-		protected override int OnModify(TalretecParameterSet set)
+		protected override int OnModify(HncParameterSet set)
 		{
 			// OK is always returned, so Execute proceeds with selectedName as the value.
 			set.SetString(16386, selectedName); // 그대로 붙여넣기

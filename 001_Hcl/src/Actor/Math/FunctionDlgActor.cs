@@ -1,19 +1,19 @@
 using System;
 
-using TalretecOfficeModule;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using TalretecDrawModule;
+using HncOfficeModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using HncDrawModule;
 using HclAppModule;
 using Hcl;
 using Hcl.MessageHandle;
-using Talretec.Controls;
+using Hnc.Controls;
 using Hcl.Dialog;
 
-using TalretecOfficeViewModule;
+using HncOfficeViewModule;
 using HclEngineWrapper;
-using Talretec.Foundation.UI;
-using Talretec.Office.Audio;
+using Hnc.Foundation.UI;
+using Hnc.Office.Audio;
 using Hcl.FileDialog;
 using System.Windows.Forms;
 using HclBaseModule;
@@ -55,7 +55,7 @@ namespace Hcl.Actor.Math
 			return converter;
 		}
 
-		protected override int OnPopup(TalretecParameterSet engineSet)
+		protected override int OnPopup(HncParameterSet engineSet)
 		{
 			// If a function parameter dialog is already open, it is refreshed in place and 1 is
 			// returned instead of opening another.
@@ -71,7 +71,7 @@ namespace Hcl.Actor.Math
 			}
 		}
 
-		protected void LoadRecentFuncList(TalretecParameterSet set)
+		protected void LoadRecentFuncList(HncParameterSet set)
 		{
 			set = DocProxy.LoadRecentFuncList(set);
 		}
@@ -81,7 +81,7 @@ namespace Hcl.Actor.Math
 			return DocProxy.GetFuncIdFromName(funcName);
 		}
 
-		protected bool GetFuncInfo(TalretecParameterSet set)
+		protected bool GetFuncInfo(HncParameterSet set)
 		{
 			return DocProxy.GetFuncInfo(set);
 		}
@@ -106,7 +106,7 @@ namespace Hcl.Actor.Math
 			return DocProxy.GetParamFormulaResult(ref result, szFunc, nParam, formula, activeCell, getArrayStr, local);
 		}
 
-		protected void GetFuncParamsInfo(TalretecParameterSet set)
+		protected void GetFuncParamsInfo(HncParameterSet set)
 		{
 			set = DocProxy.GetFuncParamsInfo(set);
 		}
@@ -136,17 +136,17 @@ namespace Hcl.Actor.Math
 				this.engineSetId = engineSetId;
 			}
 
-			public TalretecParameterSet ToDlgSet(TalretecParameterSet engineSet)
+			public HncParameterSet ToDlgSet(HncParameterSet engineSet)
 			{
 				// Every conversion returns a new set that the caller must dispose.
-				TalretecParameterSet dlgSet = new TalretecParameterSet(engineSetId);
+				HncParameterSet dlgSet = new HncParameterSet(engineSetId);
 				engineSet.Clone(dlgSet);
 				return dlgSet;
 			}
 
-			public TalretecParameterSet ToEngineSet(TalretecParameterSet dlgSet)
+			public HncParameterSet ToEngineSet(HncParameterSet dlgSet)
 			{
-				TalretecParameterSet engineSet = new TalretecParameterSet(engineSetId);
+				HncParameterSet engineSet = new HncParameterSet(engineSetId);
 				dlgSet.Clone(engineSet);
 				return engineSet;
 			}

@@ -1,18 +1,18 @@
 using System.Text;
 
-using Talretec.Controls.Views.AnchorLayout;
-using Talretec.Foundation.UI.Controls.AnchorLayout;
-using Talretec.Office.Dlg;
-using Talretec.Picture.Dlg;
-using Talretec.WriterPackage;
-using Talretec.Word.Dlg;
+using Hnc.Controls.Views.AnchorLayout;
+using Hnc.Foundation.UI.Controls.AnchorLayout;
+using Hnc.Office.Dlg;
+using Hnc.Picture.Dlg;
+using Hnc.WriterPackage;
+using Hnc.Word.Dlg;
 
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Office.UI;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Office.UI;
 
-using TalretecParameterSetModule;
-using TalretecParameterManagerModule;
+using HncParameterSetModule;
+using HncParameterManagerModule;
 
 using Hcl.Actor;
 using Hcl.Command;
@@ -31,7 +31,7 @@ using Hwpr2.Format;
 
 using Hcl.Dialog.UserControls.Template;
 
-using Talretec.Office.Dlg.ClipartDlg;
+using Hnc.Office.Dlg.ClipartDlg;
 using Hcl.Global;
 
 namespace Hcl.Actor.Shape
@@ -43,9 +43,9 @@ namespace Hcl.Actor.Shape
         /// Runs the clipboard picture action into a temporary set, then copies the chosen path and
         /// pre-code into the caller's set so the insert can proceed from it.
         /// </summary>
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
-            TalretecParameterSet outPara = new TalretecParameterSet(InsertPictureClipboardDlgDef.DLG_ACTION_INSERTPICTURECLIPBOARD);
+            HncParameterSet outPara = new HncParameterSet(InsertPictureClipboardDlgDef.DLG_ACTION_INSERTPICTURECLIPBOARD);
             // A false result means the clipboard action did not complete, so the caller's set is
             // left untouched and S_CANCEL is returned.
             if (HclActionManager.GetInstance().ExecuteAction(Marker, MSG.MACRO_COMMAND_INSERTPICTURECLIPBOARD, outPara))
@@ -54,7 +54,7 @@ namespace Hcl.Actor.Shape
                 int precode = outPara.GetUInt(InsertPictureClipboardDlgDef.RESULT_PRECODE);
 
                 // A one-slot array, since this handler only carries a single picture path.
-                TalretecParameterArray Arr = new TalretecParameterArray(1);
+                HncParameterArray Arr = new HncParameterArray(1);
                 Arr.SetString(0, path);
 
                 set.SetItemArray(DlgDef.SET_MARKERARRAY, Arr);
@@ -69,11 +69,11 @@ namespace Hcl.Actor.Shape
                 Arr.Dispose();
                 Arr = null;
 
-                return (int)Hcf.TalretecRet.S_OK;
+                return (int)Hcf.HncRet.S_OK;
             }
             // Leaving through this return skips the Dispose call above, so outPara is not released
             // on this path.
-            return (int)Hcf.TalretecRet.S_CANCEL;
+            return (int)Hcf.HncRet.S_CANCEL;
         }
     }
     // 텍스트 그림으로 채우기(알림틀)
@@ -202,12 +202,12 @@ namespace Hcl.Actor.Shape
     /// </summary>
     class FormWidgetPropertyDlgActor : HclDlgActor
     {
-        protected override int OnPopup(TalretecParameterSet engineSet)
+        protected override int OnPopup(HncParameterSet engineSet)
         {
             // Without a widget type there is nothing to pick a dialog by, so the popup is
             // cancelled.
             if (!engineSet.ItemExist(HclDef.PARA_WIDGET_TYPE))
-                return (int)Hcf.TalretecRet.S_CANCEL;
+                return (int)Hcf.HncRet.S_CANCEL;
 
             int type = (int)engineSet.GetInt(HclDef.PARA_WIDGET_TYPE);
             switch ((HclDef.WIDGET_TYPE)type)

@@ -1,20 +1,20 @@
 using System;
 using System.Text;
 
-using TalretecOfficeModule;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
-using TalretecDrawModule;
+using HncOfficeModule;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
+using HncDrawModule;
 using HclAppModule;
 using Hcl;
 using Hcl.MessageHandle;
-using Talretec.Controls;
+using Hnc.Controls;
 using Hcl.Dialog;
 
-using TalretecOfficeViewModule;
+using HncOfficeViewModule;
 using HclEngineWrapper;
-using Talretec.Foundation.UI;
-using Talretec.Office.Audio;
+using Hnc.Foundation.UI;
+using Hnc.Office.Audio;
 using Hcl.FileDialog;
 using System.Windows.Forms;
 using HclBaseModule;
@@ -32,11 +32,11 @@ namespace Hcl.Actor.Shape
 			m_Args = args;
 		}
 
-		protected override bool OnExecute(TalretecParameterSet set)
+		protected override bool OnExecute(HncParameterSet set)
 		{
 			// Falls back to a fresh set when none is given. The set is disposed after execution in
 			// every case.
-			TalretecParameterSet param = set ?? new TalretecParameterSet(SetId);
+			HncParameterSet param = set ?? new HncParameterSet(SetId);
 
 			bool bRet = false;
 			string szText;
@@ -128,7 +128,7 @@ namespace Hcl.Actor.Shape
 	/// </summary>
 	class FillPictureDlgActor : HclParamActor
 	{
-		protected override int OnModify(TalretecParameterSet set)
+		protected override int OnModify(HncParameterSet set)
 		{
 			// With no current frame, the dialog gets a zero owner handle.
 			IntPtr hWndOwner = IntPtr.Zero;
@@ -138,9 +138,9 @@ namespace Hcl.Actor.Shape
 			}
 
 			// 그림 파일 가져오기
-			HclImageFileOpenDialog fileDlg = new HclImageFileOpenDialog(TalretecBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.FILE_OPEN, HclDlgApp.Framework);
+			HclImageFileOpenDialog fileDlg = new HclImageFileOpenDialog(HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.FILE_OPEN, HclDlgApp.Framework);
 			fileDlg.SetTitle(HclDlgApp.StringManager.GetString("IDS_OpenImageTitle"));
-			fileDlg.SetFilter(Talretec.Office.Util.ImageFilterUtil.GetLoadedImageFilter(HclDlgApp.StringManager));
+			fileDlg.SetFilter(Hnc.Office.Util.ImageFilterUtil.GetLoadedImageFilter(HclDlgApp.StringManager));
 			if (!fileDlg.ShowDialog(hWndOwner))
 			{
 				return (int)HclDialogResult.Cancel;
@@ -153,7 +153,7 @@ namespace Hcl.Actor.Shape
 				return (int)HclDialogResult.Cancel;
 			}
 
-			TalretecParameterArray array = new TalretecParameterArray(1);
+			HncParameterArray array = new HncParameterArray(1);
 			array.SetString(0, szPathName);
 
 			set.SetItemArray(FillPictureParamId.PictureList, array);

@@ -1,7 +1,7 @@
 using Hcf;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 
 using Hcl.Actor;
 using Hcl.Sdk;
@@ -19,9 +19,9 @@ namespace Hcl.Actor.Tool
         /// <summary>
         /// Returns success without showing any dialog.
         /// </summary>
-        protected override int OnPopup(TalretecParameterSet engineSet)
+        protected override int OnPopup(HncParameterSet engineSet)
         {
-            return (int)Hcf.TalretecRet.S_OK;
+            return (int)Hcf.HncRet.S_OK;
         }
     }
 
@@ -30,9 +30,9 @@ namespace Hcl.Actor.Tool
         /// <summary>
         /// Returns success without showing any dialog.
         /// </summary>
-        protected override int OnPopup(TalretecParameterSet engineSet)
+        protected override int OnPopup(HncParameterSet engineSet)
         {
-            return (int)Hcf.TalretecRet.S_OK;
+            return (int)Hcf.HncRet.S_OK;
         }
     }
 
@@ -41,9 +41,9 @@ namespace Hcl.Actor.Tool
         /// <summary>
         /// Returns success without showing any dialog.
         /// </summary>
-        protected override int OnPopup(TalretecParameterSet engineSet)
+        protected override int OnPopup(HncParameterSet engineSet)
         {
-            return (int)Hcf.TalretecRet.S_OK;
+            return (int)Hcf.HncRet.S_OK;
         }
     }
 

@@ -1,9 +1,9 @@
 using System.Windows;
 using Hcl;
-using Talretec.Controls;
-using Talretec.Office.Dlg;
-using TalretecOfficeModule;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
+using HncOfficeModule;
+using HncParameterSetModule;
 using HclAppModule;
 using Hcl.Dialog;
 
@@ -15,7 +15,7 @@ namespace Hcl.Actor.Tool
 		/// Every mapping in this file passes this value, so changing it changes the direction of
 		/// all of them at once.
 		/// </summary>
-		internal const Talretec.Office.Dlg.ParameterSetConverter.ConvertDir Both = (Talretec.Office.Dlg.ParameterSetConverter.ConvertDir)3;
+		internal const Hnc.Office.Dlg.ParameterSetConverter.ConvertDir Both = (Hnc.Office.Dlg.ParameterSetConverter.ConvertDir)3;
 	}
 
     class ReplacePrivateInfoDlgActor : HclDlgActor
@@ -42,7 +42,7 @@ namespace Hcl.Actor.Tool
 
 			return converter;
 		}
-		protected override void OnUpdateDlgSet(TalretecParameterSetModule.TalretecParameterSet dlgSet)
+		protected override void OnUpdateDlgSet(HncParameterSetModule.HncParameterSet dlgSet)
 		{
 			// The engine set is rebuilt from the current dialog set, so the two paths reflect what
 			// the dialog holds now rather than any earlier state.

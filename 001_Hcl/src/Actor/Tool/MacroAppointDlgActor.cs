@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Hcf;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 
 using Hcl.Actor;
 using Hcl.Command;
@@ -10,7 +10,7 @@ using Hcl.Dialog;
 
 using Hcl.Engine;
 using Hcl.Proxy;
-using Talretec.WriterPackage;
+using Hnc.WriterPackage;
 
 namespace Hcl.Actor.Tool
 {
@@ -54,7 +54,7 @@ namespace Hcl.Actor.Tool
 
             // Same request as the script editor call in the runner dialog, but built from the
             // HCF_TASK constants.
-            using (TalretecParameterSet set = new TalretecParameterSet(HCF_TASK.REQUEST_SCRIPT_EDITOR_NUM))
+            using (HncParameterSet set = new HncParameterSet(HCF_TASK.REQUEST_SCRIPT_EDITOR_NUM))
             {
                 set.SetInt(HCF_TASK.REQUEST_STARTLINE, HCF_TASK.PARA_LENGTH, 0);
                 set.SetString(HCF_TASK.REQUEST_MACRONAME, macroName);

@@ -1,11 +1,11 @@
 using Microsoft.Win32;
 using Hcf;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 
 using Hcl.Actor;
-using Talretec.WriterPackage;
+using Hnc.WriterPackage;
 
 using Hcl.Command;
 using Hcl.Dialog;
@@ -64,7 +64,7 @@ namespace Hcl.Actor.Tool
         /// Loads the current security level and the trusted object list from the registry into the
         /// dialog set.
         /// </summary>
-        protected override void OnUpdateDlgSet(TalretecParameterSet dlgSet)
+        protected override void OnUpdateDlgSet(HncParameterSet dlgSet)
         {
             // 보안 수준 - 1.보안 수준이 낮음, 2.보안 수준이 중간, 3.보안 수준이 높음
             // SelectedSecurityLevel는 enum SecurityLevel_Type와 동일하며, 실제로 데이터 값을 넣어 줄 때는 캐스팅하여 넣어 줌.
@@ -76,7 +76,7 @@ namespace Hcl.Actor.Tool
             dlgSet.SetInt(DlgDef.ITEM_MACRO_SECURITY_LEVEL, DlgDef.PARA_LENGTH, SelectedSecurityLevel);
 
             // 옵션의 HKEY_CURRENT_USER\\Software\\TALRETEC\\HCell\\Script\\Objects에 담겨진 항목을 문서 보안 대화상자로 전달.
-            TalretecParameterArray arr = new TalretecParameterArray(PARA.REQ_MACRO_SECURITY_INFO_NUM);
+            HncParameterArray arr = new HncParameterArray(PARA.REQ_MACRO_SECURITY_INFO_NUM);
             // CreateSubKey opens the key, or creates it if missing, so the list is simply empty on
             // first use.
             RegistryKey key = Registry.CurrentUser.CreateSubKey("Software").CreateSubKey("TALRETEC").CreateSubKey("HCell").CreateSubKey("Script").CreateSubKey("Objects");
@@ -86,7 +86,7 @@ namespace Hcl.Actor.Tool
                 // A value that is not a string comes back as null here; any other non-string type
                 // fails the cast.
                 string data = (string)key.GetValue(valueName);
-                TalretecParameterSet set_temp = new TalretecParameterSet(keyCount);
+                HncParameterSet set_temp = new HncParameterSet(keyCount);
                 set_temp.SetString(PARA.REQ_MACRO_SECURITY_NAME, valueName);
                 set_temp.SetString(PARA.REQ_MACRO_SECURITY_CURNAME, data);
                 // Slots are filled in order from 0, with one per registry value.
@@ -102,7 +102,7 @@ namespace Hcl.Actor.Tool
             SelectedSecurityLevel = level;
         }
 
-        protected override bool OnExecute(TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSet set)
         {
             // Saves the level last chosen through the SecurityLevel event, or the one loaded if
             // the user picked none.
@@ -117,7 +117,7 @@ namespace Hcl.Actor.Tool
             // Passing false means a missing value is ignored instead of throwing.
             key.DeleteValue(regObject, false);
 
-            TalretecParameterSet set = Dlg.Set;
+            HncParameterSet set = Dlg.Set;
             // Rebuilds the dialog set from the registry, so the list reflects the deletion.
             OnGetDefault(set);
             OnUpdateDlgSet(set);

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using Hcf;
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Controls.Views.AnchorLayout;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Controls.Views.AnchorLayout;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 
 using Hcl.Actor;
-using Talretec.WriterPackage;
+using Hnc.WriterPackage;
 
 using Hcl.Action;
 using Hcl.Command;
@@ -39,7 +39,7 @@ namespace Hcl.Actor.Tool
                 // With no script manager, no callbacks are attached and the dialog still opens.
                 if (DocProxy.ExistedScriptManager())
                 {
-                    if (DocProxy.GetScriptType() == TalretecDef.HCF_SCRIPT_VBA)
+                    if (DocProxy.GetScriptType() == HncDef.HCF_SCRIPT_VBA)
                     {
                         // VBA일 경우
                         (Dlg as MacroRecorderDlg).GetVBAList += GetVBAList;
@@ -98,7 +98,7 @@ namespace Hcl.Actor.Tool
         public int MacroExists(string macroName)
         {
             // Defaults to yes, so a new name is accepted without asking.
-            int _answer = TalretecDef.MB_YES;
+            int _answer = HncDef.MB_YES;
 
             if (DocProxy.MacroExists(macroName))
             {
@@ -106,7 +106,7 @@ namespace Hcl.Actor.Tool
                 var _msg = "'" + macroName + "' " + _str;
 
                 // The user's yes, no or cancel answer is returned as-is for the dialog to act on.
-                _answer = HclDlgApp.Framework.InfoMessage(_msg, "", TalretecDef.MB_YESNOCANCEL);
+                _answer = HclDlgApp.Framework.InfoMessage(_msg, "", HncDef.MB_YESNOCANCEL);
             }           
 
             return _answer;

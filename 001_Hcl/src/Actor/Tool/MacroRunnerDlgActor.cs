@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Windows;
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 using Hcf;
 using Hcl.Actor;
 using Hcl.Sdk;
-using Talretec.WriterPackage;
+using Hnc.WriterPackage;
 using Hcl.Action;
 using Hcl.Command;
 using Hcl.Dialog;
@@ -99,7 +99,7 @@ namespace Hcl.Actor.Tool
         {
             bool result = false;
 
-            using (TalretecParameterSet set = new TalretecParameterSet(ScriptEditorDlgDef.DLG_PARA_NUM))
+            using (HncParameterSet set = new HncParameterSet(ScriptEditorDlgDef.DLG_PARA_NUM))
             {
                 // Opens the script editor at line 0 on the named macro.
                 set.SetInt(ScriptEditorDlgDef.REQUEST_STARTLINE, ScriptEditorDlgDef.PARA_LENGTH, 0);
@@ -136,12 +136,12 @@ namespace Hcl.Actor.Tool
 
         bool MacroOption(string strMacroName)
         {
-            TalretecAction action = HclActionManager.GetInstance().CreateAction(Marker, (uint)HclCodeDef.HCF_TASK_DOCUMENT.MACRO_OPTION);
+            HncAction action = HclActionManager.GetInstance().CreateAction(Marker, (uint)HclCodeDef.HCF_TASK_DOCUMENT.MACRO_OPTION);
             if (null == action)
                 return false;
 
             // The set is sized for the procedure info that GetMacroProcInfo fills in.
-            TalretecParameterSet set = new TalretecParameterSet(HclCodeDef.METHOD_PROC_INFO_PARAM_NUM);
+            HncParameterSet set = new HncParameterSet(HclCodeDef.METHOD_PROC_INFO_PARAM_NUM);
             if (null == set)
                 return false;
 
@@ -165,11 +165,11 @@ namespace Hcl.Actor.Tool
             return DocProxy.GetScriptType();
         }
 
-        protected override bool OnExecute(TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSet set)
         {
             return base.OnExecute(set);
         }
-        protected override void OnUpdateEngineSet(TalretecParameterSet engineSet)
+        protected override void OnUpdateEngineSet(HncParameterSet engineSet)
         {
             base.OnUpdateEngineSet(engineSet);
         }

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using Hcf;
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
 
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 using HclAppModule;
 using Hcl.Actor;
 
-using Talretec.Word.Dlg;
+using Hnc.Word.Dlg;
 using Hcl.Define;
 using Hcl.Action;
 using Hcl.Dialog;
@@ -232,7 +232,7 @@ namespace Hcl.Actor.Tool
     class SpellingDlgActor : HclDlgActor
     {
         private SpellingDlgSite site = null;
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             // Modify just shows the dialog, and the incoming set is ignored.
             return OnPopup(null);

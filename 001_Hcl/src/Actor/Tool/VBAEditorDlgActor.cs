@@ -1,5 +1,5 @@
-using Talretec.Controls.Views;
-using TalretecParameterSetModule;
+using Hnc.Controls.Views;
+using HncParameterSetModule;
 
 using Hcl.Actor;
 using Hcl.Command;

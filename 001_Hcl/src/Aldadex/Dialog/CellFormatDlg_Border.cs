@@ -2,24 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using Talretec.Foundation.Interface;
-using Talretec.Foundation.Runtime;
-using Talretec.Foundation.UI;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Office.Dlg;
-using Talretec.Controls.Common;
-using Talretec.Controls.Native;
-using Aldadex.Widgets;
-using AldadexAppModule;
-using AldadexCoreModule;
-using TalretecParameterSetModule;
-using TalretecDocProxy;
-using Talretec.Controls.Views;
-using Aldadex.Define;
-using Aldadex.Function;
+using Hnc.Foundation.Interface;
+using Hnc.Foundation.Runtime;
+using Hnc.Foundation.UI;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Office.Dlg;
+using Hnc.Controls.Common;
+using Hnc.Controls.Native;
+using Hcl.Widgets;
+using HclAppModule;
+using HclCoreModule;
+using HncParameterSetModule;
+using HncDocProxy;
+using Hnc.Controls.Views;
+using Hcl.Define;
+using Hcl.Function;
 
-namespace Aldadex.Dialog
+namespace Hcl.Dialog
 {
     class CellFormatDlg_Border
     {
@@ -60,34 +60,34 @@ namespace Aldadex.Dialog
         const int BORDER_INDETERMINATE = 0xFF;
         const int BORDER_NONE = 0;
 
-        ITalretecSelectable borderLineStyle;
+        ISelectable borderLineStyle;
         ColorButton borderColorButton;
         Button borderColorAutoWidget;
         ColorPicker borderColorPicker;
-        ITalretecCheckable borderNoneBtn;
-        ITalretecCheckable outsideBtn;
-        ITalretecCheckable insideBtn;
-        ITalretecCheckable hInsideBtn;
-        ITalretecCheckable vInsideBtn;
-        ITalretecCheckable topBtn;
-        ITalretecCheckable leftBtn;
-        ITalretecCheckable bottomBtn;
-        ITalretecCheckable rightBtn;
-        ITalretecCheckable diagDownBtn;
-        ITalretecCheckable diagUpBtn;
+        ICheckable borderNoneBtn;
+        ICheckable outsideBtn;
+        ICheckable insideBtn;
+        ICheckable hInsideBtn;
+        ICheckable vInsideBtn;
+        ICheckable topBtn;
+        ICheckable leftBtn;
+        ICheckable bottomBtn;
+        ICheckable rightBtn;
+        ICheckable diagDownBtn;
+        ICheckable diagUpBtn;
         CellBorderPreview cellBorderPreviewWidget = null;
 
-        AldadexDocProxy DocProxy = null;
-        TalretecParameterSet BorderSet;
+        HclDocProxy DocProxy = null;
+        HncParameterSet BorderSet;
         Tab ParentTab;
         public bool Changed { get; set; } = false;
         public bool IgnoreDonCare { get; set; } = false;
 
-        public CellFormatDlg_Border(ref Tab tab, ref TalretecParameterSet Set)
+        public CellFormatDlg_Border(ref Tab tab, ref HncParameterSet Set)
         {
             BorderSet = Set;
             ParentTab = tab;
-            DocProxy = AldadexDlgApp.CurrentMarker.GetDocProxy();
+            DocProxy = HclDlgApp.CurrentMarker.GetDocProxy();
 
             this.InitControls();
         }
@@ -221,7 +221,7 @@ namespace Aldadex.Dialog
         /// </summary>
         private void BindingCtrls()
         {
-            borderLineStyle = ParentTab.Find("IDC_BorderLineStyle", true) as ITalretecSelectable;
+            borderLineStyle = ParentTab.Find("IDC_BorderLineStyle", true) as ISelectable;
             if (borderLineStyle != null)
             {
                 (borderLineStyle as List).Commanding += OnBorderLineChange;
@@ -245,74 +245,74 @@ namespace Aldadex.Dialog
                 borderColorAutoWidget.Commanding += CellFormatDlg_BorderColorAutoWidjet_Commanding;
             }
 
-            borderNoneBtn = ParentTab.Find("IDC_BorderNoneButton", true) as ITalretecCheckable;
+            borderNoneBtn = ParentTab.Find("IDC_BorderNoneButton", true) as ICheckable;
             if (borderNoneBtn != null)
             {
                 (borderNoneBtn as Button).Commanding += OnBorderSelect;
             }
 
-            outsideBtn = ParentTab.Find("IDC_BorderOutsideButton", true) as ITalretecCheckable;
+            outsideBtn = ParentTab.Find("IDC_BorderOutsideButton", true) as ICheckable;
             if (outsideBtn != null)
             {
                 (outsideBtn as Button).Commanding += OnBorderSelect;
             }
 
-            insideBtn = ParentTab.Find("IDC_BorderInsideButton", true) as ITalretecCheckable;
+            insideBtn = ParentTab.Find("IDC_BorderInsideButton", true) as ICheckable;
             if (insideBtn != null)
             {
                 (insideBtn as Button).Commanding += OnBorderSelect;
             }
 
-            hInsideBtn = ParentTab.Find("IDC_BorderHInsideButton", true) as ITalretecCheckable;
+            hInsideBtn = ParentTab.Find("IDC_BorderHInsideButton", true) as ICheckable;
             if (hInsideBtn != null)
             {
                 Binder.BindCheck(hInsideBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eHInsideBorder, false);
                 (hInsideBtn as Button).Commanding += OnBorderSelect;
             }
 
-            vInsideBtn = ParentTab.Find("IDC_BorderVInsideButton", true) as ITalretecCheckable;
+            vInsideBtn = ParentTab.Find("IDC_BorderVInsideButton", true) as ICheckable;
             if (vInsideBtn != null)
             {
                 Binder.BindCheck(vInsideBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eVInsideBorder, false);
                 (vInsideBtn as Button).Commanding += OnBorderSelect;
             }
 
-            topBtn = ParentTab.Find("IDC_BorderTopButton", true) as ITalretecCheckable;
+            topBtn = ParentTab.Find("IDC_BorderTopButton", true) as ICheckable;
             if (topBtn != null)
             {
                 Binder.BindCheck(topBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eTopBorder, false);
                 (topBtn as Button).Commanding += OnBorderSelect;
             }
 
-            leftBtn = ParentTab.Find("IDC_BorderLeftButton", true) as ITalretecCheckable;
+            leftBtn = ParentTab.Find("IDC_BorderLeftButton", true) as ICheckable;
             if (leftBtn != null)
             {
                 Binder.BindCheck(leftBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eLeftBorder, false);
                 (leftBtn as Button).Commanding += OnBorderSelect;
             }
 
-            bottomBtn = ParentTab.Find("IDC_BorderBottomButton", true) as ITalretecCheckable;
+            bottomBtn = ParentTab.Find("IDC_BorderBottomButton", true) as ICheckable;
             if (bottomBtn != null)
             {
                 Binder.BindCheck(bottomBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eBottomBorder, false);
                 (bottomBtn as Button).Commanding += OnBorderSelect;
             }
 
-            rightBtn = ParentTab.Find("IDC_BorderRightButton", true) as ITalretecCheckable;
+            rightBtn = ParentTab.Find("IDC_BorderRightButton", true) as ICheckable;
             if (rightBtn != null)
             {
                 Binder.BindCheck(rightBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eRightBorder, false);
                 (rightBtn as Button).Commanding += OnBorderSelect;
             }
 
-            diagDownBtn = ParentTab.Find("IDC_BorderDiagDownButton", true) as ITalretecCheckable;
+            diagDownBtn = ParentTab.Find("IDC_BorderDiagDownButton", true) as ICheckable;
             if (diagDownBtn != null)
             {
                 Binder.BindCheck(diagDownBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eDiagDownBorder, false);
                 (diagDownBtn as Button).Commanding += OnBorderSelect;
             }
 
-            diagUpBtn = ParentTab.Find("IDC_BorderDiagUpButton", true) as ITalretecCheckable;
+            diagUpBtn = ParentTab.Find("IDC_BorderDiagUpButton", true) as ICheckable;
             if (diagUpBtn != null)
             {
                 Binder.BindCheck(diagUpBtn, BorderSet, (int)Common.ECellParameterSetItemType.ePsTDB_Border + (int)BorderIndex.eDiagUpBorder, false);
@@ -399,7 +399,7 @@ namespace Aldadex.Dialog
                 {
                     SelectedBorderColor = colortemp;
                     if (borderColorButton != null)
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colortemp));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colortemp));
                 }
                 else
                     setColor = true;
@@ -446,37 +446,37 @@ namespace Aldadex.Dialog
                         // borderColorButton is not null-checked in this branch. It is reached only
                         // when setColor is false, and that path has already used the button only
                         // if it was non-null.
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colors[(int)BorderIndex.eLeftBorder]));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colors[(int)BorderIndex.eLeftBorder]));
                     }
                     else if (styles[(int)BorderIndex.eTopBorder] > 0)
                     {
                         (borderLineStyle as List).SelectedIndex = styles[(int)BorderIndex.eTopBorder];
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colors[(int)BorderIndex.eTopBorder]));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colors[(int)BorderIndex.eTopBorder]));
                     }
                     else if (styles[(int)BorderIndex.eBottomBorder] > 0)
                     {
                         (borderLineStyle as List).SelectedIndex = styles[(int)BorderIndex.eBottomBorder];
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colors[(int)BorderIndex.eBottomBorder]));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colors[(int)BorderIndex.eBottomBorder]));
                     }
                     else if (styles[(int)BorderIndex.eRightBorder] > 0)
                     {
                         (borderLineStyle as List).SelectedIndex = styles[(int)BorderIndex.eRightBorder];
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colors[(int)BorderIndex.eRightBorder]));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colors[(int)BorderIndex.eRightBorder]));
                     }
                     else if (styles[(int)BorderIndex.eVInsideBorder] > 0)
                     {
                         (borderLineStyle as List).SelectedIndex = styles[(int)BorderIndex.eVInsideBorder];
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colors[(int)BorderIndex.eVInsideBorder]));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colors[(int)BorderIndex.eVInsideBorder]));
                     }
                     else if (styles[(int)BorderIndex.eHInsideBorder] > 0)
                     {
                         (borderLineStyle as List).SelectedIndex = styles[(int)BorderIndex.eHInsideBorder];
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colors[(int)BorderIndex.eHInsideBorder]));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colors[(int)BorderIndex.eHInsideBorder]));
                     }
                     else if (styles[(int)BorderIndex.eDiagDownBorder] > 0)
                     {
                         (borderLineStyle as List).SelectedIndex = styles[(int)BorderIndex.eDiagDownBorder];
-                        borderColorButton.ColorInfo = new ColorInfo(AldadexUtil.IntToColor(colors[(int)BorderIndex.eDiagDownBorder]));
+                        borderColorButton.ColorInfo = new ColorInfo(HclUtil.IntToColor(colors[(int)BorderIndex.eDiagDownBorder]));
                     }
                     else
                     {
@@ -490,7 +490,7 @@ namespace Aldadex.Dialog
                     cellBorderPreviewWidget = ParentTab.Find("IDC_CellBorderPreview_Preview", true) as CellBorderPreview;
                 if (cellBorderPreviewWidget != null)
                 {
-                    cellBorderPreviewWidget.Marker = AldadexDlgApp.CurrentMarker;
+                    cellBorderPreviewWidget.Marker = HclDlgApp.CurrentMarker;
                     cellBorderPreviewWidget.selectedStyle = (borderLineStyle as List).SelectedIndex;
                     // selectedStyle is taken back from the list after all the adjustments above.
                     // This keeps it in step with what the user sees, not with the value read from
@@ -551,7 +551,7 @@ namespace Aldadex.Dialog
 
             if (cellBorderPreviewWidget == null)
                 return;
-            cellBorderPreviewWidget.Marker = AldadexDlgApp.CurrentMarker;
+            cellBorderPreviewWidget.Marker = HclDlgApp.CurrentMarker;
             cellBorderPreviewWidget.Margin = new Thickness(2.5);
             cellBorderPreviewWidget.IsMultiRows = BorderSet.GetInt((int)Common.ECellParameterSetItemType.ePsTDB_NumCurRow);
             cellBorderPreviewWidget.IsMultiCols = BorderSet.GetInt((int)Common.ECellParameterSetItemType.ePsTDB_NumCurCol);
@@ -589,14 +589,14 @@ namespace Aldadex.Dialog
                 for (int i = 1; i < 14; ++i)
                 {
                     Data pData = new Data();
-                    IntPtr destBmp = AldadexDlgApp.CurrentMarker.GetDocProxy().GetBorderImage(i, SelectedBorderColor);
+                    IntPtr destBmp = HclDlgApp.CurrentMarker.GetDocProxy().GetBorderImage(i, SelectedBorderColor);
 
                     if (destBmp != IntPtr.Zero)
                     {
                         // The GDI bitmap handle from GetBorderImage belongs to this code. It is
                         // deleted right after the image is made from it, and only when the handle
                         // is not zero.
-                        pData.Image = Image.CreateFromHBitmap(AldadexDlgApp.ControlEngine, destBmp);
+                        pData.Image = Image.CreateFromHBitmap(HclDlgApp.ControlEngine, destBmp);
                         // 목록 보기
                         (borderLineStyle as List).Add(pData);
                         // hBmp는 leak이 되므로 해제
@@ -701,7 +701,7 @@ namespace Aldadex.Dialog
             borderColorButton.ColorInfo = borderColorPicker.CurrentColor;
             // The picked colour replaces the auto state, and the line list is rebuilt so its
             // images use the new colour.
-            SelectedBorderColor = AldadexUtil.ColorToInt(borderColorButton.ColorInfo.Argb);
+            SelectedBorderColor = HclUtil.ColorToInt(borderColorButton.ColorInfo.Argb);
             if (borderColorAutoWidget != null)
             {
                 if (borderColorAutoWidget.IsChecked == true)
@@ -764,7 +764,7 @@ namespace Aldadex.Dialog
             if (pColorButton != null)
                 colorInfo = pColorButton.ColorInfo;
             if (colorInfo != null)
-                SelectedBorderColor = AldadexUtil.ColorToInt(colorInfo.Argb);
+                SelectedBorderColor = HclUtil.ColorToInt(colorInfo.Argb);
 
             if (id == "IDC_BorderNoneButton")
             {

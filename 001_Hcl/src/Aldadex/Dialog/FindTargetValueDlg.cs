@@ -1,19 +1,19 @@
-namespace Aldadex.Dialog
+namespace Hcl.Dialog
 {
-    using Aldadex.Widgets;
-    using TalretecParameterSetModule;
-    using Talretec.Controls;
-    using Talretec.Controls.Panels;
-    using Talretec.Controls.Views;
-    using Talretec.Controls.Widgets;
-    using Talretec.Office.Dlg;
+    using Hcl.Widgets;
+    using HncParameterSetModule;
+    using Hnc.Controls;
+    using Hnc.Controls.Panels;
+    using Hnc.Controls.Views;
+    using Hnc.Controls.Widgets;
+    using Hnc.Office.Dlg;
 
     /// <summary>
     /// Goal-seek dialog with two faces in one window: the input panel and, after a successful
     /// search, the status panel. statusDlgCheck is 0 while the input panel shows and 1 while the
     /// status panel shows with an undo recording still open.
     /// </summary>
-    public class FindTargetValueDlg : AldadexRangePickableDlg
+    public class FindTargetValueDlg : HclRangePickableDlg
     {
         /// <summary>
         /// Item ids in the parameter set shared with the document's goal-seek call; they must match
@@ -188,7 +188,7 @@ namespace Aldadex.Dialog
                     return;
                 }
 
-                TalretecParameterSet set = Set;
+                HncParameterSet set = Set;
                 // Recording begins before the search so every cell change it makes falls into one
                 // undo step.
                 DocProxy.BeginUndoRecording(GoalSeekUndoId);

@@ -1,13 +1,13 @@
-namespace Aldadex.Dialog
+namespace Hcl.Dialog
 {
-    using TalretecParameterSetModule;
-    using Talretec.Controls;
-    using Talretec.Controls.Widgets;
+    using HncParameterSetModule;
+    using Hnc.Controls;
+    using Hnc.Controls.Widgets;
 
     /// <summary>
     /// 单变量求解状态对话框类
     /// </summary>
-    public class FindTargetValueStatusDlg : AldadexParameterSetDlg
+    public class FindTargetValueStatusDlg : HclParameterSetDlg
     {
         /// <summary>
         /// These ids and the not-found code must match those written by the goal-seek call and used

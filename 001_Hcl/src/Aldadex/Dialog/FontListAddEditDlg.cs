@@ -1,8 +1,8 @@
-namespace Aldadex.Dialog
+namespace Hcl.Dialog
 {
-    using Talretec.Controls;
-    using Talretec.Controls.Views;
-    using Talretec.Controls.Widgets;
+    using Hnc.Controls;
+    using Hnc.Controls.Views;
+    using Hnc.Controls.Widgets;
     using System.Collections.Generic;
     using System.Windows.Controls;
 

@@ -1,16 +1,16 @@
-namespace Aldadex.Dialog
+namespace Hcl.Dialog
 {
-    using TalretecParameterSetModule;
-    using Talretec.Controls;
-    using Talretec.Controls.Views;
-    using Talretec.Controls.Widgets;
-    using Talretec.Office.Controls.Manager;
+    using HncParameterSetModule;
+    using Hnc.Controls;
+    using Hnc.Controls.Views;
+    using Hnc.Controls.Widgets;
+    using Hnc.Office.Controls.Manager;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Media;
 
-    internal sealed partial class FontListSetupDlg : AldadexParameterSetDlg
+    internal sealed partial class FontListSetupDlg : HclParameterSetDlg
     {
         /// <summary>
         /// orgCategoryIndex maps a category name to its position in categories. RemoveOrgListIndex
@@ -28,7 +28,7 @@ namespace Aldadex.Dialog
         {
         }
 
-        public FontListSetupDlg(Engine engine, AldadexAppModule.AldadexMarker marker)
+        public FontListSetupDlg(Engine engine, HclAppModule.HclMarker marker)
             : this(engine)
         {
             this.Marker = marker;

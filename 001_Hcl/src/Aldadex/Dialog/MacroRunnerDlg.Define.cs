@@ -1,4 +1,4 @@
-namespace Aldadex.Dialog
+namespace Hcl.Dialog
 {
     partial class MacroRunnerDlg
     {

@@ -1,14 +1,14 @@
-using Talretec.Controls;
-using Talretec.Controls.AttrType;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.AttrType;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 
-namespace Aldadex.Dialog
+namespace Hcl.Dialog
 {
-    partial class MacroRunnerDlg : AldadexParameterSetDlg
+    partial class MacroRunnerDlg : HclParameterSetDlg
     {
         #region 정의
         private Func<int> ef;

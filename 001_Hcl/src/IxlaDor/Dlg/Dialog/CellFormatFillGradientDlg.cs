@@ -259,7 +259,7 @@ namespace IxlaDor.Dlg.Dialog
 		/// </summary>
 		private void OnShadingStylesClicked(object sender, EventArgs e)
 		{
-			ShadingSelectedIndex = (sender as IHncSelectEditable).SelectedIndex;
+			ShadingSelectedIndex = (sender as ISelectEditable).SelectedIndex;
 			GradientIndex = UpdateGradientVariants();
 			UpdateGradientPreview(GradientIndex);
 		}

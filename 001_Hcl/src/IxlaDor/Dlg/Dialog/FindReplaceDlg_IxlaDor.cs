@@ -1,12 +1,12 @@
 namespace IxlaDor.Dlg.Dialog
 {
-    using TalretecParameterSetModule;
-    using Talretec.Controls;
-    using Talretec.Controls.Views;
-    using Talretec.Controls.Widgets;
-    using Talretec.Office;
-    using Talretec.Office.Controls.Views;
-    using Talretec.Office.Dlg;
+    using HncParameterSetModule;
+    using Hnc.Controls;
+    using Hnc.Controls.Views;
+    using Hnc.Controls.Widgets;
+    using Hnc.Office;
+    using Hnc.Office.Controls.Views;
+    using Hnc.Office.Dlg;
 
     /// <summary>
     /// Find-and-replace dialog that reuses the find dialog unchanged; it adds no behaviour of its

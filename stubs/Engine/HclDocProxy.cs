@@ -1,0 +1,92 @@
+// Stand-in for the host engine's document access (HclAppModule.HclMarker, HclDocProxy): an in-memory
+// workbook with sheets, a selection and the document's rights.
+using System;
+using System.Collections.Generic;
+using HncParameterSetModule;
+
+namespace HclAppModule
+{
+    public class HclMarker
+    {
+        private static readonly Dictionary<IntPtr, HclDocProxy> documents = new Dictionary<IntPtr, HclDocProxy>();
+        private readonly IntPtr handle;
+
+        public HclMarker(IntPtr handle)
+        {
+            this.handle = handle;
+        }
+
+        public HclMarker(HclDocProxy doc)
+        {
+            handle = doc.Handle;
+            documents[handle] = doc;
+        }
+
+        public IntPtr Handle { get { return handle; } }
+
+        public HclDocProxy GetDocProxy()
+        {
+            HclDocProxy doc;
+            return documents.TryGetValue(handle, out doc) ? doc : null;
+        }
+    }
+
+    public class HclDocProxy
+    {
+        private static int lastHandle;
+        private readonly List<string> sheets;
+
+        public HclDocProxy(string name, params string[] sheetNames)
+        {
+            Name = name;
+            sheets = new List<string>(sheetNames);
+            Handle = new IntPtr(++lastHandle);
+            if (Active == null)
+                Active = this;
+        }
+
+        /// <summary>The document the user works in; the rights manager answers for it.</summary>
+        public static HclDocProxy Active { get; set; }
+
+        public IntPtr Handle { get; private set; }
+        public string Name { get; private set; }
+        public IList<string> Sheets { get { return sheets; } }
+        public int ActiveSheet { get; set; }
+
+        /// <summary>A document under rights management refuses every command.</summary>
+        public bool DRMRestricted { get; set; }
+
+        public string GetName() { return Name; }
+        public int GetActiveSheet() { return ActiveSheet; }
+        public string GetSheetName(int index) { return index >= 0 && index < sheets.Count ? sheets[index] : null; }
+        public int GetSheetIndex(string sheetName) { return sheets.IndexOf(sheetName); }
+        public bool ExistSheetByName(string sheetName) { return sheets.Exists(s => string.Equals(s, sheetName, StringComparison.OrdinalIgnoreCase)); }
+
+        /// <summary>Fills an action's set with the values the document holds for it.</summary>
+        public virtual void FillDefault(int actionId, HncParameterSet set)
+        {
+        }
+    }
+}
+
+namespace HclEngineWrapper
+{
+    using HclAppModule;
+
+    public class HclDRMManagerProxy
+    {
+        private static readonly HclDRMManagerProxy instance = new HclDRMManagerProxy();
+
+        public static HclDRMManagerProxy Instance { get { return instance; } }
+
+        private static bool Allowed()
+        {
+            return HclDocProxy.Active == null || !HclDocProxy.Active.DRMRestricted;
+        }
+
+        public bool CheckActionExecute(int actionId) { return Allowed(); }
+        public bool CheckActionExecute(string commandName, IntPtr windowHandle) { return Allowed(); }
+        public bool CheckActionEnable(int actionId) { return Allowed(); }
+        public bool CheckActionEnable(string commandName, IntPtr windowHandle) { return Allowed(); }
+    }
+}

@@ -1,0 +1,89 @@
+// Stand-in for the host engine's actions (HncParameterSetModule.HncAction, HclAppModule.HclActionManager,
+// HclActionHistoryProxy): the host would apply an action to the document; here Execute prints it.
+using System;
+using System.Collections.Generic;
+using HncParameterSetModule;
+
+namespace HncParameterSetModule
+{
+    public class HncAction : IDisposable
+    {
+        private readonly HclAppModule.HclMarker marker;
+
+        public HncAction(HclAppModule.HclMarker marker, int actionId, int setId = 0)
+        {
+            this.marker = marker;
+            ActionId = actionId;
+            SetId = setId;
+        }
+
+        public int ActionId { get; private set; }
+        public int SetId { get; private set; }
+
+        public int GetSetId() { return SetId; }
+
+        /// <summary>Fills the set with the document's current values for this action.</summary>
+        public bool GetDefault(HncParameterSet set)
+        {
+            var doc = marker == null ? null : marker.GetDocProxy();
+            if (doc != null && set != null)
+                doc.FillDefault(ActionId, set);
+            return true;
+        }
+
+        /// <summary>Prints "action &lt;id&gt;" and the set's items, as the host would receive them.</summary>
+        public bool Execute(HncParameterSet set)
+        {
+            Console.Out.WriteLine("action " + ActionId);
+            if (set != null && set.GetItemCount() > 0)
+                Console.Out.WriteLine(set.Dump());
+            Console.Out.Flush();
+            return true;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
+
+namespace HclAppModule
+{
+    public class HclActionManager
+    {
+        private static readonly HclActionManager instance = new HclActionManager();
+
+        public static HclActionManager GetInstance() { return instance; }
+
+        public HncAction CreateAction(HclMarker marker, int actionId)
+        {
+            return actionId < 0 ? null : new HncAction(marker, actionId);
+        }
+
+        /// <summary>Every action is enabled while a document is open.</summary>
+        public bool IsEnabledAction(HclMarker marker, int actionId)
+        {
+            return marker == null || marker.GetDocProxy() != null;
+        }
+
+        public bool HasParam(int actionId)
+        {
+            return actionId > 0;
+        }
+    }
+
+    public class HclActionHistoryProxy
+    {
+        private static readonly HclActionHistoryProxy instance = new HclActionHistoryProxy();
+        private readonly List<int> actions = new List<int>();
+
+        public static HclActionHistoryProxy Instance { get { return instance; } }
+
+        public IList<int> Actions { get { return actions; } }
+
+        public void AddAction(int actionId)
+        {
+            actions.Add(actionId);
+        }
+    }
+}

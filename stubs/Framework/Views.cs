@@ -1,0 +1,106 @@
+// Stand-in for the maker's UI framework, headless: windows, dialogs and widgets (Hnc.Controls.Views, Hnc.Controls.Widgets).
+using System;
+using System.Collections.Generic;
+using Hnc.Controls.Widgets;
+
+namespace Hnc.Controls
+{
+    /// <summary>An image of the framework, known by its resource name.</summary>
+    public class Image : IDisposable
+    {
+        public Image(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; private set; }
+        public System.Windows.Media.ImageSource Source { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+
+        /// <summary>How many holders share the image; Dispose gives one reference back.</summary>
+        public int RefCount { get; set; }
+
+        public bool IsDisposed { get { return RefCount <= 0; } }
+
+        public void Dispose()
+        {
+            if (RefCount > 0)
+                RefCount--;
+        }
+    }
+}
+
+namespace Hnc.Controls.Views
+{
+    /// <summary>The program's main window; headless.</summary>
+    public class FrameWindow
+    {
+        public object Marker { get; set; }
+
+        public IntPtr GetWindowHandle(bool topLevel)
+        {
+            return IntPtr.Zero;
+        }
+
+        public void FocusEditingView()
+        {
+        }
+    }
+
+    public class WorkspaceItem
+    {
+        public object Marker { get; set; }
+    }
+
+    /// <summary>A dialog built from its layout file.</summary>
+    public class Dialog : IDisposable
+    {
+        public Dialog(Engine engine, string uxXmlPath)
+        {
+            Engine = engine;
+            UxXmlPath = uxXmlPath;
+            Name = GetType().Name;
+        }
+
+        public Engine Engine { get; private set; }
+        public string UxXmlPath { get; private set; }
+        public string Name { get; set; }
+        public bool IsDisposed { get; private set; }
+        public bool IsModeless { get; set; }
+        public bool? DialogResult { get; set; }
+
+        public virtual void Close()
+        {
+        }
+
+        public virtual bool? ShowDialog()
+        {
+            return DialogResult;
+        }
+
+        public virtual void Show()
+        {
+        }
+
+        public void Dispose()
+        {
+            IsDisposed = true;
+        }
+    }
+}
+
+namespace Hnc.Controls.Widgets
+{
+    public class Widget
+    {
+        public string Name { get; set; }
+        public string Command { get; set; }
+        public ContainerType ContainerType { get; set; }
+    }
+
+    public class Check : Widget
+    {
+        public bool? IsChecked { get; set; }
+    }
+}
