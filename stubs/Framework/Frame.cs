@@ -98,7 +98,7 @@ namespace Hnc.Frame
         public virtual bool Init(string productName, string versionName, string appName, string uxXmlName = null, string skinName = null, string cultureName = null, string helpMainUrl = null)
         {
             if (ControlEngine == null)
-                ControlEngine = new Engine(new Framework());
+                ControlEngine = new Engine(new Hnc.Controls.Framework());
             ControlEngine.PathManager.AppName = appName;
             ControlEngine.PathManager.CultureName = cultureName;
             ControlEngine.PathManager.UxXmlName = uxXmlName;

@@ -13,7 +13,7 @@ namespace Hnc.Controls.Manager
     public interface IMarkerSetter
     {
         void SetMarker(IActor actor, object marker);
-        void SetMarkerToDlg(Dialog dlg, object marker);
+        void SetMarkerToDlg(Hnc.Controls.Views.Dialog dlg, object marker);
         void SetMarkerToWorkspaceItem(WorkspaceItem workspaceItem, object marker);
     }
 
@@ -242,18 +242,18 @@ namespace Hnc.Controls.Manager
     public class DlgManager
     {
         private readonly Engine engine;
-        private readonly Dictionary<string, Dialog> modeless = new Dictionary<string, Dialog>();
+        private readonly Dictionary<string, Hnc.Controls.Views.Dialog> modeless = new Dictionary<string, Hnc.Controls.Views.Dialog>();
 
         public DlgManager(Engine engine)
         {
             this.engine = engine;
         }
 
-        public Dialog RegisterModeless(Dialog dlg)
+        public Hnc.Controls.Views.Dialog RegisterModeless(Hnc.Controls.Views.Dialog dlg)
         {
             if (dlg == null)
                 return null;
-            Dialog existing;
+            Hnc.Controls.Views.Dialog existing;
             if (modeless.TryGetValue(dlg.Name ?? "", out existing) && !existing.IsDisposed)
                 return existing;
             modeless[dlg.Name ?? ""] = dlg;
@@ -261,9 +261,9 @@ namespace Hnc.Controls.Manager
             return dlg;
         }
 
-        public Dialog GetModeless(string name)
+        public Hnc.Controls.Views.Dialog GetModeless(string name)
         {
-            Dialog dlg;
+            Hnc.Controls.Views.Dialog dlg;
             return name != null && modeless.TryGetValue(name, out dlg) && !dlg.IsDisposed ? dlg : null;
         }
     }

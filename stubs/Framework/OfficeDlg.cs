@@ -18,7 +18,7 @@ namespace Hnc.Office.Dlg
     }
 
     /// <summary>A dialog that works on a parameter set.</summary>
-    public class ParameterSetDlg : Dialog
+    public class ParameterSetDlg : Hnc.Controls.Views.Dialog
     {
         public ParameterSetDlg(Engine engine, string uxXmlPath)
             : base(engine, uxXmlPath)
@@ -139,7 +139,7 @@ namespace Hnc.Office.Util
 namespace Hnc.Office.Dlg
 {
     /// <summary>The office application's framework: the engine calls it to run commands and dialogs.</summary>
-    public class OfficeFramework : Framework
+    public class OfficeFramework : Hnc.Controls.Framework
     {
         public virtual string GetPathName(string key) { return ""; }
 
@@ -172,7 +172,7 @@ namespace Hnc.Office.Dlg
     /// <summary>The control engine of an office dialog application.</summary>
     public class OfficeDlgControlEngine : Engine
     {
-        public OfficeDlgControlEngine(Framework framework, bool useActor, bool useUpdater, bool useDlg, bool useRecent, bool useSkin)
+        public OfficeDlgControlEngine(Hnc.Controls.Framework framework, bool useActor, bool useUpdater, bool useDlg, bool useRecent, bool useSkin)
             : base(framework)
         {
         }

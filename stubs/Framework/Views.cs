@@ -89,18 +89,3 @@ namespace Hnc.Controls.Views
         }
     }
 }
-
-namespace Hnc.Controls.Widgets
-{
-    public class Widget
-    {
-        public string Name { get; set; }
-        public string Command { get; set; }
-        public ContainerType ContainerType { get; set; }
-    }
-
-    public class Check : Widget
-    {
-        public bool? IsChecked { get; set; }
-    }
-}

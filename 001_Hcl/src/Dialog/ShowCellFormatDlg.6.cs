@@ -7,7 +7,6 @@ using Hnc.Controls.Widgets;
 using Hnc.Controls.Helpers;
 using Hnc.Office.Interop.WordArt;
 using Hcl.Define;
-using Hcl.Engine;
 using HCSM = Hcl.Define.HclShapeMask;
 using HLSM = Hcl.Define.HclLocationShapeMask;
 

@@ -12,7 +12,6 @@ using Hcl.Define;
 using System.Diagnostics;
 using Hnc.Controls.Document;
 using Hcl.Actor.CellFormat;
-using Hcl.Engine;
 
 namespace Hcl.Dialog
 {

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using Hnc.Controls;
 using Hnc.Controls.Native;
 using Hnc.Controls.Widgets;
-using Hcl.Command;
 using Hcl.Define;
 using Hnc.Frame.Loader;
 using Hnc.Frame;

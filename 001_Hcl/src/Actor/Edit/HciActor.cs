@@ -1,5 +1,4 @@
 using Hcl.Base;
-using Hcl.Engine;
 using Hnc.Controls.Views;
 using Hnc.Foundation;
 using Hnc.Office.Dlg;

@@ -5,7 +5,6 @@ using Hnc.Office.Document;
 using HncParameterSetModule;
 using System.Collections.Generic;
 using Hcl.Base;
-using Hcl.Engine;
 
 namespace Hcl.Actor.Edit
 {

@@ -15,9 +15,7 @@ using HncParameterSetModule;
 using HncParameterManagerModule;
 
 using Hcl.Actor;
-using Hcl.Command;
 using Hcl.Action;
-using Hcl.Engine;
 using Hcl.Dialog;
 using Hcl.Dialog.Dlg.Document;
 using Hcl.Define;

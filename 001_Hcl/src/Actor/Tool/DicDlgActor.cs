@@ -8,8 +8,6 @@ using Hcl.Sdk;
 using Hcl.Define;
 using Hcl.Action;
 using Hcl.Dialog;
-using Hcl.Command;
-using Hcl.Engine;
 using Hcl.Utility;
 
 namespace Hcl.Actor.Tool

@@ -5,10 +5,8 @@ using Hnc.Office.Dlg;
 using HncParameterSetModule;
 
 using Hcl.Actor;
-using Hcl.Command;
 using Hcl.Dialog;
 
-using Hcl.Engine;
 using Hcl.Proxy;
 using Hnc.WriterPackage;
 

@@ -7,9 +7,7 @@ using HncParameterSetModule;
 using Hcl.Actor;
 using Hnc.WriterPackage;
 
-using Hcl.Command;
 using Hcl.Dialog;
-using Hcl.Engine;
 
 using Hcl.Proxy;
 

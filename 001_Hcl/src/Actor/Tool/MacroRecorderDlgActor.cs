@@ -10,10 +10,8 @@ using Hcl.Actor;
 using Hnc.WriterPackage;
 
 using Hcl.Action;
-using Hcl.Command;
 using Hcl.Dialog;
 using Hcl.Dialog.UserControls;
-using Hcl.Engine;
 using Hcl.Proxy;
 using HclAppModule;
 

@@ -13,8 +13,6 @@ using Hnc.Word.Dlg;
 using Hcl.Define;
 using Hcl.Action;
 using Hcl.Dialog;
-using Hcl.Engine;
-using Hcl.Command;
 using Hcl.Utility;
 
 

@@ -2,8 +2,6 @@ using Hnc.Controls.Views;
 using HncParameterSetModule;
 
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Engine;
 using Hcl.Dialog;
 using Hcl.Proxy;
 using Hcl.Define;
