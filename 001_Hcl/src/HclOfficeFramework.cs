@@ -249,8 +249,8 @@ namespace Hcl
 		    // Converter for the Roman-numeral dialog: each Add links one dialog item to an engine
 		    // item, copied right from left.
 		    var r = new ParameterSetConverter(0, 1270);
-                    r.Add(0, 1, 16386, 1, false, ParameterSetConverter.ConvertDir.RightFromLeft);
-                    r.Add(1, 1, 16387, 1, false, ParameterSetConverter.ConvertDir.RightFromLeft);
+                    r.Add(0, 1, 16386, 1, false, ParameterSetConverter.ConvertDir.DlgToEngine);
+                    r.Add(1, 1, 16387, 1, false, ParameterSetConverter.ConvertDir.DlgToEngine);
                     return r;
             }
             return base.OnGetParameterSetConverter(key);

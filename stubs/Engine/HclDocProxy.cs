@@ -62,6 +62,32 @@ namespace HclAppModule
         public int GetSheetIndex(string sheetName) { return sheets.IndexOf(sheetName); }
         public bool ExistSheetByName(string sheetName) { return sheets.Exists(s => string.Equals(s, sheetName, StringComparison.OrdinalIgnoreCase)); }
 
+        /// <summary>Cells of the active sheet that carry a memo, as "row,col".</summary>
+        public ISet<string> Memos { get; } = new HashSet<string>();
+
+        /// <summary>The selected cell of the active sheet, 0-based.</summary>
+        public int SelectedRow { get; set; }
+        public int SelectedCol { get; set; }
+
+        /// <summary>Whether the selection lies in the data area of a pivot table.</summary>
+        public bool SelectionInPivotData { get; set; }
+
+        /// <summary>The conditional formats added to the document, as their sets.</summary>
+        public IList<HncParameterSet> Conditions { get; } = new List<HncParameterSet>();
+
+        public bool IsSelectionHasMemo() { return Memos.Contains(SelectedRow + "," + SelectedCol); }
+        public bool IsRangeInPivotTableData() { return SelectionInPivotData; }
+        public void InsertNewCondition(HncParameterSet set) { Conditions.Add(set.Clone()); }
+
+        /// <summary>Today's date or time in one of the simple formats the date/time dialog lists.</summary>
+        public string GetSimpleDateList(int kind, int index)
+        {
+            var formats = kind == 0
+                ? new[] { "yyyy-MM-dd", "yyyy/MM/dd", "MM/dd/yyyy", "dd MMMM yyyy" }
+                : new[] { "HH:mm", "HH:mm:ss", "h:mm tt", "h:mm:ss tt" };
+            return index >= 0 && index < formats.Length ? DateTime.Now.ToString(formats[index], System.Globalization.CultureInfo.InvariantCulture) : "";
+        }
+
         /// <summary>Fills an action's set with the values the document holds for it.</summary>
         public virtual void FillDefault(int actionId, HncParameterSet set)
         {

@@ -55,9 +55,16 @@ namespace HclAppModule
 
         public static HclActionManager GetInstance() { return instance; }
 
-        public HncAction CreateAction(HclMarker marker, int actionId)
+        public HncAction CreateAction(HclMarker marker, long actionId)
         {
-            return actionId < 0 ? null : new HncAction(marker, actionId);
+            return actionId < 0 ? null : new HncAction(marker, (int)actionId);
+        }
+
+        /// <summary>Runs an action at once with the given set, as the host would.</summary>
+        public bool ExecuteAction(HclMarker marker, long actionId, HncParameterSet set = null)
+        {
+            var action = CreateAction(marker, actionId);
+            return action != null && action.Execute(set);
         }
 
         /// <summary>Every action is enabled while a document is open.</summary>

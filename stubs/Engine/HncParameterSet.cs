@@ -74,7 +74,7 @@ namespace HncParameterSetModule
         public object GetItem(long itemId) { object v; items.TryGetValue(itemId, out v); return v; }
 
         public int GetInt(long itemId) { return unchecked((int)HncParameterValue.ToLong(GetItem(itemId))); }
-        public uint GetUInt(long itemId) { return unchecked((uint)HncParameterValue.ToLong(GetItem(itemId))); }
+        public int GetUInt(long itemId) { return unchecked((int)HncParameterValue.ToLong(GetItem(itemId))); }
         public double GetDouble(long itemId) { return HncParameterValue.ToDouble(GetItem(itemId)); }
         public string GetString(long itemId) { return HncParameterValue.Text(GetItem(itemId)); }
         public HncParameterSet GetItemSet(long itemId) { return GetItem(itemId) as HncParameterSet; }
@@ -88,8 +88,14 @@ namespace HncParameterSetModule
         public void SetDouble(long itemId, int type, double value) { SetDouble(itemId, value); }
         public void SetString(long itemId, string value) { items[itemId] = value; }
         public void SetString(long itemId, int type, string value) { SetString(itemId, value); }
+        public void SetInt(long itemId, HncParameterType type, long value) { SetInt(itemId, value); }
+        public void SetUInt(long itemId, HncParameterType type, long value) { SetUInt(itemId, value); }
+        public void SetString(long itemId, HncParameterType type, string value) { SetString(itemId, value); }
         public void SetItemSet(long itemId, HncParameterSet value) { items[itemId] = value; }
         public void SetItemArray(long itemId, HncParameterArray value) { items[itemId] = value; }
+
+        /// <summary>Stores a value as it is; nested sets and arrays are copied.</summary>
+        public void SetItem(long itemId, object value) { items[itemId] = HncParameterArray.CloneValue(value); }
 
         public void RemoveItem(long itemId) { items.Remove(itemId); }
 
@@ -165,7 +171,7 @@ namespace HncParameterSetModule
         }
 
         public int GetInt(int index) { return unchecked((int)HncParameterValue.ToLong(Get(index))); }
-        public uint GetUInt(int index) { return unchecked((uint)HncParameterValue.ToLong(Get(index))); }
+        public int GetUInt(int index) { return unchecked((int)HncParameterValue.ToLong(Get(index))); }
         public double GetDouble(int index) { return HncParameterValue.ToDouble(Get(index)); }
         public string GetString(int index) { return HncParameterValue.Text(Get(index)); }
         public HncParameterSet GetItemSet(int index) { return Get(index) as HncParameterSet; }

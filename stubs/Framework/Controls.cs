@@ -25,6 +25,21 @@ namespace Hnc.Controls
         Command, DlgImage, Internal,
     }
 
+    /// <summary>The kind of a run: the actors compare it with the CommandType names and with their numbers.</summary>
+    public struct RunCommandType
+    {
+        private readonly int value;
+
+        private RunCommandType(int value)
+        {
+            this.value = value;
+        }
+
+        public static implicit operator RunCommandType(CommandType type) { return new RunCommandType((int)type); }
+        public static implicit operator CommandType(RunCommandType type) { return (CommandType)type.value; }
+        public static implicit operator int(RunCommandType type) { return type.value; }
+    }
+
     public static class UpdateTargets
     {
         public const int ALL = 0xFFFF;
@@ -39,9 +54,15 @@ namespace Hnc.Controls
         public Command(string name)
         {
             Name = name;
+            Actor = name + "Actor";
         }
 
         public string Name { get; private set; }
+
+        /// <summary>The actor class that runs the command; the command's name with "Actor" unless the table says otherwise.</summary>
+        public string Actor { get; set; }
+        public Engine Engine { get; set; }
+        public string UndoRedo { get; set; }
         public string Caption { get; set; }
         public string SmallImage { get; set; }
         public string LargeImage { get; set; }
@@ -71,7 +92,7 @@ namespace Hnc.Controls
         public RunEventArgs(Engine engine, Command command, Dictionary<string, string> parameters, CommandType commandType)
             : this(engine, command)
         {
-            Parameters = parameters;
+            ArgDic = parameters;
             CommandType = commandType;
         }
 
@@ -84,8 +105,8 @@ namespace Hnc.Controls
         public Engine Engine { get; private set; }
         public Command Command { get; private set; }
         public object Sender { get; set; }
-        public CommandType CommandType { get; set; }
-        public Dictionary<string, string> Parameters { get; private set; }
+        public RunCommandType CommandType { get; set; }
+        public Dictionary<string, string> ArgDic { get; private set; }
     }
 
     /// <summary>Finds actor classes by name: command X runs the class XActor.</summary>
@@ -120,7 +141,7 @@ namespace Hnc.Controls
     }
 
     /// <summary>The application's framework object; Update refreshes the updaters.</summary>
-    public class Framework
+    public partial class Framework
     {
         public Engine Engine { get; internal set; }
 

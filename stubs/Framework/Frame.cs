@@ -45,7 +45,7 @@ namespace Hnc.Frame
         }
 
         /// <summary>Creates each command of the table through the factory.</summary>
-        public void Load(string tablePath)
+        public void Load(string tablePath, Engine engine)
         {
             commands.Clear();
             if (!File.Exists(tablePath))
@@ -57,6 +57,8 @@ namespace Hnc.Frame
                 command.Caption = (string)e.Attribute("Caption") ?? name;
                 command.SmallImage = (string)e.Attribute("SmallImage");
                 command.UpdateFlag = -1;
+                command.Actor = (string)e.Attribute("Actor") ?? command.Actor;
+                command.Engine = engine;
                 commands[name] = command;
             }
         }
@@ -64,6 +66,12 @@ namespace Hnc.Frame
 
     public class FrameManager
     {
+        public FrameManager()
+        {
+            CurrentFrame = new FrameWindow();
+        }
+
+        public FrameWindow CurrentFrame { get; set; }
     }
 
     public class DataSourceManager
@@ -110,7 +118,7 @@ namespace Hnc.Frame
                 var drm = CommandManager.AppCommandManager as IAppDRMManager;
                 return drm == null || drm.CheckExecute(command, ControlEngine.FrameSite.CurrentFrame);
             };
-            CommandManager.Load(Path.Combine(ControlEngine.PathManager.ResourceAppDir, "commands.xml"));
+            CommandManager.Load(Path.Combine(ControlEngine.PathManager.ResourceAppDir, "commands.xml"), ControlEngine);
             if (CommandManager.AppCommandManager != null)
             {
                 CommandManager.AppCommandManager.InitCommands();

@@ -35,7 +35,7 @@ namespace Hnc.Controls.Manager
         {
             if (command == null || ActorFactory == null)
                 return null;
-            IActor actor = ActorFactory.Create(command.Name + "Actor");
+            IActor actor = ActorFactory.Create(command.Actor);
             if (actor != null && MarkerSetter != null)
                 MarkerSetter.SetMarker(actor, marker);
             return actor;
@@ -135,17 +135,17 @@ namespace Hnc.Controls.Manager
     /// <summary>Paths of the application: its resources lie in res/&lt;AppName&gt;/ beside the program.</summary>
     public class PathManager
     {
-        public PathManager()
+        public static string ExeDir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
+        public static string DefaultUxXmlName { get { return "main_frame.xml"; } }
+
+        public static bool IsRtlCulture(string cultureName)
         {
-            ExeDir = AppDomain.CurrentDomain.BaseDirectory;
+            return !string.IsNullOrEmpty(cultureName) && new System.Globalization.CultureInfo(cultureName).TextInfo.IsRightToLeft;
         }
 
         public string AppName { get; set; }
         public string CultureName { get; set; }
-        public string ExeDir { get; set; }
         public string UxXmlName { get; set; }
-        public string DefaultUxXmlName { get; set; }
-        public bool IsRtlCulture { get; set; }
 
         public string ResourceAppDir
         {

@@ -17,6 +17,69 @@ namespace Hnc.Office.Dlg
         HncParameterSet ToEngineSet(HncParameterSet dlgSet);
     }
 
+    /// <summary>Maps items of the engine's set to items of the dialog's set, in the directions given.</summary>
+    public class ParameterSetConverter : IParameterSetConverter
+    {
+        [Flags]
+        public enum ConvertDir
+        {
+            EngineToDlg = 1,
+            DlgToEngine = 2,
+            Both = EngineToDlg | DlgToEngine,
+        }
+
+        private class Row
+        {
+            public int DlgItem, DlgType, EngineItem, EngineType;
+            public bool IsRequired;
+            public ConvertDir Dir;
+        }
+
+        private readonly List<Row> rows = new List<Row>();
+        private readonly int dlgSetId;
+        private readonly int engineSetId;
+
+        public ParameterSetConverter(int dlgSetId, int engineSetId)
+        {
+            this.dlgSetId = dlgSetId;
+            this.engineSetId = engineSetId;
+        }
+
+        public void Add(long dlgItemId, int dlgType, long engineItemId, int engineType, bool isRequired, ConvertDir dir)
+        {
+            rows.Add(new Row { DlgItem = (int)dlgItemId, DlgType = dlgType, EngineItem = (int)engineItemId, EngineType = engineType, IsRequired = isRequired, Dir = dir });
+        }
+
+        public void Add(long dlgItemId, HncParameterType dlgType, long engineItemId, HncParameterType engineType, bool isRequired, ConvertDir dir)
+        {
+            Add(dlgItemId, (int)dlgType, engineItemId, (int)engineType, isRequired, dir);
+        }
+
+        public HncParameterSet ToDlgSet(HncParameterSet engineSet)
+        {
+            var dlgSet = new HncParameterSet(dlgSetId);
+            foreach (var row in rows)
+                if ((row.Dir & ConvertDir.EngineToDlg) != 0 && engineSet != null && engineSet.ItemExist(row.EngineItem))
+                    dlgSet.SetItem(row.DlgItem, engineSet.GetItem(row.EngineItem));
+            return dlgSet;
+        }
+
+        public HncParameterSet ToEngineSet(HncParameterSet dlgSet)
+        {
+            var engineSet = new HncParameterSet(engineSetId);
+            ToEngineSet(dlgSet, engineSet);
+            return engineSet;
+        }
+
+        /// <summary>Writes the dialog's values into the given engine set.</summary>
+        public void ToEngineSet(HncParameterSet dlgSet, HncParameterSet engineSet)
+        {
+            foreach (var row in rows)
+                if ((row.Dir & ConvertDir.DlgToEngine) != 0 && dlgSet != null && dlgSet.ItemExist(row.DlgItem))
+                    engineSet.SetItem(row.EngineItem, dlgSet.GetItem(row.DlgItem));
+        }
+    }
+
     /// <summary>A dialog that works on a parameter set.</summary>
     public class ParameterSetDlg : Hnc.Controls.Views.Dialog
     {
@@ -175,6 +238,27 @@ namespace Hnc.Office.Dlg
         public OfficeDlgControlEngine(Hnc.Controls.Framework framework, bool useActor, bool useUpdater, bool useDlg, bool useRecent, bool useSkin)
             : base(framework)
         {
+        }
+    }
+}
+
+namespace Hnc.Office.Dlg
+{
+    /// <summary>The directions of ParameterSetConverter, as the actors name them through their converter property.</summary>
+    public sealed class ConvertDirNames
+    {
+        internal static readonly ConvertDirNames Instance = new ConvertDirNames();
+
+        public ParameterSetConverter.ConvertDir Both { get { return ParameterSetConverter.ConvertDir.Both; } }
+        public ParameterSetConverter.ConvertDir DlgToEngine { get { return ParameterSetConverter.ConvertDir.DlgToEngine; } }
+        public ParameterSetConverter.ConvertDir EngineToDlg { get { return ParameterSetConverter.ConvertDir.EngineToDlg; } }
+    }
+
+    public static class ParameterSetConverterExtensions
+    {
+        extension(IParameterSetConverter converter)
+        {
+            public ConvertDirNames ConvertDir { get { return ConvertDirNames.Instance; } }
         }
     }
 }

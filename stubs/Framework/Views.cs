@@ -36,6 +36,24 @@ namespace Hnc.Controls.Views
     /// <summary>The program's main window; headless.</summary>
     public class FrameWindow
     {
+        public enum UpdatePriority
+        {
+            UP_IMMEDIATE, Max, ACTION_PRIORITY_NORMAL,
+        }
+
+        public enum UPDATE_FLAGS : uint
+        {
+            UPDATE_FLAG_UPDATEOBJECT = 0x1,
+        }
+
+        public event EventHandler UpdateMenuTab;
+
+        public void OccurUpdateMenuTabEvent()
+        {
+            if (UpdateMenuTab != null)
+                UpdateMenuTab(this, EventArgs.Empty);
+        }
+
         public object Marker { get; set; }
 
         public IntPtr GetWindowHandle(bool topLevel)

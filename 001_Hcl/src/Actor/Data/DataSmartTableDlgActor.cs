@@ -18,21 +18,21 @@ namespace Hcl.Actor.Data
                             16385,
                             1,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(3,
                             9,
                             16387,
                             9,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 			
 			converter.Add(2,
                             9, 
                             16386,
                             9,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -95,21 +95,21 @@ namespace Hcl.Actor.Data
                                 16385,
                                 1,
                                 false,
-                                ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                                ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(0,
                                 1, 
                                 16392,
                                 1,
                                 false,
-                                ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                                ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(2,
                                 9,
                                 16387,
                                 9,
                                 false,
-                                ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                                ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }

@@ -26,21 +26,21 @@ namespace Hcl.Actor.Data
                             16385,
                             1,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(1,
                             1,
                             16388,
                             1,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(2,
                             1,
                             16391,
                             1,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             // Item 3 uses type code 5, while the other five items use type code 1.
             converter.Add(3,
@@ -48,21 +48,21 @@ namespace Hcl.Actor.Data
                             16390,
                             5,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(4,
                             1,
                             16386,
                             1,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(5,
                             1,
                             16387,
                             1,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }

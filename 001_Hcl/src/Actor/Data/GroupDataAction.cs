@@ -37,20 +37,20 @@ namespace Hcl.Actor.Data
                             16385,
                             5,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(1,
                             9, 
                             16386,
                             9,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
             converter.Add(2,
                             9,
                             16392,
                             9,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -81,21 +81,21 @@ namespace Hcl.Actor.Data
                             16385,
                             5,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(1,
                             9,
                             16386,
                             9,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(2,
                             9,
                             16392,
                             9,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }

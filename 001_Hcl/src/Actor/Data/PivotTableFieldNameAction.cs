@@ -42,7 +42,7 @@ namespace Hcl.Actor.Data
             bool res = Action.GetDefault(set);
             // The edit box only comes from the run arguments, so the run arguments must be set
             // before defaults are fetched.
-            Edit edit = m_Args.Sender as Edit;
+            Hnc.Controls.Widgets.Edit edit = m_Args.Sender as Hnc.Controls.Widgets.Edit;
             if (edit == null)
                 return false;
             // When the engine has no default, the box is cleared so no name from a previous field
@@ -53,7 +53,7 @@ namespace Hcl.Actor.Data
         }
         protected override int OnModify(HncParameterSet set)
         {
-            Edit edit = m_Args.Sender as Edit;
+            Hnc.Controls.Widgets.Edit edit = m_Args.Sender as Hnc.Controls.Widgets.Edit;
             // Returning 0 when the sender is not an edit box leaves the parameter set untouched.
             if (edit == null)
                 return 0;

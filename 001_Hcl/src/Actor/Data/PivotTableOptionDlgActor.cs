@@ -16,7 +16,7 @@ namespace Hcl.Actor.Data
         {
             if (args != null && args.Sender != null)
             {
-                ((View)args.Sender).Focus();
+                ((Hnc.Controls.Views.View)args.Sender).Focus();
             }
         }
 

@@ -41,7 +41,7 @@ namespace Hcl.Actor.Data
         /// </summary>
         protected override int OnModify(HncParameterSet set)
         {
-            Edit edit = m_Args.Sender as Edit;
+            Hnc.Controls.Widgets.Edit edit = m_Args.Sender as Hnc.Controls.Widgets.Edit;
             if (edit == null)
                 return 0;
 

@@ -45,28 +45,28 @@ namespace Hcl.Actor.Data
                             16385,
                             2,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(1,
                             2, 
                             16386,
                             2,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(2,
                 1,
                 16387,
                 1,
                 false,
-                ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(3,
                 1,
                 16388,
                 1,
                 false,
-                ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -129,7 +129,7 @@ namespace Hcl.Actor.Data
                             16387,
                             1,
                             false,
-                            ParameterSetConverter.ConvertDir.CD_BIDIRECTIONAL);
+                            ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }

@@ -8,7 +8,7 @@ namespace Hcl.Actor.Edit
 
             // Dialog item 0 and engine item 16385 are linked with type 9 on both sides, and the
             // value is copied in both directions.
-            pCvt.Add(0, 9, 16385, 9, false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+            pCvt.Add(0, 9, 16385, 9, false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             return pCvt;
         }

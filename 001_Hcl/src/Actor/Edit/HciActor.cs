@@ -66,7 +66,7 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 9,
                           16385, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);            
+                          false, ParameterSetConverter.ConvertDir.Both);            
 
             return converter;
         }
@@ -87,29 +87,29 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 5,
                           16385, 5,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(1, 5,
                           16386, 5,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(5, 5,
                           16387, 5,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(4, 5,
                           16390, 5,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             // This is the only entry here that passes true as the fifth argument, and the only one
             // with type 1.
             converter.Add(3, 1,
                           16389, 1,
-                          true, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          true, ParameterSetConverter.ConvertDir.Both);
 
             converter.Add(2, 11,
                           16388, 11,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -246,25 +246,25 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 7,
                           16385, 7,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(1, 6,
                           16386, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(2, 6,
                           16387, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(3, 6,
                           16388, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(4, 6,
                           16389, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(5, 7,
                           16390, 7,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(6, 7,
                           16391, 7,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -360,7 +360,7 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 4,
                           16385, 4,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }

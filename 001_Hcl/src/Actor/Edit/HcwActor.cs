@@ -134,7 +134,7 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 4,
                 16385, 4,
-                false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }

@@ -188,58 +188,58 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 1,
                           16385, 1,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(1, 1,
                           16386, 1,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(4, 9,
                           16420, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(5, 9,
                           16421, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(6, 9,
                           16422, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(7, 9,
                           16388, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(8, 9,
                           16424, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(9, 9,
                           16389, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(11, 9,
                           16392, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(12, 9,
                           16423, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(13, 9,
                           16418, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(14, 9,
                           16393, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(16, 9,
                           16390, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(17, 9,
                           16391, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(18, 9,
                           16416, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(19, 9,
                           16417, 9,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(2, 32768,
                           16425, 32768,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(3, 32768,
                           16432, 32768,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
 
             return converter;
@@ -379,10 +379,10 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 6,
                           16386, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(1, 6,
                           16389, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -404,7 +404,7 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 6,
                           16385, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -491,22 +491,22 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 6,
                           16385, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(1, 6,
                           16386, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(2, 6,
                           16387, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(3, 6,
                           16388, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(4, 6,
                           16389, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
             converter.Add(5, 6,
                           16390, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }
@@ -522,7 +522,7 @@ namespace Hcl.Actor.Edit
 
             converter.Add(0, 6,
                           16385, 6,
-                          false, ParameterSetConverter.ConvertDir.A2B_B2A);
+                          false, ParameterSetConverter.ConvertDir.Both);
 
             return converter;
         }

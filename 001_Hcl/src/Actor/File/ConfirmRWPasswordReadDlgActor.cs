@@ -15,7 +15,7 @@ namespace Hcl.Actor.File
                     (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
                     16385,
                     (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
-                    false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                    false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
            return pCvt;
         }

@@ -13,14 +13,14 @@ namespace Hcl.Actor.File
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
                 16385,
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             // Dialog item 6 is linked as a bool to engine key 16387.
             pCvt.Add(6,
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL,
                 16387,
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_BOOL,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             return pCvt;
         }

@@ -18,13 +18,13 @@ namespace Hcl.Actor.File
             // first item uses 6, the second 1 and the third 4.
             convert.Add(0, 6,
                 HncParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_TYPE, 6,
-                false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             convert.Add(1, 1,
                 HncParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_TYPE_CHANGE, 1,
-                false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             convert.Add(2, 4,
                 HncParameterSetModule.PTEXT_CONVERT_BRAILLE.BRAILLECODE_NOT_KOREANLANGUAGE, 4,
-                false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             return convert;
         }
     }

@@ -28,13 +28,13 @@ namespace Hcl.Actor.File
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
                 16386,
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
-                false, ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, ParameterSetConverter.ConvertDir.Both);
 
             pCvt.Add((int)DialogKey.DocPassword_PasswordRetry,
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
                 16387,
                 (int)HncParameterKeyModule.HncParameterKey.ParameterType.TYPE_STRING,
-                false, ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, ParameterSetConverter.ConvertDir.Both);
 
             return pCvt;
         }

@@ -14,7 +14,7 @@ namespace Hcl.Actor.File
                 5,
                 28673,
                 5,
-                false, ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, ParameterSetConverter.ConvertDir.Both);
 
             return pCvt;
         }

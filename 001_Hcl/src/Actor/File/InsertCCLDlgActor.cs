@@ -12,25 +12,25 @@ namespace Hcl.Actor.File
                 6,
                 16385,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             pCvt.Add((int)CCLKey.HeaderOrFooter,
                 6,
                 16386,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             pCvt.Add((int)CCLKey.Page,
                6,
                16387,
                6,
-               false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+               false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             
             pCvt.Add((int)CCLKey.FaxInfo,
                 6,
                 16389,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             return pCvt;
         }

@@ -14,31 +14,31 @@ namespace Hcl.Actor.File
                 6,
                 16385,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             pCvt.Add(1,
                 6,
                 16386,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             pCvt.Add(2,
                 6,
                 16388,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             pCvt.Add(3,
                 6,
                 16387,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             pCvt.Add(4,
                 6,
                 16389,
                 6,
-                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.BIDIRECTIONAL);
+                false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             return pCvt;
         }

@@ -15,11 +15,11 @@ namespace Hcl.Actor.Format
         {
             ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
             convert.Add(0, 32769, HncParameterSetModule.PSHEET.AVAILABLE_SHEET_NAMES,
-                32769, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                32769, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             convert.Add(1, 32769, HncParameterSetModule.PSHEET.DEFAULT_SHEET_NAME,
-                32769, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                32769, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             convert.Add(2, 4, HncParameterSetModule.PVALUE.VALUE,
-                4, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                4, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
 
             return convert;
         }

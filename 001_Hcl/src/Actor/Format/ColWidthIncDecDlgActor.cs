@@ -14,11 +14,11 @@ namespace Hcl.Actor.Format
         {
             ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
             convert.Add(0, 9, HncParameterSetModule.PINCORDEC.INC_OR_DEC,
-                9, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                9, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             convert.Add(1, 11, HncParameterSetModule.PINCORDEC.INCREMENT_VALUE,
-                11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                11, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             convert.Add(2, 11, HncParameterSetModule.PINCORDEC.DECREMENT_VALUE,
-                11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                11, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             return convert;
         }
 

@@ -13,7 +13,7 @@ namespace Hcl.Actor.Format
         {
             ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
             convert.Add(0, 1, HncParameterSetModule.PSTRING.VALUE,
-                1, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                1, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
             return convert;
         }
     }

@@ -14,7 +14,7 @@ namespace Hcl.Actor.Format
         {
             ParameterSetConverter convert = new ParameterSetConverter(0, SetId);
             convert.Add(0, 11, HncParameterSetModule.PVALUE.VALUE,
-                11, false, ParameterSetConverter.ConvertDir.ToDlgSet | ParameterSetConverter.ConvertDir.ToEngineSet);
+                11, false, ParameterSetConverter.ConvertDir.EngineToDlg | ParameterSetConverter.ConvertDir.DlgToEngine);
 
             return convert;
         }

@@ -24,17 +24,17 @@ namespace Hcl.Actor.Help
         {
             // Dialog set id is 0; each field is a string copied both ways under the same type.
             ParameterSetConverter convert = new ParameterSetConverter(0, this.SetId);
-            convert.Add((int)CellInfoParamID.StringParam1, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sAppPath, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
-            convert.Add((int)CellInfoParamID.StringParam2, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sMajorVer, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
-            convert.Add((int)CellInfoParamID.StringParam3, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sMinorVer, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
-            convert.Add((int)CellInfoParamID.StringParam4, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sBuildVer, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
-            convert.Add((int)CellInfoParamID.StringParam5, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sOSVersion, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
-            convert.Add((int)CellInfoParamID.StringParam6, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sLicensePath, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
-            convert.Add((int)CellInfoParamID.StringParam7, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sSerialNumber, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
-            convert.Add((int)CellInfoParamID.StringParam8, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sLegalNotice, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
+            convert.Add((int)CellInfoParamID.StringParam1, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sAppPath, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
+            convert.Add((int)CellInfoParamID.StringParam2, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sMajorVer, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
+            convert.Add((int)CellInfoParamID.StringParam3, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sMinorVer, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
+            convert.Add((int)CellInfoParamID.StringParam4, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sBuildVer, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
+            convert.Add((int)CellInfoParamID.StringParam5, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sOSVersion, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
+            convert.Add((int)CellInfoParamID.StringParam6, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sLicensePath, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
+            convert.Add((int)CellInfoParamID.StringParam7, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sSerialNumber, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
+            convert.Add((int)CellInfoParamID.StringParam8, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sLegalNotice, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
             // The logo item maps to dialog slot StringParam9 but OnUpdateDlgSet writes item 0
             // directly.
-            convert.Add((int)CellInfoParamID.StringParam9, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sCompanyLogoImage, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.All);
+            convert.Add((int)CellInfoParamID.StringParam9, (int)HclDataType.PARAMITEM_TYPE_STRING, (int)ParamID.sCompanyLogoImage, (int)HclDataType.PARAMITEM_TYPE_STRING, false, ParameterSetConverter.ConvertDir.Both);
             
             return convert;
         }

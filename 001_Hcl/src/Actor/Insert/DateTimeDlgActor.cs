@@ -41,6 +41,12 @@ namespace Hcl.Actor.Insert
         }
 
         #endregion
+
+        // This actor registers no dialog events, so there is nothing to unregister.
+        protected void UnregisterEvent()
+        {
+        }
+
         protected override IParameterSetConverter OnCreateParameterSetConverter()
         {
             return new DateTimeFormatDlgParameterSetConverter(this.DocProxy, 0, SetId);

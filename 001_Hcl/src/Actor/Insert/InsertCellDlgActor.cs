@@ -18,7 +18,7 @@ namespace Hcl.Actor.Insert
         {
             // Only the insert type is mapped between dialog and engine, in both directions.
             ParameterSetConverter convert = new ParameterSetConverter(0, this.SetId);
-            convert.Add((int)InsertParamID.IntParamID1, (int)HclDataType.PARAMITEM_TYPE_INT, (int)HncInsertParamterID.HCELL_INSERT_CELLS_TYPE, (int)HclDataType.PARAMITEM_TYPE_INT, false, ParameterSetConverter.ConvertDir.All);
+            convert.Add((int)InsertParamID.IntParamID1, (int)HclDataType.PARAMITEM_TYPE_INT, (int)HncInsertParamterID.HCELL_INSERT_CELLS_TYPE, (int)HclDataType.PARAMITEM_TYPE_INT, false, ParameterSetConverter.ConvertDir.Both);
             return convert;
         }
 

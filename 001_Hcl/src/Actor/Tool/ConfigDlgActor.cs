@@ -661,31 +661,31 @@ namespace Hcl.Actor.Tool
             Hnc.Office.Dlg.ParameterSetConverter cvt = new Hnc.Office.Dlg.ParameterSetConverter(0, SetId);
             cvt.Add( 0, 1,
                     16385, 1, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 1, 1,
                     16387, 1, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 2, 1,
                     16386, 1, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 3, 6,
                     16388, 6, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 4, 6,
                     16389, 6, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 5, 1,
                     16390, 1, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 6, 6,
                    16391, 6, false,
-                   Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                   Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 7, 6,
                    16392, 6, false,
-                   Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                   Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add( 8, 1,
                    16393, 1, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
 
             return cvt;
         }

@@ -19,9 +19,9 @@ namespace Hcl.Actor.Tool
             ParameterSetConverter converter = new ParameterSetConverter(DlgDef.DLGMODE_MODAL, SetId);
 
 			// 결과 값에서 선택한 설정 부분을 Set설정으로 넣어준다
-			converter.Add(DlgDef.SET_RESULT, DlgDef.ITEM_APPOINTMACRONAME, DlgDef.PARA_APPOINTMACRONAME, 1, false, ParameterSetConverter.ConvertDir.DLG_TO_ENGINE);
+			converter.Add(DlgDef.SET_RESULT, DlgDef.ITEM_APPOINTMACRONAME, DlgDef.PARA_APPOINTMACRONAME, 1, false, ParameterSetConverter.ConvertDir.DlgToEngine);
             // Set 1 carries the name of the object the macro is assigned to.
-            converter.Add(1, DlgDef.ITEM_RUN_OBJECT_NAME, DlgDef.PARA_RUN_OBJECT_NAME, DlgDef.PARA_LENGTH, false, ParameterSetConverter.ConvertDir.DLG_TO_ENGINE);
+            converter.Add(1, DlgDef.ITEM_RUN_OBJECT_NAME, DlgDef.PARA_RUN_OBJECT_NAME, DlgDef.PARA_LENGTH, false, ParameterSetConverter.ConvertDir.DlgToEngine);
             return converter;
         }
 

@@ -30,7 +30,7 @@ namespace Hcl.Actor.Tool
             // Only the chosen macro name is copied back, and only from the dialog into the engine.
             ParameterSetConverter converter = new ParameterSetConverter(DlgDef.DLGMODE_MODAL, SetId);
 
-            converter.Add(DlgDef.SET_RESULT, 1, DlgDef.ITEM_MACROTORUN_NAME, 1, false, ParameterSetConverter.ConvertDir.DLG_TO_ENGINE);
+            converter.Add(DlgDef.SET_RESULT, 1, DlgDef.ITEM_MACROTORUN_NAME, 1, false, ParameterSetConverter.ConvertDir.DlgToEngine);
 
             return converter;
         }

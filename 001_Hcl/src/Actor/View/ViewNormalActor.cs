@@ -174,10 +174,10 @@ namespace Hcl.Actor.View
             Hnc.Office.Dlg.ParameterSetConverter cvt = new Hnc.Office.Dlg.ParameterSetConverter(0, SetId);
             cvt.Add(0, 6,
                     16388, 6, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             cvt.Add(1, 5,
                     16385, 5, false,
-                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.both);
+                    Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.Both);
             
             return cvt;
         }

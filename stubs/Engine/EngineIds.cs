@@ -1,0 +1,396 @@
+// Stand-in for the host engine's id tables (set, item, key and type ids): the names that the files use,
+
+// numbered in order; the host's real numbers are not known here.
+
+namespace HncActionModule
+{
+    public static class BulletDlgPset
+    {
+        public const int PS_HEAD_NUMBER = 1;
+        public const int PS_BULLET = 2;
+        public const int PS_BULLET_SHAPE_CODE = 3;
+        public const int PS_BULLET_OPERATE = 4;
+        public const int PS_REMOVE_VALUE = 5;
+        public const int PS_CHANGE_APPLY_VALUE = 6;
+    }
+
+    public static class HnxActionPropParam
+    {
+        public const int ITEM_BULLET_TYPE = 1;
+    }
+}
+
+namespace HclAppModule
+{
+    public static class CellInfoParamID
+    {
+        public const int StringParam1 = 1;
+        public const int StringParam2 = 2;
+        public const int StringParam3 = 3;
+        public const int StringParam4 = 4;
+        public const int StringParam5 = 5;
+        public const int StringParam6 = 6;
+        public const int StringParam7 = 7;
+        public const int StringParam8 = 8;
+        public const int StringParam9 = 9;
+    }
+
+    public static class ClipboardFormat
+    {
+        public const int EmbeddedObject = 1;
+        public const int LinkSource = 2;
+    }
+
+    public static class ParamID
+    {
+        public const int sAppPath = 1;
+        public const int sMajorVer = 2;
+        public const int sMinorVer = 3;
+        public const int sBuildVer = 4;
+        public const int sOSVersion = 5;
+        public const int sLicensePath = 6;
+        public const int sSerialNumber = 7;
+        public const int sLegalNotice = 8;
+        public const int sCompanyLogoImage = 9;
+    }
+
+    public static class ParameterId
+    {
+        public const int MemoText = 1;
+    }
+
+    public static class TD_AREA
+    {
+        public const int TD_COL = 1;
+        public const int TD_DATA = 2;
+        public const int TD_PAGE = 3;
+        public const int TD_ROW = 4;
+    }
+
+    public static class TdActions
+    {
+        public const int TD_GET_NUMBER_GROUP_VALUE = 1;
+    }
+
+    public static class TdChanges
+    {
+        public const int TD_PIVOT_FIELD_FIELD = 1;
+    }
+
+    public static class TdGroupName
+    {
+        public const int TD_FIELD_NUMBER_GROUP = 1;
+    }
+
+    public static class TymedType
+    {
+        public const int TYMED_ISTORAGE = 1;
+        public const int TYMED_ISTREAM = 2;
+        public const int TYMED_MFPICT = 3;
+        public const int TYMED_HGLOBAL = 4;
+        public const int TYMED_GDI = 5;
+    }
+
+    public static class UIComponents
+    {
+        public const int kDocument = 1;
+    }
+}
+
+namespace HncParameterSetModule
+{
+    public static class ConstData
+    {
+        public const int TRUE = 1;
+    }
+
+    public static class DialogKey
+    {
+        public const int DocPassword_Password = 1;
+        public const int DocPassword_PasswordRetry = 2;
+        public const int DocPassword_Option = 3;
+        public const int DocPassword_MessageBoxText = 4;
+    }
+
+    public static class DocIfoDlgKey
+    {
+        public const int DocInfo_DocFileName = 1;
+        public const int DocCount_Config_Unit = 2;
+        public const int DocCount_Config_Person = 3;
+        public const int DocCount_Config_Purpose = 4;
+        public const int DocCountOption_CountOption = 5;
+        public const int DocCountOption_CountOptionKind = 6;
+        public const int DocCountOption_CountOptionChar = 7;
+        public const int DocCountOption_CountOptionReservedType = 8;
+    }
+
+    public static class EngineParam
+    {
+        public enum FormatConditionFormat
+        {
+            fuRuleType = 1,
+            fFormatMin = 2,
+            fFormatMax = 3,
+            fstrFormatMin = 4,
+            fstrFormatMax = 5,
+            fnFormatStyleIndex = 6,
+        }
+        public enum ValueTypePara
+        {
+            System = 1,
+        }
+    }
+
+    public static class HclDataType
+    {
+        public const int PARAMITEM_TYPE_UINT = 1;
+        public const int PARAMITEM_TYPE_STRING = 2;
+        public const int PARAMITEM_TYPE_INT = 3;
+    }
+
+    public static class HclDlgsetDocSecurity
+    {
+        public enum Item
+        {
+            FLAG = 1,
+        }
+    }
+
+    public static class HeadingParagraphType
+    {
+        public const int Numbering = 1;
+        public const int Bullet = 2;
+        public const int None = 3;
+    }
+
+    public static class HncInsertParamterID
+    {
+        public const int HCELL_INSERT_CELLS_TYPE = 1;
+    }
+
+    public static class HncParameterSetId
+    {
+        public const int _PARAM_SETID_GROUP_DATEGROUP_START = 1;
+        public const int _PARAM_SETID_GROUP_DATEGROUP_STOP = 2;
+        public const int _PARAM_SETID_GROUP_DATEGROUP_BOUNDARY_START = 3;
+        public const int _PARAM_SETID_GROUP_DATEGROUP_BOUNDARY_END = 4;
+        public const int _PARAM_SETID_GROUP_DATEGROUP_UNITBIT = 5;
+        public const int _PARAM_SETID_GROUP_PIVOTID = 6;
+        public const int _PARAM_SETID_GROUP_PIVOTFIELD_INDEX = 7;
+        public const int _PARAM_SETID_PIVOT_OBJ_FIELD_ID = 8;
+        public const int _PARAM_SETID_PIVOT_NUMBERGROUP_INFO = 9;
+        public const int _PARAM_SETID_PIVOT_GROUP_NAME = 10;
+        public const int _PARAM_SETID_GROUP_NUMBERGROUP_START = 11;
+        public const int _PARAM_SETID_GROUP_NUMBERGROUP_STOP = 12;
+        public const int _PARAM_SETID_GROUP_NUMBERGROUP_BOUNDARY_START = 13;
+        public const int _PARAM_SETID_GROUP_NUMBERGROUP_BOUNDARY_END = 14;
+        public const int _PARAM_SETID_GROUP_NUMBERGROUP_UNIT = 15;
+        public const int _PARAM_SETID_PIVOT_OBJ_INFO = 16;
+        public const int _PARAM_SETID_PIVOTFIELDSETTING_FIELDINDEX = 17;
+        public const int _PARAM_SETID_PIVOT_NAME_BLANK = 18;
+        public const int _PARAM_SETID_PIVOT_INFO_NAME = 19;
+    }
+
+    public static class InsertParamID
+    {
+        public const int IntParamID1 = 1;
+        public const int DisplayParamID1 = 2;
+    }
+
+    public static class MeaningForMissingValue
+    {
+        public const int Remove = 1;
+        public const int DoNothing = 2;
+    }
+
+    public static class PINCORDEC
+    {
+        public const int INC_OR_DEC = 1;
+        public const int INCREMENT_VALUE = 1;
+        public const int DECREMENT_VALUE = 1;
+        public enum INC_DEC
+        {
+            INC = 1,
+            DEC = 2,
+        }
+        public const int INC_OR_DEC_VALUE = 1;
+    }
+
+    public static class PNUMBERINGTYPE
+    {
+        public const int NUMBERING_TYPE = 1;
+    }
+
+    public static class PNUMBERING_OPTIONS
+    {
+        public const int NUMBERING_FORMAT = 1;
+    }
+
+    public static class PPARABULLET
+    {
+        public const int BULLET_NO = 1;
+    }
+
+    public static class PSHEET
+    {
+        public const int AVAILABLE_SHEET_NAMES = 1;
+        public const int DEFAULT_SHEET_NAME = 2;
+    }
+
+    public static class PSTRING
+    {
+        public const int VALUE = 1;
+    }
+
+    public static class PTEXT_CONVERT_BRAILLE
+    {
+        public const int BRAILLECODE_TYPE = 1;
+        public const int BRAILLECODE_TYPE_CHANGE = 2;
+        public const int BRAILLECODE_NOT_KOREANLANGUAGE = 3;
+    }
+
+    public static class PTEXT_INOUT_OPTIONS
+    {
+        public const int LISTINGPARA_TYPE = 1;
+        public const int LISTINGPARA_TYPE_TYPE = 2;
+    }
+
+    public static class PVALUE
+    {
+        public const int VALUE = 1;
+        public enum WIDTH_OR_HEIGHT
+        {
+            WIDTH = 1,
+            HEIGHT = 2,
+        }
+    }
+
+    public static class ParaDataType
+    {
+        public const int PARAMITEM_TYPE_UINT = 1;
+        public const int PARAMITEM_TYPE_INT = 2;
+    }
+
+    public static class ParamItemID
+    {
+        public const int StringParam1 = 1;
+        public const int StringParam2 = 2;
+        public const int UintParam1 = 3;
+        public const int UintParam2 = 4;
+        public const int IntParam1 = 5;
+        public const int DoubleParam1 = 6;
+    }
+
+    public static class SHAPETYPE
+    {
+        public const int SHAPE_NUMBERING = 1;
+        public const int SHAPE_BULLET = 2;
+        public const int SHAPE_UNDEFINED = 3;
+    }
+
+    public static class UpdatingType
+    {
+        public const int SHEET_CELLS_CONDITIONFORMAT_UPDATE = 1;
+    }
+}
+
+namespace HncParameterKeyModule
+{
+    public static class HncDlgDocInfo_MakeInfoRecord
+    {
+        public enum Item
+        {
+            NEED_TO = 1,
+            TO_WHOM = 2,
+            OBJECT = 3,
+        }
+    }
+
+    public static class HncDlgDocInfo_MakeInfoRecord_Option
+    {
+        public enum Item
+        {
+            COUNTOPTION = 1,
+            COUNTOPTION_KIND = 2,
+            COUNTOPTION_CHAR = 3,
+            COUNTOPTION_RESERVED_TYPE = 4,
+        }
+    }
+
+    public static class HncDlgsetDocInfo
+    {
+        public enum Item
+        {
+            DOCNAME = 1,
+        }
+    }
+
+    public static class HncDlgsetSearchPen
+    {
+        public enum Item
+        {
+            SELECT = 1,
+            MODE = 2,
+        }
+    }
+
+    public static class HncEngineSetting
+    {
+        public enum Item
+        {
+            BASICINFO = 1,
+        }
+    }
+
+    public static class HncParameterKey
+    {
+        public enum ParameterType
+        {
+            TYPE_STRING = 1,
+            TYPE_BOOL = 2,
+        }
+        public enum EnginKeyType
+        {
+            Item_docinfo = 1,
+        }
+    }
+}
+
+namespace Hcf
+{
+    public static class HncRet
+    {
+        public const int S_OK = 1;
+    }
+}
+
+// Key tables that the files name without a namespace.
+public enum CCLKey
+{
+    DefaultCCL = 1,
+    HeaderOrFooter = 2,
+    Page = 3,
+    FaxInfo = 4,
+}
+
+public static class HclDlgConfirmRWPassword
+{
+    public enum Item
+    {
+        APP_NAME = 1,
+        HIDE_READ = 2,
+        MODE_READ = 3,
+        READONLY = 4,
+        RO_PASSWORD = 5,
+        RW_PASSWORD = 6,
+        USE_READONLY = 7,
+    }
+}
+
+namespace Hnc.Framework
+{
+    public enum EngineProperty : uint
+    {
+        TextDirection = 1,
+    }
+}
