@@ -1,15 +1,88 @@
 // The host's part: an in-memory workbook, the current document handed to the dialog layer, the
 // layer started, and each command named on the command line run as a ribbon click would.
 using System;
+using System.Collections.Generic;
+using Hcl;
+using HclAppModule;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
 namespace HclHost
 {
+    /// <summary>The host's open documents: one workbook, whose marker is always the current one.</summary>
+    public sealed class Workbooks : ICurrentMakerGetter, IDocumentsManager
+    {
+        public Workbooks(HclDocProxy book)
+        {
+            Book = book;
+        }
+
+        public HclDocProxy Book { get; private set; }
+
+        public HclMarker GetCurrentMarker()
+        {
+            return new HclMarker(Book);
+        }
+
+        public int GetBookList(List<KeyValuePair<string, uint>> books)
+        {
+            books.Add(new KeyValuePair<string, uint>(Book.Name, (uint)Book.Handle.ToInt32()));
+            return books.Count;
+        }
+
+        public int GetSheetList(int bookIdx, List<string> sheets)
+        {
+            if (bookIdx != 0)
+                return 0;
+            sheets.AddRange(Book.Sheets);
+            return sheets.Count;
+        }
+
+        public int GetSheetIndex(int bookIdx, string sheetName)
+        {
+            return bookIdx == 0 ? Book.GetSheetIndex(sheetName) : -1;
+        }
+    }
+
     public static class Program
     {
+        /// <summary>Starts the dialog layer over a new workbook of three sheets.</summary>
+        public static Workbooks Start()
+        {
+            var books = new Workbooks(new HclDocProxy("Book1", "Sheet1", "Sheet2", "Sheet3"));
+            HclDocProxy.Active = books.Book;
+            HclDlgApp.Instance.CurrentMakerGetter = books;
+            HclDlgApp.Instance.DocumentsManager = books;
+            HclDlgApp.Instance.InitInstance();
+            return books;
+        }
+
+        /// <summary>Runs one command as a click on its ribbon button; false when it is unknown or did not run.</summary>
+        public static bool RunCommand(string name)
+        {
+            Command command = HclDlgApp.CommandManager.GetCommand(name);
+            if (command == null)
+            {
+                Console.Out.WriteLine("unknown command " + name);
+                return false;
+            }
+            var button = new Check { Command = name, ContainerType = ContainerType.Ribbon };
+            return HclDlgApp.ActorManager.Run(new RunEventArgs(HclDlgApp.ControlEngine, command, button));
+        }
+
         public static int Main(string[] args)
         {
-            Console.WriteLine("HclHost: no commands yet");
-            return 0;
+            Start();
+            int failed = 0;
+            foreach (string name in args)
+            {
+                if (!RunCommand(name))
+                {
+                    Console.Out.WriteLine("command " + name + " did not run");
+                    failed++;
+                }
+            }
+            return failed == 0 ? 0 : 1;
         }
     }
 }

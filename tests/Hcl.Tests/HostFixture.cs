@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using Hcl;
+using HclAppModule;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Hcl.Tests
+{
+    /// <summary>Starts the layer once over the host's workbook, as examples/HclHost does.</summary>
+    public static class Host
+    {
+        private static HclHost.Workbooks books;
+
+        public static HclHost.Workbooks Books
+        {
+            get
+            {
+                if (books == null)
+                    books = HclHost.Program.Start();
+                return books;
+            }
+        }
+
+        public static HclDocProxy Book
+        {
+            get { return Books.Book; }
+        }
+
+        /// <summary>Runs commands with the given lines as the user's input; returns what the screen showed.</summary>
+        public static string Run(string input, params string[] commands)
+        {
+            var book = Book;
+            var output = new StringWriter();
+            var oldOut = Console.Out;
+            var oldIn = Console.In;
+            Console.SetOut(output);
+            Console.SetIn(new StringReader(input ?? ""));
+            try
+            {
+                foreach (var name in commands)
+                    HclHost.Program.RunCommand(name);
+            }
+            finally
+            {
+                Console.SetOut(oldOut);
+                Console.SetIn(oldIn);
+            }
+            return output.ToString();
+        }
+    }
+}
