@@ -56,6 +56,39 @@ namespace HclAppModule
         /// <summary>A document under rights management refuses every command.</summary>
         public bool DRMRestricted { get; set; }
 
+        /// <summary>How many sheets are selected together.</summary>
+        public int SelectedSheets { get; set; } = 1;
+
+        /// <summary>Whether panes are frozen in the active window.</summary>
+        public bool WindowFixed { get; set; }
+
+        /// <summary>The text of the cell being edited; null when no cell is in edit mode.</summary>
+        public string EditText { get; set; }
+
+        /// <summary>Whether the drop-down list of a filter or pivot button is shown.</summary>
+        public bool PopListShown { get; private set; }
+
+        public int GetSelectedSheets() { return SelectedSheets; }
+        public bool IsWindowFixed() { return WindowFixed; }
+        public bool IsEditing() { return EditText != null; }
+        public string GetEditText(bool selectedOnly) { return EditText; }
+
+        public void SetShowPopList(bool show, bool syncBuiltInName)
+        {
+            PopListShown = show;
+        }
+
+        /// <summary>The engine draws previews as GDI bitmaps; headless it draws none.</summary>
+        public IntPtr GetCellPatternPreviewHBitmap(uint foreColor, uint backColor, int pattern, int width, int height, bool border)
+        {
+            return IntPtr.Zero;
+        }
+
+        public IntPtr GetFontPreviewImage(HncParameterSet set, double width, double height, int accountLineShape, uint accountLineColor)
+        {
+            return IntPtr.Zero;
+        }
+
         public string GetName() { return Name; }
         public int GetActiveSheet() { return ActiveSheet; }
         public string GetSheetName(int index) { return index >= 0 && index < sheets.Count ? sheets[index] : null; }

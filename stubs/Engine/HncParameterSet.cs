@@ -74,7 +74,7 @@ namespace HncParameterSetModule
         public object GetItem(long itemId) { object v; items.TryGetValue(itemId, out v); return v; }
 
         public int GetInt(long itemId) { return unchecked((int)HncParameterValue.ToLong(GetItem(itemId))); }
-        public uint GetUInt(long itemId) { return unchecked((uint)HncParameterValue.ToLong(GetItem(itemId))); }
+        public int GetUInt(long itemId) { return unchecked((int)(uint)HncParameterValue.ToLong(GetItem(itemId))); }
         public double GetDouble(long itemId) { return HncParameterValue.ToDouble(GetItem(itemId)); }
         public string GetString(long itemId) { return HncParameterValue.Text(GetItem(itemId)); }
         public HncParameterSet GetItemSet(long itemId) { return GetItem(itemId) as HncParameterSet; }
@@ -165,18 +165,26 @@ namespace HncParameterSetModule
         }
 
         public int GetInt(int index) { return unchecked((int)HncParameterValue.ToLong(Get(index))); }
-        public uint GetUInt(int index) { return unchecked((uint)HncParameterValue.ToLong(Get(index))); }
+        public int GetUInt(int index) { return unchecked((int)(uint)HncParameterValue.ToLong(Get(index))); }
         public double GetDouble(int index) { return HncParameterValue.ToDouble(Get(index)); }
         public string GetString(int index) { return HncParameterValue.Text(Get(index)); }
         public HncParameterSet GetItemSet(int index) { return Get(index) as HncParameterSet; }
 
         public void SetInt(int index, long value) { Put(index, unchecked((int)value)); }
         public void SetUInt(int index, long value) { Put(index, unchecked((uint)value)); }
+        public void SetUInt(int index, int type, long value) { SetUInt(index, value); }
         public void SetDouble(int index, double value) { Put(index, value); }
         public void SetString(int index, string value) { Put(index, value); }
         public void SetItemSet(int index, HncParameterSet value) { Put(index, value); }
 
         public void Clear() { items.Clear(); }
+
+        /// <summary>Grows or shrinks the array to this many items; new items are empty.</summary>
+        public void SetCount(int count)
+        {
+            while (items.Count > count) items.RemoveAt(items.Count - 1);
+            while (items.Count < count) items.Add(null);
+        }
 
         public void Dispose()
         {

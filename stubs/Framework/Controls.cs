@@ -129,6 +129,16 @@ namespace Hnc.Controls
             if (Engine != null)
                 Engine.UpdaterManager.Update(targets, force);
         }
+
+        /// <summary>Shows the warning of a string id (its only button is OK): prints its text.</summary>
+        public void WarningMessageUsingKey(string key, string arg = null)
+        {
+            string text = Engine == null ? key : Engine.StringManager.GetString(key);
+            if (!string.IsNullOrEmpty(arg))
+                text = string.Format(text, arg);
+            Console.Out.WriteLine("warning: " + text);
+            Console.Out.Flush();
+        }
     }
 
     /// <summary>The window the program shows; headless here.</summary>

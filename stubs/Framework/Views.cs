@@ -14,9 +14,15 @@ namespace Hnc.Controls
         }
 
         public string Name { get; private set; }
-        public System.Windows.Media.ImageSource Source { get; set; }
-        public double Width { get; set; }
-        public double Height { get; set; }
+        public System.Windows.Media.Imaging.BitmapSource Source { get; set; }
+        public int Width { get; set; }
+        public int Height { get; set; }
+
+        /// <summary>An image of a GDI bitmap the engine drew; headless the engine draws none, so null.</summary>
+        public static Image CreateFromHBitmap(Engine engine, IntPtr hBitmap)
+        {
+            return hBitmap == IntPtr.Zero ? null : new Image("hbitmap:" + hBitmap.ToInt64());
+        }
 
         /// <summary>How many holders share the image; Dispose gives one reference back.</summary>
         public int RefCount { get; set; }

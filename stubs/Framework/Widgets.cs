@@ -1,18 +1,1032 @@
-// Stand-in for the maker's UI framework, headless: the widgets, which keep their state and raise their events (Hnc.Controls.Widgets).
+// Stand-in for the maker's UI framework, headless: views and widgets (Hnc.Controls.Views.View,
+// Hnc.Controls.Widgets, Hnc.Controls.Panels), their attribute types (Hnc.Controls.AttrType), tree data
+// (Hnc.Controls.TreeViewData) and the native helpers the widgets name (Hnc.Controls.Native).
+// Widgets keep their state and raise their events when it changes. Members typed with WPF types
+// (GetNativeImpl, OnRender, WPF-typed events) appear only in signatures: events of WPF delegate types
+// are kept in plain Delegate fields and raised with DynamicInvoke, so no WPF type is loaded here.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+
+namespace Hnc.Controls.AttrType
+{
+    /// <summary>Whether a view shows; the names of several versions mean the same three states.</summary>
+    public enum Visibility
+    {
+        Visible = 0,
+        Show = 0,
+        VisibilityType = 0,
+        Hidden = 1,
+        Hide = 1,
+        Invisible = 1,
+        Collapsed = 2,
+        CollapseType = 2,
+        Disable = 3,
+    }
+
+    public enum VertAlign
+    {
+        Top,
+        Center,
+        Middle = Center,
+        Bottom,
+        Stretch,
+    }
+
+    public enum HorizAlign
+    {
+        Left,
+        Center,
+        Right,
+        Stretch,
+    }
+}
+
+namespace Hnc.Controls
+{
+    /// <summary>How a popup may be resized by the user.</summary>
+    public enum ResizeType
+    {
+        NONE,
+        Width,
+        Height,
+        Both,
+    }
+
+    /// <summary>Raises events whose delegate type is a WPF type without naming that type at run time.</summary>
+    internal static class EventRaiser
+    {
+        public static void Raise(Delegate handlers, object sender, object args)
+        {
+            if (handlers != null)
+                handlers.DynamicInvoke(sender, args);
+        }
+    }
+
+    /// <summary>One node of a tree view: caption, tag, children, expanded and selected states.</summary>
+    public class TreeViewData
+    {
+        private readonly ObservableCollection<TreeViewData> items = new ObservableCollection<TreeViewData>();
+        private bool isExpanded;
+        private bool isSelected;
+
+        public TreeViewData(string caption, Image image, object tag)
+        {
+            Caption = caption;
+            Image = image;
+            Tag = tag;
+        }
+
+        public string Caption { get; set; }
+        public Image Image { get; set; }
+        public object Tag { get; set; }
+        public TreeViewData Parent { get; internal set; }
+        public ObservableCollection<TreeViewData> Items { get { return items; } }
+
+        /// <summary>The tree view that shows this node (set when added).</summary>
+        internal Hnc.Controls.Widgets.TreeView Owner { get; set; }
+
+        public bool IsExpanded
+        {
+            get { return isExpanded; }
+            set
+            {
+                if (isExpanded == value)
+                    return;
+                isExpanded = value;
+                OnPropertyChanged("IsExpanded");
+            }
+        }
+
+        public bool IsSelected
+        {
+            get { return isSelected; }
+            set
+            {
+                if (isSelected == value)
+                    return;
+                isSelected = value;
+                if (value && Owner != null)
+                    Owner.OnDataSelected(this);
+                OnPropertyChanged("IsSelected");
+            }
+        }
+
+        /// <summary>Raised with the property's name when the user changes a state of the node.</summary>
+        public event PropertyChangedEventHandler Commanding;
+
+        public void AddItem(TreeViewData item)
+        {
+            if (item == null)
+                return;
+            item.Parent = this;
+            item.Owner = Owner;
+            items.Add(item);
+        }
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            var handler = Commanding;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+
+    /// <summary>A tree node with a three-state check box. Setting IsChecked is a user change and raises
+    /// Commanding; SetCheck changes the state quietly, as code does.</summary>
+    public class CheckableTreeViewData : TreeViewData
+    {
+        private bool? isChecked = false;
+
+        public CheckableTreeViewData(string caption, Image image, object tag)
+            : base(caption, image, tag)
+        {
+        }
+
+        public bool? IsChecked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value)
+                    return;
+                isChecked = value;
+                OnPropertyChanged("IsChecked");
+            }
+        }
+
+        public void SetCheck(bool? value)
+        {
+            isChecked = value;
+        }
+    }
+}
+
+namespace Hnc.Controls.Views
+{
+    public interface IView
+    {
+        string Id { get; set; }
+    }
+
+    /// <summary>The base of every view: id, state, size, children lookup and disposal.</summary>
+    public class View : IView, IEventLocker, IDisposable
+    {
+        private AttrType.Visibility visibility;
+        private bool isEnabled = true;
+
+        public View(Engine engine)
+        {
+            Engine = engine;
+        }
+
+        public Engine Engine { get; private set; }
+        public string Id { get; set; }
+
+        /// <summary>The view's name in its layout; the same as its id.</summary>
+        public string Name
+        {
+            get { return Id; }
+            set { Id = value; }
+        }
+
+        public View Parent { get; internal set; }
+        public string Caption { get; set; }
+        public string Mnemonic { get; set; }
+        public object Tag { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public AttrType.VertAlign VertAlign { get; set; }
+        public AttrType.HorizAlign HorizAlign { get; set; }
+        public bool IsFocused { get; private set; }
+        public bool IsDisposed { get; private set; }
+
+        /// <summary>Headless there is no layout pass: the actual size is the size asked for.</summary>
+        public double ActualWidth { get { return Width > 0 ? Width : 0; } }
+
+        public double ActualHeight { get { return Height > 0 ? Height : 0; } }
+
+        public virtual AttrType.Visibility Visibility
+        {
+            get { return visibility; }
+            set { visibility = value; }
+        }
+
+        public virtual bool IsEnabled
+        {
+            get { return isEnabled; }
+            set { isEnabled = value; }
+        }
+
+        public virtual bool IsEventLock { get; set; }
+
+        public virtual void Focus()
+        {
+            IsFocused = true;
+        }
+
+        /// <summary>The view with this id among the children (and their children when descendant is true).</summary>
+        public virtual IView Find(string id, bool descendant = true)
+        {
+            return null;
+        }
+
+        public virtual void Update(int flag)
+        {
+        }
+
+        /// <summary>The WPF element that shows the view; there is none headless.</summary>
+        public virtual System.Windows.FrameworkElement GetNativeImpl()
+        {
+            return null;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            IsDisposed = true;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        /// <summary>Searches a list of child views by id, depth first.</summary>
+        internal static IView FindIn(IEnumerable<View> children, string id, bool descendant)
+        {
+            if (id == null)
+                return null;
+            foreach (var child in children)
+            {
+                if (child == null)
+                    continue;
+                if (child.Id == id)
+                    return child;
+            }
+            if (!descendant)
+                return null;
+            foreach (var child in children)
+            {
+                var found = child == null ? null : child.Find(id, true);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+    }
+}
 
 namespace Hnc.Controls.Widgets
 {
-    public class Widget
+    /// <summary>The base of the widgets: a command, a container type and the Commanding event.</summary>
+    public class Widget : View
     {
-        public string Name { get; set; }
-        public string Command { get; set; }
+        private string command;
+
+        public Widget(Engine engine)
+            : base(engine)
+        {
+        }
+
+        /// <summary>The name of the widget's command.</summary>
+        public string Command
+        {
+            get { return command ?? (CommandRef == null ? null : CommandRef.Name); }
+            set { command = value; }
+        }
+
+        public Hnc.Controls.Command CommandRef { get; set; }
         public ContainerType ContainerType { get; set; }
+
+        public event EventHandler Commanding;
+
+        /// <summary>What a click or a committed change does: runs the widget's command through the
+        /// actor manager and raises Commanding, unless events are locked.</summary>
+        public virtual void OnCommanding()
+        {
+            if (IsEventLock || !IsEnabled)
+                return;
+            if (CommandRef != null && Engine != null)
+                Engine.ActorManager.Run(this, null);
+            var handler = Commanding;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
     }
 
+    /// <summary>A menu item or button that may hold child items (a submenu).</summary>
+    public class MenuItemBase : Widget
+    {
+        private readonly List<View> items = new List<View>();
+        private bool? isChecked = false;
+
+        public MenuItemBase(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public IList<View> Items { get { return items; } }
+        public Image Image { get; set; }
+
+        public bool? IsChecked
+        {
+            get { return isChecked; }
+            set { isChecked = value; }
+        }
+
+        public void Add(View item)
+        {
+            if (item == null)
+                return;
+            item.Parent = this;
+            items.Add(item);
+        }
+
+        public override IView Find(string id, bool descendant = true)
+        {
+            return FindIn(items, id, descendant);
+        }
+
+        /// <summary>The child menu item with this id.</summary>
+        public MenuItemBase FindById(string id, bool descendant)
+        {
+            return Find(id, descendant) as MenuItemBase;
+        }
+    }
+
+    public class Button : MenuItemBase
+    {
+        public Button(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public bool IsElipsis { get; set; }
+        public Hnc.Controls.Native.ButtonStyle ButtonStyle { get; set; }
+
+        /// <summary>A click.</summary>
+        public void Click()
+        {
+            OnCommanding();
+        }
+    }
+
+    /// <summary>The OK, Cancel and other buttons of a dialog's button row.</summary>
+    public class DialogButton : Button
+    {
+        public DialogButton(Engine engine)
+            : base(engine)
+        {
+        }
+    }
+
+    public class Hyperlink : Button
+    {
+        public Hyperlink(Engine engine)
+            : base(engine)
+        {
+        }
+    }
+
+    public class Separator : Widget
+    {
+        public Separator(Engine engine)
+            : base(engine)
+        {
+        }
+    }
+
+    public class Label : Widget
+    {
+        public Label(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public Label(Engine engine, string caption)
+            : base(engine)
+        {
+            Caption = caption;
+        }
+
+        public Image Image { get; set; }
+    }
+
+    /// <summary>A check box; changing IsChecked raises Commanding, as a click does.</summary>
     public class Check : Widget
     {
-        public bool? IsChecked { get; set; }
+        private bool? isChecked = false;
+
+        public Check(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public bool? IsChecked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value)
+                    return;
+                isChecked = value;
+                if (value == true)
+                    OnChecked();
+                OnCommanding();
+            }
+        }
+
+        /// <summary>Called when the box becomes checked.</summary>
+        protected virtual void OnChecked()
+        {
+        }
+
+        internal void SetCheckQuietly(bool? value)
+        {
+            isChecked = value;
+        }
+    }
+
+    /// <summary>A radio button; checking it unchecks the radios beside it in the same parent.</summary>
+    public class Radio : Check
+    {
+        public Radio(Engine engine)
+            : base(engine)
+        {
+        }
+
+        protected override void OnChecked()
+        {
+            var panel = Parent as Hnc.Controls.Panels.Panel;
+            if (panel == null)
+                return;
+            foreach (var sibling in panel.Children.OfType<Radio>())
+                if (sibling != this)
+                    sibling.SetCheckQuietly(false);
+        }
+    }
+
+    /// <summary>An item of a list or combo: caption, image and tag.</summary>
+    public class Data
+    {
+        public Data(string caption, Image image, object tag)
+        {
+            Caption = caption;
+            Image = image;
+            Tag = tag;
+        }
+
+        public string Caption { get; set; }
+        public Image Image { get; set; }
+        public object Tag { get; set; }
+    }
+
+    public enum ListItemStyle
+    {
+        Normal,
+        Vertical,
+        Horizontal,
+    }
+
+    /// <summary>A list of items with one selected; a new selection raises Commanding.</summary>
+    public class List : Widget
+    {
+        private readonly List<Data> items = new List<Data>();
+        private int selectedIndex = -1;
+
+        public List(Engine engine, Command command)
+            : base(engine)
+        {
+            CommandRef = command;
+        }
+
+        public int ColCount { get; set; }
+        public bool IsFixColCount { get; set; }
+        public ListItemStyle Style { get; set; }
+        public int ItemsCount { get { return items.Count; } }
+
+        public Data SelectedItem
+        {
+            get { return selectedIndex >= 0 && selectedIndex < items.Count ? items[selectedIndex] : null; }
+        }
+
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                int index = value >= 0 && value < items.Count ? value : -1;
+                if (selectedIndex == index)
+                    return;
+                selectedIndex = index;
+                if (index >= 0)
+                    OnCommanding();
+            }
+        }
+
+        public event System.Windows.Input.KeyEventHandler KeyDown
+        {
+            add { keyDown = Delegate.Combine(keyDown, value); }
+            remove { keyDown = Delegate.Remove(keyDown, value); }
+        }
+
+        private Delegate keyDown;
+
+        public void AddItem(Data data)
+        {
+            items.Add(data);
+        }
+
+        public Data GetItemAt(int index)
+        {
+            return index >= 0 && index < items.Count ? items[index] : null;
+        }
+
+        public void RemoveAll()
+        {
+            items.Clear();
+            selectedIndex = -1;
+        }
+    }
+
+    /// <summary>A text box; a new Text raises TextChanged.</summary>
+    public class Edit : Widget, ITextEditable, ITextable
+    {
+        private string text = "";
+        private Delegate textChanged;
+        private Delegate previewKeyDown;
+        private Delegate gotFocus;
+
+        public Edit(Engine engine)
+            : base(engine)
+        {
+            IsEditable = true;
+        }
+
+        public bool IsEditable { get; set; }
+        public int SelectionStart { get; private set; }
+        public int SelectionLength { get; private set; }
+
+        public string SelectedText
+        {
+            get { return text.Substring(SelectionStart, SelectionLength); }
+        }
+
+        public string Text
+        {
+            get { return text; }
+            set
+            {
+                value = value ?? "";
+                if (text == value)
+                    return;
+                text = value;
+                Select(Math.Min(SelectionStart, text.Length), 0);
+                if (!IsEventLock)
+                    EventRaiser.Raise(textChanged, this, null);
+            }
+        }
+
+        public event System.Windows.Controls.TextChangedEventHandler TextChanged
+        {
+            add { textChanged = Delegate.Combine(textChanged, value); }
+            remove { textChanged = Delegate.Remove(textChanged, value); }
+        }
+
+        public event System.Windows.Input.KeyEventHandler PreviewKeyDown
+        {
+            add { previewKeyDown = Delegate.Combine(previewKeyDown, value); }
+            remove { previewKeyDown = Delegate.Remove(previewKeyDown, value); }
+        }
+
+        public event System.Windows.RoutedEventHandler GotFocus
+        {
+            add { gotFocus = Delegate.Combine(gotFocus, value); }
+            remove { gotFocus = Delegate.Remove(gotFocus, value); }
+        }
+
+        public void Select(int start, int length)
+        {
+            start = Math.Max(0, Math.Min(start, text.Length));
+            SelectionStart = start;
+            SelectionLength = Math.Max(0, Math.Min(length, text.Length - start));
+        }
+
+        public void SelectAll()
+        {
+            Select(0, text.Length);
+        }
+    }
+
+    /// <summary>A drop-down list with an edit part; a new selection raises Commanding.</summary>
+    public class Combo : Widget, ISelectEditable
+    {
+        private readonly List<Data> items = new List<Data>();
+        private int selectedIndex = -1;
+        private string text = "";
+
+        public Combo(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public int ItemsCount { get { return items.Count; } }
+
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                int index = value >= 0 && value < items.Count ? value : -1;
+                if (selectedIndex == index)
+                    return;
+                selectedIndex = index;
+                if (index >= 0)
+                    text = items[index].Caption ?? "";
+                OnCommanding();
+            }
+        }
+
+        /// <summary>The text of the edit part: the selected item's caption or what was typed.</summary>
+        public string Text
+        {
+            get { return text; }
+            set
+            {
+                text = value ?? "";
+                selectedIndex = items.FindIndex(i => i.Caption == text);
+            }
+        }
+
+        public string EditingText
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        public void AddItem(Data data)
+        {
+            items.Add(data);
+        }
+
+        public Data GetItemAt(int index)
+        {
+            return index >= 0 && index < items.Count ? items[index] : null;
+        }
+
+        public void RemoveAll()
+        {
+            items.Clear();
+            selectedIndex = -1;
+        }
+    }
+
+    /// <summary>A number box with up and down buttons.</summary>
+    public class Spin : Widget, INumberEditable
+    {
+        private double cur;
+
+        public Spin(Engine engine)
+            : base(engine)
+        {
+            Min = double.MinValue;
+            Max = double.MaxValue;
+        }
+
+        public double Min { get; set; }
+        public double Max { get; set; }
+
+        public double Cur
+        {
+            get { return cur; }
+            set
+            {
+                value = Math.Max(Min, Math.Min(Max, value));
+                if (cur == value)
+                    return;
+                cur = value;
+                OnCommanding();
+            }
+        }
+    }
+
+    public enum TreeViewItemStyle
+    {
+        Normal,
+        Check,
+        List,
+    }
+
+    /// <summary>A tree of TreeViewData nodes, one of them selected.</summary>
+    public class TreeView : Widget
+    {
+        private readonly ObservableCollection<TreeViewData> itemsSource = new ObservableCollection<TreeViewData>();
+
+        public TreeView(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public TreeViewItemStyle Style { get; set; }
+        public ObservableCollection<TreeViewData> ItemsSource { get { return itemsSource; } }
+        public int ItemsCount { get { return itemsSource.Count; } }
+        public TreeViewData SelectedData { get; private set; }
+
+        public void AddItem(TreeViewData data)
+        {
+            InsertItem(itemsSource.Count, data);
+        }
+
+        public void InsertItem(int index, TreeViewData data)
+        {
+            if (data == null)
+                return;
+            data.Parent = null;
+            SetOwner(data);
+            itemsSource.Insert(Math.Max(0, Math.Min(index, itemsSource.Count)), data);
+        }
+
+        public void RemoveAllData()
+        {
+            itemsSource.Clear();
+            SelectedData = null;
+        }
+
+        /// <summary>The first top-level node.</summary>
+        public TreeViewData GetRootData()
+        {
+            return itemsSource.Count > 0 ? itemsSource[0] : null;
+        }
+
+        /// <summary>The node after this one in depth-first order, or null after the last.</summary>
+        public TreeViewData GetNextItem(TreeViewData data)
+        {
+            if (data == null)
+                return null;
+            if (data.Items.Count > 0)
+                return data.Items[0];
+            for (var node = data; node != null; node = node.Parent)
+            {
+                var siblings = node.Parent == null ? itemsSource : node.Parent.Items;
+                int index = siblings.IndexOf(node);
+                if (index >= 0 && index + 1 < siblings.Count)
+                    return siblings[index + 1];
+            }
+            return null;
+        }
+
+        public void SelectItem(TreeViewData data)
+        {
+            if (data != null)
+                data.IsSelected = true;
+        }
+
+        internal void OnDataSelected(TreeViewData data)
+        {
+            var old = SelectedData;
+            SelectedData = data;
+            if (old != null && old != data)
+                old.IsSelected = false;
+        }
+
+        private void SetOwner(TreeViewData data)
+        {
+            data.Owner = this;
+            foreach (var child in data.Items)
+                SetOwner(child);
+        }
+    }
+
+    /// <summary>A widget that draws itself (OnRender); headless nothing is drawn.</summary>
+    public class OwnerDrawWidget : Widget
+    {
+        private Delegate mouseMove;
+        private Delegate mouseLeftButtonDown;
+        private Delegate mouseLeftButtonUp;
+
+        public OwnerDrawWidget(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public bool BorderVisibility { get; set; }
+
+        /// <summary>How many times the widget was asked to draw again.</summary>
+        public int InvalidateCount { get; private set; }
+
+        public System.Windows.Rect Bounds
+        {
+            get { return new System.Windows.Rect(0, 0, ActualWidth, ActualHeight); }
+        }
+
+        /// <summary>The WPF element that draws the widget; none headless.</summary>
+        public System.Windows.FrameworkElement Impl
+        {
+            get { return GetNativeImpl(); }
+        }
+
+        public event System.Windows.Input.MouseEventHandler MouseMove
+        {
+            add { mouseMove = Delegate.Combine(mouseMove, value); }
+            remove { mouseMove = Delegate.Remove(mouseMove, value); }
+        }
+
+        public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonDown
+        {
+            add { mouseLeftButtonDown = Delegate.Combine(mouseLeftButtonDown, value); }
+            remove { mouseLeftButtonDown = Delegate.Remove(mouseLeftButtonDown, value); }
+        }
+
+        public event System.Windows.Input.MouseButtonEventHandler MouseLeftButtonUp
+        {
+            add { mouseLeftButtonUp = Delegate.Combine(mouseLeftButtonUp, value); }
+            remove { mouseLeftButtonUp = Delegate.Remove(mouseLeftButtonUp, value); }
+        }
+
+        /// <summary>Raised when a mouse button goes down on the widget.</summary>
+        public event System.Windows.Input.MouseButtonEventHandler DownClicked
+        {
+            add { downClicked = Delegate.Combine(downClicked, value); }
+            remove { downClicked = Delegate.Remove(downClicked, value); }
+        }
+
+        private Delegate downClicked;
+
+        public void Init()
+        {
+        }
+
+        public void InvalidateVisual()
+        {
+            InvalidateCount++;
+        }
+
+        protected virtual void OnRender(System.Windows.Media.DrawingContext dc)
+        {
+        }
+    }
+
+    public interface ITextable
+    {
+        string Text { get; set; }
+    }
+
+    public interface ITextEditable
+    {
+        bool IsEventLock { get; set; }
+        bool IsEnabled { get; set; }
+    }
+
+    public interface ISelectEditable
+    {
+        int SelectedIndex { get; set; }
+    }
+
+    public interface INumberEditable
+    {
+        double Cur { get; set; }
+    }
+}
+
+namespace Hnc.Controls.Panels
+{
+    /// <summary>A container of views.</summary>
+    public class Panel : Widget
+    {
+        private readonly List<View> children = new List<View>();
+
+        public Panel(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public IList<View> Children { get { return children; } }
+
+        public void Add(View child)
+        {
+            if (child == null)
+                return;
+            child.Parent = this;
+            children.Add(child);
+        }
+
+        public View DetachAt(int index)
+        {
+            var child = children[index];
+            children.RemoveAt(index);
+            child.Parent = null;
+            return child;
+        }
+
+        public void Clear()
+        {
+            children.Clear();
+        }
+
+        public override IView Find(string id, bool descendant = true)
+        {
+            return FindIn(children, id, descendant);
+        }
+
+        public override void Update(int flag)
+        {
+            foreach (var child in children.ToList())
+                child.Update(flag);
+        }
+    }
+
+    /// <summary>Lays its children out in a row (Vert false) or a column.</summary>
+    public class Linear : Panel
+    {
+        public Linear(Engine engine)
+            : base(engine)
+        {
+            Vert = true;
+        }
+
+        public bool Vert { get; set; }
+    }
+
+    /// <summary>A scrolling container.</summary>
+    public class Scroll : Panel
+    {
+        public Scroll(Engine engine)
+            : base(engine)
+        {
+        }
+    }
+}
+
+namespace Hnc.Base.Type
+{
+    /// <summary>A block of 32-bit pixels.</summary>
+    public class Pixels
+    {
+        public Pixels(int width, int height)
+        {
+            Width = Math.Max(0, width);
+            Height = Math.Max(0, height);
+            Data = new int[Width * Height];
+        }
+
+        public int Width { get; private set; }
+        public int Height { get; private set; }
+        public int[] Data { get; private set; }
+    }
+}
+
+namespace Hnc.Presenter
+{
+    /// <summary>Converts WPF bitmaps to pixel blocks and back. Headless there are no WPF bitmaps: a
+    /// block of the asked size comes back empty and no bitmap is made.</summary>
+    public static class PixelsUtil
+    {
+        public static Hnc.Base.Type.Pixels BitmapSourceToPixels(System.Windows.Media.Imaging.BitmapSource source, System.Windows.Int32Rect rect)
+        {
+            return new Hnc.Base.Type.Pixels(rect.Width, rect.Height);
+        }
+
+        public static System.Windows.Media.Imaging.BitmapSource PixelsToBitmapSource(Hnc.Base.Type.Pixels pixels)
+        {
+            return null;
+        }
+    }
+}
+
+namespace Hnc.Controls.Native
+{
+    public enum ButtonStyle
+    {
+        Normal,
+        Text,
+        Image,
+        ImageText,
+    }
+
+    /// <summary>The Win32 calls the widgets make; headless there is no window to call.</summary>
+    public static class NativeMethods
+    {
+        public static IntPtr SetFocus(IntPtr hWnd)
+        {
+            return IntPtr.Zero;
+        }
+
+        public static bool DeleteObject(IntPtr hObject)
+        {
+            return hObject != IntPtr.Zero;
+        }
+    }
+
+    /// <summary>The WPF menu item of the framework; headless only its static helper is named.</summary>
+    public class MenuItemBaseImpl
+    {
+        /// <summary>Closes the popup menu that holds the element; headless no popup is open.</summary>
+        public static void CloseRootMenu(System.Windows.FrameworkElement element)
+        {
+        }
     }
 }

@@ -5,7 +5,6 @@ namespace Hcl.Widgets
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Media;
-    using Hcl.Data;
     using Hcl.Define;
     using Hcl.Base;
     using Hcl.Widgets;

@@ -1,4 +1,3 @@
-using Hcl.Loader;
 using Microsoft.Win32;
 using System.Xml;
 using Hnc.Controls;

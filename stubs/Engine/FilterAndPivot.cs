@@ -1,0 +1,248 @@
+// Stand-in for the host engine's auto filter and pivot table access (HclAppModule.HclAutoFilterDataProxy,
+// ProtoCommand, CHclPivotObjProxy): plain working objects over values that the host (or a test) puts in.
+// What the host would apply to the document (a filter, a sort) is printed to standard output.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using HncParameterSetModule;
+
+namespace HclAppModule
+{
+    /// <summary>The engine's command numbers for the auto filter.</summary>
+    public static class ProtoCommand
+    {
+        public const int kComRemoveAutoFilter = 1;
+        public const int kComSortAutoFilterAscending = 2;
+        public const int kComSortAutoFilterDescending = 3;
+        public const int kComDataOptionalAutoFilter = 4;
+        public const int kComAutoFilterCustom = 5;
+        public const int kComAutoFilterTop10 = 6;
+        public const int kComAutoFilterAbove = 7;
+    }
+
+    /// <summary>One column of an auto filter: its distinct values, which of them are shown, the cell and
+    /// font colors found in it and the filter in force.</summary>
+    public class HclAutoFilterDataProxy
+    {
+        private readonly List<object> values = new List<object>();
+        private readonly List<bool> status = new List<bool>();
+        private readonly List<uint[]> cellColors = new List<uint[]>();
+        private readonly List<uint> fontColors = new List<uint>();
+
+        /// <summary>A column holding these distinct values (strings, numbers or DateTime), all shown.</summary>
+        public HclAutoFilterDataProxy(params object[] columnValues)
+        {
+            foreach (var value in columnValues)
+            {
+                values.Add(value);
+                status.Add(true);
+            }
+            StatusBlank = true;
+        }
+
+        public string FieldName { get; set; }
+        public bool HasBlank { get; set; }
+        public bool StatusBlank { get; set; }
+        public int FilteredType { get; set; }
+        public bool HasCellDefaultColor { get; set; }
+        public bool HasFontDefaultColor { get; set; }
+
+        /// <summary>The color filter in force: fore color, back color, pattern, cell (1) or font (0); null when none.</summary>
+        public int[] FilteredColor { get; set; }
+
+        public void AddCellColor(uint foreColor, uint backColor, int pattern)
+        {
+            cellColors.Add(new[] { foreColor, backColor, (uint)pattern });
+        }
+
+        public void AddFontColor(uint color)
+        {
+            fontColors.Add(color);
+        }
+
+        public int GetSrclistCount() { return values.Count; }
+
+        public string GetString(int index)
+        {
+            if (index < 0 || index >= values.Count)
+                return "";
+            var value = values[index];
+            if (value is DateTime)
+                return ((DateTime)value).ToString("d", CultureInfo.CurrentCulture);
+            return Convert.ToString(value, CultureInfo.CurrentCulture) ?? "";
+        }
+
+        public bool IsDateType(int index)
+        {
+            return index >= 0 && index < values.Count && values[index] is DateTime;
+        }
+
+        /// <summary>"year;month;day", with ";hour;minute;second" when the value has a time of day.</summary>
+        public string GetDateTimeString(int index)
+        {
+            var date = (DateTime)values[index];
+            string text = string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", date.Year, date.Month, date.Day);
+            if (date.TimeOfDay != TimeSpan.Zero)
+                text += string.Format(CultureInfo.InvariantCulture, ";{0};{1};{2}", date.Hour, date.Minute, date.Second);
+            return text;
+        }
+
+        /// <summary>Bits of the kinds of value in the column: 1 text, 2 number, 4 date, 8 colored cells or fonts.</summary>
+        public int GetDataType()
+        {
+            int type = 0;
+            if (values.Any(v => v is string)) type |= 1;
+            else if (values.Any(v => v is DateTime)) type |= 4;
+            else if (values.Count > 0) type |= 2;
+            if (cellColors.Count > 0 || fontColors.Count > 0) type |= 8;
+            return type;
+        }
+
+        public int GetFilteredType() { return FilteredType; }
+
+        public bool GetStatus(int index) { return index >= 0 && index < status.Count && status[index]; }
+
+        /// <summary>Index -2 is the blank entry.</summary>
+        public void SetStatus(int index, bool shown)
+        {
+            if (index == -2)
+                StatusBlank = shown;
+            else if (index >= 0 && index < status.Count)
+                status[index] = shown;
+        }
+
+        public bool IsExistBlank() { return HasBlank; }
+        public bool GetStatusBlank() { return StatusBlank; }
+
+        /// <summary>Applies the value filter: every value (all = true) or the values whose status is shown.</summary>
+        public void SetAutoFilter(bool all)
+        {
+            var shown = all ? values.Select((v, i) => GetString(i)) : values.Select((v, i) => i).Where(i => status[i]).Select(GetString);
+            Console.Out.WriteLine("autofilter values " + (all ? "(all)" : string.Join(", ", shown)) + (HasBlank && StatusBlank ? " +blank" : ""));
+            Console.Out.Flush();
+        }
+
+        public void DoAction(int command, int type)
+        {
+            Console.Out.WriteLine(string.Format(CultureInfo.InvariantCulture, "autofilter command {0} {1}", command, type));
+            Console.Out.Flush();
+        }
+
+        public void FilterColor(uint foreColor, uint backColor, int pattern, bool isCell)
+        {
+            FilteredColor = new[] { (int)foreColor, (int)backColor, pattern, isCell ? 1 : 0 };
+            Console.Out.WriteLine(string.Format(CultureInfo.InvariantCulture, "autofilter color {0:X8} {1:X8} {2} {3}", foreColor, backColor, pattern, isCell ? "cell" : "font"));
+            Console.Out.Flush();
+        }
+
+        public bool HasCellDefColor() { return HasCellDefaultColor; }
+        public bool HasFontDefColor() { return HasFontDefaultColor; }
+        public int GetCellColorListCount() { return cellColors.Count; }
+        public int GetFontColorListCount() { return fontColors.Count; }
+
+        public void GetCellColor(int index, ref uint foreColor, ref uint backColor, ref int pattern)
+        {
+            if (index < 0 || index >= cellColors.Count)
+                return;
+            foreColor = cellColors[index][0];
+            backColor = cellColors[index][1];
+            pattern = (int)cellColors[index][2];
+        }
+
+        public void GetFontColor(int index, ref uint color)
+        {
+            if (index >= 0 && index < fontColors.Count)
+                color = fontColors[index];
+        }
+
+        /// <summary>False when no color filter is in force.</summary>
+        public bool GetFilteredColor(ref uint foreColor, ref uint backColor, ref int pattern, ref int isCell)
+        {
+            if (FilteredColor == null)
+                return false;
+            foreColor = (uint)FilteredColor[0];
+            backColor = (uint)FilteredColor[1];
+            pattern = FilteredColor[2];
+            isCell = FilteredColor[3];
+            return true;
+        }
+    }
+
+    /// <summary>A pivot table as the filter menu sees it. A plain (not OLAP) table answers its filter
+    /// through the engine action's set; the OLAP member calls keep their lists here.</summary>
+    public class CHclPivotObjProxy
+    {
+        private readonly Dictionary<int, List<string>> filterMembers = new Dictionary<int, List<string>>();
+        private readonly Dictionary<int, bool> filterAll = new Dictionary<int, bool>();
+        private readonly Dictionary<int, List<List<string>>> hiddenMembers = new Dictionary<int, List<List<string>>>();
+
+        public CHclPivotObjProxy(bool isOlap = false)
+        {
+            IsOlap = isOlap;
+            Axis = new Dictionary<int, int>();
+            Items = new Dictionary<int, List<KeyValuePair<string, string>>>();
+        }
+
+        public bool IsOlap { get; private set; }
+
+        /// <summary>The axis of each field (1 row, 2 column, 4 page, 8 data).</summary>
+        public Dictionary<int, int> Axis { get; private set; }
+
+        /// <summary>The members of each field: caption and unique name.</summary>
+        public Dictionary<int, List<KeyValuePair<string, string>>> Items { get; private set; }
+
+        public bool IsOLAPPivotTable() { return IsOlap; }
+
+        public void GetItemsShowHideInfo(int field, ref int axis, ref List<int> showHide, ref List<string> itemStrings, ref List<string> uniqueNames)
+        {
+            int value;
+            if (Axis.TryGetValue(field, out value))
+                axis = value;
+            List<KeyValuePair<string, string>> items;
+            if (!Items.TryGetValue(field, out items))
+                return;
+            var hidden = new HashSet<string>(hiddenMembers.ContainsKey(field) ? hiddenMembers[field].SelectMany(l => l) : Enumerable.Empty<string>());
+            foreach (var item in items)
+            {
+                itemStrings.Add(item.Key);
+                uniqueNames.Add(item.Value);
+                showHide.Add(hidden.Contains(item.Value) ? 0 : 1);
+            }
+        }
+
+        public void GetHiddenMembersSet(int field, ref List<List<string>> hidden)
+        {
+            List<List<string>> stored;
+            hidden = hiddenMembers.TryGetValue(field, out stored) ? stored.Select(l => new List<string>(l)).ToList() : new List<List<string>>();
+        }
+
+        public void SetHiddenMembersSet(int field, ref List<List<string>> hidden, ref List<List<string>> dontCare)
+        {
+            hiddenMembers[field] = hidden.Select(l => new List<string>(l)).ToList();
+            Console.Out.WriteLine("pivot field " + field + " hidden " + string.Join(", ", hidden.SelectMany(l => l)));
+            Console.Out.Flush();
+        }
+
+        public void GetFilterMemberSet(int field, ref List<string> members, ref bool checkAll)
+        {
+            List<string> stored;
+            members = filterMembers.TryGetValue(field, out stored) ? new List<string>(stored) : new List<string>();
+            bool all;
+            checkAll = filterAll.TryGetValue(field, out all) && all;
+        }
+
+        public void SetFilterMemberSet(int field, List<string> members, bool multiSelect)
+        {
+            filterMembers[field] = new List<string>(members);
+            filterAll[field] = multiSelect;
+            Console.Out.WriteLine("pivot field " + field + " members " + string.Join(", ", members));
+            Console.Out.Flush();
+        }
+
+        /// <summary>The children of the member at the path (field level first); none in a plain member list.</summary>
+        public void GetChildMemberInfo(int field, List<int> path, ref List<int> checkStatus, ref List<string> itemStrings, ref List<string> uniqueNames)
+        {
+        }
+    }
+}
