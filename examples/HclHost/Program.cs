@@ -66,7 +66,7 @@ namespace HclHost
                 Console.Out.WriteLine("unknown command " + name);
                 return false;
             }
-            var button = new Check { Command = name, ContainerType = ContainerType.Ribbon };
+            var button = new Check(HclDlgApp.ControlEngine) { Command = name, ContainerType = ContainerType.Ribbon };
             return HclDlgApp.ActorManager.Run(new RunEventArgs(HclDlgApp.ControlEngine, command, button));
         }
 

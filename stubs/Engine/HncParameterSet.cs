@@ -178,11 +178,19 @@ namespace HncParameterSetModule
 
         public void SetInt(int index, long value) { Put(index, unchecked((int)value)); }
         public void SetUInt(int index, long value) { Put(index, unchecked((uint)value)); }
+        public void SetUInt(int index, int type, long value) { SetUInt(index, value); }
         public void SetDouble(int index, double value) { Put(index, value); }
         public void SetString(int index, string value) { Put(index, value); }
         public void SetItemSet(int index, HncParameterSet value) { Put(index, value); }
 
         public void Clear() { items.Clear(); }
+
+        /// <summary>Grows or shrinks the array to this many items; new items are empty.</summary>
+        public void SetCount(int count)
+        {
+            while (items.Count > count) items.RemoveAt(items.Count - 1);
+            while (items.Count < count) items.Add(null);
+        }
 
         public void Dispose()
         {

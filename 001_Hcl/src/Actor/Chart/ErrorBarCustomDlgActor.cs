@@ -9,7 +9,6 @@ using Hcl.Array;
 using Hcl.UI;
 using System.Windows.Controls;
 using System.Windows;
-using Hcl.Data;
 using Hnc.Controls;
 using Hcl.AddInDocWindow;
 using Hnc.Office.Dlg;
