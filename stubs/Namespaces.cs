@@ -1,7 +1,6 @@
 // Namespaces that the project's files import and take nothing from. A namespace is seen from
 // another assembly only through a type in it, so each holds one internal marker type.
 namespace ApiWrapper { internal static class NamespaceMarker { } }
-namespace Hcl.Action { internal static class NamespaceMarker { } }
 namespace Hcl.AddInDocWindow { internal static class NamespaceMarker { } }
 namespace Hcl.Array { internal static class NamespaceMarker { } }
 namespace Hcl.Base { internal static class NamespaceMarker { } }
@@ -10,6 +9,7 @@ namespace Hcl.EDoc { internal static class NamespaceMarker { } }
 namespace Hcl.FileDialog { internal static class NamespaceMarker { } }
 namespace Hcl.Foundation.CellAddr { internal static class NamespaceMarker { } }
 namespace Hcl.MessageHandle { internal static class NamespaceMarker { } }
+namespace Hcl.Native { internal static class NamespaceMarker { } }
 namespace Hcl.Proxy { internal static class NamespaceMarker { } }
 namespace Hcl.ProxyTester { internal static class NamespaceMarker { } }
 namespace Hcl.RefEdit { internal static class NamespaceMarker { } }
@@ -26,24 +26,34 @@ namespace HclContext { internal static class NamespaceMarker { } }
 namespace HclDrawModule { internal static class NamespaceMarker { } }
 namespace HclHostBase { internal static class NamespaceMarker { } }
 namespace HclKernelModule { internal static class NamespaceMarker { } }
+namespace HclMsg { internal static class NamespaceMarker { } }
 namespace HclRange { internal static class NamespaceMarker { } }
 namespace HclResModule { internal static class NamespaceMarker { } }
 namespace Hnc.ActionManager { internal static class NamespaceMarker { } }
 namespace Hnc.CommandManager { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.CustomViews { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Data { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Datas { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Datas.Maps { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.ExtendPane { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Forms { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Layouts { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Manager.DataManager { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Model { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Patterns { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Render { internal static class NamespaceMarker { } }
 namespace Hnc.Dialog { internal static class NamespaceMarker { } }
 namespace Hnc.Draw { internal static class NamespaceMarker { } }
 namespace Hnc.Frame.Actions { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Audio { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Chart { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Dlg.Doc { internal static class NamespaceMarker { } }
+namespace Hnc.Office.Document { internal static class NamespaceMarker { } }
 namespace Hnc.Office.EApp { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Loader { internal static class NamespaceMarker { } }
+namespace Hnc.Office.UI.Data { internal static class NamespaceMarker { } }
+namespace Hnc.Text { internal static class NamespaceMarker { } }
+namespace Hnc.Utility { internal static class NamespaceMarker { } }
 namespace HncBaseLib { internal static class NamespaceMarker { } }
 namespace HncCmdModule { internal static class NamespaceMarker { } }
 namespace HncCompatCtrlLib { internal static class NamespaceMarker { } }

@@ -303,6 +303,28 @@ namespace Hcl
         }
         #endregion
 
+        #region 开始
+        /// <summary>
+        /// Starts the layer: builds the frame engine with this application's command factory,
+        /// command manager, framework, actor factory and context menus, then reads the command
+        /// table. FrameEngine is set before Init, since HclCommandManager.InitCommands finds its
+        /// commands through it.
+        /// </summary>
+        public bool InitInstance(string cultureName = null)
+        {
+            var engine = new HclDlgFrameEngine();
+            engine.CommandManager.CommandFactory = new HclCommandFactory();
+            engine.CommandManager.AppCommandManager = new HclCommandManager();
+            engine.ControlEngine = new OfficeDlgControlEngine(new HclOfficeFramework(), true, true, true, false, false);
+            engine.ControlEngine.ActorManager.ActorFactory = new Hcl.Actor.HclActorFactory();
+            engine.ControlEngine.ContextMenuManager = new HclContextMenuManager(engine.ControlEngine);
+            FrameEngine = engine;
+            bool result = engine.Init("hoffice", "110", "HCell", null, null, cultureName, null);
+            engine.InitHclDlgFrameEngineEx();
+            return result;
+        }
+        #endregion
+
         #region 实例构造函数
         private HclDlgApp()
         {

@@ -10,38 +10,8 @@ namespace Hcl
     /// Extension methods that detach every delegate from a multicast handler, one overload per
     /// delegate type in use.
     /// </summary>
-    public static class ExtensionMethods
+    public static partial class ExtensionMethods
     {
-        public static void Dispose(this Action<HncParameterSet> handler)
-        {
-            if (null == handler) return;
-            // The handler parameter is a local copy, so removing the invocation list changes only
-            // that copy; the caller's field keeps its subscribers.
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Action<HncParameterSet>;
-        }
-
-        public static void Dispose(this Func<HncParameterSet, bool> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<HncParameterSet, bool>;
-        }
-
-        public static void Dispose(this Func<HclAppModule.HclDocProxy> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<HclAppModule.HclDocProxy>;
-        }
-
-        public static void Dispose(this Func<int, int, int, HclAppModule.CHclFormulaAnalyzerProxy> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<int, int, int, HclAppModule.CHclFormulaAnalyzerProxy>;
-        }
-
         public static void Dispose(this Func<Actor.CellFormat.ShowCellFormatDlgActor.CellFormatValue> handler)
         {
             if (null == handler) return;
@@ -89,69 +59,6 @@ namespace Hcl
             if (null == handler) return;
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Func<Actor.CellFormat.ShowCellFormatDlgActor.CellFormatProtect>;
-        }
-
-        public static void Dispose(this Func<int, HncParameterSet> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<int, HncParameterSet>;
-        }
-
-        public static void Dispose(this Func<HncParameterSet, HncParameterSet> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<HncParameterSet, HncParameterSet>;
-        }
-
-        public static void Dispose(this Func<int, HncParameterSet, bool> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<int, HncParameterSet, bool>;
-        }
-
-        public static void Dispose(this Func<string, HncParameterSet, bool> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<string, HncParameterSet, bool>;
-        }
-
-        public static void Dispose(this Func<List<Tuple<string, int>>> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<List<Tuple<string, int>>>;
-        }
-
-        public static void Dispose(this Action<string, HncParameterArray> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Action<string, HncParameterArray>;
-        }
-
-        public static void Dispose(this Func<HncParameterSet, int, bool> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<HncParameterSet, int, bool>;
-        }
-
-        public static void Dispose(this Func<int, HncParameterSet, bool, bool> handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as Func<int, HncParameterSet, bool, bool>;
-        }
-
-        public static void Dispose(this System.Windows.RoutedEventHandler handler)
-        {
-            if (null == handler) return;
-            foreach (var item in handler.GetInvocationList())
-                handler -= item as System.Windows.RoutedEventHandler;
         }
 
     }

@@ -1,6 +1,6 @@
 // Stand-in for the host engine's id tables (set, item, key and type ids): the names that the files use,
 
-// numbered in order; the host's real numbers are not known here.
+// numbered in order where the host's real numbers are not known (item ids of a set start at 16385).
 
 namespace HncActionModule
 {
@@ -99,6 +99,11 @@ namespace HclAppModule
 
 namespace HncParameterSetModule
 {
+    public enum OPTION_TYPE
+    {
+        OPTION_EXCLUDING_GROUP = 0,
+    }
+
     public static class ConstData
     {
         public const int TRUE = 1;
@@ -239,7 +244,7 @@ namespace HncParameterSetModule
 
     public static class PSTRING
     {
-        public const int VALUE = 1;
+        public const int VALUE = 16385;
     }
 
     public static class PTEXT_CONVERT_BRAILLE
@@ -257,11 +262,11 @@ namespace HncParameterSetModule
 
     public static class PVALUE
     {
-        public const int VALUE = 1;
+        public const int VALUE = 16386;
         public enum WIDTH_OR_HEIGHT
         {
-            WIDTH = 1,
-            HEIGHT = 2,
+            WIDTH = 0,
+            HEIGHT = 1,
         }
     }
 

@@ -129,6 +129,34 @@ namespace HclAppModule
             Console.Out.Flush();
         }
 
+        /// <summary>The custom filter of the column: read into the set, or applied from it.</summary>
+        public void FilterCustom(HncParameterSet set, bool read)
+        {
+            FilterSet(ref custom, set, read, "custom");
+        }
+
+        /// <summary>The top 10 filter of the column: read into the set, or applied from it.</summary>
+        public void FilterTop10(HncParameterSet set, bool read)
+        {
+            FilterSet(ref top10, set, read, "top10");
+        }
+
+        private HncParameterSet custom, top10;
+
+        private void FilterSet(ref HncParameterSet stored, HncParameterSet set, bool read, string kind)
+        {
+            if (read)
+            {
+                if (stored != null)
+                    set.Merge(stored);
+                return;
+            }
+            stored = set.Clone();
+            Console.Out.WriteLine("autofilter " + kind);
+            Console.Out.WriteLine(set.Dump());
+            Console.Out.Flush();
+        }
+
         public void FilterColor(uint foreColor, uint backColor, int pattern, bool isCell)
         {
             FilteredColor = new[] { (int)foreColor, (int)backColor, pattern, isCell ? 1 : 0 };

@@ -90,6 +90,11 @@ namespace HclAppModule
         }
 
         public string GetName() { return Name; }
+
+        /// <summary>The id of the document on the suite's file server, when it was opened from there.</summary>
+        public string ServerFileId { get; set; }
+
+        public string GetServerFileId() { return ServerFileId; }
         public int GetActiveSheet() { return ActiveSheet; }
         public string GetSheetName(int index) { return index >= 0 && index < sheets.Count ? sheets[index] : null; }
         public int GetSheetIndex(string sheetName) { return sheets.IndexOf(sheetName); }
@@ -126,10 +131,37 @@ namespace HclAppModule
 
         public CHclPivotLayoutMgrProxy GetPivotLayoutManager() { return PivotLayout; }
 
+        /// <summary>How often the built-in names were brought up to date with the sheets.</summary>
+        public int BuiltInNameSyncs { get; private set; }
+
+        public void DoSyncBuiltInName() { BuiltInNameSyncs++; }
+
         /// <summary>Fills an action's set with the values the document holds for it.</summary>
         public virtual void FillDefault(int actionId, HncParameterSet set)
         {
+            switch (actionId)
+            {
+                case 53920: // row height
+                    set.SetDouble(PVALUE.VALUE, GetRowHeight(SelectedRow));
+                    break;
+                case 53924: // column width
+                    set.SetDouble(PVALUE.VALUE, GetColWidth(SelectedCol));
+                    break;
+                case 53936: // sheet name
+                    set.SetString(PSTRING.VALUE, GetSheetName(ActiveSheet));
+                    break;
+            }
         }
+
+        public const double DefaultRowHeight = 16.5;
+        public const double DefaultColWidth = 8.5;
+
+        /// <summary>Row heights and column widths of the active sheet that differ from the default.</summary>
+        public IDictionary<int, double> RowHeights { get; } = new Dictionary<int, double>();
+        public IDictionary<int, double> ColWidths { get; } = new Dictionary<int, double>();
+
+        public double GetRowHeight(int row) { double h; return RowHeights.TryGetValue(row, out h) ? h : DefaultRowHeight; }
+        public double GetColWidth(int col) { double w; return ColWidths.TryGetValue(col, out w) ? w : DefaultColWidth; }
     }
 }
 

@@ -15,6 +15,13 @@ namespace HclAppModule
 
         public HclAppPropertyProxy GetAppProperty() { return appProperty; }
 
+        /// <summary>How often the engine's settings were loaded and saved.</summary>
+        public int ConfigLoads { get; private set; }
+        public int ConfigSaves { get; private set; }
+
+        public void LoadConfigState() { ConfigLoads++; }
+        public void SaveConfigState() { ConfigSaves++; }
+
         /// <summary>Fills the locale settings the dialogs read, from the current culture.</summary>
         public void GetLocaleInfos(Dictionary<string, object> infos)
         {

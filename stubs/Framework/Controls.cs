@@ -75,7 +75,7 @@ namespace Hnc.Controls
         }
     }
 
-    public interface IActor
+    public interface IActor : IDisposable
     {
         bool Run(RunEventArgs args);
     }
@@ -125,15 +125,19 @@ namespace Hnc.Controls
 
     internal static class TypeFinder
     {
+        /// <summary>The types of the assembly that load (a type deriving from WPF does not, headless).</summary>
+        public static Type[] Types(Assembly assembly)
+        {
+            try { return assembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); }
+        }
+
         /// <summary>Creates the public-or-not class of the assembly with that simple name and a default constructor.</summary>
         public static T CreateByName<T>(Assembly assembly, string name, params object[] args) where T : class
         {
             if (assembly == null || string.IsNullOrEmpty(name))
                 return null;
-            Type[] types;
-            try { types = assembly.GetTypes(); }
-            catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-            var type = types.FirstOrDefault(t => t.Name == name && !t.IsAbstract && typeof(T).IsAssignableFrom(t));
+            var type = Types(assembly).FirstOrDefault(t => t.Name == name && !t.IsAbstract && typeof(T).IsAssignableFrom(t));
             if (type == null)
                 return null;
             return Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null) as T;
@@ -226,6 +230,9 @@ namespace Hnc.Controls
 
         /// <summary>Finds a command of the application by name; set by the frame engine.</summary>
         public Func<string, Command> CommandSource { get; set; }
+
+        /// <summary>The frame engine this control engine belongs to.</summary>
+        public Hnc.Frame.FrameEngine FrameEngine { get; set; }
 
         /// <summary>The commands of the application; set by the frame engine.</summary>
         public Func<IEnumerable<Command>> Commands { get; set; }

@@ -3,7 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
 using Hnc.Controls;
 using Hnc.Controls.Views;
 
@@ -37,6 +40,12 @@ namespace Hnc.Frame
         public IAppCommandManager AppCommandManager { get; set; }
 
         public IDictionary<string, Command> Commands { get { return commands; } }
+
+        /// <summary>The application's command of an engine action.</summary>
+        public Command GetCommand(int actionId)
+        {
+            return AppCommandManager == null ? null : AppCommandManager.GetCommand(actionId);
+        }
 
         public Command GetCommand(string commandName)
         {
@@ -72,6 +81,17 @@ namespace Hnc.Frame
         }
 
         public FrameWindow CurrentFrame { get; set; }
+
+        /// <summary>The program's open windows by name.</summary>
+        public Dictionary<string, FrameWindow> GetFrames()
+        {
+            return new Dictionary<string, FrameWindow> { { "main", CurrentFrame } };
+        }
+
+        /// <summary>Redraws the windows; headless there is nothing to draw.</summary>
+        public void Update(int flag)
+        {
+        }
     }
 
     public class DataSourceManager
@@ -92,7 +112,18 @@ namespace Hnc.Frame
 
         public bool IsMainEngine { get; private set; }
         public CommandManager CommandManager { get; private set; }
-        public Engine ControlEngine { get; set; }
+        private Engine controlEngine;
+
+        public Engine ControlEngine
+        {
+            get { return controlEngine; }
+            set
+            {
+                controlEngine = value;
+                if (value != null)
+                    value.FrameEngine = this;
+            }
+        }
         public Loader.UxXmlLoader UxXmlLoader { get; private set; }
         public FrameManager FrameManager { get; private set; }
         public DataSourceManager DataSourceManager { get; private set; }
@@ -159,6 +190,58 @@ namespace Hnc.Frame.Loader
         {
             object loader;
             return loaders.TryGetValue(nodeType + ":" + name, out loader) ? loader : null;
+        }
+
+        /// <summary>Reads a dialog's layout file into a panel of widgets; a missing file gives an empty panel.</summary>
+        public static Panel LoadLayout(Engine engine, string fileName)
+        {
+            var root = new Linear(engine);
+            string path = string.IsNullOrEmpty(fileName) ? null : Path.Combine(engine.PathManager.ResourceAppDir, fileName);
+            if (path == null || !File.Exists(path))
+                return root;
+            var document = new XmlDocument();
+            document.Load(path);
+            var loader = engine.FrameEngine == null ? new UxXmlLoader(null) : engine.FrameEngine.UxXmlLoader;
+            var idAttribute = document.DocumentElement.Attributes["Id"];
+            root.Id = idAttribute == null ? null : idAttribute.Value;
+            foreach (XmlNode child in document.DocumentElement.ChildNodes)
+                root.Add(loader.LoadView(engine, child, ContainerType.Dialog));
+            return root;
+        }
+
+        /// <summary>Builds the view of one layout node: through the loader registered for its name, else
+        /// the framework widget of that name; then its child nodes.</summary>
+        public View LoadView(Engine engine, XmlNode node, ContainerType containerType)
+        {
+            if (node.NodeType != XmlNodeType.Element)
+                return null;
+            var projectLoader = GetLoader(NodeType.Control, node.Name) as ViewLoader;
+            View view = projectLoader == null ? null : projectLoader.Load(node, containerType);
+            if (view == null)
+            {
+                var type = TypeFinder.Types(typeof(View).Assembly).FirstOrDefault(t => t.Name == node.Name && typeof(View).IsAssignableFrom(t) && !t.IsAbstract
+                    && t.GetConstructor(new[] { typeof(Engine) }) != null);
+                if (type == null)
+                    throw new InvalidDataException("Unknown layout node " + node.Name);
+                view = (View)Activator.CreateInstance(type, engine);
+                new ViewLoader(Engine).ApplyAttributes(view, node);
+                var widget = view as Widget;
+                if (widget != null)
+                    widget.ContainerType = containerType;
+            }
+            foreach (XmlNode child in node.ChildNodes)
+            {
+                var childView = LoadView(engine, child, containerType);
+                if (childView == null)
+                    continue;
+                var panel = view as Panel;
+                var menu = view as MenuItemBase;
+                if (panel != null)
+                    panel.Add(childView);
+                else if (menu != null)
+                    menu.Add(childView);
+            }
+            return view;
         }
     }
 }

@@ -63,6 +63,11 @@ namespace Hnc.Frame.Loader
             return null;
         }
 
+        public void ApplyAttributes(View view, XmlNode node)
+        {
+            SetWidgetAttrs(view, node);
+        }
+
         /// <summary>Applies the attributes every view has: id, caption, size, visibility, enabled state, command.</summary>
         protected void SetWidgetAttrs(View view, XmlNode node)
         {

@@ -55,16 +55,13 @@ namespace Hnc.Controls.Manager
             IActor actor = Create(args.Command, engine.FrameSite.CurrentFrame == null ? null : engine.FrameSite.CurrentFrame.Marker);
             if (actor == null)
                 return false;
-            try
-            {
+            using (actor)
                 return actor.Run(args);
-            }
-            finally
-            {
-                var disposable = actor as IDisposable;
-                if (disposable != null)
-                    disposable.Dispose();
-            }
+        }
+
+        public bool Run(Command command, object marker)
+        {
+            return command != null && Run(new RunEventArgs(engine, command));
         }
 
         public bool Run(string commandName, object marker)

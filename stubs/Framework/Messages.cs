@@ -45,6 +45,9 @@ namespace Hnc.Foundation.UI
                 default: names = new[] { "OK" }; break;
             }
             Show(string.Format("[{0}] {1}{2} ({3})", kind, string.IsNullOrEmpty(caption) ? "" : caption + ": ", text, string.Join("/", names)));
+            // A box with a single button has nothing to ask.
+            if (names.Length == 1)
+                return (int)Enum.Parse(typeof(HncMessageBoxResult), names[0]);
             while (true)
             {
                 string line = Read();
@@ -106,6 +109,39 @@ namespace Hnc.Office.Dlg
         public static uint ToUInt(this int value)
         {
             return unchecked((uint)value);
+        }
+    }
+}
+
+namespace Hnc.Controls
+{
+    /// <summary>The framework's message box, shown on the screen stand-in.</summary>
+    public static class MessageBox
+    {
+        public enum ButtonStyle
+        {
+            OK = 0, OKCancel = 1, YesNoCancel = 3, YesNo = 4,
+        }
+
+        public enum IconStyle
+        {
+            None, Information, Warning, Stop, Exclamation, Error, Question,
+        }
+
+        /// <summary>Prints the text and waits for a button; returns an HncMessageBoxResult value.</summary>
+        public static int Show(Engine engine, string text, string caption = null, ButtonStyle buttons = ButtonStyle.OK, IconStyle icon = IconStyle.None, object owner = null, object tag = null, int defaultButton = 0)
+        {
+            return Screen.MessageBox(icon.ToString(), text, caption, (int)buttons, defaultButton);
+        }
+    }
+
+    public static class ObjectExtensions
+    {
+        /// <summary>Runs the action on the object when it is there.</summary>
+        public static void If<T>(this T value, Action<T> action) where T : class
+        {
+            if (value != null)
+                action(value);
         }
     }
 }

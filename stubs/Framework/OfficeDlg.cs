@@ -89,6 +89,102 @@ namespace Hnc.Office.Dlg
         }
 
         public HncParameterSet Set { get; set; }
+
+        /// <summary>OK writes the bound widgets back into the set, then closes.</summary>
+        protected override void OnOK()
+        {
+            if (!OnCheckValidateValue())
+                return;
+            Binder.Apply(Set);
+            base.OnOK();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Binder.Release(Set);
+            base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>Binds widgets to items of a dialog's set: each widget is filled from its item now and
+    /// written back when the dialog is confirmed.</summary>
+    public static class Binder
+    {
+        private sealed class Binding
+        {
+            public HncParameterSet Set;
+            public Action Write;
+        }
+
+        private static readonly List<Binding> bindings = new List<Binding>();
+
+        private static void Add(HncParameterSet set, Action write)
+        {
+            if (set != null)
+                bindings.Add(new Binding { Set = set, Write = write });
+        }
+
+        public static void BindEdit(Hnc.Controls.Widgets.ITextEditable edit, HncParameterSet set, int itemId, bool isNumber)
+        {
+            var text = edit as Hnc.Controls.Widgets.ITextable;
+            if (text == null || set == null)
+                return;
+            if (set.ItemExist(itemId))
+                text.Text = set.GetString(itemId);
+            Add(set, () => set.SetString(itemId, text.Text));
+        }
+
+        public static void BindText(Hnc.Controls.Widgets.ITextable text, HncParameterSet set, int itemId)
+        {
+            if (text == null || set == null)
+                return;
+            if (set.ItemExist(itemId))
+                text.Text = set.GetString(itemId);
+            Add(set, () => set.SetString(itemId, text.Text));
+        }
+
+        public static void BindNumberEdit(Hnc.Controls.Widgets.INumberEditable number, HncParameterSet set, int itemId, int type)
+        {
+            if (number == null || set == null)
+                return;
+            if (set.ItemExist(itemId))
+                number.Cur = set.GetDouble(itemId);
+            Add(set, () => set.SetDouble(itemId, number.Cur));
+        }
+
+        public static void BindCheck(Hnc.Controls.Widgets.ICheckable check, HncParameterSet set, int itemId, bool threeState = false)
+        {
+            if (check == null || set == null)
+                return;
+            if (set.ItemExist(itemId))
+            {
+                int value = set.GetInt(itemId);
+                check.IsChecked = threeState && value > 1 ? (bool?)null : value != 0;
+            }
+            Add(set, () => set.SetUInt(itemId, check.IsChecked == null ? 2 : check.IsChecked.Value ? 1 : 0));
+        }
+
+        public static void BindSelect(Hnc.Controls.Widgets.ISelectEditable select, HncParameterSet set, int itemId, int type)
+        {
+            if (select == null || set == null)
+                return;
+            if (set.ItemExist(itemId))
+                select.SelectedIndex = set.GetInt(itemId);
+            Add(set, () => set.SetInt(itemId, select.SelectedIndex));
+        }
+
+        /// <summary>Writes every widget bound to the set back into it.</summary>
+        public static void Apply(HncParameterSet set)
+        {
+            foreach (var binding in bindings.Where(b => b.Set == set).ToList())
+                binding.Write();
+            Release(set);
+        }
+
+        public static void Release(HncParameterSet set)
+        {
+            bindings.RemoveAll(b => b.Set == set);
+        }
     }
 
     public class SpellingDlg : ParameterSetDlg
@@ -206,6 +302,12 @@ namespace Hnc.Office.Dlg
     {
         public virtual string GetPathName(string key) { return ""; }
 
+        /// <summary>A short notice at the bottom of the window: printed.</summary>
+        public void Toast(string text, bool isWarning)
+        {
+            Hnc.Foundation.UI.Screen.Show("[Toast] " + text);
+        }
+
         public virtual IntPtr GetBitmap(string path) { return IntPtr.Zero; }
 
         public virtual void ExecuteCommand(string commandName, string commandArgs = null) { }
@@ -277,5 +379,78 @@ namespace Hnc.Office.Dlg
         {
             public ConvertDirNames ConvertDir { get { return ConvertDirNames.Instance; } }
         }
+    }
+}
+
+namespace Hnc.Office.Dlg
+{
+    /// <summary>The kinds of cell values the binder is told a widget holds.</summary>
+    public enum PN
+    {
+        CELL_ATTR_WIDTH = 1,
+        CELL_ATTR_WIDTH_INCDEC_TYPE = 2,
+        CELL_ATTR_RANGE_POINT = 3,
+        CELL_ATTR_FORE_COLOR = 4,
+    }
+}
+
+namespace Hnc.Office.Controls.Manager
+{
+    /// <summary>Keeps the user's settings in the suite's shared space; the application loads and saves its own state.</summary>
+    public class HncSpaceConfigManager
+    {
+        public virtual void OnApplyConfigs() { }
+        public virtual void OnSaveConfigs() { }
+        public virtual void OnRestoreLocalConfigs() { }
+        public virtual void OnBackUpLocalConfigs() { }
+    }
+}
+
+namespace Hnc.Office.Dlg
+{
+    /// <summary>The framework's dialog for a Roman numeral; its layout is the framework's own.</summary>
+    public class ConvertRomanSubDlg : ParameterSetDlg
+    {
+        public ConvertRomanSubDlg(Engine engine)
+            : base(engine, "convert_roman_sub_dlg.xml")
+        {
+        }
+    }
+
+    /// <summary>The suite's chat assistant service, which is not here: a command for it is printed.</summary>
+    public static class ChatBotWS
+    {
+        public static void ChatBotCommand(Engine engine, string commandName, string commandArgs)
+        {
+            Hnc.Foundation.UI.Screen.Show("[ChatBot] " + commandName + (string.IsNullOrEmpty(commandArgs) ? "" : " " + commandArgs));
+        }
+    }
+
+    public static class TextExtensions
+    {
+        /// <summary>Reads "key=value" pairs separated by ';' or '&amp;' into a dictionary.</summary>
+        public static Dictionary<string, string> CreateDicByText(this string text)
+        {
+            var result = new Dictionary<string, string>();
+            foreach (var pair in text.Split(new[] { ';', '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0)
+                    result[pair.Substring(0, eq).Trim()] = pair.Substring(eq + 1).Trim();
+                else
+                    result[pair.Trim()] = "";
+            }
+            return result;
+        }
+    }
+}
+
+namespace Hnc.Office.Dlg
+{
+    /// <summary>What a dialog actor's popup answers: 1 when the user confirmed.</summary>
+    public enum ActResult
+    {
+        Cancel = 0,
+        Ok = 1,
     }
 }

@@ -239,6 +239,12 @@ namespace Hnc.Controls.Views
         {
         }
 
+        /// <summary>Hands the mnemonic keys to the container that owns them; a plain view has none.</summary>
+        public virtual Hnc.Controls.IMnemonicContainer DoMnemonic()
+        {
+            return null;
+        }
+
         /// <summary>The WPF element that shows the view; there is none headless.</summary>
         public virtual System.Windows.FrameworkElement GetNativeImpl()
         {
@@ -417,7 +423,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>A check box; changing IsChecked raises Commanding, as a click does.</summary>
-    public class Check : Widget
+    public class Check : Widget, ICheckable
     {
         private bool? isChecked = false;
 
@@ -473,6 +479,11 @@ namespace Hnc.Controls.Widgets
     /// <summary>An item of a list or combo: caption, image and tag.</summary>
     public class Data
     {
+        public Data(string caption)
+            : this(caption, null, null)
+        {
+        }
+
         public Data(string caption, Image image, object tag)
         {
             Caption = caption;
@@ -502,6 +513,19 @@ namespace Hnc.Controls.Widgets
             : base(engine)
         {
             CommandRef = command;
+        }
+
+        public List(Engine engine)
+            : this(engine, null)
+        {
+        }
+
+        private Delegate itemDoubleClick;
+
+        public event System.Windows.Input.MouseButtonEventHandler ItemDoubleClick
+        {
+            add { itemDoubleClick = Delegate.Combine(itemDoubleClick, value); }
+            remove { itemDoubleClick = Delegate.Remove(itemDoubleClick, value); }
         }
 
         public int ColCount { get; set; }
@@ -568,6 +592,7 @@ namespace Hnc.Controls.Widgets
         }
 
         public bool IsEditable { get; set; }
+        public object BindTag { get; set; }
         public int SelectionStart { get; private set; }
         public int SelectionLength { get; private set; }
 
@@ -587,7 +612,10 @@ namespace Hnc.Controls.Widgets
                 text = value;
                 Select(Math.Min(SelectionStart, text.Length), 0);
                 if (!IsEventLock)
+                {
                     EventRaiser.Raise(textChanged, this, null);
+                    EventRaiser.Raise(innerTextChanged, this, null);
+                }
             }
         }
 
@@ -595,6 +623,37 @@ namespace Hnc.Controls.Widgets
         {
             add { textChanged = Delegate.Combine(textChanged, value); }
             remove { textChanged = Delegate.Remove(textChanged, value); }
+        }
+
+        private Delegate innerTextChanged;
+        private Delegate lostFocus;
+        private Delegate keyDown;
+
+        /// <summary>Raised with TextChanged, for the widgets that host this edit.</summary>
+        public event System.Windows.RoutedEventHandler InnerTextChanged
+        {
+            add { innerTextChanged = Delegate.Combine(innerTextChanged, value); }
+            remove { innerTextChanged = Delegate.Remove(innerTextChanged, value); }
+        }
+
+        public event System.Windows.RoutedEventHandler LostFocus
+        {
+            add { lostFocus = Delegate.Combine(lostFocus, value); }
+            remove { lostFocus = Delegate.Remove(lostFocus, value); }
+        }
+
+        public event System.Windows.Input.KeyEventHandler KeyDown
+        {
+            add { keyDown = Delegate.Combine(keyDown, value); }
+            remove { keyDown = Delegate.Remove(keyDown, value); }
+        }
+
+        public bool AllowDragDrop { get; set; }
+
+        /// <summary>The space around the edit; headless there is none.</summary>
+        public System.Windows.Thickness Margin
+        {
+            get { return new System.Windows.Thickness(0); }
         }
 
         public event System.Windows.Input.KeyEventHandler PreviewKeyDown
@@ -676,6 +735,14 @@ namespace Hnc.Controls.Widgets
         public Data GetItemAt(int index)
         {
             return index >= 0 && index < items.Count ? items[index] : null;
+        }
+
+        /// <summary>Keeps a value with an item.</summary>
+        public void SetItemData(int index, object data)
+        {
+            var item = GetItemAt(index);
+            if (item != null)
+                item.Tag = data;
         }
 
         public void RemoveAll()
@@ -877,8 +944,15 @@ namespace Hnc.Controls.Widgets
 
     public interface ITextEditable
     {
+        string Text { get; set; }
+        object BindTag { get; set; }
         bool IsEventLock { get; set; }
         bool IsEnabled { get; set; }
+    }
+
+    public interface ICheckable
+    {
+        bool? IsChecked { get; set; }
     }
 
     public interface ISelectEditable
@@ -936,6 +1010,39 @@ namespace Hnc.Controls.Panels
         {
             foreach (var child in children.ToList())
                 child.Update(flag);
+        }
+    }
+
+    /// <summary>Lays its children out in the cells of rows and columns.</summary>
+    public class Grid : Panel
+    {
+        private readonly List<double> cols = new List<double>();
+        private readonly List<double> rows = new List<double>();
+        private readonly Dictionary<View, int[]> cells = new Dictionary<View, int[]>();
+
+        public Grid(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public int ColCount { get { return cols.Count; } }
+        public int RowCount { get { return rows.Count; } }
+
+        public void AddCol(double width, bool isFixed, int margin) { cols.Add(width); }
+
+        public void AddRow(double height, bool isFixed, int margin) { rows.Add(height); }
+
+        public void Add(View child, int row, int col, int rowSpan, int colSpan, int margin)
+        {
+            Add(child);
+            cells[child] = new[] { row, col, rowSpan, colSpan };
+        }
+
+        /// <summary>The row, column, row span and column span of a child.</summary>
+        public int[] GetCell(View child)
+        {
+            int[] cell;
+            return cells.TryGetValue(child, out cell) ? cell : null;
         }
     }
 
@@ -1028,5 +1135,13 @@ namespace Hnc.Controls.Native
         public static void CloseRootMenu(System.Windows.FrameworkElement element)
         {
         }
+    }
+}
+
+namespace Hnc.Controls
+{
+    /// <summary>A view whose children answer to mnemonic keys.</summary>
+    public interface IMnemonicContainer
+    {
     }
 }

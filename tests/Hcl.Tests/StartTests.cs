@@ -22,7 +22,7 @@ namespace Hcl.Tests
             Assert.Equal(1098, cellFormat.ParameterSetId);
             Assert.Equal("ShowCellFormatDlg", cellFormat.DlgName);
 
-            Assert.IsType<HclActorFactory>(HclDlgApp.ActorManager.ActorFactory);
+            Assert.Equal("HclActorFactory", HclDlgApp.ActorManager.ActorFactory.GetType().Name);
             Assert.IsType<HclDlgMarkerSetter>(HclDlgApp.ActorManager.MarkerSetter);
             Assert.IsType<HclOfficeFramework>(HclDlgApp.Framework);
             Assert.IsType<HclContextMenuManager>(HclDlgApp.ContextMenuManager);

@@ -15,6 +15,19 @@ namespace Hcl.Dialog
     /// </summary>
     public class DataFilterCustomDlg : HclParameterSetDlg
     {
+        /// <summary>The entries of the operator combos, in their order.</summary>
+        public enum Operator
+        {
+            IsTheSameClause, EqualClause, NotEqualClause, GreaterClause, GreaterOrEqualClause, LessClause,
+            LessOrEqualClause, BeginsWithClause, EndsWithClause, ContainsClause, DoesNotContainClause,
+        }
+
+        /// <summary>How the two clauses combine (item 16390).</summary>
+        public enum Condition
+        {
+            AND, OR,
+        }
+
         // Data or proxy
         private HclAppModule.HclAutoFilterDataProxy FilterData = null;
 

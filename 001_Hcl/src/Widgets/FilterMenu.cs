@@ -6,6 +6,7 @@ using System.Text;
 using Hnc.Controls;
 using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
+using AttrType = Hnc.Controls.AttrType;
 
 namespace Hcl.Widgets
 {

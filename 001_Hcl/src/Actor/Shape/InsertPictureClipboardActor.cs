@@ -15,7 +15,6 @@ using HncParameterSetModule;
 using HncParameterManagerModule;
 
 using Hcl.Actor;
-using Hcl.Action;
 using Hcl.Dialog;
 using Hcl.Dialog.Dlg.Document;
 using Hcl.Define;

@@ -6,7 +6,6 @@ using HncParameterSetModule;
 using Hcl.Actor;
 using Hcl.Sdk;
 using Hcl.Define;
-using Hcl.Action;
 using Hcl.Dialog;
 using Hcl.Utility;
 

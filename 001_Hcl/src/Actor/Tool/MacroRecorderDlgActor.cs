@@ -9,7 +9,6 @@ using HncParameterSetModule;
 using Hcl.Actor;
 using Hnc.WriterPackage;
 
-using Hcl.Action;
 using Hcl.Dialog;
 using Hcl.Dialog.UserControls;
 using Hcl.Proxy;

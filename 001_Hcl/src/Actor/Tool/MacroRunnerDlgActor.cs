@@ -8,7 +8,6 @@ using Hcf;
 using Hcl.Actor;
 using Hcl.Sdk;
 using Hnc.WriterPackage;
-using Hcl.Action;
 using Hcl.Dialog;
 using Hcl.Proxy;
 using HclAppModule;

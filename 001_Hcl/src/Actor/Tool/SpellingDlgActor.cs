@@ -11,7 +11,6 @@ using Hcl.Actor;
 
 using Hnc.Word.Dlg;
 using Hcl.Define;
-using Hcl.Action;
 using Hcl.Dialog;
 using Hcl.Utility;
 
