@@ -35,6 +35,7 @@ namespace Hnc.Controls.ExtendPane { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Forms { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Manager.DataManager { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Model { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Win32 { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Patterns { internal static class NamespaceMarker { } }
 namespace Hnc.Dialog { internal static class NamespaceMarker { } }
 namespace Hnc.Draw { internal static class NamespaceMarker { } }
@@ -43,6 +44,7 @@ namespace Hnc.Office.Audio { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Chart { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Dlg.Doc { internal static class NamespaceMarker { } }
 namespace Hnc.Office.EApp { internal static class NamespaceMarker { } }
+namespace Hnc.Office.Forms { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Loader { internal static class NamespaceMarker { } }
 namespace HncBaseLib { internal static class NamespaceMarker { } }
 namespace HncCmdModule { internal static class NamespaceMarker { } }
@@ -58,4 +60,5 @@ namespace HncSheetLib { internal static class NamespaceMarker { } }
 namespace HncTableModule { internal static class NamespaceMarker { } }
 namespace HwpCtrlAppModule { internal static class NamespaceMarker { } }
 namespace PageLayoutModule { internal static class NamespaceMarker { } }
+namespace MathEditor.Dlg { internal static class NamespaceMarker { } }
 namespace parser { internal static class NamespaceMarker { } }

@@ -56,7 +56,7 @@ namespace Hnc.Frame
                 Command command = CommandFactory != null ? CommandFactory.Create(name) : new Command(name);
                 command.Caption = (string)e.Attribute("Caption") ?? name;
                 command.SmallImage = (string)e.Attribute("SmallImage");
-                command.UpdateFlag = -1;
+                command.UpdateFlag = (int?)e.Attribute("UpdateFlag") ?? -1;
                 command.Actor = (string)e.Attribute("Actor") ?? command.Actor;
                 command.Engine = engine;
                 commands[name] = command;
@@ -64,7 +64,7 @@ namespace Hnc.Frame
         }
     }
 
-    public class FrameManager
+    public partial class FrameManager
     {
         public FrameManager()
         {
@@ -85,7 +85,7 @@ namespace Hnc.Frame
         {
             IsMainEngine = isMainEngine;
             CommandManager = new CommandManager();
-            FrameManager = new FrameManager();
+            FrameManager = new FrameManager(this);
             DataSourceManager = new DataSourceManager();
             UxXmlLoader = new Loader.UxXmlLoader(this);
         }

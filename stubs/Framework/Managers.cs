@@ -80,25 +80,6 @@ namespace Hnc.Controls.Manager
         }
     }
 
-    public interface IUpdater
-    {
-        bool Update(Command command);
-    }
-
-    /// <summary>Finds updater classes by name: command X is updated by the class XUpdater.</summary>
-    public class UpdaterFactory
-    {
-        public virtual IUpdater Create(string updaterName)
-        {
-            return null;
-        }
-
-        public IUpdater Create(Assembly assembly, string updaterName)
-        {
-            return TypeFinder.CreateByName<IUpdater>(assembly, updaterName);
-        }
-    }
-
     public class UpdaterManager
     {
         private readonly Engine engine;
@@ -111,24 +92,33 @@ namespace Hnc.Controls.Manager
 
         public UpdaterFactory UpdaterFactory { get; set; }
 
-        /// <summary>Runs the updater of each command whose update flag shares a bit with the targets.</summary>
+        /// <summary>Brings up to date (flag -1: everything) each widget of the current frame whose command's
+        /// update flag shares a bit with the targets.</summary>
         public void Update(long targets, object priority = null)
         {
-            if (engine.Commands == null || UpdaterFactory == null)
+            var frame = engine.FrameSite.CurrentFrame;
+            if (frame == null)
                 return;
-            foreach (var command in engine.Commands())
+            foreach (var widget in frame.Widgets.ToList())
             {
-                if (command.UpdateFlag == -1 || (command.UpdateFlag & targets) == 0)
+                var command = widget.CommandRef ?? engine.FrameSite.GetCommand(widget.Command);
+                if (command == null || command.UpdateFlag == -1 || (command.UpdateFlag & targets) == 0)
                     continue;
-                var updater = UpdaterFactory.Create(command.Name + "Updater");
-                if (updater != null)
-                    updater.Update(command);
+                Update(widget, command, -1);
             }
         }
 
         public void Update(Enum targets, object priority = null)
         {
             Update(Convert.ToInt64(targets), priority);
+        }
+
+        /// <summary>Runs the updater of the widget's command (command X: class XUpdater) with the flag.</summary>
+        internal void Update(Widget widget, Command command, int flag)
+        {
+            var updater = command == null || UpdaterFactory == null ? null : UpdaterFactory.Create(command.Name + "Updater");
+            if (updater != null)
+                updater.Update(widget, flag);
         }
     }
 
@@ -277,6 +267,29 @@ namespace Hnc.Controls.Manager
 
         public void Start(Engine engine, object site)
         {
+        }
+    }
+}
+
+namespace Hnc.Controls
+{
+    /// <summary>Brings a widget that shows a command up to date; the flag says what changed (-1: everything).</summary>
+    public interface IUpdater
+    {
+        void Update(Hnc.Controls.Widgets.Widget widget, int flag);
+    }
+
+    /// <summary>Finds updater classes by name: command X is updated by the class XUpdater.</summary>
+    public class UpdaterFactory
+    {
+        public virtual IUpdater Create(string updaterName)
+        {
+            return null;
+        }
+
+        public IUpdater Create(Assembly assembly, string updaterName)
+        {
+            return TypeFinder.CreateByName<IUpdater>(assembly, updaterName);
         }
     }
 }

@@ -40,11 +40,11 @@ namespace Hnc.Controls
 namespace Hnc.Controls.Views
 {
     /// <summary>The program's main window; headless.</summary>
-    public class FrameWindow
+    public partial class FrameWindow
     {
         public enum UpdatePriority
         {
-            UP_IMMEDIATE, Max, ACTION_PRIORITY_NORMAL,
+            UP_IMMEDIATE, Max, ACTION_PRIORITY_NORMAL, IdleHigh,
         }
 
         public enum UPDATE_FLAGS : uint

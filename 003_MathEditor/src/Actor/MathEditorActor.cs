@@ -1,5 +1,5 @@
 using Hnc.Controls;
-using Hnc.Controls.Views.FrameWindow;
+using Hnc.Controls.Views;
 using System;
 
 namespace MathEditor.Actor

@@ -1,4 +1,4 @@
-using Hnc.Controls.Views.FrameWindow;
+using Hnc.Controls.Views;
 using Hnc.Controls;
 namespace MathEditor.Actor.EquationPreset
 {
