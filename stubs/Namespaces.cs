@@ -40,6 +40,7 @@ namespace Hnc.Controls.Forms { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Layouts { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Manager.DataManager { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Model { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Win32 { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Patterns { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Render { internal static class NamespaceMarker { } }
 namespace Hnc.Dialog { internal static class NamespaceMarker { } }
@@ -50,6 +51,7 @@ namespace Hnc.Office.Chart { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Dlg.Doc { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Document { internal static class NamespaceMarker { } }
 namespace Hnc.Office.EApp { internal static class NamespaceMarker { } }
+namespace Hnc.Office.Forms { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Loader { internal static class NamespaceMarker { } }
 namespace Hnc.Office.UI.Data { internal static class NamespaceMarker { } }
 namespace Hnc.Text { internal static class NamespaceMarker { } }
@@ -68,4 +70,5 @@ namespace HncSheetLib { internal static class NamespaceMarker { } }
 namespace HncTableModule { internal static class NamespaceMarker { } }
 namespace HwpCtrlAppModule { internal static class NamespaceMarker { } }
 namespace PageLayoutModule { internal static class NamespaceMarker { } }
+namespace MathEditor.Dlg { internal static class NamespaceMarker { } }
 namespace parser { internal static class NamespaceMarker { } }
