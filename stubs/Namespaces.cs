@@ -40,9 +40,9 @@ namespace Hnc.Controls.Forms { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Layouts { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Manager.DataManager { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Model { internal static class NamespaceMarker { } }
-namespace Hnc.Controls.Win32 { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Patterns { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Render { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Win32 { internal static class NamespaceMarker { } }
 namespace Hnc.Dialog { internal static class NamespaceMarker { } }
 namespace Hnc.Draw { internal static class NamespaceMarker { } }
 namespace Hnc.Frame.Actions { internal static class NamespaceMarker { } }
@@ -69,6 +69,6 @@ namespace HncShapeLib { internal static class NamespaceMarker { } }
 namespace HncSheetLib { internal static class NamespaceMarker { } }
 namespace HncTableModule { internal static class NamespaceMarker { } }
 namespace HwpCtrlAppModule { internal static class NamespaceMarker { } }
-namespace PageLayoutModule { internal static class NamespaceMarker { } }
 namespace MathEditor.Dlg { internal static class NamespaceMarker { } }
+namespace PageLayoutModule { internal static class NamespaceMarker { } }
 namespace parser { internal static class NamespaceMarker { } }
