@@ -188,13 +188,12 @@ namespace Hnc.Controls.Views
             closed = false;
             IsShown = true;
             DialogResult = null;
-            var root = MainPanel;
             OnInitDialog();
             OnLoaded();
             OnDefaultMeasured();
             OnInitFocus();
             OnActivated();
-            Screen.ShowDialog(this);
+            DialogScreen.ShowDialog(this);
         }
 
         /// <summary>Shows the dialog and reads the user's lines until it closes; the end of input is Cancel.</summary>
@@ -203,11 +202,19 @@ namespace Hnc.Controls.Views
             Open();
             while (!closed)
             {
-                string line = Screen.Read();
+                string line = Hnc.Foundation.UI.Screen.Read();
                 if (line == null)
+                {
+                    // The end of input cancels, and nothing more can be read to keep the dialog open.
                     OnCancel();
-                else if (!Screen.Apply(this, line))
-                    Screen.Show("? " + line);
+                    if (!closed)
+                    {
+                        DialogResult = false;
+                        closed = true;
+                    }
+                }
+                else if (!DialogScreen.Apply(this, line))
+                    Hnc.Foundation.UI.Screen.Show("? " + line);
                 if (!closed)
                     DialogResult = null;
             }
@@ -221,23 +228,14 @@ namespace Hnc.Controls.Views
             Open();
         }
 
-        /// <summary>What the user does with a line on the screen: OK, Cancel, click NAME or NAME=value.</summary>
-        public void Press(string line)
-        {
-            if (!Screen.Apply(this, line))
-                Screen.Show("? " + line);
-        }
-
         internal void PressOK() { OnOK(); }
         internal void PressCancel() { OnCancel(); }
     }
 
     /// <summary>The screen stand-in for dialogs: prints the named widgets and their values, and applies the user's lines.</summary>
-    public static class Screen
+    public static class DialogScreen
     {
-        public static void Show(string text) { Hnc.Foundation.UI.Screen.Show(text); }
-
-        public static string Read() { return Hnc.Foundation.UI.Screen.Read(); }
+        private static void Show(string text) { Hnc.Foundation.UI.Screen.Show(text); }
 
         public static void ShowDialog(Dialog dlg)
         {
@@ -247,7 +245,7 @@ namespace Hnc.Controls.Views
                 string value = ValueOf(view);
                 Show("  " + view.Id + (value == null ? "" : " = " + value));
             }
-            Hnc.Foundation.UI.Screen.Show("  (OK / Cancel / click NAME / NAME=value)");
+            Show("  (OK / Cancel / click NAME / NAME=value)");
         }
 
         private static IEnumerable<View> Named(View root)

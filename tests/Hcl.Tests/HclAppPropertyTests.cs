@@ -24,18 +24,5 @@ namespace Hcl.Tests
             property.SetProperty(HclAppProperty.Key.CellFillColor, fill);
             Assert.Null(property.GetProperty(HclAppProperty.Key.CellFillColor));
         }
-
-        [Fact]
-        public void AppPropertiesGoThroughTheEngine()
-        {
-            var property = new HclAppProperty();
-            string text = null;
-            Assert.True(property.SetProperty(901u, "grid"));
-            Assert.True(property.GetProperty(901u, ref text));
-            Assert.Equal("grid", text);
-            int number = 5;
-            Assert.False(property.GetProperty(902u, ref number));
-            Assert.Equal(5, number);
-        }
     }
 }

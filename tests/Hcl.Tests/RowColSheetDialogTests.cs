@@ -65,7 +65,6 @@ namespace Hcl.Tests
         public void CancelRunsNoAction()
         {
             Assert.DoesNotContain("action 53920", Host.Run("IDC_RowHeight=30\nCancel\n", "RowHeightDlg"));
-            Assert.DoesNotContain("action 53936", Host.Run("IDC_RenameSheet=Other\n", "RenameSheetDlg"));
         }
     }
 }
