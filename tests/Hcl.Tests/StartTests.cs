@@ -121,6 +121,29 @@ namespace Hcl.Tests
             }
         }
 
+        [Fact]
+        public void FramesMarkerReachesTheActorAsHandleOrMarkerAndOtherValuesAreIgnored()
+        {
+            Assert.NotNull(Host.Book);
+            var other = new HclDocProxy("Book2", "Data");
+            other.RowHeights[0] = 30;
+            var frame = HclDlgApp.ControlEngine.FrameSite.CurrentFrame;
+            try
+            {
+                frame.Marker = new HclMarker(other);
+                Assert.Contains("IDC_RowHeight = 30", Host.Run("Cancel\n", "RowHeightDlg"));
+                frame.Marker = other.Handle;
+                Assert.Contains("IDC_RowHeight = 30", Host.Run("Cancel\n", "RowHeightDlg"));
+                // Anything else leaves the actor with the host's current document.
+                frame.Marker = "Book2";
+                Assert.Contains("IDC_RowHeight = 16.5", Host.Run("Cancel\n", "RowHeightDlg"));
+            }
+            finally
+            {
+                frame.Marker = null;
+            }
+        }
+
         private sealed class MarkerGetter : ICurrentMakerGetter
         {
             public HclMarker Marker { get; set; }
