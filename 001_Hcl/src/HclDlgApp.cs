@@ -319,7 +319,7 @@ namespace Hcl
             engine.ControlEngine.ActorManager.ActorFactory = new Hcl.Actor.HclActorFactory();
             engine.ControlEngine.ContextMenuManager = new HclContextMenuManager(engine.ControlEngine);
             FrameEngine = engine;
-            bool result = engine.Init("hoffice", "110", "HCell", null, null, cultureName, null);
+            bool result = engine.Init("hoffice", "110", "Hcl", null, null, cultureName, null);
             engine.InitHclDlgFrameEngineEx();
             return result;
         }
