@@ -14,17 +14,12 @@ using Hnc.Controls.Widgets;
 
 namespace Hnc.Controls.AttrType
 {
-    /// <summary>Whether a view shows; the names of several versions mean the same three states.</summary>
+    /// <summary>Whether a view shows.</summary>
     public enum Visibility
     {
         Visible = 0,
-        Show = 0,
-        VisibilityType = 0,
         Hidden = 1,
-        Hide = 1,
-        Invisible = 1,
         Collapsed = 2,
-        CollapseType = 2,
         Disable = 3,
     }
 
@@ -32,7 +27,6 @@ namespace Hnc.Controls.AttrType
     {
         Top,
         Center,
-        Middle = Center,
         Bottom,
         Stretch,
     }

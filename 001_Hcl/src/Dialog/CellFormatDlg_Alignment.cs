@@ -1007,37 +1007,37 @@ namespace Hcl.Dialog
 			GroupBox grpBox = ParentTab.Find("IDC_Margins", true) as GroupBox;
 			if (null != grpBox)
 			{
-				grpBox.Visibility = AttrType.Visibility.Invisible;
+				grpBox.Visibility = AttrType.Visibility.Hidden;
 			}
 
 			grpBox = ParentTab.Find("IDC_FirstLine", true) as GroupBox;
 			if (null != grpBox)
 			{
-				grpBox.Visibility = AttrType.Visibility.Invisible;
+				grpBox.Visibility = AttrType.Visibility.Hidden;
 			}
 
 			grpBox = ParentTab.Find("IDC_Spacing", true) as GroupBox;
 			if (null != grpBox)
 			{
-				grpBox.Visibility = AttrType.Visibility.Invisible;
+				grpBox.Visibility = AttrType.Visibility.Hidden;
 			}
 
 			grpBox = ParentTab.Find("IDC_LineSplit", true) as GroupBox;
 			if (null != grpBox)
 			{
-				grpBox.Visibility = AttrType.Visibility.Invisible;
+				grpBox.Visibility = AttrType.Visibility.Hidden;
 			}
 
 			grpBox = ParentTab.Find("IDC_TextDirection", true) as GroupBox;
 			if (null != grpBox)
 			{
-				grpBox.Visibility = AttrType.Visibility.Invisible;
+				grpBox.Visibility = AttrType.Visibility.Hidden;
 			}
 
 			grpBox = ParentTab.Find("IDC_TextOrientation", true) as GroupBox;
 			if (null != grpBox)
 			{
-				grpBox.Visibility = AttrType.Visibility.Invisible;
+				grpBox.Visibility = AttrType.Visibility.Hidden;
 			}
 		}
 

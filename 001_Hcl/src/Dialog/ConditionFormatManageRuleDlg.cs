@@ -1071,7 +1071,7 @@ namespace Hcl.Dialog
 				secondRange.Width = -2;
 				secondRange.EditWidth = -2;
 				secondRange.Height = -2;
-				andLabel.VertAlign = Hnc.Controls.AttrType.VertAlign.Middle;
+				andLabel.VertAlign = Hnc.Controls.AttrType.VertAlign.Center;
 				oneRange.Width = -2;
 				oneRange.Height = -2;
 				cellTwoValueGrid.Add(firstRange, 0, 0);

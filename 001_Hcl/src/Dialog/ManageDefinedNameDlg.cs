@@ -303,9 +303,9 @@ namespace Hcl.Dialog
                 // Extended selection lets several names be deleted at once in manage mode.
                 this.listNames.SelectionMode = ListSelectionMode.Extended;
                 this.buttonOk.Caption = this.Engine.StringManager.GetString("IDS_Close");
-                this.buttonCancel.Visibility = AttrType.Visibility.Hide;
-                this.buttonPasteAll.Visibility = AttrType.Visibility.Hide;
-                this.Find("IDC_ManageButtons", true).Visibility = AttrType.Visibility.Show;
+                this.buttonCancel.Visibility = AttrType.Visibility.Hidden;
+                this.buttonPasteAll.Visibility = AttrType.Visibility.Hidden;
+                this.Find("IDC_ManageButtons", true).Visibility = AttrType.Visibility.Visible;
             }
             else
             {
@@ -313,9 +313,9 @@ namespace Hcl.Dialog
                 this.Help = "/menu/formula/name/name(use_formula).htm";
                 this.listNames.SelectionMode = ListSelectionMode.Single;
                 this.buttonOk.Caption = this.Engine.StringManager.GetString("IDS_Ok");
-                this.buttonCancel.Visibility = AttrType.Visibility.Show;
-                this.buttonPasteAll.Visibility = AttrType.Visibility.Show;
-                this.Find("IDC_ManageButtons", true).Visibility = AttrType.Visibility.Hide;
+                this.buttonCancel.Visibility = AttrType.Visibility.Visible;
+                this.buttonPasteAll.Visibility = AttrType.Visibility.Visible;
+                this.Find("IDC_ManageButtons", true).Visibility = AttrType.Visibility.Hidden;
             }
         }
 

@@ -46,7 +46,7 @@ namespace Hcl.Dialog
 
             // The allowed-edits label is hidden because this layout file is shared with the sheet
             // dialog, and document protection has no edit options.
-            Find("IDC_Static_Allow", true).Visibility = Hnc.Controls.AttrType.Visibility.Hide;
+            Find("IDC_Static_Allow", true).Visibility = Hnc.Controls.AttrType.Visibility.Hidden;
 
             // Called once at start so the fields match the checkbox before any click.
             ResetControl();

@@ -2379,7 +2379,7 @@ namespace Hcl.Dialog
             radioPart.VertAlign = VertAlign.Top;
             radioPart.IsRadioOwner = true;
             ascendingRadio.VertAlign = VertAlign.Bottom;
-            descendingRadio.VertAlign = VertAlign.Middle;
+            descendingRadio.VertAlign = VertAlign.Center;
             ascendingRadio.Caption = this.Engine.StringManager.GetString("IDS_AscendingSort");
             descendingRadio.Caption = this.Engine.StringManager.GetString("IDS_DescendingSort");
             widget.Add(ascendingRadio);

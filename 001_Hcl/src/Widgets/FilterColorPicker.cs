@@ -171,7 +171,7 @@ namespace Hcl.Widgets
             Linear previewPanel = new Linear(this.Engine);
             previewPanel.Vert = false;
             previewPanel.Width = -2;
-            previewPanel.VertAlign = Hnc.Controls.AttrType.VertAlign.Middle;
+            previewPanel.VertAlign = Hnc.Controls.AttrType.VertAlign.Center;
 
             Label selectedLabel = new Label(this.Engine, this.Engine.StringManager.GetString("IDS_Selected", false));
             this.PreviewLabel = new Label(this.Engine);

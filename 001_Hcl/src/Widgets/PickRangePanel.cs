@@ -157,7 +157,7 @@ namespace Hcl.Widgets
         public override void Update(int flag)
         {
             // A hidden panel skips the update of its children.
-            if (Visibility != Hnc.Controls.AttrType.Visibility.Show)
+            if (Visibility != Hnc.Controls.AttrType.Visibility.Visible)
                 return;
 
             mainLinear.Update(flag);

@@ -511,14 +511,14 @@ namespace Hcl.Widgets
             treeViewNoMatches = Find("IDC_FilterContentsNoMatches", true) as Scroll;
             if (treeViewNoMatches != null)
             {
-                treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+                treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
             }
             
             //IDC_FilterTreeViewMsg
             TreeViewMsgHlk = Find("IDC_FilterTreeViewMsg", true) as Hyperlink;
             if (TreeViewMsgHlk != null)
             {
-                TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+                TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
                 TreeViewMsgHlk.Commanding += TreeViewMsgHlk_Commanding;
             }
 
@@ -752,12 +752,12 @@ namespace Hcl.Widgets
             bool bCheckAll = false;
 
             multiSelectChk.IsChecked = true;
-            multiSelectChk.Visibility = Hnc.Controls.AttrType.Visibility.VisibilityType;
+            multiSelectChk.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
 
             if (pivotObj.IsOLAPPivotTable())
             {
-                searchEdit.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
-                searchDelBtn.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+                searchEdit.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
+                searchDelBtn.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
             }
 
             // The field combo is enabled only for non-page axes that have more than one field and
@@ -794,7 +794,7 @@ namespace Hcl.Widgets
                     fieldCombo.IsEnabled = true;
                 }
 
-                multiSelectChk.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+                multiSelectChk.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
             }
 
             SetTreeViewCtrl();
@@ -852,18 +852,18 @@ namespace Hcl.Widgets
         /// </summary>
         private void SetVisibilityMenuInPageArea()
         {
-            multiSelectChk.Visibility = Hnc.Controls.AttrType.Visibility.VisibilityType;
+            multiSelectChk.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
 
             HideMenuItem(ID_REMOVE_FILTER, true);
             HideMenuItem(ID_SORT_ASC, true);
             HideMenuItem(ID_SORT_DESC, true);
 
-            (Find("IDC_RemoveFilterSep", true) as Separator).Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
-            (Find("IDC_SortSep", true) as Separator).Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+            (Find("IDC_RemoveFilterSep", true) as Separator).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
+            (Find("IDC_SortSep", true) as Separator).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
 
-            (Find("IDC_ComboAreaSep", true) as Separator).Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
-            (Find("IDC_SelectFieldLabel", true) as Label).Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
-            fieldCombo.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+            (Find("IDC_ComboAreaSep", true) as Separator).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
+            (Find("IDC_SelectFieldLabel", true) as Label).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
+            fieldCombo.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
         }
         #endregion Control Data & Action
 
@@ -915,19 +915,19 @@ namespace Hcl.Widgets
 
                 if (nCount <= 0)
                 {
-                    treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.VisibilityType;
-                    treeView.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+                    treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
+                    treeView.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
                 }
                 else
                 {
-                    treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
-                    treeView.Visibility = Hnc.Controls.AttrType.Visibility.VisibilityType;
+                    treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
+                    treeView.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
                 }
             }
             else
             {
-                treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
-                treeView.Visibility = Hnc.Controls.AttrType.Visibility.VisibilityType;
+                treeViewNoMatches.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
+                treeView.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
             }
         }
 
@@ -968,11 +968,11 @@ namespace Hcl.Widgets
                 {
                     nCount = TREEVIEWDATAMAXCOUNT;
 
-                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.VisibilityType;
+                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
                 }
                 else
                 {
-                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
                 }
             }
             
@@ -1036,11 +1036,11 @@ namespace Hcl.Widgets
             {
                 if (origCount >= TREEVIEWDATAMAXCOUNT)
                 {
-                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.VisibilityType;
+                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
                 }
                 else
                 {
-                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.CollapseType;
+                    TreeViewMsgHlk.Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
                 }
             }
 

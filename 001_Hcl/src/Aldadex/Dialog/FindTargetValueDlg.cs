@@ -91,7 +91,7 @@ namespace Hcl.Dialog
             this.statusDlg = this.Find("IDC_Status", true) as Panel;
 
             // The status panel starts hidden so only the input panel shows until OnOK succeeds.
-            this.statusDlg.Visibility = AttrType.Visibility.Hide;
+            this.statusDlg.Visibility = AttrType.Visibility.Hidden;
 
             // If a widget is missing from the layout, no bindings are made and the target cell is
             // not prefilled.
@@ -252,7 +252,7 @@ namespace Hcl.Dialog
                 Set = set;
 
                 this.statusDlgInit();
-                this.findDlg.Visibility = AttrType.Visibility.Hide;
+                this.findDlg.Visibility = AttrType.Visibility.Hidden;
                 this.statusDlg.Visibility = AttrType.Visibility.Visible;
                 Caption = Engine.StringManager.GetString("IDS_FindTargetValueStatusDlg");
                 // From here the undo recording stays open until OK commits it or Cancel discards

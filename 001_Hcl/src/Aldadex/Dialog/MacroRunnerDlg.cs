@@ -202,7 +202,7 @@ namespace Hcl.Dialog
             // only when a typed name matches no macro.
             if (pMacroNew != null)
             {
-                pMacroNew.Visibility = Visibility.Hide;
+                pMacroNew.Visibility = Visibility.Hidden;
             }
         }
         #endregion 생성, 소멸
@@ -354,10 +354,10 @@ namespace Hcl.Dialog
 
             if (string.IsNullOrEmpty(strMacroName))  // 텍스트가 없을때
             {
-                pMacroEdit.Visibility = Visibility.Show;
+                pMacroEdit.Visibility = Visibility.Visible;
                 pMacroEdit.IsEnabled = false;
 
-                pMacroNew.Visibility = Visibility.Hide;
+                pMacroNew.Visibility = Visibility.Hidden;
 
                 pExecute.IsEnabled = false;
                 pMacroDelete.IsEnabled = false;
@@ -369,9 +369,9 @@ namespace Hcl.Dialog
                 // button.
                 if (eg(strMacroName) == false)  // 매크로 이름 텍스트가 리스트에 없을때
                 {
-                    pMacroEdit.Visibility = Visibility.Hide;
+                    pMacroEdit.Visibility = Visibility.Hidden;
 
-                    pMacroNew.Visibility = Visibility.Show;
+                    pMacroNew.Visibility = Visibility.Visible;
                     pMacroNew.IsEnabled = true;
                     pExecute.IsEnabled = false;
                     pMacroDelete.IsEnabled = false;
@@ -379,10 +379,10 @@ namespace Hcl.Dialog
                 }
                 else  // 매크로 이름 텍스트가 리스트에 존재할때 (리스트에 해당 이름 선별하기)
                 {
-                    pMacroEdit.Visibility = Visibility.Show;
+                    pMacroEdit.Visibility = Visibility.Visible;
                     pMacroEdit.IsEnabled = true;
 
-                    pMacroNew.Visibility = Visibility.Hide;
+                    pMacroNew.Visibility = Visibility.Hidden;
 
                     pExecute.IsEnabled = true;
                     pMacroDelete.IsEnabled = true;
@@ -450,8 +450,8 @@ namespace Hcl.Dialog
                 case SCRIPT_TYPE_VBSCRIPT:
                 case SCRIPT_TYPE_MACROBAND:
                     pMacroEdit.IsEnabled = true;
-                    pMacroEdit.Visibility = Visibility.Show;
-                    pMacroNew.Visibility = Visibility.Hide;
+                    pMacroEdit.Visibility = Visibility.Visible;
+                    pMacroNew.Visibility = Visibility.Hidden;
                     pMacroDelete.IsEnabled = true;
                     pMacroOption.IsEnabled = true;
                     break;
