@@ -131,5 +131,97 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as System.Windows.Input.KeyEventHandler;
         }
+    
+
+        public static void Dispose(this Func<bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<bool>;
+        }
+
+        public static void Dispose(this Func<string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string>;
+        }
+
+        public static void Dispose(this Func<string, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, bool>;
+        }
+
+        public static void Dispose(this Func<string, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, int>;
+        }
+
+        public static void Dispose(this Func<int, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, bool>;
+        }
+
+        public static void Dispose(this Func<int, string, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, string, bool>;
+        }
+
+        public static void Dispose(this Func<string, string, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, string, bool>;
+        }
+
+        public static void Dispose(this Action handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action;
+        }
+
+        public static void Dispose(this Action<int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int>;
+        }
+
+        public static void Dispose(this Action<string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<string>;
+        }
+
+        public static void Dispose(this Action<string, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<string, string>;
+        }
+
+        public static void Dispose(this Action<int, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, string>;
+        }
+
+        public static void Dispose(this Action<int, int, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, int, bool>;
+        }
     }
 }

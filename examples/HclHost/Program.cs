@@ -54,8 +54,18 @@ namespace HclHost
             HclDlgApp.Instance.CurrentMakerGetter = books;
             HclDlgApp.Instance.DocumentsManager = books;
             HclDlgApp.Instance.InitInstance();
+            // The engine hands the layer's dialogs their sets through the layer's framework.
+            HncParameterSetModule.HncAction.DialogLayer = HclDlgApp.Framework;
             return books;
         }
+
+        /// <summary>The ribbon's drop-down items, each with the split button that holds it.</summary>
+        private static readonly Dictionary<string, string> DropDownItems = new Dictionary<string, string>
+        {
+            { "TextContext", "TextDirectionButton" },
+            { "TextLeftToRight", "TextDirectionButton" },
+            { "TextRightToLeft", "TextDirectionButton" },
+        };
 
         /// <summary>Runs one command as a click on its ribbon button; false when it is unknown or did not run.</summary>
         public static bool RunCommand(string name)
@@ -67,6 +77,9 @@ namespace HclHost
                 return false;
             }
             var button = new Check(HclDlgApp.ControlEngine) { Command = name, ContainerType = ContainerType.Ribbon };
+            string splitButton;
+            if (DropDownItems.TryGetValue(name, out splitButton))
+                new Button(HclDlgApp.ControlEngine) { Command = splitButton, ContainerType = ContainerType.Ribbon }.Add(button);
             return HclDlgApp.ActorManager.Run(new RunEventArgs(HclDlgApp.ControlEngine, command, button));
         }
 

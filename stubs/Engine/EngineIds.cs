@@ -4,7 +4,7 @@
 
 namespace HncActionModule
 {
-    public static class BulletDlgPset
+    public static partial class BulletDlgPset
     {
         public const int PS_HEAD_NUMBER = 1;
         public const int PS_BULLET = 2;
@@ -14,7 +14,7 @@ namespace HncActionModule
         public const int PS_CHANGE_APPLY_VALUE = 6;
     }
 
-    public static class HnxActionPropParam
+    public static partial class HnxActionPropParam
     {
         public const int ITEM_BULLET_TYPE = 1;
     }
@@ -22,7 +22,7 @@ namespace HncActionModule
 
 namespace HclAppModule
 {
-    public static class CellInfoParamID
+    public static partial class CellInfoParamID
     {
         public const int StringParam1 = 1;
         public const int StringParam2 = 2;
@@ -35,13 +35,13 @@ namespace HclAppModule
         public const int StringParam9 = 9;
     }
 
-    public static class ClipboardFormat
+    public static partial class ClipboardFormat
     {
         public const int EmbeddedObject = 1;
         public const int LinkSource = 2;
     }
 
-    public static class ParamID
+    public static partial class ParamID
     {
         public const int sAppPath = 1;
         public const int sMajorVer = 2;
@@ -54,12 +54,12 @@ namespace HclAppModule
         public const int sCompanyLogoImage = 9;
     }
 
-    public static class ParameterId
+    public static partial class ParameterId
     {
         public const int MemoText = 1;
     }
 
-    public static class TD_AREA
+    public static partial class TD_AREA
     {
         public const int TD_COL = 1;
         public const int TD_DATA = 2;
@@ -67,22 +67,22 @@ namespace HclAppModule
         public const int TD_ROW = 4;
     }
 
-    public static class TdActions
+    public static partial class TdActions
     {
         public const int TD_GET_NUMBER_GROUP_VALUE = 1;
     }
 
-    public static class TdChanges
+    public static partial class TdChanges
     {
         public const int TD_PIVOT_FIELD_FIELD = 1;
     }
 
-    public static class TdGroupName
+    public static partial class TdGroupName
     {
         public const int TD_FIELD_NUMBER_GROUP = 1;
     }
 
-    public static class TymedType
+    public static partial class TymedType
     {
         public const int TYMED_ISTORAGE = 1;
         public const int TYMED_ISTREAM = 2;
@@ -91,7 +91,7 @@ namespace HclAppModule
         public const int TYMED_GDI = 5;
     }
 
-    public static class UIComponents
+    public static partial class UIComponents
     {
         public const int kDocument = 1;
     }
@@ -104,12 +104,12 @@ namespace HncParameterSetModule
         OPTION_EXCLUDING_GROUP = 0,
     }
 
-    public static class ConstData
+    public static partial class ConstData
     {
         public const int TRUE = 1;
     }
 
-    public static class DialogKey
+    public static partial class DialogKey
     {
         public const int DocPassword_Password = 1;
         public const int DocPassword_PasswordRetry = 2;
@@ -117,7 +117,7 @@ namespace HncParameterSetModule
         public const int DocPassword_MessageBoxText = 4;
     }
 
-    public static class DocIfoDlgKey
+    public static partial class DocIfoDlgKey
     {
         public const int DocInfo_DocFileName = 1;
         public const int DocCount_Config_Unit = 2;
@@ -129,7 +129,7 @@ namespace HncParameterSetModule
         public const int DocCountOption_CountOptionReservedType = 8;
     }
 
-    public static class EngineParam
+    public static partial class EngineParam
     {
         public enum FormatConditionFormat
         {
@@ -146,14 +146,14 @@ namespace HncParameterSetModule
         }
     }
 
-    public static class HclDataType
+    public static partial class HclDataType
     {
         public const int PARAMITEM_TYPE_UINT = 1;
         public const int PARAMITEM_TYPE_STRING = 2;
         public const int PARAMITEM_TYPE_INT = 3;
     }
 
-    public static class HclDlgsetDocSecurity
+    public static partial class HclDlgsetDocSecurity
     {
         public enum Item
         {
@@ -161,19 +161,19 @@ namespace HncParameterSetModule
         }
     }
 
-    public static class HeadingParagraphType
+    public static partial class HeadingParagraphType
     {
         public const int Numbering = 1;
         public const int Bullet = 2;
         public const int None = 3;
     }
 
-    public static class HncInsertParamterID
+    public static partial class HncInsertParamterID
     {
         public const int HCELL_INSERT_CELLS_TYPE = 1;
     }
 
-    public static class HncParameterSetId
+    public static partial class HncParameterSetId
     {
         public const int _PARAM_SETID_GROUP_DATEGROUP_START = 1;
         public const int _PARAM_SETID_GROUP_DATEGROUP_STOP = 2;
@@ -196,19 +196,19 @@ namespace HncParameterSetModule
         public const int _PARAM_SETID_PIVOT_INFO_NAME = 19;
     }
 
-    public static class InsertParamID
+    public static partial class InsertParamID
     {
         public const int IntParamID1 = 1;
         public const int DisplayParamID1 = 2;
     }
 
-    public static class MeaningForMissingValue
+    public static partial class MeaningForMissingValue
     {
         public const int Remove = 1;
         public const int DoNothing = 2;
     }
 
-    public static class PINCORDEC
+    public static partial class PINCORDEC
     {
         public const int INC_OR_DEC = 1;
         public const int INCREMENT_VALUE = 1;
@@ -221,46 +221,46 @@ namespace HncParameterSetModule
         public const int INC_OR_DEC_VALUE = 1;
     }
 
-    public static class PNUMBERINGTYPE
+    public static partial class PNUMBERINGTYPE
     {
         public const int NUMBERING_TYPE = 1;
     }
 
-    public static class PNUMBERING_OPTIONS
+    public static partial class PNUMBERING_OPTIONS
     {
         public const int NUMBERING_FORMAT = 1;
     }
 
-    public static class PPARABULLET
+    public static partial class PPARABULLET
     {
         public const int BULLET_NO = 1;
     }
 
-    public static class PSHEET
+    public static partial class PSHEET
     {
         public const int AVAILABLE_SHEET_NAMES = 1;
         public const int DEFAULT_SHEET_NAME = 2;
     }
 
-    public static class PSTRING
+    public static partial class PSTRING
     {
         public const int VALUE = 16385;
     }
 
-    public static class PTEXT_CONVERT_BRAILLE
+    public static partial class PTEXT_CONVERT_BRAILLE
     {
         public const int BRAILLECODE_TYPE = 1;
         public const int BRAILLECODE_TYPE_CHANGE = 2;
         public const int BRAILLECODE_NOT_KOREANLANGUAGE = 3;
     }
 
-    public static class PTEXT_INOUT_OPTIONS
+    public static partial class PTEXT_INOUT_OPTIONS
     {
         public const int LISTINGPARA_TYPE = 1;
         public const int LISTINGPARA_TYPE_TYPE = 2;
     }
 
-    public static class PVALUE
+    public static partial class PVALUE
     {
         public const int VALUE = 16386;
         public enum WIDTH_OR_HEIGHT
@@ -270,13 +270,13 @@ namespace HncParameterSetModule
         }
     }
 
-    public static class ParaDataType
+    public static partial class ParaDataType
     {
         public const int PARAMITEM_TYPE_UINT = 1;
         public const int PARAMITEM_TYPE_INT = 2;
     }
 
-    public static class ParamItemID
+    public static partial class ParamItemID
     {
         public const int StringParam1 = 1;
         public const int StringParam2 = 2;
@@ -286,14 +286,14 @@ namespace HncParameterSetModule
         public const int DoubleParam1 = 6;
     }
 
-    public static class SHAPETYPE
+    public static partial class SHAPETYPE
     {
         public const int SHAPE_NUMBERING = 1;
         public const int SHAPE_BULLET = 2;
         public const int SHAPE_UNDEFINED = 3;
     }
 
-    public static class UpdatingType
+    public static partial class UpdatingType
     {
         public const int SHEET_CELLS_CONDITIONFORMAT_UPDATE = 1;
     }
@@ -301,7 +301,7 @@ namespace HncParameterSetModule
 
 namespace HncParameterKeyModule
 {
-    public static class HncDlgDocInfo_MakeInfoRecord
+    public static partial class HncDlgDocInfo_MakeInfoRecord
     {
         public enum Item
         {
@@ -311,7 +311,7 @@ namespace HncParameterKeyModule
         }
     }
 
-    public static class HncDlgDocInfo_MakeInfoRecord_Option
+    public static partial class HncDlgDocInfo_MakeInfoRecord_Option
     {
         public enum Item
         {
@@ -322,7 +322,7 @@ namespace HncParameterKeyModule
         }
     }
 
-    public static class HncDlgsetDocInfo
+    public static partial class HncDlgsetDocInfo
     {
         public enum Item
         {
@@ -330,7 +330,7 @@ namespace HncParameterKeyModule
         }
     }
 
-    public static class HncDlgsetSearchPen
+    public static partial class HncDlgsetSearchPen
     {
         public enum Item
         {
@@ -339,7 +339,7 @@ namespace HncParameterKeyModule
         }
     }
 
-    public static class HncEngineSetting
+    public static partial class HncEngineSetting
     {
         public enum Item
         {
@@ -347,7 +347,7 @@ namespace HncParameterKeyModule
         }
     }
 
-    public static class HncParameterKey
+    public static partial class HncParameterKey
     {
         public enum ParameterType
         {
@@ -363,7 +363,7 @@ namespace HncParameterKeyModule
 
 namespace Hcf
 {
-    public static class HncRet
+    public static partial class HncRet
     {
         public const int S_OK = 1;
     }
@@ -378,7 +378,7 @@ public enum CCLKey
     FaxInfo = 4,
 }
 
-public static class HclDlgConfirmRWPassword
+public static partial class HclDlgConfirmRWPassword
 {
     public enum Item
     {

@@ -10,7 +10,7 @@ using HncParameterSetModule;
 namespace HclAppModule
 {
     /// <summary>The engine's command numbers for the auto filter.</summary>
-    public static class ProtoCommand
+    public static partial class ProtoCommand
     {
         public const int kComRemoveAutoFilter = 1;
         public const int kComSortAutoFilterAscending = 2;
@@ -23,7 +23,7 @@ namespace HclAppModule
 
     /// <summary>One column of an auto filter: its distinct values, which of them are shown, the cell and
     /// font colors found in it and the filter in force.</summary>
-    public class HclAutoFilterDataProxy
+    public partial class HclAutoFilterDataProxy
     {
         private readonly List<object> values = new List<object>();
         private readonly List<bool> status = new List<bool>();
@@ -199,7 +199,7 @@ namespace HclAppModule
 
     /// <summary>A pivot table as the filter menu sees it. A plain (not OLAP) table answers its filter
     /// through the engine action's set; the OLAP member calls keep their lists here.</summary>
-    public class CHclPivotObjProxy
+    public partial class CHclPivotObjProxy
     {
         private readonly Dictionary<int, List<string>> filterMembers = new Dictionary<int, List<string>>();
         private readonly Dictionary<int, bool> filterAll = new Dictionary<int, bool>();
@@ -282,7 +282,7 @@ namespace HclAppModule
 
 namespace HclAppModule
 {
-    public class CHclPivotFieldListProxy
+    public partial class CHclPivotFieldListProxy
     {
         public bool DelayedUpdate { get; set; }
 
@@ -290,7 +290,7 @@ namespace HclAppModule
     }
 
     /// <summary>Moves pivot fields between the areas of the selected pivot table; the host would apply it, here it is printed.</summary>
-    public class CHclPivotLayoutMgrProxy
+    public partial class CHclPivotLayoutMgrProxy
     {
         private uint change;
         private int srcPos, srcId, dstArea, dstPos;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace HncOfficeModule
 {
     /// <summary>The program's auto text entries.</summary>
-    public class AutoTextProxy
+    public partial class AutoTextProxy
     {
         private readonly List<string> names = new List<string>();
 
@@ -23,7 +23,7 @@ namespace HncOfficeModule
 namespace HclAppModule
 {
     /// <summary>The formula of one cell, as the engine parses it.</summary>
-    public class CHclFormulaAnalyzerProxy
+    public partial class CHclFormulaAnalyzerProxy
     {
         public CHclFormulaAnalyzerProxy(string formula)
         {
@@ -37,7 +37,7 @@ namespace HclAppModule
 namespace HclAppModule
 {
     /// <summary>Ids of the host's own commands that the actors run directly.</summary>
-    public static class ControlId
+    public static partial class ControlId
     {
         public const int IDS_DefinedName_Paste = 53780;
         public const int IDS_PPT_EditCommentOwner = 54387;
@@ -62,7 +62,7 @@ namespace HclAppModule
 
     /// <summary>Picking a range on the sheet into an edit: the host would follow the mouse; here the
     /// reference text is kept and rewritten.</summary>
-    public class HclPickRangeProxy : IDisposable
+    public partial class HclPickRangeProxy : IDisposable
     {
         private readonly HclDocProxy doc;
         private readonly IHclPickRangeSiteCli site;

@@ -6,7 +6,7 @@ using HncParameterSetModule;
 
 namespace HclAppModule
 {
-    public class HclMarker
+    public partial class HclMarker
     {
         private static readonly Dictionary<IntPtr, HclDocProxy> documents = new Dictionary<IntPtr, HclDocProxy>();
         private readonly IntPtr handle;
@@ -31,7 +31,7 @@ namespace HclAppModule
         }
     }
 
-    public class HclDocProxy
+    public partial class HclDocProxy
     {
         private static int lastHandle;
         private readonly List<string> sheets;
@@ -169,7 +169,7 @@ namespace HclEngineWrapper
 {
     using HclAppModule;
 
-    public class HclDRMManagerProxy
+    public partial class HclDRMManagerProxy
     {
         private static readonly HclDRMManagerProxy instance = new HclDRMManagerProxy();
 

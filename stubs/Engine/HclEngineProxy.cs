@@ -6,7 +6,7 @@ using System.Globalization;
 
 namespace HclAppModule
 {
-    public class HclEngineProxy
+    public partial class HclEngineProxy
     {
         private static readonly HclEngineProxy instance = new HclEngineProxy();
         private readonly HclAppPropertyProxy appProperty = new HclAppPropertyProxy();
@@ -50,7 +50,7 @@ namespace HclAppModule
         }
     }
 
-    public class HclAppPropertyProxy
+    public partial class HclAppPropertyProxy
     {
         private readonly Dictionary<uint, object> values = new Dictionary<uint, object>();
 

@@ -6,7 +6,7 @@ using HncParameterSetModule;
 
 namespace HncParameterSetModule
 {
-    public class HncAction : IDisposable
+    public partial class HncAction : IDisposable
     {
         private readonly HclAppModule.HclMarker marker;
 
@@ -41,6 +41,18 @@ namespace HncParameterSetModule
             return true;
         }
 
+        /// <summary>The dialog layer the host started; PopupDlg hands it the set.</summary>
+        public static Hnc.Office.Dlg.OfficeFramework DialogLayer { get; set; }
+
+        /// <summary>Shows the layer's dialog of this action over the set, as the host does (the layer's
+        /// Modify); 1 when the user confirmed, else 0. The action itself does not run.</summary>
+        public int PopupDlg(HncParameterSet set)
+        {
+            if (DialogLayer == null)
+                return 0;
+            return DialogLayer.Modify(ActionId, ref set, marker == null ? (IntPtr?)null : marker.Handle) == 1 ? 1 : 0;
+        }
+
         public void Dispose()
         {
         }
@@ -49,7 +61,7 @@ namespace HncParameterSetModule
 
 namespace HclAppModule
 {
-    public class HclActionManager
+    public partial class HclActionManager
     {
         private static readonly HclActionManager instance = new HclActionManager();
 
@@ -79,7 +91,7 @@ namespace HclAppModule
         }
     }
 
-    public class HclActionHistoryProxy
+    public partial class HclActionHistoryProxy
     {
         private static readonly HclActionHistoryProxy instance = new HclActionHistoryProxy();
         private readonly List<int> actions = new List<int>();

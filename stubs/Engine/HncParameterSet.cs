@@ -16,7 +16,7 @@ namespace HncParameterSetModule
     }
 
     /// <summary>Values of the items that both sets and arrays hold, converted on read.</summary>
-    public static class HncParameterValue
+    public static partial class HncParameterValue
     {
         internal static long ToLong(object value)
         {
@@ -51,7 +51,7 @@ namespace HncParameterSetModule
     }
 
     /// <summary>A parameter set: typed items by id, nested sets and arrays.</summary>
-    public class HncParameterSet : IDisposable
+    public partial class HncParameterSet : IDisposable
     {
         private readonly SortedDictionary<long, object> items = new SortedDictionary<long, object>();
         private int setId;
@@ -151,7 +151,7 @@ namespace HncParameterSetModule
     }
 
     /// <summary>An array of parameter values or sets.</summary>
-    public class HncParameterArray : IDisposable
+    public partial class HncParameterArray : IDisposable
     {
         private readonly List<object> items;
 

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace HncOfficeModule
 {
-    public class CMathDataSet
+    public partial class CMathDataSet
     {
         public string Script { get; set; }
     }
@@ -23,7 +23,7 @@ namespace MathAppModule
     }
 
     /// <summary>The equation galleries: for each gallery (by its UI action id) its groups of preset scripts.</summary>
-    public class MathEditorUIHelper
+    public partial class MathEditorUIHelper
     {
         private static readonly Dictionary<int, string[][]> presets = new Dictionary<int, string[][]>
         {
@@ -74,7 +74,7 @@ namespace MathAppModule
     }
 
     /// <summary>The native equation editor, in memory: one equation and the settings at its caret.</summary>
-    public class MathAppProxy : IDisposable
+    public partial class MathAppProxy : IDisposable
     {
         // The editor's action ids (the numbers of the project's MathEditorAID).
         private const int Exit = 54810;

@@ -11,7 +11,7 @@ using Hnc.Controls.Widgets;
 namespace Hnc.Controls.Views
 {
     /// <summary>A popup menu: its items are views found by id; opening and closing raise its events.</summary>
-    public class ContextMenu : Hnc.Controls.Panels.Panel
+    public partial class ContextMenu : Hnc.Controls.Panels.Panel
     {
         private bool isOpen;
         private Delegate opened;
@@ -129,7 +129,7 @@ namespace Hnc.Office.Controls.Manager
 {
     /// <summary>Creates context menus by menu name; an application factory creates its own menus and
     /// leaves the others to this base.</summary>
-    public class ContextMenuFactory
+    public partial class ContextMenuFactory
     {
         public ContextMenuFactory(Engine engine)
         {
@@ -155,7 +155,7 @@ namespace Hnc.Office.Controls.Manager
     /// <summary>Shows the context menus the host asks for by number: maps the number to a menu name
     /// (OnInit), creates the menu through the registered factories, lets the application hide, show,
     /// enable or check its items for the style bits the host passes (OnModify) and opens it.</summary>
-    public class OfficeContextMenuManager : Hnc.Controls.Manager.ContextMenuManager
+    public partial class OfficeContextMenuManager : Hnc.Controls.Manager.ContextMenuManager
     {
         private Dictionary<int, string> menuMap;
 

@@ -40,14 +40,14 @@ namespace Hnc.Controls
         public static implicit operator int(RunCommandType type) { return type.value; }
     }
 
-    public static class UpdateTargets
+    public static partial class UpdateTargets
     {
         public const int ALL = 0xFFFF;
         public const int ACTION_HISTORY = 1024;
     }
 
     /// <summary>A named command of the application's command table.</summary>
-    public class Command
+    public partial class Command
     {
         private bool isEnabled = true;
 
@@ -80,7 +80,7 @@ namespace Hnc.Controls
         bool Run(RunEventArgs args);
     }
 
-    public class RunEventArgs : EventArgs
+    public partial class RunEventArgs : EventArgs
     {
         public RunEventArgs(Engine engine, Command command, object sender = null)
         {
@@ -110,7 +110,7 @@ namespace Hnc.Controls
     }
 
     /// <summary>Finds actor classes by name: command X runs the class XActor.</summary>
-    public class ActorFactory
+    public partial class ActorFactory
     {
         public virtual IActor Create(string actorName)
         {
@@ -157,7 +157,7 @@ namespace Hnc.Controls
     }
 
     /// <summary>The window the program shows; headless here.</summary>
-    public class FrameSite
+    public partial class FrameSite
     {
         public FrameSite(Engine engine)
         {
@@ -187,7 +187,7 @@ namespace Hnc.Controls
     }
 
     /// <summary>The control engine: the framework object and its managers.</summary>
-    public class Engine
+    public partial class Engine
     {
         public Engine(Framework framework)
         {

@@ -32,7 +32,7 @@ namespace Hnc.Frame
     }
 
     /// <summary>The application's commands, read from its command table (commands.xml).</summary>
-    public class CommandManager
+    public partial class CommandManager
     {
         private readonly Dictionary<string, Command> commands = new Dictionary<string, Command>();
 
@@ -94,12 +94,12 @@ namespace Hnc.Frame
         }
     }
 
-    public class DataSourceManager
+    public partial class DataSourceManager
     {
     }
 
     /// <summary>The application's frame: its command table, control engine and layout loader.</summary>
-    public class FrameEngine
+    public partial class FrameEngine
     {
         public FrameEngine(bool isMainEngine)
         {
@@ -163,7 +163,7 @@ namespace Hnc.Frame
 namespace Hnc.Frame.Loader
 {
     /// <summary>Reads layout files; project loaders build the nodes whose names they registered.</summary>
-    public class UxXmlLoader
+    public partial class UxXmlLoader
     {
         public enum NodeType
         {

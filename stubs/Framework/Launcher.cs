@@ -15,7 +15,7 @@ namespace Hnc.Controls
     }
 
     /// <summary>A recent file as the program stores it.</summary>
-    public class RecentFileData
+    public partial class RecentFileData
     {
         public string PathName { get; set; }
         public bool IsFixed { get; set; }
@@ -25,7 +25,7 @@ namespace Hnc.Controls
 namespace Hnc.Controls.ViewModel
 {
     /// <summary>One recent file in the launcher's list; raises PropertyChanged for its check and pin states.</summary>
-    public class HncLauncherRecentFileData : ListBoxItem, INotifyPropertyChanged, IDisposable
+    public partial class HncLauncherRecentFileData : ListBoxItem, INotifyPropertyChanged, IDisposable
     {
         private bool isChecked;
         private bool isFiexd;

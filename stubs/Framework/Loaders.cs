@@ -11,7 +11,7 @@ using Hnc.Controls.Widgets;
 namespace Hnc.Frame.UxXml
 {
     /// <summary>Attribute names of the layout files.</summary>
-    public static class AttributeName
+    public static partial class AttributeName
     {
         public const string Id = "Id";
         public const string Caption = "Caption";
@@ -27,7 +27,7 @@ namespace Hnc.Frame.UxXml
 namespace Hnc.Frame.Loader
 {
     /// <summary>Reads attribute values of layout nodes.</summary>
-    public class Loader
+    public partial class Loader
     {
         public static string ConvertString(XmlAttribute attribute)
         {
@@ -49,7 +49,7 @@ namespace Hnc.Frame.Loader
     }
 
     /// <summary>Builds a view from a layout node; a loader answers null for a node it does not know.</summary>
-    public class ViewLoader : Loader
+    public partial class ViewLoader : Loader
     {
         public ViewLoader(FrameEngine frameEngine)
         {
@@ -108,7 +108,7 @@ namespace Hnc.Frame.Loader
 namespace Hnc.Office.Controls
 {
     /// <summary>Registers the loaders of the office framework's own controls; headless it has none.</summary>
-    public static class LoaderRegister
+    public static partial class LoaderRegister
     {
         public static void Register(Hnc.Frame.FrameEngine frameEngine)
         {

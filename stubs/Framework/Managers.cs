@@ -18,7 +18,7 @@ namespace Hnc.Controls.Manager
     }
 
     /// <summary>Runs commands: asks the application, creates the actor by name, hands it the marker, runs it.</summary>
-    public class ActorManager
+    public partial class ActorManager
     {
         private readonly Engine engine;
 
@@ -77,7 +77,7 @@ namespace Hnc.Controls.Manager
         }
     }
 
-    public class UpdaterManager
+    public partial class UpdaterManager
     {
         private readonly Engine engine;
 
@@ -120,7 +120,7 @@ namespace Hnc.Controls.Manager
     }
 
     /// <summary>Paths of the application: its resources lie in res/&lt;AppName&gt;/ beside the program.</summary>
-    public class PathManager
+    public partial class PathManager
     {
         public static string ExeDir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
         public static string DefaultUxXmlName { get { return "main_frame.xml"; } }
@@ -141,7 +141,7 @@ namespace Hnc.Controls.Manager
     }
 
     /// <summary>The application's string table (strings.xml in its resource folder).</summary>
-    public class StringManager
+    public partial class StringManager
     {
         private readonly Engine engine;
         private Dictionary<string, string> table;
@@ -179,7 +179,7 @@ namespace Hnc.Controls.Manager
         }
     }
 
-    public class ImageManager
+    public partial class ImageManager
     {
         private readonly Engine engine;
 
@@ -194,21 +194,21 @@ namespace Hnc.Controls.Manager
         }
     }
 
-    public class SkinManager
+    public partial class SkinManager
     {
         private readonly Dictionary<string, object> dic = new Dictionary<string, object>();
 
         public IDictionary<string, object> Dic { get { return dic; } }
     }
 
-    public class RecentManager
+    public partial class RecentManager
     {
         public Engine Engine { get; internal set; }
 
         protected PathManager PathManager { get { return Engine.PathManager; } }
     }
 
-    public class ContextMenuManager
+    public partial class ContextMenuManager
     {
         private readonly Engine engine;
         private readonly List<object> factories = new List<object>();
@@ -226,7 +226,7 @@ namespace Hnc.Controls.Manager
         }
     }
 
-    public class DlgManager
+    public partial class DlgManager
     {
         private readonly Engine engine;
         private readonly Dictionary<string, Hnc.Controls.Views.Dialog> modeless = new Dictionary<string, Hnc.Controls.Views.Dialog>();
@@ -256,7 +256,7 @@ namespace Hnc.Controls.Manager
     }
 
     /// <summary>Edit extensions of the framework; nothing to extend headless.</summary>
-    public class EditExt
+    public partial class EditExt
     {
         private static readonly EditExt instance = new EditExt();
 
@@ -277,7 +277,7 @@ namespace Hnc.Controls
     }
 
     /// <summary>Finds updater classes by name: command X is updated by the class XUpdater.</summary>
-    public class UpdaterFactory
+    public partial class UpdaterFactory
     {
         public virtual IUpdater Create(string updaterName)
         {

@@ -25,7 +25,7 @@ namespace Hnc.Controls
         Change = 2,
     }
 
-    public static class SelectEditableExtensions
+    public static partial class SelectEditableExtensions
     {
         extension(ISelectEditable editable)
         {
@@ -45,7 +45,7 @@ namespace Hnc.Controls
 namespace Hnc.Controls.Native
 {
     /// <summary>The Win32 calls of the equation editor's view host; headless there is no window to call.</summary>
-    public static class MathEditorNativeMethods
+    public static partial class MathEditorNativeMethods
     {
         extension(NativeMethods)
         {
@@ -69,7 +69,7 @@ namespace Hnc.Controls.Views
     public delegate void FrameEventHandler(FrameWindow frame);
 
     /// <summary>A tool panel of the frame (its toolbox or toolbar).</summary>
-    public class FramePanel
+    public partial class FramePanel
     {
         public FramePanel()
         {
@@ -137,10 +137,14 @@ namespace Hnc.Controls.Views
             remove { sizeChanged = Delegate.Remove(sizeChanged, value); }
         }
 
-        /// <summary>The WPF window of the frame; there is none headless.</summary>
+        private System.Windows.Window nativeImpl;
+
+        /// <summary>The native window of the frame: an inert placeholder Window.</summary>
         public System.Windows.FrameworkElement GetNativeImpl()
         {
-            return null;
+            if (nativeImpl == null)
+                nativeImpl = new System.Windows.Window();
+            return nativeImpl;
         }
 
         /// <summary>Shows the menu tabs with these ids (hides them when show is false).</summary>

@@ -16,7 +16,7 @@ namespace Hnc.Foundation.UI
     }
 
     /// <summary>The screen: prints what a dialog shows and reads what the user answers, a line at a time.</summary>
-    public static class Screen
+    public static partial class Screen
     {
         public static void Show(string text)
         {
@@ -104,7 +104,7 @@ namespace Hnc.Controls
 
 namespace Hnc.Office.Dlg
 {
-    public static class NumberExtensions
+    public static partial class NumberExtensions
     {
         public static uint ToUInt(this int value)
         {
@@ -116,7 +116,7 @@ namespace Hnc.Office.Dlg
 namespace Hnc.Controls
 {
     /// <summary>The framework's message box, shown on the screen stand-in.</summary>
-    public static class MessageBox
+    public static partial class MessageBox
     {
         public enum ButtonStyle
         {
@@ -135,7 +135,7 @@ namespace Hnc.Controls
         }
     }
 
-    public static class ObjectExtensions
+    public static partial class ObjectExtensions
     {
         /// <summary>Runs the action on the object when it is there.</summary>
         public static void If<T>(this T value, Action<T> action) where T : class

@@ -18,7 +18,7 @@ namespace Hnc.Office.Dlg
     }
 
     /// <summary>Maps items of the engine's set to items of the dialog's set, in the directions given.</summary>
-    public class ParameterSetConverter : IParameterSetConverter
+    public partial class ParameterSetConverter : IParameterSetConverter
     {
         [Flags]
         public enum ConvertDir
@@ -81,7 +81,7 @@ namespace Hnc.Office.Dlg
     }
 
     /// <summary>A dialog that works on a parameter set.</summary>
-    public class ParameterSetDlg : Hnc.Controls.Views.Dialog
+    public partial class ParameterSetDlg : Hnc.Controls.Views.Dialog
     {
         public ParameterSetDlg(Engine engine, string uxXmlPath)
             : base(engine, uxXmlPath)
@@ -106,22 +106,44 @@ namespace Hnc.Office.Dlg
         }
     }
 
-    /// <summary>Binds widgets to items of a dialog's set: each widget is filled from its item now and
-    /// written back when the dialog is confirmed.</summary>
-    public static class Binder
+    /// <summary>Binds widgets to items of a dialog's set: each widget is filled from its item now, and
+    /// the item follows the widget whenever its value changes. On OK an item the set still lacks gets the
+    /// widget's value; what the dialog wrote itself is not written over.</summary>
+    public static partial class Binder
     {
         private sealed class Binding
         {
             public HncParameterSet Set;
+            public int ItemId;
+            public Func<object> Read;
             public Action Write;
+            public object Last;
         }
 
         private static readonly List<Binding> bindings = new List<Binding>();
 
-        private static void Add(HncParameterSet set, Action write)
+        static Binder()
+        {
+            View.ValueChanged += Follow;
+        }
+
+        private static void Add(HncParameterSet set, int itemId, Func<object> read, Action write)
         {
             if (set != null)
-                bindings.Add(new Binding { Set = set, Write = write });
+                bindings.Add(new Binding { Set = set, ItemId = itemId, Read = read, Write = write, Last = read() });
+        }
+
+        /// <summary>Writes each bound widget whose value changed into its set.</summary>
+        private static void Follow()
+        {
+            foreach (var binding in bindings.ToList())
+            {
+                object value = binding.Read();
+                if (Equals(value, binding.Last))
+                    continue;
+                binding.Last = value;
+                binding.Write();
+            }
         }
 
         public static void BindEdit(Hnc.Controls.Widgets.ITextEditable edit, HncParameterSet set, int itemId, bool isNumber)
@@ -131,7 +153,7 @@ namespace Hnc.Office.Dlg
                 return;
             if (set.ItemExist(itemId))
                 text.Text = set.GetString(itemId);
-            Add(set, () => set.SetString(itemId, text.Text));
+            Add(set, itemId, () => text.Text, () => set.SetString(itemId, text.Text));
         }
 
         public static void BindText(Hnc.Controls.Widgets.ITextable text, HncParameterSet set, int itemId)
@@ -140,7 +162,7 @@ namespace Hnc.Office.Dlg
                 return;
             if (set.ItemExist(itemId))
                 text.Text = set.GetString(itemId);
-            Add(set, () => set.SetString(itemId, text.Text));
+            Add(set, itemId, () => text.Text, () => set.SetString(itemId, text.Text));
         }
 
         public static void BindNumberEdit(Hnc.Controls.Widgets.INumberEditable number, HncParameterSet set, int itemId, int type)
@@ -149,7 +171,7 @@ namespace Hnc.Office.Dlg
                 return;
             if (set.ItemExist(itemId))
                 number.Cur = set.GetDouble(itemId);
-            Add(set, () => set.SetDouble(itemId, number.Cur));
+            Add(set, itemId, () => number.Cur, () => set.SetDouble(itemId, number.Cur));
         }
 
         public static void BindCheck(Hnc.Controls.Widgets.ICheckable check, HncParameterSet set, int itemId, bool threeState = false)
@@ -161,7 +183,7 @@ namespace Hnc.Office.Dlg
                 int value = set.GetInt(itemId);
                 check.IsChecked = threeState && value > 1 ? (bool?)null : value != 0;
             }
-            Add(set, () => set.SetUInt(itemId, check.IsChecked == null ? 2 : check.IsChecked.Value ? 1 : 0));
+            Add(set, itemId, () => check.IsChecked, () => set.SetUInt(itemId, check.IsChecked == null ? 2 : check.IsChecked.Value ? 1 : 0));
         }
 
         public static void BindSelect(Hnc.Controls.Widgets.ISelectEditable select, HncParameterSet set, int itemId, int type)
@@ -170,14 +192,15 @@ namespace Hnc.Office.Dlg
                 return;
             if (set.ItemExist(itemId))
                 select.SelectedIndex = set.GetInt(itemId);
-            Add(set, () => set.SetInt(itemId, select.SelectedIndex));
+            Add(set, itemId, () => select.SelectedIndex, () => set.SetInt(itemId, select.SelectedIndex));
         }
 
-        /// <summary>Writes every widget bound to the set back into it.</summary>
+        /// <summary>On OK: gives each item the set still lacks its widget's value, then lets the set go.</summary>
         public static void Apply(HncParameterSet set)
         {
             foreach (var binding in bindings.Where(b => b.Set == set).ToList())
-                binding.Write();
+                if (!set.ItemExist(binding.ItemId))
+                    binding.Write();
             Release(set);
         }
 
@@ -187,7 +210,7 @@ namespace Hnc.Office.Dlg
         }
     }
 
-    public class SpellingDlg : ParameterSetDlg
+    public partial class SpellingDlg : ParameterSetDlg
     {
         public SpellingDlg(Hnc.Frame.FrameEngine frameEngine)
             : base(frameEngine.ControlEngine, "spelling_dlg.xml")
@@ -196,7 +219,7 @@ namespace Hnc.Office.Dlg
     }
 
     /// <summary>Creates dialogs by class name and keeps the modeless ones.</summary>
-    public class DlgFactory
+    public partial class DlgFactory
     {
         public DlgFactory(Engine engine)
         {
@@ -221,7 +244,7 @@ namespace Hnc.Office.Dlg
         }
     }
 
-    public class OfficeEditExtSite
+    public partial class OfficeEditExtSite
     {
         public OfficeEditExtSite(Engine engine)
         {
@@ -235,7 +258,7 @@ namespace Hnc.Office.Dlg
 namespace Hnc.Office.Util
 {
     /// <summary>The application's settings store, kept in memory for the process.</summary>
-    public static class IniManager
+    public static partial class IniManager
     {
         private static readonly Dictionary<string, List<XElement>> store = new Dictionary<string, List<XElement>>();
 
@@ -274,7 +297,7 @@ namespace Hnc.Office.Util
     }
 
     /// <summary>Recent files and folders of the office dialogs.</summary>
-    public class OfficeRecentManager : Hnc.Controls.Manager.RecentManager
+    public partial class OfficeRecentManager : Hnc.Controls.Manager.RecentManager
     {
         /// <summary>The values of the tags of one stored element, or null when it does not parse.</summary>
         protected List<string> XmlToData(string xml, string[] tags)
@@ -298,7 +321,7 @@ namespace Hnc.Office.Util
 namespace Hnc.Office.Dlg
 {
     /// <summary>The office application's framework: the engine calls it to run commands and dialogs.</summary>
-    public class OfficeFramework : Hnc.Controls.Framework
+    public partial class OfficeFramework : Hnc.Controls.Framework
     {
         public virtual string GetPathName(string key) { return ""; }
 
@@ -352,7 +375,7 @@ namespace Hnc.Office.Dlg
     }
 
     /// <summary>The control engine of an office dialog application.</summary>
-    public class OfficeDlgControlEngine : Engine
+    public partial class OfficeDlgControlEngine : Engine
     {
         public OfficeDlgControlEngine(Hnc.Controls.Framework framework, bool useActor, bool useUpdater, bool useDlg, bool useRecent, bool useSkin)
             : base(framework)
@@ -364,7 +387,7 @@ namespace Hnc.Office.Dlg
 namespace Hnc.Office.Dlg
 {
     /// <summary>The directions of ParameterSetConverter, as the actors name them through their converter property.</summary>
-    public sealed class ConvertDirNames
+    public sealed partial class ConvertDirNames
     {
         internal static readonly ConvertDirNames Instance = new ConvertDirNames();
 
@@ -373,7 +396,7 @@ namespace Hnc.Office.Dlg
         public ParameterSetConverter.ConvertDir EngineToDlg { get { return ParameterSetConverter.ConvertDir.EngineToDlg; } }
     }
 
-    public static class ParameterSetConverterExtensions
+    public static partial class ParameterSetConverterExtensions
     {
         extension(IParameterSetConverter converter)
         {
@@ -397,7 +420,7 @@ namespace Hnc.Office.Dlg
 namespace Hnc.Office.Controls.Manager
 {
     /// <summary>Keeps the user's settings in the suite's shared space; the application loads and saves its own state.</summary>
-    public class HncSpaceConfigManager
+    public partial class HncSpaceConfigManager
     {
         public virtual void OnApplyConfigs() { }
         public virtual void OnSaveConfigs() { }
@@ -409,7 +432,7 @@ namespace Hnc.Office.Controls.Manager
 namespace Hnc.Office.Dlg
 {
     /// <summary>The framework's dialog for a Roman numeral; its layout is the framework's own.</summary>
-    public class ConvertRomanSubDlg : ParameterSetDlg
+    public partial class ConvertRomanSubDlg : ParameterSetDlg
     {
         public ConvertRomanSubDlg(Engine engine)
             : base(engine, "convert_roman_sub_dlg.xml")
@@ -418,7 +441,7 @@ namespace Hnc.Office.Dlg
     }
 
     /// <summary>The suite's chat assistant service, which is not here: a command for it is printed.</summary>
-    public static class ChatBotWS
+    public static partial class ChatBotWS
     {
         public static void ChatBotCommand(Engine engine, string commandName, string commandArgs)
         {
@@ -426,7 +449,7 @@ namespace Hnc.Office.Dlg
         }
     }
 
-    public static class TextExtensions
+    public static partial class TextExtensions
     {
         /// <summary>Reads "key=value" pairs separated by ';' or '&amp;' into a dictionary.</summary>
         public static Dictionary<string, string> CreateDicByText(this string text)

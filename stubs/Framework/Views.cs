@@ -1,12 +1,13 @@
 // Stand-in for the maker's UI framework, headless: windows, dialogs and widgets (Hnc.Controls.Views, Hnc.Controls.Widgets).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Hnc.Controls.Widgets;
 
 namespace Hnc.Controls
 {
     /// <summary>An image of the framework, known by its resource name.</summary>
-    public class Image : IDisposable
+    public partial class Image : IDisposable
     {
         public Image(string name)
         {
@@ -85,14 +86,14 @@ namespace Hnc.Controls.Views
         }
     }
 
-    public class WorkspaceItem
+    public partial class WorkspaceItem
     {
         public object Marker { get; set; }
     }
 
     /// <summary>A dialog built from its layout file (res/&lt;AppName&gt;/&lt;file&gt;) into a tree of widgets;
     /// ShowDialog shows it on the screen stand-in and waits for the user's lines.</summary>
-    public class Dialog : View
+    public partial class Dialog : View
     {
         private Hnc.Controls.Panels.Panel mainPanel;
         private bool closed;
@@ -107,7 +108,21 @@ namespace Hnc.Controls.Views
         public string UxXmlPath { get; private set; }
         public bool IsModeless { get; set; }
         public bool IsShown { get; private set; }
-        public bool? DialogResult { get; set; }
+
+        /// <summary>The result of the dialog's window (its native DialogImpl): true for OK, false for Cancel.</summary>
+        public bool? DialogResult
+        {
+            get { return ((Hnc.Controls.Native.DialogImpl)GetNativeImpl()).DialogResult; }
+            set { ((Hnc.Controls.Native.DialogImpl)GetNativeImpl()).DialogResult = value; }
+        }
+
+        internal override System.Windows.FrameworkElement CreateNativeImpl()
+        {
+            return new Hnc.Controls.Native.DialogImpl();
+        }
+
+        /// <summary>The widget the user last typed into; it keeps the focus until a line goes elsewhere.</summary>
+        internal View Typing { get; set; }
         public double MinHeight { get; set; }
         public bool HelpVisibility { get; set; }
 
@@ -188,6 +203,10 @@ namespace Hnc.Controls.Views
             closed = false;
             IsShown = true;
             DialogResult = null;
+            Typing = null;
+            // The framework builds the window's elements before the dialog sets itself up.
+            GetNativeImpl();
+            MainPanel.Realize();
             OnInitDialog();
             OnLoaded();
             OnDefaultMeasured();
@@ -200,11 +219,32 @@ namespace Hnc.Controls.Views
         public virtual bool? ShowDialog()
         {
             Open();
+            ReadLines(true);
+            IsShown = false;
+            return DialogResult;
+        }
+
+        /// <summary>Shows a modeless dialog and reads the user's lines until it closes or the input ends;
+        /// then it stays open. Shown again while open, it goes on reading.</summary>
+        public virtual void Show()
+        {
+            if (!IsShown || closed)
+                Open();
+            ReadLines(false);
+            if (closed)
+                IsShown = false;
+        }
+
+        private void ReadLines(bool modal)
+        {
             while (!closed)
             {
                 string line = Hnc.Foundation.UI.Screen.Read();
                 if (line == null)
                 {
+                    DialogScreen.LeaveTyping(this, null);
+                    if (!modal)
+                        return;
                     // The end of input cancels, and nothing more can be read to keep the dialog open.
                     OnCancel();
                     if (!closed)
@@ -218,14 +258,6 @@ namespace Hnc.Controls.Views
                 if (!closed)
                     DialogResult = null;
             }
-            IsShown = false;
-            return DialogResult;
-        }
-
-        /// <summary>Shows a modeless dialog; it stays open.</summary>
-        public virtual void Show()
-        {
-            Open();
         }
 
         internal void PressOK() { OnOK(); }
@@ -233,7 +265,7 @@ namespace Hnc.Controls.Views
     }
 
     /// <summary>The screen stand-in for dialogs: prints the named widgets and their values, and applies the user's lines.</summary>
-    public static class DialogScreen
+    public static partial class DialogScreen
     {
         private static void Show(string text) { Hnc.Foundation.UI.Screen.Show(text); }
 
@@ -250,12 +282,7 @@ namespace Hnc.Controls.Views
 
         private static IEnumerable<View> Named(View root)
         {
-            var panel = root as Hnc.Controls.Panels.Panel;
-            var menu = root as Hnc.Controls.Widgets.MenuItemBase;
-            IEnumerable<View> children = panel != null ? panel.Children : menu != null ? menu.Items : null;
-            if (children == null)
-                yield break;
-            foreach (var child in children)
+            foreach (var child in root.ChildViews)
             {
                 if (child == null)
                     continue;
@@ -268,56 +295,158 @@ namespace Hnc.Controls.Views
 
         private static string ValueOf(View view)
         {
-            var edit = view as Hnc.Controls.Widgets.Edit;
-            if (edit != null) return edit.Text;
-            var combo = view as Hnc.Controls.Widgets.Combo;
+            var text = view as ITextable;
+            if (text != null) return text.Text;
+            var combo = view as Combo;
             if (combo != null) return combo.SelectedIndex + " " + combo.Text;
-            var number = view as Hnc.Controls.Widgets.INumberEditable;
+            var number = view as INumberEditable;
             if (number != null) return number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
-            var check = view as Hnc.Controls.Widgets.Check;
+            var check = view as ICheckable;
             if (check != null) return check.IsChecked == null ? "null" : check.IsChecked.Value.ToString();
-            var select = view as Hnc.Controls.Widgets.ISelectEditable;
+            var select = view as ISelectEditable;
             if (select != null) return select.SelectedIndex.ToString();
             return view.Caption;
         }
 
-        /// <summary>Applies one line to the dialog; false when the line names nothing the dialog has.</summary>
+        /// <summary>Whether the user can reach the view: it and every view above it shown and enabled.</summary>
+        private static bool IsReachable(View view)
+        {
+            for (; view != null; view = view.Parent)
+                if (view.Visibility != Hnc.Controls.AttrType.Visibility.Visible || !view.IsEnabled)
+                    return false;
+            return true;
+        }
+
+        /// <summary>The first view of a kind inside a widget (a widget that builds its parts, such as a range
+        /// panel, holds its edit and button there).</summary>
+        private static T Inner<T>(View view) where T : View
+        {
+            if (view == null)
+                return null;
+            if (view is T)
+                return (T)view;
+            var owner = View.FromNative(view.GetNativeImpl());
+            var found = owner != null && owner != view ? Inner<T>(owner) : null;
+            foreach (var child in view.ChildViews)
+                if (found == null)
+                    found = Inner<T>(child);
+            return found;
+        }
+
+        /// <summary>The view a line names: the one the user can reach where several bear the id (a range
+        /// panel and its stand-in while picking), else the first.</summary>
+        private static View Target(Dialog dlg, string id)
+        {
+            var found = dlg.Find(id, true) as View;
+            if (found == null || IsReachable(found))
+                return found;
+            return Named(dlg.MainPanel).FirstOrDefault(v => v.Id == id && IsReachable(v)) ?? found;
+        }
+
+        /// <summary>The user leaves the widget typed into (as with Tab) when a line goes to another one.</summary>
+        internal static void LeaveTyping(Dialog dlg, View next)
+        {
+            var typing = dlg.Typing;
+            if (typing == null || typing == next)
+                return;
+            dlg.Typing = null;
+            var edit = Inner<Edit>(typing);
+            if (edit != null)
+                edit.RaiseLostFocus();
+            if (typing is Edit)
+                ((Edit)typing).OnCommanding();
+        }
+
+        /// <summary>Applies one line to the dialog; false when the line names nothing the dialog can take.</summary>
         public static bool Apply(Dialog dlg, string line)
         {
-            if (string.Equals(line, "OK", StringComparison.OrdinalIgnoreCase)) { dlg.PressOK(); return true; }
-            if (string.Equals(line, "Cancel", StringComparison.OrdinalIgnoreCase)) { dlg.PressCancel(); return true; }
+            bool ok = string.Equals(line, "OK", StringComparison.OrdinalIgnoreCase);
+            if (ok || string.Equals(line, "Cancel", StringComparison.OrdinalIgnoreCase))
+            {
+                // OK is the layout's OK button where it has one, refused while the button is not there to press.
+                var okButton = ok ? dlg.Find("IDC_Ok", true) as View : null;
+                if (okButton != null && !IsReachable(okButton))
+                    return false;
+                LeaveTyping(dlg, okButton);
+                if (ok) dlg.PressOK(); else dlg.PressCancel();
+                return true;
+            }
             if (line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
             {
-                var widget = dlg.Find(line.Substring(6).Trim(), true) as Hnc.Controls.Widgets.Widget;
-                if (widget == null || !widget.IsEnabled)
+                var widget = Target(dlg, line.Substring(6).Trim()) as Widget;
+                if (widget == null || !IsReachable(widget))
                     return false;
-                var button = widget as Hnc.Controls.Widgets.Button;
-                if (button != null) button.Click(); else widget.OnCommanding();
+                LeaveTyping(dlg, widget);
+                if (widget is DialogButton && widget.Id == "IDC_Ok") { dlg.PressOK(); return true; }
+                if (widget is DialogButton && widget.Id == "IDC_Cancel") { dlg.PressCancel(); return true; }
+                var check = widget as Check;
+                var button = widget as Button ?? (widget is ITextable || widget is Hnc.Controls.Panels.Panel ? Inner<Button>(widget) : null);
+                if (check != null)
+                {
+                    check.IsChecked = check is Radio || check.IsChecked != true;
+                    Committed(check);
+                }
+                else if (button != null) button.Click();
+                else widget.OnCommanding();
                 return true;
             }
             int eq = line.IndexOf('=');
             if (eq <= 0)
                 return false;
-            var view = dlg.Find(line.Substring(0, eq).Trim(), true) as View;
+            var view = Target(dlg, line.Substring(0, eq).Trim());
             string value = line.Substring(eq + 1);
-            if (view == null || !view.IsEnabled)
+            if (view == null || !IsReachable(view))
                 return false;
+            LeaveTyping(dlg, view);
             var culture = System.Globalization.CultureInfo.InvariantCulture;
-            var edit = view as Hnc.Controls.Widgets.Edit;
-            var combo = view as Hnc.Controls.Widgets.Combo;
-            var number = view as Hnc.Controls.Widgets.INumberEditable;
-            var check = view as Hnc.Controls.Widgets.Check;
-            var select = view as Hnc.Controls.Widgets.ISelectEditable;
+            var text = view as ITextable;
+            var combo = view as Combo;
+            var number = view as INumberEditable;
+            var checkable = view as Check;
+            var select = view as ISelectEditable;
+            var list = view as List;
             int index;
             double d;
             bool b;
-            if (edit != null) edit.Text = value;
-            else if (combo != null) { if (int.TryParse(value, out index)) combo.SelectedIndex = index; else combo.Text = value; }
+            if (text != null)
+            {
+                // Typed into: the widget takes the focus and keeps it until the user moves on.
+                if (dlg.Typing != view)
+                {
+                    dlg.Typing = view;
+                    var edit = Inner<Edit>(view);
+                    if (edit != null)
+                        edit.RaiseGotFocus();
+                }
+                text.Text = value;
+                return true;
+            }
+            if (combo != null) { if (int.TryParse(value, out index)) combo.SelectedIndex = index; else combo.Text = value; }
             else if (number != null && double.TryParse(value, System.Globalization.NumberStyles.Float, culture, out d)) number.Cur = d;
-            else if (check != null && bool.TryParse(value, out b)) check.IsChecked = b;
+            else if (checkable != null && bool.TryParse(value, out b)) checkable.IsChecked = b;
             else if (select != null && int.TryParse(value, out index)) select.SelectedIndex = index;
+            else if (list != null && int.TryParse(value, out index)) list.SelectedIndex = index;
             else return false;
+            Committed(view is Radio ? ((Radio)view).Group.FirstOrDefault(r => r.IsChecked == true) ?? view : view);
             return true;
         }
+
+        /// <summary>The user's change of a widget's value: it raises Commanding (a radio with the head of its group).</summary>
+        private static void Committed(View view)
+        {
+            var radio = view as Radio;
+            if (radio != null)
+                radio.OnUserChecked();
+            else if (view is Widget)
+                ((Widget)view).OnCommanding();
+        }
+    }
+}
+
+namespace Hnc.Controls.Native
+{
+    /// <summary>The native window of a dialog: an inert placeholder that keeps the window's result.</summary>
+    public partial class DialogImpl : System.Windows.Window
+    {
     }
 }

@@ -62,7 +62,7 @@ namespace Hnc.Controls
     }
 
     /// <summary>One node of a tree view: caption, tag, children, expanded and selected states.</summary>
-    public class TreeViewData
+    public partial class TreeViewData
     {
         private readonly ObservableCollection<TreeViewData> items = new ObservableCollection<TreeViewData>();
         private bool isExpanded;
@@ -132,7 +132,7 @@ namespace Hnc.Controls
 
     /// <summary>A tree node with a three-state check box. Setting IsChecked is a user change and raises
     /// Commanding; SetCheck changes the state quietly, as code does.</summary>
-    public class CheckableTreeViewData : TreeViewData
+    public partial class CheckableTreeViewData : TreeViewData
     {
         private bool? isChecked = false;
 
@@ -168,7 +168,7 @@ namespace Hnc.Controls.Views
     }
 
     /// <summary>The base of every view: id, state, size, children lookup and disposal.</summary>
-    public class View : IView, IEventLocker, IDisposable
+    public partial class View : IView, IEventLocker, IDisposable
     {
         private AttrType.Visibility visibility;
         private bool isEnabled = true;
@@ -239,10 +239,65 @@ namespace Hnc.Controls.Views
             return null;
         }
 
-        /// <summary>The WPF element that shows the view; there is none headless.</summary>
+        private System.Windows.FrameworkElement nativeImpl;
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<System.Windows.FrameworkElement, View> owners =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<System.Windows.FrameworkElement, View>();
+
+        /// <summary>The native element of the view: one inert placeholder per view, made on the first call.</summary>
         public virtual System.Windows.FrameworkElement GetNativeImpl()
         {
-            return null;
+            if (nativeImpl == null)
+            {
+                nativeImpl = CreateNativeImpl();
+                owners.Add(nativeImpl, this);
+            }
+            return nativeImpl;
+        }
+
+        /// <summary>Makes the placeholder element of this kind of view.</summary>
+        internal virtual System.Windows.FrameworkElement CreateNativeImpl()
+        {
+            return new System.Windows.FrameworkElement();
+        }
+
+        /// <summary>The view whose placeholder element this is.</summary>
+        internal static View FromNative(System.Windows.FrameworkElement element)
+        {
+            View view;
+            return element != null && owners.TryGetValue(element, out view) ? view : null;
+        }
+
+        /// <summary>Realizes the view and all views below it, as the framework does when it builds a window;
+        /// a widget that builds its parts in GetNativeImpl has them afterwards.</summary>
+        internal void Realize()
+        {
+            var owner = FromNative(GetNativeImpl());
+            if (owner != null && owner != this)
+                owner.Realize();
+            foreach (var child in ChildViews.ToList())
+                if (child != null)
+                    child.Realize();
+        }
+
+        /// <summary>The views directly below this one.</summary>
+        internal virtual IEnumerable<View> ChildViews
+        {
+            get { return Enumerable.Empty<View>(); }
+        }
+
+        internal void SetFocused(bool focused)
+        {
+            IsFocused = focused;
+        }
+
+        /// <summary>Raised when a widget's value changes, from code or from the user (the binder follows it).</summary>
+        internal static event Action ValueChanged;
+
+        protected internal static void NotifyValueChanged()
+        {
+            var handler = ValueChanged;
+            if (handler != null)
+                handler();
         }
 
         protected virtual void Dispose(bool disposing)
@@ -283,7 +338,7 @@ namespace Hnc.Controls.Views
 namespace Hnc.Controls.Widgets
 {
     /// <summary>The base of the widgets: a command, a container type and the Commanding event.</summary>
-    public class Widget : View
+    public partial class Widget : View
     {
         private string command;
 
@@ -319,7 +374,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>A menu item or button that may hold child items (a submenu).</summary>
-    public class MenuItemBase : Widget
+    public partial class MenuItemBase : Widget
     {
         private readonly List<View> items = new List<View>();
         private bool? isChecked = false;
@@ -331,6 +386,8 @@ namespace Hnc.Controls.Widgets
 
         public IList<View> Items { get { return items; } }
         public Image Image { get; set; }
+
+        internal override IEnumerable<View> ChildViews { get { return items; } }
 
         public bool? IsChecked
         {
@@ -358,7 +415,7 @@ namespace Hnc.Controls.Widgets
         }
     }
 
-    public class Button : MenuItemBase
+    public partial class Button : MenuItemBase
     {
         public Button(Engine engine)
             : base(engine)
@@ -376,7 +433,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>The OK, Cancel and other buttons of a dialog's button row.</summary>
-    public class DialogButton : Button
+    public partial class DialogButton : Button
     {
         public DialogButton(Engine engine)
             : base(engine)
@@ -384,7 +441,7 @@ namespace Hnc.Controls.Widgets
         }
     }
 
-    public class Hyperlink : Button
+    public partial class Hyperlink : Button
     {
         public Hyperlink(Engine engine)
             : base(engine)
@@ -392,7 +449,7 @@ namespace Hnc.Controls.Widgets
         }
     }
 
-    public class Separator : Widget
+    public partial class Separator : Widget
     {
         public Separator(Engine engine)
             : base(engine)
@@ -400,7 +457,7 @@ namespace Hnc.Controls.Widgets
         }
     }
 
-    public class Label : Widget
+    public partial class Label : Widget
     {
         public Label(Engine engine)
             : base(engine)
@@ -416,8 +473,9 @@ namespace Hnc.Controls.Widgets
         public Image Image { get; set; }
     }
 
-    /// <summary>A check box; changing IsChecked raises Commanding, as a click does.</summary>
-    public class Check : Widget, ICheckable
+    /// <summary>A check box. A new IsChecked is a change, not a click: Commanding comes only from the
+    /// user's input (the screen).</summary>
+    public partial class Check : Widget, ICheckable
     {
         private bool? isChecked = false;
 
@@ -436,7 +494,7 @@ namespace Hnc.Controls.Widgets
                 isChecked = value;
                 if (value == true)
                     OnChecked();
-                OnCommanding();
+                NotifyValueChanged();
             }
         }
 
@@ -451,12 +509,47 @@ namespace Hnc.Controls.Widgets
         }
     }
 
-    /// <summary>A radio button; checking it unchecks the radios beside it in the same parent.</summary>
-    public class Radio : Check
+    /// <summary>A radio button; checking it unchecks the radios beside it in the same parent. The first
+    /// radio of a panel heads the group: its SelectedIndex is the place of the checked radio, and it
+    /// raises Commanding when the user changes the choice.</summary>
+    public partial class Radio : Check, ISelectEditable, ISelectable
     {
         public Radio(Engine engine)
             : base(engine)
         {
+        }
+
+        /// <summary>The radios of this one's group, in order.</summary>
+        internal List<Radio> Group
+        {
+            get
+            {
+                var panel = Parent as Hnc.Controls.Panels.Panel;
+                return panel == null ? new List<Radio> { this } : panel.Children.OfType<Radio>().ToList();
+            }
+        }
+
+        public int SelectedIndex
+        {
+            get { return Group.FindIndex(r => r.IsChecked == true); }
+            set
+            {
+                var group = Group;
+                if (value >= 0 && value < group.Count)
+                    group[value].IsChecked = true;
+                else
+                    foreach (var radio in group)
+                        radio.IsChecked = false;
+            }
+        }
+
+        /// <summary>The user checked this radio: it and the head of its group raise Commanding.</summary>
+        internal void OnUserChecked()
+        {
+            OnCommanding();
+            var head = Group[0];
+            if (head != this)
+                head.OnCommanding();
         }
 
         protected override void OnChecked()
@@ -471,7 +564,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>An item of a list or combo: caption, image and tag.</summary>
-    public class Data
+    public partial class Data
     {
         public Data(string caption)
             : this(caption, null, null)
@@ -497,8 +590,8 @@ namespace Hnc.Controls.Widgets
         Horizontal,
     }
 
-    /// <summary>A list of items with one selected; a new selection raises Commanding.</summary>
-    public class List : Widget
+    /// <summary>A list of items with one selected; the user's new selection raises Commanding.</summary>
+    public partial class List : Widget
     {
         private readonly List<Data> items = new List<Data>();
         private int selectedIndex = -1;
@@ -541,8 +634,7 @@ namespace Hnc.Controls.Widgets
                 if (selectedIndex == index)
                     return;
                 selectedIndex = index;
-                if (index >= 0)
-                    OnCommanding();
+                NotifyValueChanged();
             }
         }
 
@@ -572,7 +664,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>A text box; a new Text raises TextChanged.</summary>
-    public class Edit : Widget, ITextEditable, ITextable
+    public partial class Edit : Widget, ITextEditable, ITextable
     {
         private string text = "";
         private Delegate textChanged;
@@ -605,6 +697,7 @@ namespace Hnc.Controls.Widgets
                     return;
                 text = value;
                 Select(Math.Min(SelectionStart, text.Length), 0);
+                NotifyValueChanged();
                 if (!IsEventLock)
                 {
                     EventRaiser.Raise(textChanged, this, null);
@@ -673,10 +766,24 @@ namespace Hnc.Controls.Widgets
         {
             Select(0, text.Length);
         }
+
+        /// <summary>The user moved into the edit.</summary>
+        internal void RaiseGotFocus()
+        {
+            SetFocused(true);
+            EventRaiser.Raise(gotFocus, this, null);
+        }
+
+        /// <summary>The user left the edit.</summary>
+        internal void RaiseLostFocus()
+        {
+            SetFocused(false);
+            EventRaiser.Raise(lostFocus, this, null);
+        }
     }
 
-    /// <summary>A drop-down list with an edit part; a new selection raises Commanding.</summary>
-    public class Combo : Widget, ISelectEditable
+    /// <summary>A drop-down list with an edit part; the user's new selection raises Commanding.</summary>
+    public partial class Combo : Widget, ISelectEditable
     {
         private readonly List<Data> items = new List<Data>();
         private int selectedIndex = -1;
@@ -700,7 +807,7 @@ namespace Hnc.Controls.Widgets
                 selectedIndex = index;
                 if (index >= 0)
                     text = items[index].Caption ?? "";
-                OnCommanding();
+                NotifyValueChanged();
             }
         }
 
@@ -712,6 +819,7 @@ namespace Hnc.Controls.Widgets
             {
                 text = value ?? "";
                 selectedIndex = items.FindIndex(i => i.Caption == text);
+                NotifyValueChanged();
             }
         }
 
@@ -747,7 +855,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>A number box with up and down buttons.</summary>
-    public class Spin : Widget, INumberEditable
+    public partial class Spin : Widget, INumberEditable
     {
         private double cur;
 
@@ -770,7 +878,7 @@ namespace Hnc.Controls.Widgets
                 if (cur == value)
                     return;
                 cur = value;
-                OnCommanding();
+                NotifyValueChanged();
             }
         }
     }
@@ -783,7 +891,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>A tree of TreeViewData nodes, one of them selected.</summary>
-    public class TreeView : Widget
+    public partial class TreeView : Widget
     {
         private readonly ObservableCollection<TreeViewData> itemsSource = new ObservableCollection<TreeViewData>();
 
@@ -863,7 +971,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>A widget that draws itself (OnRender); headless nothing is drawn.</summary>
-    public class OwnerDrawWidget : Widget
+    public partial class OwnerDrawWidget : Widget
     {
         private Delegate mouseMove;
         private Delegate mouseLeftButtonDown;
@@ -947,23 +1055,142 @@ namespace Hnc.Controls.Widgets
     public interface ICheckable
     {
         bool? IsChecked { get; set; }
+        bool IsEnabled { get; set; }
+        event EventHandler Commanding;
     }
 
     public interface ISelectEditable
     {
         int SelectedIndex { get; set; }
+        bool IsEnabled { get; set; }
+        event EventHandler Commanding;
+    }
+
+    public interface ISelectable
+    {
+        int SelectedIndex { get; set; }
+        bool IsEnabled { get; set; }
+        event EventHandler Commanding;
     }
 
     public interface INumberEditable
     {
         double Cur { get; set; }
+        bool IsEnabled { get; set; }
+        event EventHandler Commanding;
+    }
+
+    public enum ListSelectionMode
+    {
+        Single,
+        Multiple,
+        Extended,
+    }
+
+    /// <summary>A table of rows (its dataTable) with one or more rows selected; the user's new selection
+    /// raises Commanding.</summary>
+    public partial class ListView : Widget, ISelectEditable, ISelectable
+    {
+        private System.Data.DataTable table = new System.Data.DataTable();
+        private List<int> selectedIndexes = new List<int>();
+
+        public ListView(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public ListSelectionMode SelectionMode { get; set; }
+
+        /// <summary>The rows; each column holds a cell's value.</summary>
+        public System.Data.DataTable dataTable
+        {
+            get { return table; }
+            set
+            {
+                table = value ?? new System.Data.DataTable();
+                SetSelection(new List<int>());
+            }
+        }
+
+        public int RowCount { get { return table.Rows.Count; } }
+
+        public int SelectedIndex
+        {
+            get { return selectedIndexes.Count > 0 ? selectedIndexes[0] : -1; }
+            set { SetSelection(value >= 0 && value < RowCount ? new List<int> { value } : new List<int>()); }
+        }
+
+        public List<int> SelectedIndexes
+        {
+            get { return selectedIndexes; }
+            set { SetSelection((value ?? new List<int>()).Where(i => i >= 0 && i < RowCount).Distinct().ToList()); }
+        }
+
+        private void SetSelection(List<int> indexes)
+        {
+            if (indexes.SequenceEqual(selectedIndexes))
+                return;
+            selectedIndexes = indexes;
+            NotifyValueChanged();
+        }
+
+        /// <summary>Adds a row of cell values, making the columns it needs.</summary>
+        public void AddRow(params object[] values)
+        {
+            InsertRow(values, RowCount);
+        }
+
+        public void InsertRow(object[] values, int index)
+        {
+            values = values ?? new object[0];
+            while (table.Columns.Count < values.Length)
+                table.Columns.Add(new System.Data.DataColumn("C" + table.Columns.Count, typeof(object)));
+            var row = table.NewRow();
+            for (int i = 0; i < values.Length; i++)
+                row[i] = values[i] ?? DBNull.Value;
+            index = Math.Max(0, Math.Min(index, RowCount));
+            table.Rows.InsertAt(row, index);
+            SetSelection(selectedIndexes.Select(i => i >= index ? i + 1 : i).ToList());
+        }
+
+        public void RemoveRow(int index)
+        {
+            if (index < 0 || index >= RowCount)
+                return;
+            table.Rows.RemoveAt(index);
+            SetSelection(selectedIndexes.Where(i => i != index).Select(i => i > index ? i - 1 : i).ToList());
+        }
+
+        public void Clear()
+        {
+            table.Rows.Clear();
+            SetSelection(new List<int>());
+        }
+
+        /// <summary>The value of a cell, or null.</summary>
+        public object GetItem(int row, int col = 0, bool isText = true)
+        {
+            if (row < 0 || row >= RowCount || col < 0 || col >= table.Columns.Count)
+                return null;
+            object value = table.Rows[row][col];
+            return value == DBNull.Value ? null : value;
+        }
+    }
+
+    /// <summary>A text box that hides what is typed.</summary>
+    public partial class Password : Edit
+    {
+        public Password(Engine engine)
+            : base(engine)
+        {
+        }
     }
 }
 
 namespace Hnc.Controls.Panels
 {
     /// <summary>A container of views.</summary>
-    public class Panel : Widget
+    public partial class Panel : Widget
     {
         private readonly List<View> children = new List<View>();
 
@@ -973,6 +1200,8 @@ namespace Hnc.Controls.Panels
         }
 
         public IList<View> Children { get { return children; } }
+
+        internal override IEnumerable<View> ChildViews { get { return children; } }
 
         public void Add(View child)
         {
@@ -1008,7 +1237,7 @@ namespace Hnc.Controls.Panels
     }
 
     /// <summary>Lays its children out in the cells of rows and columns.</summary>
-    public class Grid : Panel
+    public partial class Grid : Panel
     {
         private readonly List<double> cols = new List<double>();
         private readonly List<double> rows = new List<double>();
@@ -1041,7 +1270,7 @@ namespace Hnc.Controls.Panels
     }
 
     /// <summary>Lays its children out in a row (Vert false) or a column.</summary>
-    public class Linear : Panel
+    public partial class Linear : Panel
     {
         public Linear(Engine engine)
             : base(engine)
@@ -1053,7 +1282,7 @@ namespace Hnc.Controls.Panels
     }
 
     /// <summary>A scrolling container.</summary>
-    public class Scroll : Panel
+    public partial class Scroll : Panel
     {
         public Scroll(Engine engine)
             : base(engine)
@@ -1065,7 +1294,7 @@ namespace Hnc.Controls.Panels
 namespace Hnc.Base.Type
 {
     /// <summary>A block of 32-bit pixels.</summary>
-    public class Pixels
+    public partial class Pixels
     {
         public Pixels(int width, int height)
         {
@@ -1084,7 +1313,7 @@ namespace Hnc.Presenter
 {
     /// <summary>Converts WPF bitmaps to pixel blocks and back. Headless there are no WPF bitmaps: a
     /// block of the asked size comes back empty and no bitmap is made.</summary>
-    public static class PixelsUtil
+    public static partial class PixelsUtil
     {
         public static Hnc.Base.Type.Pixels BitmapSourceToPixels(System.Windows.Media.Imaging.BitmapSource source, System.Windows.Int32Rect rect)
         {
@@ -1109,7 +1338,7 @@ namespace Hnc.Controls.Native
     }
 
     /// <summary>The Win32 calls the widgets make; headless there is no window to call.</summary>
-    public static class NativeMethods
+    public static partial class NativeMethods
     {
         public static IntPtr SetFocus(IntPtr hWnd)
         {
@@ -1123,7 +1352,7 @@ namespace Hnc.Controls.Native
     }
 
     /// <summary>The WPF menu item of the framework; headless only its static helper is named.</summary>
-    public class MenuItemBaseImpl
+    public partial class MenuItemBaseImpl
     {
         /// <summary>Closes the popup menu that holds the element; headless no popup is open.</summary>
         public static void CloseRootMenu(System.Windows.FrameworkElement element)

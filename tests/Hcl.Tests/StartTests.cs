@@ -144,6 +144,25 @@ namespace Hcl.Tests
             }
         }
 
+        [Fact]
+        public void DropDownItemSetsItsSplitButtonsImageAndStoresTheDirection()
+        {
+            Assert.NotNull(Host.Book);
+            var engine = HclDlgApp.ControlEngine;
+            var splitButton = new Hnc.Controls.Widgets.Button(engine) { Command = "TextDirectionButton" };
+            var item = new Hnc.Controls.Widgets.Check(engine) { Command = "TextRightToLeft" };
+            splitButton.Add(item);
+            var command = HclDlgApp.CommandManager.GetCommand("TextRightToLeft");
+            Assert.True(HclDlgApp.ActorManager.Run(new Hnc.Controls.RunEventArgs(engine, command, item)));
+            Assert.Equal("sm_textrighttoleft.png", splitButton.Image.Name);
+            int direction = -1;
+            Assert.True(HclDlgApp.Instance.AppProperty.GetProperty((uint)Hnc.Framework.EngineProperty.TextDirection, ref direction));
+            Assert.Equal(2, direction);
+            string screen = Host.Run("", "TextLeftToRight", "TextContext");
+            Assert.Contains("action 54398", screen);
+            Assert.Contains("action 54400", screen);
+        }
+
         private sealed class MarkerGetter : ICurrentMakerGetter
         {
             public HclMarker Marker { get; set; }

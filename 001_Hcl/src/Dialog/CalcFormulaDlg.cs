@@ -1,3 +1,4 @@
+using AttrType = Hnc.Controls.AttrType;
 namespace Hcl.Dialog
 {
     using Hnc.Controls;

@@ -114,7 +114,7 @@ namespace Hcl.Dialog
                 strSheetName = arraySheetString.GetString(i);
                 nSheetIndex = arraySheetNumber.GetInt(i);
                 // The sheet index travels as the item's tag and is read back in OnOK.
-                listCtrl.AddItem(new Hnc.Controls.Data(strSheetName, null, nSheetIndex));
+                listCtrl.AddItem(new Hnc.Controls.Widgets.Data(strSheetName, null, nSheetIndex));
             }
 
             // select the first sheet by default.

@@ -75,8 +75,8 @@ namespace Hcl.Dialog
 			this.typeListCtrl = this.Find("IDC_DateTimeList", true) as List;
 			if (this.typeListCtrl != null)
 			{
-				this.typeListCtrl.AddItem(new Hnc.Controls.Data(this.Engine.StringManager.GetString("IDS_Date", false), null, null));
-				this.typeListCtrl.AddItem(new Hnc.Controls.Data(this.Engine.StringManager.GetString("IDS_Time", false), null, null));
+				this.typeListCtrl.AddItem(new Hnc.Controls.Widgets.Data(this.Engine.StringManager.GetString("IDS_Date", false), null, null));
+				this.typeListCtrl.AddItem(new Hnc.Controls.Widgets.Data(this.Engine.StringManager.GetString("IDS_Time", false), null, null));
 				this.typeListCtrl.SelectedIndex = this.FormatType;
 				this.typeListCtrl.Commanding += new System.EventHandler(this.OnDateTimeClick);
 			}
@@ -177,7 +177,7 @@ namespace Hcl.Dialog
 					// Every preset is previewed by formatting the same fixed sample value, so the
 					// rows differ only by format.
 					string _tag = DocProxy.GetValueFormatedText(38269.563136574073, this.dateList[i], false);
-					this.allFormatListCtrl.AddItem(new Hnc.Controls.Data(_tag, null, null));
+					this.allFormatListCtrl.AddItem(new Hnc.Controls.Widgets.Data(_tag, null, null));
 				}
 
 				// The checked dictionary is built only once, on the first reset for this type.
@@ -227,7 +227,7 @@ namespace Hcl.Dialog
 						_tag = DocProxy.GetValueFormatedText(38269.563136574073, this.timeList[i], false);
 					}
 
-					this.allFormatListCtrl.AddItem(new Hnc.Controls.Data(_tag, null, null));
+					this.allFormatListCtrl.AddItem(new Hnc.Controls.Widgets.Data(_tag, null, null));
 				}
 
 				if (this.checkTimeItems.Count == 0)
@@ -286,7 +286,7 @@ namespace Hcl.Dialog
 					_tag = DocProxy.GetValueFormatedText(38269.563136574073, _curFormatList[i], false);
 				}
 
-				this.curFormatListCtrl.AddItem(new Hnc.Controls.Data(_tag, null, null));
+				this.curFormatListCtrl.AddItem(new Hnc.Controls.Widgets.Data(_tag, null, null));
 			}
 		}
 		#endregion
@@ -393,7 +393,7 @@ namespace Hcl.Dialog
 		{
 			for (int i = 0; i < selectedIndexes.Count; i++)
 			{
-				Hnc.Controls.Data _dataItem = this.allFormatListCtrl.GetItemAt(selectedIndexes[i]);
+				Hnc.Controls.Widgets.Data _dataItem = this.allFormatListCtrl.GetItemAt(selectedIndexes[i]);
 				_dataItem.CaptionColor = Brushes.LightGray;
 			}
 		}
@@ -631,7 +631,7 @@ namespace Hcl.Dialog
 				{
 					for (int i = 0; i < _unHilightIndexes.Count; i++)
 					{
-						Hnc.Controls.Data _dataItem = this.allFormatListCtrl.GetItemAt(_unHilightIndexes[i]);
+						Hnc.Controls.Widgets.Data _dataItem = this.allFormatListCtrl.GetItemAt(_unHilightIndexes[i]);
 						// Removed formats have their preset rows restored to black, so they can be
 						// inserted again.
 						_dataItem.CaptionColor = Brushes.Black;

@@ -9,6 +9,7 @@ using Hnc.Office.Dlg;
 using Hcl.Define;
 using Hcl.Widgets;
 using HncParameterSetModule;
+using AttrType = Hnc.Controls.AttrType;
 
 namespace Hcl.Dialog
 {
@@ -474,28 +475,28 @@ namespace Hcl.Dialog
 				int nType = AlignmentSet.GetInt(16);
 				if (1 == nType)
 				{
-					foreach (Hnc.Controls.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment"))
+					foreach (Hnc.Controls.Widgets.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment"))
 					{
-            (h_AlignmentCombo as Combo).Add(new Hnc.Controls.Data(d.Caption));
+            (h_AlignmentCombo as Combo).Add(new Hnc.Controls.Widgets.Data(d.Caption));
 					}
 
-					foreach (Hnc.Controls.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_V_Alignment2"))
+					foreach (Hnc.Controls.Widgets.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_V_Alignment2"))
 					{
-            (v_AlignmentCombo as Combo).Add(new Hnc.Controls.Data(d.Caption));
+            (v_AlignmentCombo as Combo).Add(new Hnc.Controls.Widgets.Data(d.Caption));
 					}
 				}
         else if ((int)ObjType.OBJECT_EQUATION == nType || (int)ObjType.OBJECT_SHAPE == nType)
 				{
 					(ParentTab.Find("IDC_H_AlignmentLabel", true) as Label).Caption = HclDlgApp.StringManager.GetString("IDS_Vertical", false);
-					foreach (Hnc.Controls.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_V_Alignment"))
+					foreach (Hnc.Controls.Widgets.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_V_Alignment"))
 					{
-            (h_AlignmentCombo as Combo).Add(new Hnc.Controls.Data(d.Caption));
+            (h_AlignmentCombo as Combo).Add(new Hnc.Controls.Widgets.Data(d.Caption));
 					}
 
 					(ParentTab.Find("IDC_V_AlignmentLabel", true) as Label).Caption = HclDlgApp.StringManager.GetString("IDS_Horizontal", false);
-					foreach (Hnc.Controls.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment2"))
+					foreach (Hnc.Controls.Widgets.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment2"))
 					{
-            (v_AlignmentCombo as Combo).Add(new Hnc.Controls.Data(d.Caption));
+            (v_AlignmentCombo as Combo).Add(new Hnc.Controls.Widgets.Data(d.Caption));
 					}
 				}
 
@@ -503,14 +504,14 @@ namespace Hcl.Dialog
 			}
 			else
 			{
-				foreach (Hnc.Controls.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_H_Alignment"))
+				foreach (Hnc.Controls.Widgets.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_H_Alignment"))
 				{
-          (h_AlignmentCombo as Combo).Add(new Hnc.Controls.Data(d.Caption));
+          (h_AlignmentCombo as Combo).Add(new Hnc.Controls.Widgets.Data(d.Caption));
 				}
 
-				foreach (Hnc.Controls.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_V_Alignment"))
+				foreach (Hnc.Controls.Widgets.Data d in HclDlgApp.DataSourceManager.GetAt("IDD_V_Alignment"))
 				{
-          (v_AlignmentCombo as Combo).Add(new Hnc.Controls.Data(d.Caption));
+          (v_AlignmentCombo as Combo).Add(new Hnc.Controls.Widgets.Data(d.Caption));
 				}
 			}
 

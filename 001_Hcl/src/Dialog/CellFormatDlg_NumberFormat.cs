@@ -20,6 +20,7 @@ using HncParameterSetModule;
 using HncDlgModule;
 using HdlgTypeModule;
 using HdlgResIDModule;
+using AttrType = Hnc.Controls.AttrType;
 
 namespace Hcl.Dialog
 {

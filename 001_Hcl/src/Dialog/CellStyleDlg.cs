@@ -210,10 +210,10 @@ namespace Hcl.Dialog
         {
             ExtensionMethods.Dispose(GetStyleFormat);
             ExtensionMethods.Dispose(GetStyleFormatList);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(DeleteStyleFormat);
+            Hcl.ExtensionMethods.Dispose(DeleteStyleFormat);
             ExtensionMethods.Dispose(UpdateStyleFormat);
             ExtensionMethods.Dispose(InsertStyleFormat);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(ChangeStyleName);
+            Hcl.ExtensionMethods.Dispose(ChangeStyleName);
         }
 
         /// <summary>
@@ -793,7 +793,7 @@ namespace Hcl.Dialog
 
                 for (int i = 0; i < count; i++)
                 {
-                    styleList.AddItem(new Hnc.Controls.Data(nameArr.GetString(i), null, null));
+                    styleList.AddItem(new Hnc.Controls.Widgets.Data(nameArr.GetString(i), null, null));
                     styleMap.Add(i, (uint)typeArr.GetUInt(i));
                     builtinMap.Add(i, (uint)builtinArr.GetUInt(i));
                 }

@@ -20,6 +20,7 @@ using Button = Hnc.Controls.Widgets.Button;
 using Label = Hnc.Controls.Widgets.Label;
 using ListView = Hnc.Controls.Widgets.ListView;
 using Grid = Hnc.Controls.Panels.Grid;
+using AttrType = Hnc.Controls.AttrType;
 
 namespace Hcl.Dialog
 {

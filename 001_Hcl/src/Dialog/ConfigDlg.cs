@@ -10,6 +10,7 @@ using Hnc.Controls.Widgets;
 using Hnc.Office.Dlg;
 using Hcl.Widgets;
 using HncParameterArray = HncParameterSetModule.HncParameterArray;
+using AttrType = Hnc.Controls.AttrType;
 
 #endregion Using Directives
 

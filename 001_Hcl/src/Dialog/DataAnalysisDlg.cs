@@ -63,7 +63,7 @@ namespace Hcl.Dialog
         private void UnregisterEvent()
         {
             // Releases the subscribed validators when the dialog is disposed.
-            Hnc.Controls.Native.ExtensionMethods.Dispose(IsValidRangesDelegate);
+            Hcl.ExtensionMethods.Dispose(IsValidRangesDelegate);
         }
 
         protected override void OnInitDialog()

@@ -83,11 +83,11 @@ namespace Hcl.Dialog
             if (combo != null)
             {
                 string integralDocument = Engine.StringManager.GetString("IDS_IntegratedDocument");
-                combo.AddItem(new Hnc.Controls.Data(integralDocument));
+                combo.AddItem(new Hnc.Controls.Widgets.Data(integralDocument));
                 HncParameterArray array = Set.GetItemArray((int)DefineDefinedNameDlg.ItemId.ID_SheetList);
                 int count = array.GetCount();
                 for (int item = 0; item < count; item++)
-                    combo.AddItem(new Hnc.Controls.Data(array.GetString(item)));
+                    combo.AddItem(new Hnc.Controls.Widgets.Data(array.GetString(item)));
 
                 // The whole-document entry must be added before the sheet names so combo index
                 // minus one matches the sheet scope used in OnOK and CheckControlValue.

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using HclAppModule;
 using HncParameterSetModule;
+using AttrType = Hnc.Controls.AttrType;
 
 
 namespace Hcl.Dialog

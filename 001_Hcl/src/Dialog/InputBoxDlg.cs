@@ -4,6 +4,7 @@ using Hnc.Controls.Native;
 using Hnc.Controls.Widgets;
 using Hnc.Office.Dlg;
 using Hcl.Widgets;
+using AttrType = Hnc.Controls.AttrType;
 
 namespace Hcl.Dialog
 {

@@ -5,6 +5,7 @@ using Hnc.Controls.Datas;
 using Hnc.Controls.Datas.Maps;
 using Hnc.Controls.Native;
 using Hnc.Controls.Widgets;
+using AttrType = Hnc.Controls.AttrType;
 
 namespace Hcl.Dialog
 {

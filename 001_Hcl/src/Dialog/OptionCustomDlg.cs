@@ -100,7 +100,7 @@ namespace Hcl.Dialog
             HncParameterSetModule.HncParameterArray customList = Set.GetItemArray(UserDefinedListParamId);
             int customListLength = customList.GetCount();
             string itemx = Engine.StringManager.GetString("IDS_NewItem", false);
-            userDefindList.AddItem(new Hnc.Controls.Data(itemx, null));
+            userDefindList.AddItem(new Hnc.Controls.Widgets.Data(itemx, null));
 
             for (int i = 0; i < customListLength; i++)
             {
@@ -108,7 +108,7 @@ namespace Hcl.Dialog
                 // Stored entries are comma-separated without spaces; the list shows them with ", "
                 // so that later edits and the duplicate check compare in that form.
                 item = item.Replace(",", ", ");
-                userDefindList.AddItem(new Hnc.Controls.Data(item, null));
+                userDefindList.AddItem(new Hnc.Controls.Widgets.Data(item, null));
             }
             userDefindList.SelectedIndex = 0;
             
@@ -150,7 +150,7 @@ namespace Hcl.Dialog
                 String itemText;
 
 
-                Hnc.Controls.Data item = userDefindList.GetItemAt(index);
+                Hnc.Controls.Widgets.Data item = userDefindList.GetItemAt(index);
                 itemText = item.Caption;
                 itemText = itemText.Replace(", ", "\r\n");
                 listItem.Text = itemText;
@@ -236,12 +236,12 @@ namespace Hcl.Dialog
             if ((index = userDefindList.SelectedIndex) != 0)
             {
                 userDefindList.RemoveItemAt(index);
-                userDefindList.InsertItem(index, new Hnc.Controls.Data(itemText, null));
+                userDefindList.InsertItem(index, new Hnc.Controls.Widgets.Data(itemText, null));
                 currentSel = index;
             }
             else
             {
-                userDefindList.AddItem(new Hnc.Controls.Data(itemText, null));
+                userDefindList.AddItem(new Hnc.Controls.Widgets.Data(itemText, null));
                 currentSel = userDefindList.ItemsCount - 1;					
             }
 
@@ -375,7 +375,7 @@ namespace Hcl.Dialog
             // selected.
             if (index > 0)
             {
-                Hnc.Controls.Data item = userDefindList.GetItemAt(index);
+                Hnc.Controls.Widgets.Data item = userDefindList.GetItemAt(index);
                 String itemText = item.Caption;
                 Set.SetString(SelectedOptionParamId, itemText);
             }
@@ -387,7 +387,7 @@ namespace Hcl.Dialog
 			customList.SetCount(count - 1);
             for (int i = 1; i < count; i++)
             {
-                Hnc.Controls.Data item = userDefindList.GetItemAt(i);
+                Hnc.Controls.Widgets.Data item = userDefindList.GetItemAt(i);
                 String itemText = item.Caption;
                 itemText = itemText.Replace(", ", ",");
                 customList.SetString(i - 1, itemText);

@@ -90,7 +90,7 @@ namespace Hcl.Dialog
         /// </summary>
         private void UnregisterEvent()
         {
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.FieldSettingAdv);
+            Hcl.ExtensionMethods.Dispose(this.FieldSettingAdv);
             this.subtotalAuto.Commanding -= this.OnSelectSubtotalType;
             this.subtotalNone.Commanding -= this.OnSelectSubtotalType;
             this.subtotalCustom.Commanding -= this.OnSelectSubtotalType;
@@ -346,12 +346,12 @@ namespace Hcl.Dialog
                 // range, the combo falls back to the field itself.
                 if (isString != null)
                 {
-                    this.autosortUseField.AddItem(new Hnc.Controls.Data(isString, null, null));
+                    this.autosortUseField.AddItem(new Hnc.Controls.Widgets.Data(isString, null, null));
                     // hncParameterArray is used without a null check here, although the auto-show
                     // block below does check it.
                     int count = hncParameterArray.GetCount();
                     for (int i = 0; i < count; i++)
-                        this.autosortUseField.AddItem(new Hnc.Controls.Data(hncParameterArray.GetString(i), null, null));
+                        this.autosortUseField.AddItem(new Hnc.Controls.Widgets.Data(hncParameterArray.GetString(i), null, null));
                     this.autosortUseField.SelectedIndex = 0;
                     if (this.autosortUseField.ItemsCount > num + 1)
                         this.autosortUseField.SelectedIndex = num + 1;
@@ -406,7 +406,7 @@ namespace Hcl.Dialog
                 int count2 = hncParameterArray.GetCount();
                 for (int j = 0; j < count2; j++)
                 {
-                    this.autoshowUseField.AddItem(new Hnc.Controls.Data(hncParameterArray.GetString(j), null, null));
+                    this.autoshowUseField.AddItem(new Hnc.Controls.Widgets.Data(hncParameterArray.GetString(j), null, null));
                 }
                 this.autoshowUseField.SelectedIndex = 0;
                 if (this.autoshowUseField.ItemsCount > autoshowPolicyOption)

@@ -201,17 +201,17 @@ namespace Hcl.Dialog
         /// </summary>
         private void UnregisterEvent()
         {
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.GetDataSourceList);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.GetDBLastErrMsg);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.OpenDataBase);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.CloseDatabase);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.IsDBOpened);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.GetTableNameList);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.GetColDataList);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.IsValidQuery);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.GetExecuteQueryValues);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.GetExecuteQueryResult);
-            Hnc.Controls.Native.ExtensionMethods.Dispose(this.GetConnect);
+            Hcl.ExtensionMethods.Dispose(this.GetDataSourceList);
+            Hcl.ExtensionMethods.Dispose(this.GetDBLastErrMsg);
+            Hcl.ExtensionMethods.Dispose(this.OpenDataBase);
+            Hcl.ExtensionMethods.Dispose(this.CloseDatabase);
+            Hcl.ExtensionMethods.Dispose(this.IsDBOpened);
+            Hcl.ExtensionMethods.Dispose(this.GetTableNameList);
+            Hcl.ExtensionMethods.Dispose(this.GetColDataList);
+            Hcl.ExtensionMethods.Dispose(this.IsValidQuery);
+            Hcl.ExtensionMethods.Dispose(this.GetExecuteQueryValues);
+            Hcl.ExtensionMethods.Dispose(this.GetExecuteQueryResult);
+            Hcl.ExtensionMethods.Dispose(this.GetConnect);
         }
         #endregion
         #region override
@@ -1418,7 +1418,7 @@ namespace Hcl.Dialog
             }
             foreach (string item in tableNames)
             {
-                (this.tableNameCombo as Hncc.Widgets.Combo).AddItem(new Hnc.Controls.Data(item));
+                (this.tableNameCombo as Hncc.Widgets.Combo).AddItem(new Hnc.Controls.Widgets.Data(item));
             }
             if ((this.tableNameCombo as Hncc.Widgets.Combo).ItemsCount > 0)
             {
@@ -1610,7 +1610,7 @@ namespace Hcl.Dialog
             }
             foreach (string item in keywords)
             {
-                this.keywordList.AddItem(new Hnc.Controls.Data(item));
+                this.keywordList.AddItem(new Hnc.Controls.Widgets.Data(item));
             }
         }
         /// <summary>
@@ -1834,7 +1834,7 @@ namespace Hcl.Dialog
                 return;
             }
             conditionCombo.SelectedIndex = (int)selectCondition;
-            valueCombo.AddItem(new Hnc.Controls.Data(value));
+            valueCombo.AddItem(new Hnc.Controls.Widgets.Data(value));
             valueCombo.SelectedIndex = 0;
             this.UpdateConditionRadio(this.widgetsInConditions, index, (condition == 1) == false);
         }
@@ -2025,7 +2025,7 @@ namespace Hcl.Dialog
             string[] conditionList = condition.Split(';');
             for (int i = 0; i < conditionList.Length; i++)
             {
-                combo.AddItem(new Hnc.Controls.Data(conditionList[i]));
+                combo.AddItem(new Hnc.Controls.Widgets.Data(conditionList[i]));
             }
         }
         /// <summary>
@@ -2277,7 +2277,7 @@ namespace Hcl.Dialog
             {
                 return;
             }
-            sortCombo.AddItem(new Hnc.Controls.Data(tableColumn));
+            sortCombo.AddItem(new Hnc.Controls.Widgets.Data(tableColumn));
             sortCombo.SelectedIndex = 0;
             this.UpdateOrderRadio(this.widgetsInOrders, index, (order == 1) == false);
         }
@@ -2427,7 +2427,7 @@ namespace Hcl.Dialog
                 string data = this.GetTableColumnText(this.selectedDataTables[i], this.selectedDataColumns[i], true);
                 if (combo.Text == data || this.IsContainSortText(this.widgetsInOrders, data) == false)
                 {
-                    dtSrc.Add(new Hnc.Controls.Data(data));
+                    dtSrc.Add(new Hnc.Controls.Widgets.Data(data));
                 }
             }
             combo.ItemsSource = dtSrc;

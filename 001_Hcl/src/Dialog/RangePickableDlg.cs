@@ -90,7 +90,7 @@ namespace Hcl.Dialog
 
             if (showDesc)
             {
-                desc.Visibility = Hnc.Foundation.Interface.AttrType.Visibility.Visible;
+                desc.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
             }
         }
 

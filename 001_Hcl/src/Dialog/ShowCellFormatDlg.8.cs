@@ -301,7 +301,7 @@ namespace Hcl.Dialog
                 // 테두리 목록의 첫번째 목록은 생성하지 않는다.
                 for (int i = 1; i < 14; i++)
                 {
-                    Hnc.Controls.Data data = new Hnc.Controls.Data(null, null, null);
+                    Hnc.Controls.Widgets.Data data = new Hnc.Controls.Widgets.Data(null, null, null);
                     // The images are drawn in SelectedBorderColor, so this method has to run after
                     // the border colour is settled above.
                     System.IntPtr hbitmap = DocProxy.GetBorderImage(i, SelectedBorderColor);

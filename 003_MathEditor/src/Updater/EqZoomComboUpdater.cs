@@ -141,7 +141,7 @@ namespace MathEditor.Updater
 
                     foreach (Int32 ary in sizeAry)
                     {
-                        w.AddItem(new Hnc.Controls.Data(ary.ToString(), null, null));
+                        w.AddItem(new Hnc.Controls.Widgets.Data(ary.ToString(), null, null));
                     }
                 }
             }

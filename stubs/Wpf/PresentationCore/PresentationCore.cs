@@ -1,10 +1,20 @@
-// Stand-in for WPF's PresentationCore at run time (see PresentationCore.csproj): empty types that
-// signatures name.
+// Stand-in for WPF's PresentationCore at run time (see PresentationCore.csproj): inert types and members
+// that the signatures and statements of run paths name. Events are never raised; properties only store.
 namespace System.Windows
 {
-    public class UIElement { }
+    public class UIElement
+    {
+        public event RoutedEventHandler GotFocus;
+        public event RoutedEventHandler LostFocus;
+        public event System.Windows.Input.KeyEventHandler PreviewKeyDown;
+        public event System.Windows.Input.MouseButtonEventHandler PreviewMouseLeftButtonUp;
+        public bool Focusable { get; set; }
+    }
+
     public class RoutedEventArgs : EventArgs { }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
+
+    public enum Visibility { Visible, Hidden, Collapsed }
 }
 
 namespace System.Windows.Media

@@ -1,8 +1,38 @@
-// Stand-in for WPF's PresentationFramework at run time (see PresentationFramework.csproj): empty types
-// that signatures name.
+// Stand-in for WPF's PresentationFramework at run time (see PresentationFramework.csproj): inert types
+// and members that the signatures and statements of run paths name. Events are never raised; properties
+// only store.
 namespace System.Windows
 {
-    public class FrameworkElement : UIElement { }
+    public class FrameworkElement : UIElement
+    {
+        public event RoutedEventHandler Loaded;
+        public double MinHeight { get; set; }
+    }
+
+    public class Window : FrameworkElement
+    {
+        public bool ShowInTaskbar { get; set; }
+        public bool? DialogResult { get; set; }
+    }
+
+    public struct Thickness
+    {
+        public Thickness(double uniformLength) : this(uniformLength, uniformLength, uniformLength, uniformLength) { }
+
+        public Thickness(double left, double top, double right, double bottom)
+            : this()
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+
+        public double Left { get; set; }
+        public double Top { get; set; }
+        public double Right { get; set; }
+        public double Bottom { get; set; }
+    }
 }
 
 namespace System.Windows.Controls

@@ -146,7 +146,7 @@ namespace Hcl.Actor.Insert
                         if (string.IsNullOrEmpty(text))
                             continue;
                         else
-                            this.currentCatList.AddItem(new Hnc.Controls.Data(text, null, null));
+                            this.currentCatList.AddItem(new Hnc.Controls.Widgets.Data(text, null, null));
                     }
                 }
 
@@ -173,7 +173,7 @@ namespace Hcl.Actor.Insert
                     if (string.IsNullOrEmpty(text))
                         continue;
                     else
-                        this.currentCatList.AddItem(new Hnc.Controls.Data(text, null, null));
+                        this.currentCatList.AddItem(new Hnc.Controls.Widgets.Data(text, null, null));
                 }
 
                 // Selects the first entry, which is a user category when any exist.
@@ -235,7 +235,7 @@ namespace Hcl.Actor.Insert
                     if (image == null)
                         return false;
 
-                    this.currentImgList.AddItem(new Hnc.Controls.Data(id, image, value));
+                    this.currentImgList.AddItem(new Hnc.Controls.Widgets.Data(id, image, value));
                 }
 
                 this.currentImgList.SelectedIndex = 0;

@@ -13,6 +13,7 @@ using Hnc.Office.Util;
 using Check = Hnc.Controls.Widgets.Check;
 using Image = Hnc.Controls.Image;
 using Spin = Hnc.Controls.Widgets.Spin;
+using AttrType = Hnc.Controls.AttrType;
 
 namespace IxlaDor.Dlg.Dialog
 {
@@ -366,7 +367,7 @@ namespace IxlaDor.Dlg.Dialog
 				if (findStrList != null && 0 < findStrList.Count)
 				{
 					foreach (var strValue in findStrList)
-						findStringCombo.AddItem(new Hnc.Controls.Data(strValue, null, null));
+						findStringCombo.AddItem(new Hnc.Controls.Widgets.Data(strValue, null, null));
 					// The most recent string, stored first, is shown in the box.
 					findStringCombo.SelectedIndex = 0;
 				}
@@ -382,7 +383,7 @@ namespace IxlaDor.Dlg.Dialog
 				if (replaceStrList != null && 0 < replaceStrList.Count)
 				{
 					foreach (var strValue in replaceStrList)
-						replaceStringCombo.AddItem(new Hnc.Controls.Data(strValue, null, null));
+						replaceStringCombo.AddItem(new Hnc.Controls.Widgets.Data(strValue, null, null));
 					replaceStringCombo.SelectedIndex = 0;
 				}
 			}
