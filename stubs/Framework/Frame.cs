@@ -94,8 +94,38 @@ namespace Hnc.Frame
         }
     }
 
+    /// <summary>The application's named data sources, read from datasources.xml in its resource folder:
+    /// &lt;DataSource Id="IDD_..."&gt;&lt;Data Caption="..." Tag="..."/&gt;...&lt;/DataSource&gt;, one a line.</summary>
     public partial class DataSourceManager
     {
+        private readonly FrameEngine frameEngine;
+        private Dictionary<string, XElement> table;
+
+        public DataSourceManager(FrameEngine frameEngine)
+        {
+            this.frameEngine = frameEngine;
+        }
+
+        /// <summary>A new copy of the named data source, or null when the application has none of that name.</summary>
+        public DataSource GetAt(string id)
+        {
+            var engine = frameEngine.ControlEngine;
+            if (table == null)
+            {
+                table = new Dictionary<string, XElement>();
+                string path = Path.Combine(engine.PathManager.ResourceAppDir, "datasources.xml");
+                if (File.Exists(path))
+                    foreach (var e in XDocument.Load(path).Root.Elements("DataSource"))
+                        table[(string)e.Attribute("Id")] = e;
+            }
+            XElement source;
+            if (id == null || !table.TryGetValue(id, out source))
+                return null;
+            var result = new DataSource(engine) { Name = id };
+            foreach (var e in source.Elements("Data"))
+                result.Add(new Data((string)e.Attribute("Caption"), null, (string)e.Attribute("Tag")));
+            return result;
+        }
     }
 
     /// <summary>The application's frame: its command table, control engine and layout loader.</summary>
@@ -106,7 +136,7 @@ namespace Hnc.Frame
             IsMainEngine = isMainEngine;
             CommandManager = new CommandManager();
             FrameManager = new FrameManager(this);
-            DataSourceManager = new DataSourceManager();
+            DataSourceManager = new DataSourceManager(this);
             UxXmlLoader = new Loader.UxXmlLoader(this);
         }
 
@@ -213,7 +243,7 @@ namespace Hnc.Frame.Loader
         /// the framework widget of that name; then its child nodes.</summary>
         public View LoadView(Engine engine, XmlNode node, ContainerType containerType)
         {
-            if (node.NodeType != XmlNodeType.Element)
+            if (node.NodeType != XmlNodeType.Element || node.Name == "Data")
                 return null;
             var projectLoader = GetLoader(NodeType.Control, node.Name) as ViewLoader;
             View view = projectLoader == null ? null : projectLoader.Load(node, containerType);
@@ -231,6 +261,14 @@ namespace Hnc.Frame.Loader
             }
             foreach (XmlNode child in node.ChildNodes)
             {
+                // A list's or combo's items: <Data Caption="..." Tag="..."/>.
+                if (child.Name == "Data" && (view is List || view is Combo))
+                {
+                    var data = new Data(child.Attributes["Caption"] == null ? null : child.Attributes["Caption"].Value, null,
+                        child.Attributes["Tag"] == null ? null : child.Attributes["Tag"].Value);
+                    if (view is List) ((List)view).AddItem(data); else ((Combo)view).AddItem(data);
+                    continue;
+                }
                 var childView = LoadView(engine, child, containerType);
                 if (childView == null)
                     continue;

@@ -593,7 +593,7 @@ namespace Hnc.Controls.Widgets
     /// <summary>A list of items with one selected; the user's new selection raises Commanding.</summary>
     public partial class List : Widget
     {
-        private readonly List<Data> items = new List<Data>();
+        private List<Data> items = new List<Data>();
         private int selectedIndex = -1;
 
         public List(Engine engine, Command command)
@@ -660,6 +660,17 @@ namespace Hnc.Controls.Widgets
         {
             items.Clear();
             selectedIndex = -1;
+        }
+
+        /// <summary>The items, as a data source that shares them; a new source replaces them.</summary>
+        public DataSource ItemsSource
+        {
+            get { return new DataSource(Engine, items); }
+            set
+            {
+                items = value == null ? new List<Data>() : value.Items;
+                selectedIndex = -1;
+            }
         }
     }
 
@@ -785,7 +796,7 @@ namespace Hnc.Controls.Widgets
     /// <summary>A drop-down list with an edit part; the user's new selection raises Commanding.</summary>
     public partial class Combo : Widget, ISelectEditable
     {
-        private readonly List<Data> items = new List<Data>();
+        private List<Data> items = new List<Data>();
         private int selectedIndex = -1;
         private string text = "";
 
@@ -851,6 +862,17 @@ namespace Hnc.Controls.Widgets
         {
             items.Clear();
             selectedIndex = -1;
+        }
+
+        /// <summary>The items, as a data source that shares them; a new source replaces them.</summary>
+        public DataSource ItemsSource
+        {
+            get { return new DataSource(Engine, items); }
+            set
+            {
+                items = value == null ? new List<Data>() : value.Items;
+                selectedIndex = -1;
+            }
         }
     }
 
@@ -1366,5 +1388,75 @@ namespace Hnc.Controls
     /// <summary>A view whose children answer to mnemonic keys.</summary>
     public interface IMnemonicContainer
     {
+    }
+}
+
+namespace Hnc.Controls
+{
+    /// <summary>A list of items that lists and combos show; the application's named data sources come from
+    /// datasources.xml in its resource folder (DataSourceManager.GetAt).</summary>
+    public partial class DataSource : IEnumerable<Widgets.Data>, IDisposable
+    {
+        public DataSource(Engine engine)
+            : this(engine, new List<Widgets.Data>())
+        {
+        }
+
+        internal DataSource(Engine engine, List<Widgets.Data> items)
+        {
+            Engine = engine;
+            Items = items;
+        }
+
+        public Engine Engine { get; private set; }
+        public string Name { get; set; }
+        internal List<Widgets.Data> Items { get; private set; }
+        public int Count { get { return Items.Count; } }
+
+        /// <summary>How many holders share the source; Dispose gives one back.</summary>
+        public int RefCount { get; set; }
+
+        public Widgets.Data GetAt(int index)
+        {
+            return index >= 0 && index < Items.Count ? Items[index] : null;
+        }
+
+        public void Add(Widgets.Data data)
+        {
+            Items.Add(data);
+        }
+
+        public void RemoveAt(int index)
+        {
+            if (index >= 0 && index < Items.Count)
+                Items.RemoveAt(index);
+        }
+
+        public void Clear()
+        {
+            Items.Clear();
+        }
+
+        /// <summary>The place of the item with this caption, or -1.</summary>
+        public int GetIndex(string caption)
+        {
+            return Items.FindIndex(d => d.Caption == caption);
+        }
+
+        public void Dispose()
+        {
+            if (RefCount > 0)
+                RefCount--;
+        }
+
+        public IEnumerator<Widgets.Data> GetEnumerator()
+        {
+            return Items.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 }
