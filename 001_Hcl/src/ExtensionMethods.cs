@@ -223,5 +223,19 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Action<int, int, bool>;
         }
+
+        public static void Dispose(this Func<int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int>;
+        }
+
+        public static void Dispose(this Func<List<string>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<List<string>, bool>;
+        }
     }
 }
