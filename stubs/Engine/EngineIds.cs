@@ -276,14 +276,15 @@ namespace HncParameterSetModule
         public const int PARAMITEM_TYPE_INT = 2;
     }
 
+    /// <summary>The items of the conditional format dialogs' set, as ConditionFormatBaseDlg binds them.</summary>
     public static partial class ParamItemID
     {
-        public const int StringParam1 = 1;
-        public const int StringParam2 = 2;
-        public const int UintParam1 = 3;
-        public const int UintParam2 = 4;
-        public const int IntParam1 = 5;
-        public const int DoubleParam1 = 6;
+        public const int StringParam1 = 0;
+        public const int StringParam2 = 1;
+        public const int UintParam1 = 2;
+        public const int UintParam2 = 3;
+        public const int IntParam1 = 4;
+        public const int DoubleParam1 = 0;
     }
 
     public static partial class SHAPETYPE

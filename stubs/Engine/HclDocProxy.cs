@@ -110,12 +110,8 @@ namespace HclAppModule
         /// <summary>Whether the selection lies in the data area of a pivot table.</summary>
         public bool SelectionInPivotData { get; set; }
 
-        /// <summary>The conditional formats added to the document, as their sets.</summary>
-        public IList<HncParameterSet> Conditions { get; } = new List<HncParameterSet>();
-
         public bool IsSelectionHasMemo() { return Memos.Contains(SelectedRow + "," + SelectedCol); }
         public bool IsRangeInPivotTableData() { return SelectionInPivotData; }
-        public void InsertNewCondition(HncParameterSet set) { Conditions.Add(set.Clone()); }
 
         /// <summary>Today's date or time in one of the simple formats the date/time dialog lists.</summary>
         public string GetSimpleDateList(int kind, int index)

@@ -199,10 +199,11 @@ namespace Hnc.Controls.Views
         public bool IsFocused { get; private set; }
         public bool IsDisposed { get; private set; }
 
-        /// <summary>Headless there is no layout pass: the actual size is the size asked for.</summary>
-        public double ActualWidth { get { return Width > 0 ? Width : 0; } }
+        /// <summary>The actual size is the native element's (so reading it realizes the view); headless there
+        /// is no layout pass: it is the size asked for.</summary>
+        public double ActualWidth { get { GetNativeImpl(); return Width > 0 ? Width : 0; } }
 
-        public double ActualHeight { get { return Height > 0 ? Height : 0; } }
+        public double ActualHeight { get { GetNativeImpl(); return Height > 0 ? Height : 0; } }
 
         public virtual AttrType.Visibility Visibility
         {
@@ -250,6 +251,10 @@ namespace Hnc.Controls.Views
             {
                 nativeImpl = CreateNativeImpl();
                 owners.Add(nativeImpl, this);
+                // The element holds the elements of the views below.
+                foreach (var child in ChildViews.ToList())
+                    if (child != null)
+                        child.GetNativeImpl();
             }
             return nativeImpl;
         }
@@ -1138,7 +1143,7 @@ namespace Hnc.Controls.Widgets
 
         public int SelectedIndex
         {
-            get { return selectedIndexes.Count > 0 ? selectedIndexes[0] : -1; }
+            get { return selectedIndexes.Count > 0 && selectedIndexes[0] < RowCount ? selectedIndexes[0] : -1; }
             set { SetSelection(value >= 0 && value < RowCount ? new List<int> { value } : new List<int>()); }
         }
 
@@ -1154,6 +1159,7 @@ namespace Hnc.Controls.Widgets
                 return;
             selectedIndexes = indexes;
             NotifyValueChanged();
+            RaiseSelectionChanged();
         }
 
         /// <summary>Adds a row of cell values, making the columns it needs.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Hnc.Controls.Command;
 using Hnc.Controls.Native;
 using HclAppModule;
 using Hnc.Controls;

@@ -39,4 +39,12 @@ namespace System.Windows.Controls
 {
     public class TextChangedEventArgs : RoutedEventArgs { }
     public delegate void TextChangedEventHandler(object sender, TextChangedEventArgs e);
+    public class SelectionChangedEventArgs : RoutedEventArgs { }
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+    public class ScrollChangedEventArgs : RoutedEventArgs
+    {
+        public double VerticalChange { get; set; }
+        public double VerticalOffset { get; set; }
+    }
+    public delegate void ScrollChangedEventHandler(object sender, ScrollChangedEventArgs e);
 }
