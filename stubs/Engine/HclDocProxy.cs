@@ -150,6 +150,35 @@ namespace HclAppModule
                 case 53936: // sheet name
                     set.SetString(PSTRING.VALUE, GetSheetName(ActiveSheet));
                     break;
+                case 45780: // chart data
+                case 45809:
+                    FillChartData(set);
+                    break;
+                case 55649: // sparkline group
+                    FillSparklineGroup(set);
+                    break;
+                case 55650: // one sparkline
+                    FillSparkline(set);
+                    break;
+            }
+        }
+
+        /// <summary>Takes the change an action makes, where the document keeps what it changes.</summary>
+        public virtual void ApplyAction(int actionId, HncParameterSet set)
+        {
+            switch (actionId)
+            {
+                case 45768: // chart data: direction, range, categories, series
+                case 45809:
+                case 45810:
+                case 45811:
+                case 45812:
+                case 45813:
+                case 45814:
+                case 45816:
+                case 45817:
+                    ApplyChartAction(actionId, set);
+                    break;
             }
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for the host engine's actions (HncParameterSetModule.HncAction, HclAppModule.HclActionManager,
-// HclActionHistoryProxy): the host would apply an action to the document; here Execute prints it.
+// HclActionHistoryProxy): the host would apply an action to the document; here Execute prints it, and the
+// in-memory document takes the changes it keeps (HclDocProxy.ApplyAction).
 using System;
 using System.Collections.Generic;
 using HncParameterSetModule;
@@ -31,13 +32,17 @@ namespace HncParameterSetModule
             return true;
         }
 
-        /// <summary>Prints "action &lt;id&gt;" and the set's items, as the host would receive them.</summary>
+        /// <summary>Prints "action &lt;id&gt;" and the set's items, as the host would receive them; the document
+        /// takes the change where it keeps what the action changes.</summary>
         public bool Execute(HncParameterSet set)
         {
             Console.Out.WriteLine("action " + ActionId);
             if (set != null && set.GetItemCount() > 0)
                 Console.Out.WriteLine(set.Dump());
             Console.Out.Flush();
+            var doc = marker == null ? null : marker.GetDocProxy();
+            if (doc != null)
+                doc.ApplyAction(ActionId, set);
             return true;
         }
 

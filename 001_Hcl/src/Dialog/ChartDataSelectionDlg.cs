@@ -522,7 +522,7 @@ namespace Hcl.Dialog
 				if (!DocProxy.IsValidChartFormula(edit.Text, bSymbolKind))
 				{
 					string message = Engine.StringManager.GetString("IDS_InvalidRef", false);
-					Hnc.Controls.MessageBox.Show(Engine, message, Engine.StringManager.AppName, Hnc.Controls.MessageBox.ButtonStyle.Ok, Hnc.Controls.MessageBox.IconStyle.Stop);
+					Hnc.Controls.MessageBox.Show(Engine, message, Engine.StringManager.AppName, Hnc.Controls.MessageBox.ButtonStyle.OK, Hnc.Controls.MessageBox.IconStyle.Stop);
 					// On an invalid reference, the field goes back to the last value that passed,
 					// and its text is selected for correction.
 					if (edit == m_ControlDic["Data_Range"].m_PickRangePanel.GetPickRangeEdit())
