@@ -157,7 +157,7 @@ namespace HncParameterSetModule
     {
         public enum Item
         {
-            FLAG = 1,
+            FLAG = 0,
         }
     }
 
@@ -210,15 +210,15 @@ namespace HncParameterSetModule
 
     public static partial class PINCORDEC
     {
-        public const int INC_OR_DEC = 1;
-        public const int INCREMENT_VALUE = 1;
-        public const int DECREMENT_VALUE = 1;
+        public const int INC_OR_DEC = 16385;
+        public const int INCREMENT_VALUE = 16386;
+        public const int DECREMENT_VALUE = 16387;
         public enum INC_DEC
         {
-            INC = 1,
-            DEC = 2,
+            INC = 0,
+            DEC = 1,
         }
-        public const int INC_OR_DEC_VALUE = 1;
+        public const int INC_OR_DEC_VALUE = 16388;
     }
 
     public static partial class PNUMBERINGTYPE

@@ -150,6 +150,17 @@ namespace HclAppModule
                 case 53936: // sheet name
                     set.SetString(PSTRING.VALUE, GetSheetName(ActiveSheet));
                     break;
+                case 53928: // standard column width
+                case 53938: // hidden sheets
+                case 53398: // document security level
+                case 54019: // sheet protection
+                case 54022: // book protection
+                case 54024: // allow-edit ranges
+                case 54028: // the allow-edit range of the selection
+                case 54194: // group
+                case 54196: // ungroup
+                    FillRowsColsSheets(actionId, set);
+                    break;
             }
         }
 

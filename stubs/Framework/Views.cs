@@ -271,7 +271,7 @@ namespace Hnc.Controls.Views
 
         public static void ShowDialog(Dialog dlg)
         {
-            Show("[" + dlg.Id + "]");
+            Show("[" + dlg.Id + "]" + (string.IsNullOrEmpty(dlg.Caption) ? "" : " " + dlg.Caption));
             foreach (var view in Named(dlg.MainPanel))
             {
                 string value = ValueOf(view);
@@ -297,6 +297,14 @@ namespace Hnc.Controls.Views
         {
             var text = view as ITextable;
             if (text != null) return text.Text;
+            // A radio group shows the place of its checked radio on its head; lists show their rows.
+            var radio = view as Radio;
+            if (radio != null && radio.Group[0] == radio) return radio.SelectedIndex.ToString();
+            var list = view as List;
+            if (list != null) return list.SelectedIndex + " [" + string.Join(", ", Enumerable.Range(0, list.ItemsCount).Select(i => list.GetItemAt(i).Caption)) + "]";
+            var listView = view as ListView;
+            if (listView != null) return listView.SelectedIndex + " [" + string.Join("; ", Enumerable.Range(0, listView.RowCount).Select(r =>
+                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c))))) + "]";
             var combo = view as Combo;
             if (combo != null) return combo.SelectedIndex + " " + combo.Text;
             var number = view as INumberEditable;

@@ -162,7 +162,7 @@ namespace Hnc.Controls
 
 namespace Hnc.Controls.Views
 {
-    public interface IView
+    public partial interface IView
     {
         string Id { get; set; }
     }
@@ -1081,11 +1081,8 @@ namespace Hnc.Controls.Widgets
         event EventHandler Commanding;
     }
 
-    public interface ISelectEditable
+    public interface ISelectEditable : ISelectable
     {
-        int SelectedIndex { get; set; }
-        bool IsEnabled { get; set; }
-        event EventHandler Commanding;
     }
 
     public interface ISelectable
@@ -1189,13 +1186,14 @@ namespace Hnc.Controls.Widgets
             SetSelection(new List<int>());
         }
 
-        /// <summary>The value of a cell, or null.</summary>
+        /// <summary>The content of a cell, or null.</summary>
         public object GetItem(int row, int col = 0, bool isText = true)
         {
             if (row < 0 || row >= RowCount || col < 0 || col >= table.Columns.Count)
                 return null;
+            // A cell of numbers or text is read as its text; a view placed in a cell is read as it is.
             object value = table.Rows[row][col];
-            return value == DBNull.Value ? null : value;
+            return value == DBNull.Value ? null : value is IConvertible ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : value;
         }
     }
 

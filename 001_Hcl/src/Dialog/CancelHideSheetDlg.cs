@@ -10,7 +10,7 @@ namespace Hcl.Dialog
     /// Dialog listing hidden sheets so one can be unhidden; the chosen sheet's index is written
     /// back to the set.
     /// </summary>
-    class CancelHideSheetDlg : Hnc.Controls.Runtime.HclParameterSetDlg
+    class CancelHideSheetDlg : HclParameterSetDlg
     {
         #region Enums
         /// <summary>
