@@ -22,6 +22,7 @@ namespace Hcl.FileDialog { internal static class NamespaceMarker { } }
 namespace Hcl.Foundation.CellAddr { internal static class NamespaceMarker { } }
 namespace Hcl.MessageHandle { internal static class NamespaceMarker { } }
 namespace Hcl.Native { internal static class NamespaceMarker { } }
+namespace Hcl.Properties { internal static class NamespaceMarker { } }
 namespace Hcl.Proxy { internal static class NamespaceMarker { } }
 namespace Hcl.ProxyTester { internal static class NamespaceMarker { } }
 namespace Hcl.RefEdit { internal static class NamespaceMarker { } }

@@ -276,6 +276,9 @@ namespace Hnc.Controls.Views
             {
                 string value = ValueOf(view);
                 Show("  " + view.Id + (value == null ? "" : " = " + value));
+                var listView = view as ListView;
+                for (int row = 0; listView != null && row < listView.RowCount; row++)
+                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray));
             }
             Show("  (OK / Cancel / click NAME / NAME=value)");
         }

@@ -504,7 +504,7 @@ namespace Hcl.Dialog
             {
                 if (this.printFile.IsChecked == true)
                 {
-                    ExplorerStyleFileDlg explorerFileDlg = new ExplorerStyleFileDlg(ExplorerStyleFileDlg.DIALOG_TYPE.SAVE_FILE, stringClient);
+                    ExplorerStyleFileDlg explorerFileDlg = new ExplorerStyleFileDlg(ExplorerStyleFileDlg.DIALOG_TYPE.SAVE, stringClient);
                     string saveToFileTitle = Engine.StringManager.GetString("IDS_PrintToFile", ContainerType.DIALOG, false);
                     if (!string.IsNullOrEmpty(saveToFileTitle))
                     {
@@ -784,7 +784,7 @@ namespace Hcl.Dialog
             Combo item = this.pictureFilePath;
 
             IStringSiteCli stringClient = this.Engine.Framework as IStringSiteCli;
-            ExplorerStyleFileDlg explorerFileDlg = new ExplorerStyleFileDlg(ExplorerStyleFileDlg.DIALOG_TYPE.LOAD_FILE, stringClient);
+            ExplorerStyleFileDlg explorerFileDlg = new ExplorerStyleFileDlg(ExplorerStyleFileDlg.DIALOG_TYPE.OPEN, stringClient);
             explorerFileDlg.SetFilter(ImageFilterUtil.GetLoadedImageFilter(Engine.StringManager));
             string openImageTitle = Engine.StringManager.GetString("IDS_OpenImageTitle", ContainerType.NORMAL, false);
             if (!string.IsNullOrEmpty(openImageTitle))

@@ -653,7 +653,7 @@ namespace Hcl.Dialog
                 return;
             }
             var dialog = new HncBaseModule.ExplorerStyleFileDlg(
-                            HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.Open,
+                            HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.OPEN,
                             this.Engine.Framework as HncBaseModule.IStringSiteCli);
             dialog.SetFilter(this.Engine.StringManager.GetString("IDS_QuerySQLFilter"));
             dialog.SetFilterIndex(0);
@@ -2572,7 +2572,7 @@ namespace Hcl.Dialog
             {
                 return false;
             } 
-            var dlg = new Hcl.FileDialog.HclImageFileOpenDialog(info.isOpen == true ? HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.Open : HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.SaveAs, stringSite);
+            var dlg = new Hcl.FileDialog.HclImageFileOpenDialog(info.isOpen == true ? HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.OPEN : HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.SAVE, stringSite);
             if (dlg == null)
             {
                 return false;

@@ -138,7 +138,7 @@ namespace Hcl.Actor.Shape
 			}
 
 			// 그림 파일 가져오기
-			HclImageFileOpenDialog fileDlg = new HclImageFileOpenDialog(HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.FILE_OPEN, HclDlgApp.Framework);
+			HclImageFileOpenDialog fileDlg = new HclImageFileOpenDialog(HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.OPEN, HclDlgApp.Framework);
 			fileDlg.SetTitle(HclDlgApp.StringManager.GetString("IDS_OpenImageTitle"));
 			fileDlg.SetFilter(Hnc.Office.Util.ImageFilterUtil.GetLoadedImageFilter(HclDlgApp.StringManager));
 			if (!fileDlg.ShowDialog(hWndOwner))

@@ -109,7 +109,7 @@ namespace Hcl.Actor.View
         {
             if (DocProxy.IsSetSheetPicture()) return 1;
             Hcl.FileDialog.HclImageFileOpenDialog dlg = new Hcl.FileDialog.HclImageFileOpenDialog(
-                            HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.OPEN_FILE, HclDlgApp.Framework);
+                            HncBaseModule.ExplorerStyleFileDlg.DIALOG_TYPE.OPEN, HclDlgApp.Framework);
             dlg.SetFilter(Hnc.Office.Util.ImageFilterUtil.GetLoadedImageFilter(HclDlgApp.StringManager));
             dlg.SetFilterIndex(1);
             string str = HclDlgApp.StringManager.GetString("IDS_InsertPictureDlg");
