@@ -18,7 +18,6 @@ namespace Hcl.Dialog.UserControls { internal static class NamespaceMarker { } }
 namespace Hcl.Dialog.UserControls.Template { internal static class NamespaceMarker { } }
 namespace Hcl.EApp { internal static class NamespaceMarker { } }
 namespace Hcl.EDoc { internal static class NamespaceMarker { } }
-namespace Hcl.FileDialog { internal static class NamespaceMarker { } }
 namespace Hcl.Foundation.CellAddr { internal static class NamespaceMarker { } }
 namespace Hcl.MessageHandle { internal static class NamespaceMarker { } }
 namespace Hcl.Native { internal static class NamespaceMarker { } }
@@ -145,7 +144,6 @@ namespace Hnc.Picture.Dlg { internal static class NamespaceMarker { } }
 namespace Hnc.SplashScreen { internal static class NamespaceMarker { } }
 namespace Hnc.Text { internal static class NamespaceMarker { } }
 namespace Hnc.Text.Document { internal static class NamespaceMarker { } }
-namespace Hnc.Util { internal static class NamespaceMarker { } }
 namespace Hnc.Utility { internal static class NamespaceMarker { } }
 namespace Hnc.Widgets { internal static class NamespaceMarker { } }
 namespace Hnc.Word.Dlg { internal static class NamespaceMarker { } }
@@ -153,7 +151,6 @@ namespace Hnc.WriterPackage { internal static class NamespaceMarker { } }
 namespace HncAppModule { internal static class NamespaceMarker { } }
 namespace HncAppModule.EventModule { internal static class NamespaceMarker { } }
 namespace HncBaseLib { internal static class NamespaceMarker { } }
-namespace HncBaseModule { internal static class NamespaceMarker { } }
 namespace HncCmdModule { internal static class NamespaceMarker { } }
 namespace HncCompatCtrlLib { internal static class NamespaceMarker { } }
 namespace HncCoreModule { internal static class NamespaceMarker { } }
