@@ -197,6 +197,27 @@ namespace MathEditor
             //disable ContextMenuOpening event
         }
 
+        /// <summary>
+        /// Fills the font list with the installed fonts when it first opens; FontNameComboUpdater
+        /// attaches this handler and keeps the shown name.
+        /// </summary>
+        public static void fontNameCombo_DropDownOpened(object sender, EventArgs e)
+        {
+            Hnc.Office.Controls.Widgets.FontNameCombo fontNameCombo = sender as Hnc.Office.Controls.Widgets.FontNameCombo;
+            // The list is filled once; the handler may be attached more than once.
+            if (fontNameCombo == null || fontNameCombo.ItemsCount > 0)
+                return;
+            using (System.Drawing.Text.InstalledFontCollection fonts = new System.Drawing.Text.InstalledFontCollection())
+            {
+                foreach (System.Drawing.FontFamily family in fonts.Families)
+                {
+                    // A family installed in several styles is listed once.
+                    if (fontNameCombo.ItemsSource.GetIndex(family.Name) < 0)
+                        fontNameCombo.AddItem(new FontData(family.Name));
+                }
+            }
+        }
+
 
 
         /// <summary>

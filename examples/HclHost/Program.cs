@@ -1,5 +1,6 @@
 // The host's part: an in-memory workbook, the current document handed to the dialog layer, the
-// layer started, and each command named on the command line run as a ribbon click would.
+// layer started, and each command named on the command line run as a ribbon click would (the
+// equation editor opened through the layer's framework, as the host does).
 using System;
 using System.Collections.Generic;
 using Hcl;
@@ -67,6 +68,13 @@ namespace HclHost
             { "TextRightToLeft", "TextDirectionButton" },
         };
 
+        /// <summary>The commands the host runs itself: inserting an equation opens the equation editor on a new
+        /// equation through the layer's framework.</summary>
+        private static readonly Dictionary<string, Func<bool>> HostCommands = new Dictionary<string, Func<bool>>
+        {
+            { "EquationEditorDlg", () => HclDlgApp.Framework.RunMathEditor(new HncOfficeModule.CMathDataSet(), IntPtr.Zero) },
+        };
+
         /// <summary>Runs one command as a click on its ribbon button; false when it is unknown or did not run.</summary>
         public static bool RunCommand(string name)
         {
@@ -76,6 +84,9 @@ namespace HclHost
                 Console.Out.WriteLine("unknown command " + name);
                 return false;
             }
+            Func<bool> hostPart;
+            if (HostCommands.TryGetValue(name, out hostPart))
+                return hostPart();
             var button = new Check(HclDlgApp.ControlEngine) { Command = name, ContainerType = ContainerType.Ribbon };
             string splitButton;
             if (DropDownItems.TryGetValue(name, out splitButton))

@@ -71,6 +71,27 @@ namespace MathAppModule
         {
             return GetItemScript(ctrlId, groupIndex, itemIndex) ?? string.Empty;
         }
+
+        /// <summary>How many preset items a group of a gallery holds (0 when there is no such group).</summary>
+        public int GetMathPresetItemCount(int ctrlId, int groupIndex)
+        {
+            string[][] groups;
+            if (!presets.TryGetValue(ctrlId, out groups) || groupIndex < 0 || groupIndex >= groups.Length)
+                return 0;
+            return groups[groupIndex].Length;
+        }
+
+        /// <summary>How many items a list of the editor shows; -1 when the editor has no such list.</summary>
+        public int GetItemCount(int ctrlId, int groupIndex)
+        {
+            return presets.ContainsKey(ctrlId) ? GetMathPresetItemCount(ctrlId, groupIndex) : -1;
+        }
+
+        /// <summary>The selected item of a list; a gallery inserts its items and keeps none selected.</summary>
+        public int GetSelectedItemIndex(int ctrlId, int groupIndex)
+        {
+            return -1;
+        }
     }
 
     /// <summary>The native equation editor, in memory: one equation and the settings at its caret.</summary>
@@ -80,7 +101,8 @@ namespace MathAppModule
         private const int Exit = 54810;
         private const int Bold = 54552, Italic = 54553, Underline = 54554, StrikeOut = 54555;
         private const int AlignLeft = 54560, AlignJustify = 54563;
-        private const int LineSpacing1 = 54564, LineSpacing3 = 54569, LineSpacingFront = 54656, LineSpacingBack = 54657;
+        private const int LineSpacing1 = 54564, LineSpacing3 = 54569, LineSpacingOption = 54570, LineSpacingFront = 54656, LineSpacingBack = 54657;
+        private const int TextColor = 54787, TextSize = 54788, ZoomRatio = 54789;
 
         /// <summary>Line spacing of the presets 1, 1.15, 1.5, 2, 2.5 and 3 in the engine's unit (240 is one line).</summary>
         private static readonly short[] presetSpacings = { 240, 276, 360, 480, 600, 720 };
@@ -88,10 +110,15 @@ namespace MathAppModule
         private readonly MathEditorUIHelper uiHelper = new MathEditorUIHelper();
         private IMathEditorFrameSiteCli site;
 
+        /// <summary>A new equation: exact line spacing of 240, automatic space before and after, 10 point text.</summary>
         public MathAppProxy()
         {
             Script = string.Empty;
+            LineSpacingMode = 2;
             LineSpacing = 240;
+            SpaceBefore = -1;
+            SpaceAfter = -1;
+            FontSize = 200;
         }
 
         /// <summary>The equation handed over by the host; Exit writes the script back into it.</summary>
@@ -110,6 +137,15 @@ namespace MathAppModule
         public short LineSpacing { get; set; }
         public short SpaceBefore { get; set; }
         public short SpaceAfter { get; set; }
+
+        /// <summary>The size of the text at the caret in twips; a 0 means mixed sizes.</summary>
+        public double FontSize { get; set; }
+
+        /// <summary>The place of the zoom ratio in the zoom combo's list.</summary>
+        public int ZoomIndex { get; set; }
+
+        /// <summary>The colour of the text at the caret (a WPF colour, kept untyped); none set is black.</summary>
+        public object TextColorValue { get; set; }
         public bool IsFrameCreated { get; private set; }
         public bool IsViewCreated { get; private set; }
         public bool IsDisposed { get; private set; }
@@ -132,11 +168,12 @@ namespace MathAppModule
             site = frameSite;
         }
 
-        /// <summary>Creates the native frame inside the given window; headless there is nothing to create.</summary>
+        /// <summary>Creates the native frame inside the given window; without a window (headless the handle is
+        /// zero) there is none to create it in, and the equation is edited through the actions alone.</summary>
         public bool CreateFrame(IntPtr parentHandle)
         {
-            IsFrameCreated = true;
-            return true;
+            IsFrameCreated = parentHandle != IntPtr.Zero;
+            return IsFrameCreated;
         }
 
         public bool CreateView()
@@ -226,6 +263,53 @@ namespace MathAppModule
             spacing = LineSpacing;
             beforeSpace = SpaceBefore;
             afterSpace = SpaceAfter;
+        }
+
+        public double GetFontSize() { return FontSize; }
+        public int GetZoomComboIndex() { return ZoomIndex; }
+
+        public System.Windows.Media.Color GetFontColor()
+        {
+            return TextColorValue is System.Windows.Media.Color ? (System.Windows.Media.Color)TextColorValue : new System.Windows.Media.Color { A = 255 };
+        }
+
+        /// <summary>Sets the size of the text (in points, as the size combo shows it).</summary>
+        public void OnSelFontSizeCombo(double size)
+        {
+            Print(TextSize, "size " + size.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            FontSize = size * 20;
+            if (site != null)
+                site.OnCaretPositionChanged();
+        }
+
+        public void OnTextColorChanged(System.Windows.Media.Color color)
+        {
+            Print(TextColor, "color " + color);
+            TextColorValue = color;
+        }
+
+        /// <summary>Zooms the view to the ratio at this place of the zoom combo; false for none.</summary>
+        public bool OnSelZoomRatioCombo(int index)
+        {
+            if (index < 0)
+                return false;
+            Print(ZoomRatio, "zoom " + index);
+            ZoomIndex = index;
+            if (site != null)
+                site.OnZoomSelChanged();
+            return true;
+        }
+
+        /// <summary>Sets the paragraph's line spacing (mode 0 a multiple of 240, 2 exact) and its space before and after.</summary>
+        public void SetLineSpacing(sbyte mode, short spacing, short beforeSpace, short afterSpace)
+        {
+            Print(LineSpacingOption, string.Format("mode {0}, spacing {1}, before {2}, after {3}", mode, spacing, beforeSpace, afterSpace));
+            LineSpacingMode = mode;
+            LineSpacing = spacing;
+            SpaceBefore = beforeSpace;
+            SpaceAfter = afterSpace;
+            if (site != null)
+                site.OnCaretPositionChanged();
         }
 
         public void Dispose()

@@ -163,7 +163,8 @@ namespace Hnc.Frame
             return new FrameEngine(false);
         }
 
-        /// <summary>Loads the application's command table, then lets the application set up its commands.</summary>
+        /// <summary>Loads the application's command table, then lets the application set up its commands; called
+        /// again, it switches the engine to the named application and keeps the commands.</summary>
         public virtual bool Init(string productName, string versionName, string appName, string uxXmlName = null, string skinName = null, string cultureName = null, string helpMainUrl = null)
         {
             if (ControlEngine == null)
@@ -179,6 +180,9 @@ namespace Hnc.Frame
                 var drm = CommandManager.AppCommandManager as IAppDRMManager;
                 return drm == null || drm.CheckExecute(command, ControlEngine.FrameSite.CurrentFrame);
             };
+            // The commands are set up once; a later Init only switches the application the engine serves.
+            if (CommandManager.Commands.Count > 0)
+                return true;
             CommandManager.Load(Path.Combine(ControlEngine.PathManager.ResourceAppDir, "commands.xml"), ControlEngine);
             if (CommandManager.AppCommandManager != null)
             {

@@ -78,10 +78,12 @@ namespace Hnc.Controls.Views
 
         public bool IsShowContextMenu { get; private set; }
 
-        /// <summary>The WPF element of the panel; there is none headless.</summary>
+        private System.Windows.FrameworkElement impl;
+
+        /// <summary>The WPF element of the panel: an inert placeholder, made on the first call.</summary>
         public System.Windows.FrameworkElement Impl
         {
-            get { return null; }
+            get { return impl ?? (impl = new System.Windows.FrameworkElement()); }
         }
 
         public void SetShowContextMenu(bool show)

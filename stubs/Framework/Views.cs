@@ -300,7 +300,7 @@ namespace Hnc.Controls.Views
             var combo = view as Combo;
             if (combo != null) return combo.SelectedIndex + " " + combo.Text;
             var number = view as INumberEditable;
-            if (number != null) return number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            if (number != null) return (number is Spin ? ((Spin)number).ShownText : null) ?? number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var check = view as ICheckable;
             if (check != null) return check.IsChecked == null ? "null" : check.IsChecked.Value.ToString();
             var select = view as ISelectEditable;

@@ -2,7 +2,7 @@ using Hnc.Controls;
 using Hnc.Office.Dlg;
 using System.Reflection;
 using HncParameterSetModule;
-using Hnc.Controls.Views.FrameWindow;
+using static Hnc.Controls.Views.FrameWindow;
 using Hnc.Controls.Manager;
 using Hnc.Office.Controls.Widgets;
 using Hnc.Controls.Views;

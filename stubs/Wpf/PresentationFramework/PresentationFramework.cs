@@ -6,8 +6,12 @@ namespace System.Windows
     public class FrameworkElement : UIElement
     {
         public event RoutedEventHandler Loaded;
+        public event System.Windows.Controls.ContextMenuEventHandler ContextMenuOpening;
         public double MinHeight { get; set; }
     }
+
+    public class SizeChangedEventArgs : RoutedEventArgs { }
+    public delegate void SizeChangedEventHandler(object sender, SizeChangedEventArgs e);
 
     public class Window : FrameworkElement
     {
@@ -37,6 +41,15 @@ namespace System.Windows
 
 namespace System.Windows.Controls
 {
+    public class UserControl : FrameworkElement { }
+    public class ContentControl : FrameworkElement { }
     public class TextChangedEventArgs : RoutedEventArgs { }
     public delegate void TextChangedEventHandler(object sender, TextChangedEventArgs e);
+    public class ContextMenuEventArgs : RoutedEventArgs { }
+    public delegate void ContextMenuEventHandler(object sender, ContextMenuEventArgs e);
+}
+
+namespace System.Windows.Interop
+{
+    public class HwndHost : FrameworkElement { }
 }
