@@ -144,7 +144,7 @@ namespace MathAppModule
         /// <summary>The place of the zoom ratio in the zoom combo's list.</summary>
         public int ZoomIndex { get; set; }
 
-        /// <summary>The colour of the text at the caret (a WPF colour, kept untyped); none set is black.</summary>
+        /// <summary>The colour of the text at the caret (a WPF colour, kept untyped); until one is set, the default colour.</summary>
         public object TextColorValue { get; set; }
         public bool IsFrameCreated { get; private set; }
         public bool IsViewCreated { get; private set; }
@@ -270,7 +270,7 @@ namespace MathAppModule
 
         public System.Windows.Media.Color GetFontColor()
         {
-            return TextColorValue is System.Windows.Media.Color ? (System.Windows.Media.Color)TextColorValue : new System.Windows.Media.Color { A = 255 };
+            return TextColorValue is System.Windows.Media.Color ? (System.Windows.Media.Color)TextColorValue : default(System.Windows.Media.Color);
         }
 
         /// <summary>Sets the size of the text (in points, as the size combo shows it).</summary>
@@ -284,7 +284,7 @@ namespace MathAppModule
 
         public void OnTextColorChanged(System.Windows.Media.Color color)
         {
-            Print(TextColor, "color " + color);
+            Print(TextColor);
             TextColorValue = color;
         }
 

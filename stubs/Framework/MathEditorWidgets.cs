@@ -112,6 +112,11 @@ namespace Hnc.Controls.Widgets
         public int DataSourceIndex { get; set; }
     }
 
+    /// <summary>A list is a selectable widget: a gallery's actor takes the picked item from it.</summary>
+    public partial class List : ISelectEditable
+    {
+    }
+
     /// <summary>An item of a font list: a font's name.</summary>
     public partial class FontData : Data
     {

@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using HncParameterSetModule;
+using Hnc.Controls.Widgets;
 using Hnc.Office.Controls.Widgets;
+using MathEditor;
 using MathEditor.Updater;
 using Xunit;
 
@@ -11,7 +13,7 @@ namespace Hcl.Tests
     /// <summary>Job 19: the office framework calls the layer back by action id.</summary>
     public class OfficeFrameworkTests
     {
-        private static string Screen(Action run)
+        internal static string Screen(Action run)
         {
             Assert.NotNull(Host.Book);
             var output = new StringWriter();
@@ -83,6 +85,61 @@ namespace Hcl.Tests
             Assert.DoesNotContain("action 54570", screen);
         }
 
+        /// <summary>The user's lines; the first read lets the framework's part run (the editor's frame is open).</summary>
+        private sealed class FrameInput : StringReader
+        {
+            private Action onOpen;
+
+            public FrameInput(string lines, Action onOpen)
+                : base(lines)
+            {
+                this.onOpen = onOpen;
+            }
+
+            public override string ReadLine()
+            {
+                var open = onOpen;
+                onOpen = null;
+                if (open != null)
+                    open();
+                return base.ReadLine();
+            }
+        }
+
+        [Fact]
+        public void GalleryShowsItsGroupAndInsertsThePickedItem()
+        {
+            List gallery = null;
+            string script = null, expected = null;
+            var input = new FrameInput("Close\n", () =>
+            {
+                // The ribbon's symbol gallery of Greek letters (group 1), updated and clicked as the framework does.
+                var app = MathEditorApp.Instance;
+                gallery = new List(app.Engine.ControlEngine) { Id = "IDC_GreekLetters", CommandRef = app.Engine.CommandManager.GetCommand("EquationSymbolUI") };
+                app.Frame.frameWindow.Widgets.Add(gallery);
+                app.Frame.InitFrameInfo();
+                Assert.Equal(app.AppProxy.GetUIHelper().GetMathPresetItemCount(54865, 1), gallery.ItemsCount);
+                gallery.SelectedIndex = 2;
+                gallery.OnCommanding();
+                script = app.AppProxy.Script;
+                expected = app.AppProxy.GetUIHelper().GetItemScript(54865, 1, 2);
+            });
+            var oldIn = Console.In;
+            Console.SetIn(input);
+            string screen;
+            try
+            {
+                screen = OfficeFrameworkTests.Screen(() => HclHost.Program.RunCommand("EquationEditorDlg"));
+            }
+            finally
+            {
+                Console.SetIn(oldIn);
+            }
+            Assert.Contains("action 54865", screen);
+            Assert.Equal(expected, script);
+            Assert.Equal(-1, gallery.SelectedIndex);
+        }
+
         [Fact]
         public void FontListIsFilledOnceWhenItOpens()
         {
@@ -97,7 +154,7 @@ namespace Hcl.Tests
             var names = combo.ItemsSource.Select(d => d.Caption).ToList();
             Assert.NotEmpty(names);
             Assert.Equal(names.Distinct().Count(), names.Count);
-            Assert.All(combo.ItemsSource, d => Assert.IsType<Hnc.Controls.Widgets.FontData>(d));
+            Assert.All(combo.ItemsSource, d => Assert.IsType<FontData>(d));
         }
     }
 }
