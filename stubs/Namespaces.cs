@@ -84,6 +84,7 @@ namespace Hnc.Controls.OfficeAdapter.HHcl { internal static class NamespaceMarke
 namespace Hnc.Controls.Patterns { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Presentation { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Render { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Runtime { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Security { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Styles { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.VI { internal static class NamespaceMarker { } }

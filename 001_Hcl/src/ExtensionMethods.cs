@@ -223,5 +223,55 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Action<int, int, bool>;
         }
+    
+
+        public static void Dispose(this Func<int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int>;
+        }
+
+        public static void Dispose(this Func<int, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, string>;
+        }
+
+        public static void Dispose(this Func<string, int, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, int, int>;
+        }
+
+        public static void Dispose(this Func<string, int, int, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, int, int, string>;
+        }
+
+        public static void Dispose(this Action<bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<bool>;
+        }
+
+        public static void Dispose(this Action<string, int, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<string, int, int>;
+        }
+
+        public static void Dispose(this Action<string[], string[], int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<string[], string[], int>;
+        }
     }
 }

@@ -39,7 +39,7 @@ namespace HclAppModule
     /// <summary>Ids of the host's own commands that the actors run directly.</summary>
     public static partial class ControlId
     {
-        public const int IDS_DefinedName_Paste = 53780;
+        public const int IDS_DefinedName_Paste = 53783;
         public const int IDS_PPT_EditCommentOwner = 54387;
     }
 }

@@ -150,6 +150,15 @@ namespace HclAppModule
                 case 53936: // sheet name
                     set.SetString(PSTRING.VALUE, GetSheetName(ActiveSheet));
                     break;
+                case 53779: // define a name
+                    FillDefineNameDefault(set);
+                    break;
+                case 53575: // go to
+                    FillGotoDefault(set);
+                    break;
+                case 53559: // remove cells
+                    FillRemoveDefault(set);
+                    break;
             }
         }
 

@@ -165,6 +165,8 @@ namespace Hnc.Controls.Views
     public interface IView
     {
         string Id { get; set; }
+        bool IsEnabled { get; set; }
+        AttrType.Visibility Visibility { get; set; }
     }
 
     /// <summary>The base of every view: id, state, size, children lookup and disposal.</summary>
@@ -728,7 +730,7 @@ namespace Hnc.Controls.Widgets
         private Delegate keyDown;
 
         /// <summary>Raised with TextChanged, for the widgets that host this edit.</summary>
-        public event System.Windows.RoutedEventHandler InnerTextChanged
+        public event System.Windows.Controls.TextChangedEventHandler InnerTextChanged
         {
             add { innerTextChanged = Delegate.Combine(innerTextChanged, value); }
             remove { innerTextChanged = Delegate.Remove(innerTextChanged, value); }
@@ -747,12 +749,6 @@ namespace Hnc.Controls.Widgets
         }
 
         public bool AllowDragDrop { get; set; }
-
-        /// <summary>The space around the edit; headless there is none.</summary>
-        public System.Windows.Thickness Margin
-        {
-            get { return new System.Windows.Thickness(0); }
-        }
 
         public event System.Windows.Input.KeyEventHandler PreviewKeyDown
         {
@@ -1154,6 +1150,7 @@ namespace Hnc.Controls.Widgets
                 return;
             selectedIndexes = indexes;
             NotifyValueChanged();
+            EventRaiser.Raise(selectionChanged, this, null);
         }
 
         /// <summary>Adds a row of cell values, making the columns it needs.</summary>
@@ -1231,6 +1228,8 @@ namespace Hnc.Controls.Panels
                 return;
             child.Parent = this;
             children.Add(child);
+            // The panel holds the child's native element, so the child is built as it is added.
+            child.Realize();
         }
 
         public View DetachAt(int index)

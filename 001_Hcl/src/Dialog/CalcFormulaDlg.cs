@@ -23,6 +23,14 @@ namespace Hcl.Dialog
         const int EDIT_HEIGHT_EXTENED = 60;
         const double EDIT_MAX_PAGEWIDTH = 1000.0;
 
+        /// <summary>Items of the engine's set (1141) that Restart reads: the cell the dialog opened on.</summary>
+        public enum ItemId
+        {
+            IDC_Calc_FormulaFirstRow = 16385,
+            IDC_Calc_FormulaFirstCol = 16386,
+            IDC_Calc_WorksheetIndex = 16387,
+        }
+
         #region Delegates
 
         /// <summary>

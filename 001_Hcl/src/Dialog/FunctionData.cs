@@ -2,7 +2,7 @@ using Hnc.Controls;
 
 namespace Hcl.Dialog
 {
-    class FunctionData : Data
+    class FunctionData : Hnc.Controls.Widgets.Data
     {
         public bool IsUserFunction { get; set; }
         public int UserFunctionId { get; set; }

@@ -9,7 +9,7 @@ namespace Hcl.Native
     /// Native WPF host for the defined-name buttons; it only stacks the native elements handed to
     /// it and owns none of them.
     /// </summary>
-    public sealed class DefinedNameListImpl : StackPanel, Hnc.Controls.Widgets.IEventLocker, IDisposable
+    public sealed class DefinedNameListImpl : StackPanel, Hnc.Controls.IEventLocker, IDisposable
     {
         #region Constructor / Destructor
         public DefinedNameListImpl()

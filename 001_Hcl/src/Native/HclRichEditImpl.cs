@@ -12,7 +12,7 @@ namespace Hcl.Native
     /// Hosts a native rich-edit control for one of the three parts (left, center, right) of a
     /// header or footer and keeps WPF and native focus in step.
     /// </summary>
-    public sealed class HclRichEditImpl : HwndHost, Hnc.Controls.Widgets.IEventLocker
+    public sealed class HclRichEditImpl : HwndHost, Hnc.Controls.IEventLocker
     {
         private enum Focused_edit { Edit_none = -1, Edit_left, Edit_center, Edit_right  }
         private int EditIndex = -1;

@@ -49,7 +49,7 @@ namespace Hcl.Widgets
         /// <summary>
         /// Inner parts are not exposed to id lookup, so Find always returns null.
         /// </summary>
-        public override IView Find(string id, bool descendant)
+        public override Hnc.Controls.Views.IView Find(string id, bool descendant)
         {
             return null;
         }

@@ -15,6 +15,7 @@ namespace System.Windows
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 
     public enum Visibility { Visible, Hidden, Collapsed }
+    public enum TextAlignment { Left, Right, Center, Justify }
 }
 
 namespace System.Windows.Media

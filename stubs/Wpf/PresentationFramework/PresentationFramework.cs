@@ -39,4 +39,8 @@ namespace System.Windows.Controls
 {
     public class TextChangedEventArgs : RoutedEventArgs { }
     public delegate void TextChangedEventHandler(object sender, TextChangedEventArgs e);
+    public class ScrollChangedEventArgs : RoutedEventArgs { }
+    public delegate void ScrollChangedEventHandler(object sender, ScrollChangedEventArgs e);
+    public class SelectionChangedEventArgs : RoutedEventArgs { }
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 }

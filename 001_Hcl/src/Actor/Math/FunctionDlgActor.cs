@@ -59,7 +59,7 @@ namespace Hcl.Actor.Math
 		{
 			// If a function parameter dialog is already open, it is refreshed in place and 1 is
 			// returned instead of opening another.
-			HclParameterDlg dlg = HclEngineProxy.GetInstance().GetFuncParamDlg();
+			IHclFuncParamDialogSiteCli dlg = HclEngineProxy.GetInstance().GetFuncParamDlg();
 			if (dlg != null)
 			{
 				dlg.UpdateDialog(engineSet);

@@ -1,0 +1,292 @@
+// Stand-in for the maker's UI framework, headless: what the name, go to, function and formula dialogs use (group box, rich edit, list selections, panel and label parts, binder overloads).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using HncParameterSetModule;
+
+namespace Hnc.Controls.Manager
+{
+    public partial class StringManager
+    {
+        public string GetFormatString(string id)
+        {
+            return GetString(id);
+        }
+
+        public string GetString(string id, Hnc.Controls.ContainerType containerType, bool useAppName)
+        {
+            return GetString(id, useAppName);
+        }
+    }
+}
+
+namespace Hnc.Controls
+{
+    public partial class DataSource
+    {
+        /// <summary>Orders the items by caption.</summary>
+        public void SortByCaption(bool ascending)
+        {
+            Items.Sort((a, b) => (ascending ? 1 : -1) * string.Compare(a.Caption, b.Caption, StringComparison.CurrentCulture));
+        }
+    }
+}
+
+namespace Hnc.Controls.Views
+{
+    public partial class Dialog
+    {
+        /// <summary>The help page of the dialog.</summary>
+        public string Help { get; set; }
+        public double Left { get; set; }
+        public double Top { get; set; }
+    }
+}
+
+namespace Hnc.Controls.Panels
+{
+    /// <summary>A framed panel with a caption.</summary>
+    public partial class GroupBox : Panel
+    {
+        public GroupBox(Engine engine)
+            : base(engine)
+        {
+        }
+    }
+
+    public partial class Panel
+    {
+        public Hnc.Controls.Views.View GetAt(int index)
+        {
+            return index >= 0 && index < children.Count ? children[index] : null;
+        }
+
+        /// <summary>Takes every child out of the panel; the children stay alive.</summary>
+        public void DetachAll()
+        {
+            while (children.Count > 0)
+                DetachAt(children.Count - 1);
+        }
+    }
+
+    public partial class Grid
+    {
+        public void AddRow(double height, bool isFixed, double margin) { rows.Add(height); }
+
+        /// <summary>Removes a row and the children placed in it; the rows below move up.</summary>
+        public void DeleteRow(int row)
+        {
+            if (row < 0 || row >= rows.Count)
+                return;
+            rows.RemoveAt(row);
+            foreach (var child in cells.Keys.ToList())
+            {
+                int[] cell = cells[child];
+                if (cell[0] == row)
+                {
+                    cells.Remove(child);
+                    Children.Remove(child);
+                    child.Parent = null;
+                }
+                else if (cell[0] > row)
+                    cell[0]--;
+            }
+        }
+    }
+
+    public partial class Scroll
+    {
+        private Delegate scrollChanged;
+
+        /// <summary>Raised when the content scrolls; headless nothing scrolls.</summary>
+        public event System.Windows.Controls.ScrollChangedEventHandler ScrollChanged
+        {
+            add { scrollChanged = Delegate.Combine(scrollChanged, value); }
+            remove { scrollChanged = Delegate.Remove(scrollChanged, value); }
+        }
+
+        public double VerticalOffset { get; private set; }
+
+        public void ScrollToTop()
+        {
+            VerticalOffset = 0;
+        }
+    }
+}
+
+namespace Hnc.Controls.Widgets
+{
+    public partial class Widget
+    {
+        private object margin;
+
+        /// <summary>The space around the widget.</summary>
+        public System.Windows.Thickness Margin
+        {
+            get { return margin == null ? new System.Windows.Thickness(0) : (System.Windows.Thickness)margin; }
+            set { margin = value; }
+        }
+    }
+
+    public partial class Data
+    {
+        public Data()
+        {
+        }
+    }
+
+    /// <summary>A label's text is its caption.</summary>
+    public partial class Label : ITextable
+    {
+        private object textAlign;
+
+        public string Text
+        {
+            get { return Caption; }
+            set { Caption = value; }
+        }
+
+        public bool CaptionVisibility { get; set; }
+        public bool Multiline { get; set; }
+        public double MinWidth { get; set; }
+        public double DefaultWidth { get; set; }
+
+        public System.Windows.TextAlignment TextAlign
+        {
+            get { return textAlign == null ? default(System.Windows.TextAlignment) : (System.Windows.TextAlignment)textAlign; }
+            set { textAlign = value; }
+        }
+    }
+
+    public partial class Combo
+    {
+        public void RemoveItemAt(int index)
+        {
+            if (index < 0 || index >= items.Count)
+                return;
+            items.RemoveAt(index);
+            if (selectedIndex == index)
+                selectedIndex = -1;
+            else if (selectedIndex > index)
+                selectedIndex--;
+        }
+    }
+
+    public partial class List
+    {
+        private List<int> selection;
+
+        /// <summary>The selected rows: the one SelectedIndex names first, then the others chosen with it.</summary>
+        public List<int> SelectedIndexes
+        {
+            get
+            {
+                if (selection != null && selection.Count > 0 && selection[0] == selectedIndex)
+                    return selection;
+                selection = selectedIndex >= 0 ? new List<int> { selectedIndex } : new List<int>();
+                return selection;
+            }
+            set
+            {
+                var indexes = (value ?? new List<int>()).Where(i => i >= 0 && i < items.Count).Distinct().ToList();
+                SelectedIndex = indexes.Count > 0 ? indexes[0] : -1;
+                selection = indexes;
+            }
+        }
+
+        /// <summary>The place of the first item with this caption, or -1.</summary>
+        public int GetFirstItemIndex(string caption)
+        {
+            return items.FindIndex(d => d.Caption == caption);
+        }
+    }
+
+    public partial class ListView
+    {
+        private Delegate selectionChanged;
+        private Delegate itemDbClicked;
+
+        /// <summary>Raised when the selected rows change.</summary>
+        public event System.Windows.Controls.SelectionChangedEventHandler SelectionChanged
+        {
+            add { selectionChanged = Delegate.Combine(selectionChanged, value); }
+            remove { selectionChanged = Delegate.Remove(selectionChanged, value); }
+        }
+
+        /// <summary>Raised when a row is double-clicked; headless nobody double-clicks.</summary>
+        public event System.Windows.RoutedEventHandler ItemDbClicked
+        {
+            add { itemDbClicked = Delegate.Combine(itemDbClicked, value); }
+            remove { itemDbClicked = Delegate.Remove(itemDbClicked, value); }
+        }
+    }
+
+    /// <summary>An edit that keeps formatted text; headless only its text and selection are kept, the formatting of the
+    /// selection is stored and not drawn.</summary>
+    public partial class RichEdit : Edit
+    {
+        private object selectionColor;
+
+        public RichEdit(Engine engine)
+            : base(engine)
+        {
+        }
+
+        public bool IsAcceptsReturn { get; set; }
+        public bool VerticalScrollBarVisibility { get; set; }
+        public bool SelectionUnderline { get; set; }
+        public bool SelectionItalic { get; set; }
+
+        public System.Windows.Media.Brush SelectionColor
+        {
+            get { return (System.Windows.Media.Brush)selectionColor; }
+            set { selectionColor = value; }
+        }
+
+        /// <summary>The WPF element of the edit (a RichTextBox in the framework; an inert placeholder here).</summary>
+        public System.Windows.FrameworkElement Impl
+        {
+            get { return GetNativeImpl(); }
+        }
+    }
+}
+
+namespace Hnc.Controls.Native
+{
+    /// <summary>The Win32 messages the native views handle.</summary>
+    public enum WindowMessage
+    {
+        WM_SETFOCUS = 0x0007,
+        WM_LBUTTONDOWN = 0x0201,
+    }
+
+    public static partial class NativeMethods
+    {
+        /// <summary>Headless there is no window to send to; nothing handles the message.</summary>
+        public static int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam)
+        {
+            return 0;
+        }
+    }
+}
+
+namespace Hnc.Office.Dlg
+{
+    public static partial class Binder
+    {
+        public static void BindEdit(Hnc.Controls.Widgets.ITextEditable edit, HncParameterSet set, int itemId)
+        {
+            BindEdit(edit, set, itemId, false);
+        }
+
+        public static void BindCheck(Hnc.Controls.Widgets.ICheckable check, HncParameterSet set, uint itemId, bool threeState)
+        {
+            BindCheck(check, set, (int)itemId, threeState);
+        }
+
+        public static void BindSelect(Hnc.Controls.Widgets.ISelectEditable select, HncParameterSet set, uint itemId, int type)
+        {
+            BindSelect(select, set, (int)itemId, type);
+        }
+    }
+}
