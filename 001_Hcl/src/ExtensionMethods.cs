@@ -237,5 +237,47 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Func<List<string>, bool>;
         }
+
+        public static void Dispose(this Func<int, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, string>;
+        }
+
+        public static void Dispose(this Func<string, int, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, int, int>;
+        }
+
+        public static void Dispose(this Func<string, int, int, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, int, int, string>;
+        }
+
+        public static void Dispose(this Action<bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<bool>;
+        }
+
+        public static void Dispose(this Action<string, int, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<string, int, int>;
+        }
+
+        public static void Dispose(this Action<string[], string[], int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<string[], string[], int>;
+        }
     }
 }

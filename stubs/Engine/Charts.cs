@@ -235,28 +235,6 @@ namespace HclAppModule
             return IsValidRanges(text, true, isDataRange, true, false);
         }
 
-        /// <summary>The value of a formula that is a reference (one cell's value, or an array of them) or an
-        /// array constant; false for anything else.</summary>
-        public bool GetFormulaResult(ref string result, string formula, string activeCell, bool getArrayStr, bool local)
-        {
-            formula = (formula ?? "").Trim().TrimStart('=');
-            if (IsArrayConstant(formula))
-            {
-                result = formula;
-                return true;
-            }
-            var area = CellArea.Parse(formula);
-            if (area == null || SheetIndexOf(area.Sheet) < 0)
-                return false;
-            string sheet = GetSheetName(SheetIndexOf(area.Sheet));
-            var values = new List<string>();
-            for (int r = area.Top; r <= area.Bottom; r++)
-                for (int c = area.Left; c <= area.Right; c++)
-                    values.Add(CellValue(sheet, r, c));
-            result = values.Count == 1 || !getArrayStr ? values[0] : "{" + string.Join(",", values) + "}";
-            return true;
-        }
-
         private string CellValue(string sheet, int row, int col)
         {
             string value;

@@ -167,6 +167,15 @@ namespace HclAppModule
                 case 54196: // ungroup
                     FillRowsColsSheets(actionId, set);
                     break;
+                case 53779: // define a name
+                    FillDefineNameDefault(set);
+                    break;
+                case 53575: // go to
+                    FillGotoDefault(set);
+                    break;
+                case 53559: // remove cells
+                    FillRemoveDefault(set);
+                    break;
             }
         }
 

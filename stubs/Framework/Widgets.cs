@@ -733,7 +733,7 @@ namespace Hnc.Controls.Widgets
         private Delegate keyDown;
 
         /// <summary>Raised with TextChanged, for the widgets that host this edit.</summary>
-        public event System.Windows.RoutedEventHandler InnerTextChanged
+        public event System.Windows.Controls.TextChangedEventHandler InnerTextChanged
         {
             add { innerTextChanged = Delegate.Combine(innerTextChanged, value); }
             remove { innerTextChanged = Delegate.Remove(innerTextChanged, value); }
@@ -752,12 +752,6 @@ namespace Hnc.Controls.Widgets
         }
 
         public bool AllowDragDrop { get; set; }
-
-        /// <summary>The space around the edit; headless there is none.</summary>
-        public System.Windows.Thickness Margin
-        {
-            get { return new System.Windows.Thickness(0); }
-        }
 
         public event System.Windows.Input.KeyEventHandler PreviewKeyDown
         {
@@ -1235,6 +1229,8 @@ namespace Hnc.Controls.Panels
                 return;
             child.Parent = this;
             children.Add(child);
+            // The panel holds the child's native element, so the child is built as it is added.
+            child.Realize();
         }
 
         public View DetachAt(int index)
