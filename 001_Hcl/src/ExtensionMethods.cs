@@ -237,5 +237,19 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Func<List<string>, bool>;
         }
+
+        public static void Dispose(this Func<int, int, string[]> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, int, string[]>;
+        }
+
+        public static void Dispose(this Func<List<int>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<List<int>, bool>;
+        }
     }
 }

@@ -153,6 +153,20 @@ namespace HclAppModule
             }
         }
 
+        /// <summary>Applies an action the host ran to the workbook, where the stand-in keeps what it changes.</summary>
+        public virtual void Apply(int actionId, HncParameterSet set)
+        {
+            switch (actionId)
+            {
+                case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_EXECUTE:
+                case (int)HclEngineProxy.CmdFindReplace.CMD_REPLACE_EXECUTE:
+                case (int)HclEngineProxy.CmdFindReplace.CMD_REPLACE_ALL:
+                case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_ALL:
+                    ApplyFindReplace(actionId, set);
+                    break;
+            }
+        }
+
         public const double DefaultRowHeight = 16.5;
         public const double DefaultColWidth = 8.5;
 

@@ -31,13 +31,17 @@ namespace HncParameterSetModule
             return true;
         }
 
-        /// <summary>Prints "action &lt;id&gt;" and the set's items, as the host would receive them.</summary>
+        /// <summary>Prints "action &lt;id&gt;" and the set's items, as the host would receive them, and applies to the
+        /// workbook what its stand-in keeps.</summary>
         public bool Execute(HncParameterSet set)
         {
             Console.Out.WriteLine("action " + ActionId);
             if (set != null && set.GetItemCount() > 0)
                 Console.Out.WriteLine(set.Dump());
             Console.Out.Flush();
+            var doc = marker == null ? null : marker.GetDocProxy();
+            if (doc != null)
+                doc.Apply(ActionId, set);
             return true;
         }
 
@@ -79,10 +83,10 @@ namespace HclAppModule
             return action != null && action.Execute(set);
         }
 
-        /// <summary>Every action is enabled while a document is open.</summary>
+        /// <summary>An action is enabled while a document is open, unless the document greys it out.</summary>
         public bool IsEnabledAction(HclMarker marker, int actionId)
         {
-            return marker == null || marker.GetDocProxy() != null;
+            return marker == null || marker.GetDocProxy() != null && marker.GetDocProxy().IsActionEnabled(actionId);
         }
 
         public bool HasParam(int actionId)

@@ -269,6 +269,12 @@ namespace Hnc.Frame.Loader
                     if (view is List) ((List)view).AddItem(data); else ((Combo)view).AddItem(data);
                     continue;
                 }
+                // A list view's columns: <Column Caption="..."/>.
+                if (child.Name == "Column" && view is ListView)
+                {
+                    ((ListView)view).dataTable.Columns.Add(child.Attributes["Caption"] == null ? null : child.Attributes["Caption"].Value);
+                    continue;
+                }
                 var childView = LoadView(engine, child, containerType);
                 if (childView == null)
                     continue;

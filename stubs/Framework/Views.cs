@@ -154,7 +154,7 @@ namespace Hnc.Controls.Views
             return MainPanel.Find(id, descendant);
         }
 
-        protected virtual void OnInitDialog() { }
+        protected virtual void OnInitDialog() { IsInit = true; }
         protected virtual void OnLoaded() { }
         protected virtual void OnDefaultMeasured() { }
         protected virtual void OnInitFocus() { }
@@ -196,6 +196,9 @@ namespace Hnc.Controls.Views
             OnClosing();
             closed = true;
             OnClosed();
+            // A closed modeless window is gone: the framework lets the dialog go.
+            if (IsModeless)
+                Dispose();
         }
 
         private void Open()
@@ -230,6 +233,8 @@ namespace Hnc.Controls.Views
         {
             if (!IsShown || closed)
                 Open();
+            else
+                OnActivated();
             ReadLines(false);
             if (closed)
                 IsShown = false;

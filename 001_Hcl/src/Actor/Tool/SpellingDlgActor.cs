@@ -228,6 +228,7 @@ namespace Hcl.Actor.Tool
     // 13.3.2 맞춤법 및 문법검사
     class SpellingDlgActor : HclDlgActor
     {
+        private const bool FAIL = false;
         private SpellingDlgSite site = null;
         protected override int OnModify(HncParameterSet set)
         {

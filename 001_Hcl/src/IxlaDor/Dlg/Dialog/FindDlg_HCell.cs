@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows;
+using Hcl;
 using Hcl.Dialog;
 using Hcl.Widgets;
 using Hnc.Controls;
@@ -753,7 +754,7 @@ namespace IxlaDor.Dlg.Dialog
 						UncheckPreDefineExpGroup();
 				}
 
-				uint useCondExp = Set.GetUInt((uint)ItemId.IDC_UseConditionalExpression);
+				int useCondExp = Set.GetUInt((uint)ItemId.IDC_UseConditionalExpression);
 				if (useCondExp == 1)
 				{
 					var useCondtionExp = Find("IDC_UseConditionalExpression", true) as Check;

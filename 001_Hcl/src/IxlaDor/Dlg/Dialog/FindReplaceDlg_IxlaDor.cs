@@ -12,9 +12,9 @@ namespace IxlaDor.Dlg.Dialog
     /// Find-and-replace dialog that reuses the find dialog unchanged; it adds no behaviour of its
     /// own beyond the base constructor.
     /// </summary>
-    public class FindReplaceDlg_IxlaDor : FindDlg_IxlaDor
+    public class FindReplaceDlg_HCell : FindDlg_HCell
     {
-        public FindReplaceDlg_IxlaDor(Engine engine)
+        public FindReplaceDlg_HCell(Engine engine)
             : base(engine)
         {
         }
