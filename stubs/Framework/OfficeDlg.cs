@@ -238,9 +238,11 @@ namespace Hnc.Office.Dlg
             return TypeFinder.CreateByName<ParameterSetDlg>(assembly, dlgName, Engine);
         }
 
+        /// <summary>A dialog kept for its name and not on screen; one that is shown belongs to its own actor.</summary>
         public ParameterSetDlg FindCachedDlg(string dlgName)
         {
-            return Engine.DlgManager.GetModeless(dlgName) as ParameterSetDlg;
+            var dlg = Engine.DlgManager.GetModeless(dlgName) as ParameterSetDlg;
+            return dlg != null && !dlg.IsShown ? dlg : null;
         }
     }
 
