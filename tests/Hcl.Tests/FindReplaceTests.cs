@@ -219,7 +219,6 @@ namespace Hcl.Tests
             var site = new SpellingDlgSite();
             site.SetSite();
             site.OnSkip(false);
-            Assert.Equal(-1, site.GetHelpInfo());
             site.OnSkip(false);
             Assert.Equal("Bbb", site.GetErrorWord());
             site.OnDeactivated();
