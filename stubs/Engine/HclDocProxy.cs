@@ -195,6 +195,12 @@ namespace HclAppModule
                 case 45817:
                     ApplyChartAction(actionId, set);
                     break;
+                case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_EXECUTE:
+                case (int)HclEngineProxy.CmdFindReplace.CMD_REPLACE_EXECUTE:
+                case (int)HclEngineProxy.CmdFindReplace.CMD_REPLACE_ALL:
+                case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_ALL:
+                    ApplyFindReplace(actionId, set);
+                    break;
             }
         }
 

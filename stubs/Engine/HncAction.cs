@@ -84,10 +84,10 @@ namespace HclAppModule
             return action != null && action.Execute(set);
         }
 
-        /// <summary>Every action is enabled while a document is open.</summary>
+        /// <summary>An action is enabled while a document is open, unless the document greys it out.</summary>
         public bool IsEnabledAction(HclMarker marker, int actionId)
         {
-            return marker == null || marker.GetDocProxy() != null;
+            return marker == null || marker.GetDocProxy() != null && marker.GetDocProxy().IsActionEnabled(actionId);
         }
 
         public bool HasParam(int actionId)

@@ -59,7 +59,11 @@ namespace HclAppModule
 
         public void SetCell(int sheet, int row, int col, string value)
         {
-            Cells[GetSheetName(sheet) + "!" + new CellArea(null, row, col, row, col).ToString().Replace("$", "")] = value ?? "";
+            string key = GetSheetName(sheet) + "!" + new CellArea(null, row, col, row, col).ToString().Replace("$", "");
+            if (string.IsNullOrEmpty(value))
+                Cells.Remove(key);
+            else
+                Cells[key] = value;
         }
 
         // ---- defined names ----

@@ -244,14 +244,3 @@ namespace Hnc.Controls.Native
         }
     }
 }
-
-namespace Hnc.Office.Dlg
-{
-    public static partial class Binder
-    {
-        public static void BindCheck(Hnc.Controls.Widgets.ICheckable check, HncParameterSet set, uint itemId, bool threeState)
-        {
-            BindCheck(check, set, (int)itemId, threeState);
-        }
-    }
-}

@@ -101,14 +101,6 @@ namespace Hnc.Controls.Widgets
 
 namespace Hnc.Office.Dlg
 {
-    public static partial class Binder
-    {
-        public static void BindSelect(ISelectEditable select, HncParameterSet set, uint itemId, int type)
-        {
-            BindSelect(select, set, (int)itemId, type);
-        }
-    }
-
     public static partial class PathUtil
     {
         /// <summary>A path with its environment variables expanded, made absolute against the current folder.</summary>
