@@ -7,6 +7,7 @@ namespace Hcl.Actor.Common { internal static class NamespaceMarker { } }
 namespace Hcl.Actor.Content { internal static class NamespaceMarker { } }
 namespace Hcl.Actor.PrintSetup { internal static class NamespaceMarker { } }
 namespace Hcl.AddInDocWindow { internal static class NamespaceMarker { } }
+namespace Hcl.Api { internal static class NamespaceMarker { } }
 namespace Hcl.Array { internal static class NamespaceMarker { } }
 namespace Hcl.Base { internal static class NamespaceMarker { } }
 namespace Hcl.Controls.Visuals { internal static class NamespaceMarker { } }
@@ -18,8 +19,12 @@ namespace Hcl.Dialog.UserControls { internal static class NamespaceMarker { } }
 namespace Hcl.Dialog.UserControls.Template { internal static class NamespaceMarker { } }
 namespace Hcl.EApp { internal static class NamespaceMarker { } }
 namespace Hcl.EDoc { internal static class NamespaceMarker { } }
+namespace Hcl.Excel { internal static class NamespaceMarker { } }
 namespace Hcl.FileDialog { internal static class NamespaceMarker { } }
+namespace Hcl.Form { internal static class NamespaceMarker { } }
 namespace Hcl.Foundation.CellAddr { internal static class NamespaceMarker { } }
+namespace Hcl.Helper { internal static class NamespaceMarker { } }
+namespace Hcl.Logger { internal static class NamespaceMarker { } }
 namespace Hcl.MessageHandle { internal static class NamespaceMarker { } }
 namespace Hcl.Native { internal static class NamespaceMarker { } }
 namespace Hcl.Proxy { internal static class NamespaceMarker { } }
@@ -32,6 +37,7 @@ namespace Hcl.UI { internal static class NamespaceMarker { } }
 namespace Hcl.UpdateList { internal static class NamespaceMarker { } }
 namespace Hcl.Util { internal static class NamespaceMarker { } }
 namespace Hcl.Utility { internal static class NamespaceMarker { } }
+namespace Hcl.Window { internal static class NamespaceMarker { } }
 namespace HclActionModule { internal static class NamespaceMarker { } }
 namespace HclBaseModule { internal static class NamespaceMarker { } }
 namespace HclCellModule { internal static class NamespaceMarker { } }
@@ -121,6 +127,7 @@ namespace Hnc.HCell { internal static class NamespaceMarker { } }
 namespace Hnc.MVVM { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Audio { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Chart { internal static class NamespaceMarker { } }
+namespace Hnc.Office.Common { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Container.Dlg { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Controls.Views { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Controls.Words { internal static class NamespaceMarker { } }
@@ -139,6 +146,7 @@ namespace Hnc.Office.Parameter { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Solution { internal static class NamespaceMarker { } }
 namespace Hnc.Office.UI.Data { internal static class NamespaceMarker { } }
 namespace Hnc.Office.UI.Widgets.Color { internal static class NamespaceMarker { } }
+namespace Hnc.Office.Ui { internal static class NamespaceMarker { } }
 namespace Hnc.Phoenix { internal static class NamespaceMarker { } }
 namespace Hnc.Picture.Dlg { internal static class NamespaceMarker { } }
 namespace Hnc.SplashScreen { internal static class NamespaceMarker { } }

@@ -150,6 +150,10 @@ namespace HclAppModule
                 case 53936: // sheet name
                     set.SetString(PSTRING.VALUE, GetSheetName(ActiveSheet));
                     break;
+                case 53889: // value format of the cell format dialog
+                case 53890: // cell format
+                    FillCellFormat(set);
+                    break;
             }
         }
 

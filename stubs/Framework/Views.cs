@@ -302,9 +302,10 @@ namespace Hnc.Controls.Views
             var number = view as INumberEditable;
             if (number != null) return number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var check = view as ICheckable;
-            if (check != null) return check.IsChecked == null ? "null" : check.IsChecked.Value.ToString();
+            if (check != null && !(view is Button && check.IsChecked == false)) return check.IsChecked == null ? "null" : check.IsChecked.Value.ToString();
             var select = view as ISelectEditable;
             if (select != null) return select.SelectedIndex.ToString();
+            if (view is ISelectable) return ((ISelectable)view).SelectedIndex.ToString();
             return view.Caption;
         }
 
@@ -425,7 +426,8 @@ namespace Hnc.Controls.Views
             else if (number != null && double.TryParse(value, System.Globalization.NumberStyles.Float, culture, out d)) number.Cur = d;
             else if (checkable != null && bool.TryParse(value, out b)) checkable.IsChecked = b;
             else if (select != null && int.TryParse(value, out index)) select.SelectedIndex = index;
-            else if (list != null && int.TryParse(value, out index)) list.SelectedIndex = index;
+            else if (list != null && int.TryParse(value, out index)) { if (!list.PassesCheckValid()) return true; list.SelectedIndex = index; }
+            else if (view is ISelectable && int.TryParse(value, out index)) ((ISelectable)view).SelectedIndex = index;
             else return false;
             Committed(view is Radio ? ((Radio)view).Group.FirstOrDefault(r => r.IsChecked == true) ?? view : view);
             return true;

@@ -901,8 +901,11 @@ namespace Hnc.Controls.Widgets
                     return;
                 cur = value;
                 NotifyValueChanged();
+                OnCurChanged();
             }
         }
+
+        partial void OnCurChanged();
     }
 
     public enum TreeViewItemStyle
@@ -1095,7 +1098,7 @@ namespace Hnc.Controls.Widgets
         event EventHandler Commanding;
     }
 
-    public interface INumberEditable
+    public partial interface INumberEditable
     {
         double Cur { get; set; }
         bool IsEnabled { get; set; }
@@ -1214,14 +1217,14 @@ namespace Hnc.Controls.Panels
     /// <summary>A container of views.</summary>
     public partial class Panel : Widget
     {
-        private readonly List<View> children = new List<View>();
+        private readonly List<Widget> children = new List<Widget>();
 
         public Panel(Engine engine)
             : base(engine)
         {
         }
 
-        public IList<View> Children { get { return children; } }
+        public IList<Widget> Children { get { return children; } }
 
         internal override IEnumerable<View> ChildViews { get { return children; } }
 
@@ -1230,7 +1233,7 @@ namespace Hnc.Controls.Panels
             if (child == null)
                 return;
             child.Parent = this;
-            children.Add(child);
+            children.Add((Widget)child);
         }
 
         public View DetachAt(int index)

@@ -24,6 +24,7 @@ using Point = System.Drawing.Point;
 using Visibility = Hnc.Controls.AttrType.Visibility;
 using TabItem = Hnc.Controls.Widgets.TabItem;
 using Button = Hnc.Controls.Widgets.Button;
+using List = Hnc.Controls.Widgets.List;
 using System.Windows.Documents;
 
 namespace Hcl.Dialog
@@ -659,7 +660,7 @@ namespace Hcl.Dialog
                 // Full setup covers value format, alignment, text, extended text, border with its
                 // preview, and pattern. Protection and the extra buttons depend on the exact style
                 // below.
-                if (sheetStyle == ESheetStyle.eFormatCells || sheetStyle == ESheetStyle.eProtectContents || sheetStyle == ESheetStyle.eFindReplaceDXF)
+                if (sheetStyle == ESheetStyle.eNormal || sheetStyle == ESheetStyle.eProtectContents || sheetStyle == ESheetStyle.eFindReplaceDXF)
                 {
                     // 表格样式为：Cell设置格式
                     InitValueFormatTabCtrl();
@@ -862,7 +863,7 @@ namespace Hcl.Dialog
             // Only the plain cell-format style is switched. Any other style is left unchanged.
             // Because OnInitFocus reads sheetStyle to decide which tabs to set up, this has an
             // effect only if called before that runs.
-            if (this.sheetStyle == ESheetStyle.eFormatCells)
+            if (this.sheetStyle == ESheetStyle.eNormal)
                 this.sheetStyle = ESheetStyle.eProtectContents;
         }
         /// <summary>
@@ -872,7 +873,7 @@ namespace Hcl.Dialog
         {
             // Like SetContentsProtected, this switches only from eFormatCells. Once either setter
             // has run, the other has no effect, because the style is no longer eFormatCells.
-            if (this.sheetStyle == ESheetStyle.eFormatCells)
+            if (this.sheetStyle == ESheetStyle.eNormal)
                 this.sheetStyle = ESheetStyle.eFontAlign;
         }
     }

@@ -85,10 +85,10 @@ namespace Hcl.Dialog
                 this.currentPanel = 0;
                 this.defaultFractionPoint = true;
                 // When either item 2 or item 3 in the parameter set is nonzero, IgnoreDonCare is
-                // set on w().
+                // set on ValueFormat().
                 if (Set.ItemExist(2) && Set.ItemExist(3))
                 {
-                    w().IgnoreDonCare = Set.GetInt(2) != 0 || Set.GetInt(3) != 0;
+                    ValueFormat().IgnoreDonCare = Set.GetInt(2) != 0 || Set.GetInt(3) != 0;
                 }
                 string format = "";
                 if (Set.ItemExist(16))
@@ -98,28 +98,28 @@ namespace Hcl.Dialog
                 // The date and time lists must be loaded before GetValFormatIndex, which searches
                 // them.
                 this.LoadDateTimeFormatList();
-                w().GetParserValueFormat(format);
-                w().Format = format;
-                w().FormatIndex = this.GetValFormatIndex();
-                int currencyCount = w().GetCurrencyCount();
+                ValueFormat().GetParserValueFormat(format);
+                ValueFormat().Format = format;
+                ValueFormat().FormatIndex = this.GetValFormatIndex();
+                int currencyCount = ValueFormat().GetCurrencyCount();
                 if (null != this.symbolCombo)
                 {
                     this.symbolCombo.RemoveAll();
                     for (int i = 0; i < currencyCount; i++)
                     {
                         Data item = new Data(null);
-                        item.Caption = w().GetCurrencyDescription(i);
+                        item.Caption = ValueFormat().GetCurrencyDescription(i);
                         this.symbolCombo.AddItem(item);
                     }
                     // The symbol, fraction, comma and negative-number controls are filled from the
                     // parsed format. Only symbolCombo is null-checked, so the other controls must
                     // exist whenever it does.
-                    this.symbolCombo.SelectedIndex = w().SymbolIndex;
-                    this.fractionPointSpin.Value = (double)w().FractionPoint;
-                    this.commaCheck.IsChecked = w().Has1000UnitComma;
+                    this.symbolCombo.SelectedIndex = ValueFormat().SymbolIndex;
+                    this.fractionPointSpin.Value = (double)ValueFormat().FractionPoint;
+                    this.commaCheck.IsChecked = ValueFormat().Has1000UnitComma;
                     // lastSelMinusIndex remembers the negative-number row so it can be kept when
                     // the list is rebuilt.
-                    this.lastSelMinusIndex = this.minusItemList.SelectedIndex = w().MinusIndex;
+                    this.lastSelMinusIndex = this.minusItemList.SelectedIndex = ValueFormat().MinusIndex;
                 }
                 // With no incoming format, the list shows no category and the General panel is
                 // used.
@@ -131,9 +131,9 @@ namespace Hcl.Dialog
                 else
                 {
                     // A parsed format with no known category also opens the General panel.
-                    if (w().CategoryIndex > -1)
+                    if (ValueFormat().CategoryIndex > -1)
                     {
-                        this.categoryList.SelectedIndex = w().CategoryIndex;
+                        this.categoryList.SelectedIndex = ValueFormat().CategoryIndex;
                         this.SelectPanel(this.categoryList.SelectedIndex);
                     }
                     else
@@ -174,8 +174,8 @@ namespace Hcl.Dialog
         {
             string format = "";
             string curFormat = "";
-            string parserFormat = w().Format;
-            if (w().CategoryIndex == 4)
+            string parserFormat = ValueFormat().Format;
+            if (ValueFormat().CategoryIndex == 4)
             {
                 if (DocProxy.GetUnparsedFormatString(parserFormat, ref format))
                 {
@@ -193,13 +193,13 @@ namespace Hcl.Dialog
                             }
                         }
                     }
-                    w().CategoryIndex = 11;
+                    ValueFormat().CategoryIndex = 11;
                     return 0;
                 }
             }
             else
             {
-                if (w().CategoryIndex == 5)
+                if (ValueFormat().CategoryIndex == 5)
                 {
                     if (DocProxy.GetUnparsedFormatString(parserFormat, ref format))
                     {
@@ -215,12 +215,12 @@ namespace Hcl.Dialog
                                 }
                             }
                         }
-                        w().CategoryIndex = 11;
+                        ValueFormat().CategoryIndex = 11;
                         return 0;
                     }
                 }
             }
-            return w().FormatIndex;
+            return ValueFormat().FormatIndex;
         }
 
         private void categoryList_CheckValid(object sender, RoutedEventArgs e)
@@ -238,7 +238,7 @@ namespace Hcl.Dialog
                 if (null != tPanel)
                 {
                     IList<Widget> widgets = (tPanel as Panel).Children;
-                    if (!Util.CheckValidateValue(widgets, true))
+                    if (!Hnc.Controls.Util.CheckValidateValue(widgets, true))
                     {
                         e.Handled = true;
                     }
@@ -248,10 +248,10 @@ namespace Hcl.Dialog
 
         private void OnSelectCategory(object sender, System.EventArgs e)
         {
-            // SelectPanel rebuilds the chosen panel and rewrites w().Format, so the preview
+            // SelectPanel rebuilds the chosen panel and rewrites ValueFormat().Format, so the preview
             // follows the new category at once.
             this.SelectPanel((sender as List).SelectedIndex);
-            w().Changed = true;
+            ValueFormat().Changed = true;
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Hcl.Dialog
             {
                 this.SelectPanel((sender as List).SelectedIndex);
             }
-            w().Changed = true;
+            ValueFormat().Changed = true;
             this.OnOK();
         }
 
@@ -272,7 +272,7 @@ namespace Hcl.Dialog
         {
             // Any edit to the spin box counts as a user choice. SetDefaultFractionPoint stops
             // overriding it after that.
-            w().FractionPoint = (int)((sender as Spin).CurValue);
+            ValueFormat().FractionPoint = (int)((sender as Spin).CurValue);
             defaultFractionPoint = false;
             // The number and currency lists are rebuilt on a decimal change, because their sample
             // rows show the decimals. Other panels only regenerate the format string.
@@ -312,7 +312,7 @@ namespace Hcl.Dialog
                 }
             }
             this.UpdateDisplay();
-            w().Changed = true;
+            ValueFormat().Changed = true;
         }
 
         private void OnCheckThousandUnitComma(object sender, System.EventArgs e)
@@ -321,7 +321,7 @@ namespace Hcl.Dialog
             this.InitNumFormatList();
             this.UpdateNumberFormatString();
             this.UpdateDisplay();
-            w().Changed = true;
+            ValueFormat().Changed = true;
         }
 
         private void OnSelectSymbol(object sender, System.EventArgs e)
@@ -343,7 +343,7 @@ namespace Hcl.Dialog
                 }
             }
             this.UpdateDisplay();
-            w().Changed = true;
+            ValueFormat().Changed = true;
         }
 
         private void OnFormatAdd(object sender, System.EventArgs e)
@@ -396,7 +396,7 @@ namespace Hcl.Dialog
                     }
                 }
                 this.UpdateDisplay();
-                w().Changed = true;
+                ValueFormat().Changed = true;
                 this.EnableAddDel();
             }
             actionParam.Dispose();
@@ -443,7 +443,7 @@ namespace Hcl.Dialog
                     }
                 }
                 this.UpdateDisplay();
-                w().Changed = true;
+                ValueFormat().Changed = true;
                 this.EnableAddDel();
             }
         }
@@ -462,7 +462,7 @@ namespace Hcl.Dialog
                 }
             }
             this.UpdateDisplay();
-            w().Changed = true;
+            ValueFormat().Changed = true;
         }
 
         private void OnSelChangeDateTimeList(object sender, System.EventArgs e)
@@ -503,16 +503,16 @@ namespace Hcl.Dialog
                 }
             }
             this.UpdateDisplay();
-            w().Changed = true;
+            ValueFormat().Changed = true;
         }
 
         private void OnEditUserDefineEdit(object sender, RoutedEventArgs e)
         {
             // Typed text becomes the format as is. It is not checked until IsValidFormat runs.
             string text = (sender as Edit).Text;
-            w().Format = text;
+            ValueFormat().Format = text;
             this.UpdateDisplay();
-            w().Changed = true;
+            ValueFormat().Changed = true;
         }
 
         private void OnUserDefineDelete(object sender, System.EventArgs e)
@@ -535,7 +535,7 @@ namespace Hcl.Dialog
                 this.dateTimeItemList.RemoveItemAt(selIndex);
                 if (valIndex != -1)
                 {
-                    w().DeleteValueFormat(valIndex);
+                    ValueFormat().DeleteValueFormat(valIndex);
                 }
                 // count now holds the rows left after the removal. The selection stays on the same
                 // index unless that was the last row, in which case it moves to the new last row.
@@ -564,7 +564,7 @@ namespace Hcl.Dialog
                     this.UpdateDeleteButton();
                     this.UpdateDisplay();
                 }
-                w().Changed = true;
+                ValueFormat().Changed = true;
             }
         }
 
@@ -677,13 +677,13 @@ namespace Hcl.Dialog
         private bool IsValidFormat()
         {
             // An empty format counts as valid, meaning no format is applied.
-            if (w().Format != "")
+            if (ValueFormat().Format != "")
             {
-                if (!w().IsValidValueFormat(w().Format))
+                if (!ValueFormat().IsValidValueFormat(ValueFormat().Format))
                 {
                     string message = string.Format(this.Engine.StringManager.GetFormatString("IDS_INVALID_FORMAT", 0), new object[]
                     {
-                        w().Format
+                        ValueFormat().Format
                     });
                     this.Engine.Framework.ErrorMessage(message, "", 0, null, 0, "");
                     return false;
@@ -696,11 +696,11 @@ namespace Hcl.Dialog
         {
             if (null != this.formatStringLabel)
             {
-                this.formatStringLabel.Caption = w().GetValueFormatedText(w().Format);
+                this.formatStringLabel.Caption = ValueFormat().GetValueFormatedText(ValueFormat().Format);
                 // The edit box is updated inside the formatStringLabel check, so it assumes
                 // userDefineEdit exists when the label does. Setting its text raises TextChanged,
                 // which writes back the same format.
-                this.userDefineEdit.Text = w().Format;
+                this.userDefineEdit.Text = ValueFormat().Format;
             }
         }
 
@@ -733,8 +733,8 @@ namespace Hcl.Dialog
 
         private void UpdateGeneralFormatString()
         {
-            string fmtStr = w().GetGeneralFormatString();
-            w().Format = fmtStr;
+            string fmtStr = ValueFormat().GetGeneralFormatString();
+            ValueFormat().Format = fmtStr;
         }
 
         private void InitNumFormatList()
@@ -749,7 +749,7 @@ namespace Hcl.Dialog
                 string thousandItem = "1234";
                 string combineSeparator = "";
 
-                CultureInfo cultureInfo = new CultureInfo(w().RegLocaldID);
+                CultureInfo cultureInfo = new CultureInfo(ValueFormat().RegLocaldID);
                 NumberFormatInfo numberInfo = cultureInfo.NumberFormat;
                 // Sample value 1234 with the locale group separator, such as "1,234" in en-US, is
                 // shown in the negative-number rows when the comma box is checked.
@@ -763,8 +763,8 @@ namespace Hcl.Dialog
 
         private void UpdateNumberFormatString()
         {
-            string fmtStr = w().GetNumberFormatString(this.minusItemList.SelectedIndex, (int)this.fractionPointSpin.CurValue, (this.commaCheck.IsChecked.HasValue && this.commaCheck.IsChecked.Value) ? true : false);
-            w().Format = fmtStr;
+            string fmtStr = ValueFormat().GetNumberFormatString(this.minusItemList.SelectedIndex, (int)this.fractionPointSpin.CurValue, (this.commaCheck.IsChecked.HasValue && this.commaCheck.IsChecked.Value) ? true : false);
+            ValueFormat().Format = fmtStr;
         }
 
         private void InitCurrencyFormatList()
@@ -776,14 +776,14 @@ namespace Hcl.Dialog
                 this.symbolCombo.Visibility = AttrType.Visibility.Visible;
                 this.numListLabel.Visibility = AttrType.Visibility.Visible;
                 this.minusItemList.Visibility = AttrType.Visibility.Visible;
-                CultureInfo cultureInfo = new CultureInfo(w().RegLocaldID);
+                CultureInfo cultureInfo = new CultureInfo(ValueFormat().RegLocaldID);
                 NumberFormatInfo numberInfo = cultureInfo.NumberFormat;
                 // Currency samples always use the currency group separator. The symbol position
                 // and minus placement come from the selected currency.
                 string combineSeparator = "1" + numberInfo.CurrencyGroupSeparator + "234";
-                string symbolStr = w().GetCurrencySymbol(this.symbolCombo.SelectedIndex);
-                bool isFront = w().GetCurrencyIsFront(this.symbolCombo.SelectedIndex);
-                int minusPos = w().GetCurrencyMinusPos(this.symbolCombo.SelectedIndex);
+                string symbolStr = ValueFormat().GetCurrencySymbol(this.symbolCombo.SelectedIndex);
+                bool isFront = ValueFormat().GetCurrencyIsFront(this.symbolCombo.SelectedIndex);
+                int minusPos = ValueFormat().GetCurrencyMinusPos(this.symbolCombo.SelectedIndex);
                 this.InitMinusList(combineSeparator, true, symbolStr, isFront, minusPos);
                 this.UpdateCurrencyFormatString();
                 this.UpdateDisplay();
@@ -792,8 +792,8 @@ namespace Hcl.Dialog
 
         private void UpdateCurrencyFormatString()
         {
-            string fmtStr = w().GetCurrencyFormatString(this.minusItemList.SelectedIndex, this.symbolCombo.SelectedIndex, 0, (int)this.fractionPointSpin.CurValue);
-            w().Format = fmtStr;
+            string fmtStr = ValueFormat().GetCurrencyFormatString(this.minusItemList.SelectedIndex, this.symbolCombo.SelectedIndex, 0, (int)this.fractionPointSpin.CurValue);
+            ValueFormat().Format = fmtStr;
         }
 
         private void InitAccountFormatList()
@@ -812,8 +812,8 @@ namespace Hcl.Dialog
 
         private void UpdateAccountFormatString()
         {
-            string fmtStr = w().GetAccountFormatString(this.symbolCombo.SelectedIndex, 0, (int)this.fractionPointSpin.CurValue);
-            w().Format = fmtStr;
+            string fmtStr = ValueFormat().GetAccountFormatString(this.symbolCombo.SelectedIndex, 0, (int)this.fractionPointSpin.CurValue);
+            ValueFormat().Format = fmtStr;
         }
 
         private void EnableAddDel()
@@ -824,13 +824,13 @@ namespace Hcl.Dialog
                 int localeId = DocProxy.GetRegLocaleID();
                 if (4 == this.currentPanel)
                 {
-                    numNative = w().GetLocaleDateFormatCount(localeId);
+                    numNative = ValueFormat().GetLocaleDateFormatCount(localeId);
                 }
                 else
                 {
                     if (5 == this.currentPanel)
                     {
-                        numNative = w().GetLocaleTimeFormatCount(localeId);
+                        numNative = ValueFormat().GetLocaleTimeFormatCount(localeId);
                     }
                 }
                 // Native locale formats fill the first numNative rows. Only rows at or after that
@@ -856,12 +856,12 @@ namespace Hcl.Dialog
                 this.formatAddBtn.Visibility = AttrType.Visibility.Visible;
                 this.formatDelBtn.Visibility = AttrType.Visibility.Visible;
                 this.dateTimeItemList.RemoveAll();
-                int localeId = w().RegLocaldID;
+                int localeId = ValueFormat().RegLocaldID;
                 for (int i = 0; i < curDateList.Count; i++)
                 {
                     // Every date row previews one fixed serial value, so rows differ only by
                     // format.
-                    string formatStr = w().GetValueFormatedText(38269.5631365741, curDateList[i]);
+                    string formatStr = ValueFormat().GetValueFormatedText(38269.5631365741, curDateList[i]);
                     Data item = new Data(null);
                     // The first two date rows are the locale defaults and get a "*" mark, except
                     // in Arabic and Farsi locales.
@@ -877,11 +877,11 @@ namespace Hcl.Dialog
                 }
                 // A stored index past the rebuilt list, for example after deletions, falls back to
                 // row 0.
-                if (w().FormatIndex >= this.dateTimeItemList.ItemsCount)
+                if (ValueFormat().FormatIndex >= this.dateTimeItemList.ItemsCount)
                 {
-                    w().FormatIndex = 0;
+                    ValueFormat().FormatIndex = 0;
                 }
-                this.dateTimeItemList.SelectedIndex = w().FormatIndex;
+                this.dateTimeItemList.SelectedIndex = ValueFormat().FormatIndex;
                 this.UpdateDateFormatString();
                 this.UpdateDisplay();
                 this.EnableAddDel();
@@ -895,7 +895,7 @@ namespace Hcl.Dialog
             string sel = curDateList[this.dateTimeItemList.SelectedIndex];
             // The stored entry is turned into the local form before it becomes the active format.
             sel = DocProxy.GetLocalFormat(sel);
-            w().Format = sel;
+            ValueFormat().Format = sel;
         }
 
         private void InitTimeFormatList()
@@ -906,7 +906,7 @@ namespace Hcl.Dialog
                 this.formatAddBtn.Visibility = AttrType.Visibility.Visible;
                 this.formatDelBtn.Visibility = AttrType.Visibility.Visible;
                 this.dateTimeItemList.RemoveAll();
-                int localeId = w().RegLocaldID;
+                int localeId = ValueFormat().RegLocaldID;
                 for (int i = 0; i < curTimeList.Count; i++)
                 {
                     string formatStr = "";
@@ -915,11 +915,11 @@ namespace Hcl.Dialog
                     // rows.
                     if (curTimeList[i].Contains("[h]"))
                     {
-                        formatStr = w().GetValueFormatedText(1.563078704, curTimeList[i]);
+                        formatStr = ValueFormat().GetValueFormatedText(1.563078704, curTimeList[i]);
                     }
                     else
                     {
-                        formatStr = w().GetValueFormatedText(38269.5631365741, curTimeList[i]);
+                        formatStr = ValueFormat().GetValueFormatedText(38269.5631365741, curTimeList[i]);
                     }
                     Data item = new Data(null);
                     // Only the first time row is marked as a locale default.
@@ -933,11 +933,11 @@ namespace Hcl.Dialog
                     }
                     this.dateTimeItemList.AddItem(item);
                 }
-                if (w().FormatIndex >= this.dateTimeItemList.ItemsCount)
+                if (ValueFormat().FormatIndex >= this.dateTimeItemList.ItemsCount)
                 {
-                    w().FormatIndex = 0;
+                    ValueFormat().FormatIndex = 0;
                 }
-                this.dateTimeItemList.SelectedIndex = w().FormatIndex;
+                this.dateTimeItemList.SelectedIndex = ValueFormat().FormatIndex;
                 this.UpdateTimeFormatString();
                 this.UpdateDisplay();
                 this.EnableAddDel();
@@ -950,7 +950,7 @@ namespace Hcl.Dialog
             // curTimeList.
             string sel = curTimeList[this.dateTimeItemList.SelectedIndex];
             sel = DocProxy.GetLocalFormat(sel);
-            w().Format = sel;
+            ValueFormat().Format = sel;
         }
 
         private void InitPercentFormatList()
@@ -970,8 +970,8 @@ namespace Hcl.Dialog
 
         private void UpdatePercentFormatString()
         {
-            string fmtStr = w().GetPercentFormatString((int)this.fractionPointSpin.CurValue);
-            w().Format = fmtStr;
+            string fmtStr = ValueFormat().GetPercentFormatString((int)this.fractionPointSpin.CurValue);
+            ValueFormat().Format = fmtStr;
         }
         
         #endregion

@@ -37,10 +37,10 @@ namespace Hcl.Dialog {
 				}
 				// An index left over from another category may exceed this list's length, so it
 				// falls back to the first entry.
-				if (w().FormatIndex >= dateTimeItemList.ItemsCount) {
-					w().FormatIndex = 0;
+				if (ValueFormat().FormatIndex >= dateTimeItemList.ItemsCount) {
+					ValueFormat().FormatIndex = 0;
 				}
-				dateTimeItemList.SelectedIndex = w().FormatIndex;
+				dateTimeItemList.SelectedIndex = ValueFormat().FormatIndex;
 				UpdateFractionFormatString();
 				UpdateDisplay();
 			}
@@ -50,8 +50,8 @@ namespace Hcl.Dialog {
 		/// 분수 서식 문자열을 업데이트 합니다.
 		/// </summary>
 		private void UpdateFractionFormatString() {
-			string newFormat = w().GetFractionFormatString(dateTimeItemList.SelectedIndex);
-			w().Format = newFormat;
+			string newFormat = ValueFormat().GetFractionFormatString(dateTimeItemList.SelectedIndex);
+			ValueFormat().Format = newFormat;
 		}
 		#endregion
 
@@ -75,8 +75,8 @@ namespace Hcl.Dialog {
 		/// 지수 서식 문자열을 업데이트 합니다.
 		/// </summary>
 		private void UpdateExponentFormatString() {
-			string newFormat = w().GetExponentFormatString((int)fractionPointSpin.CurValue);
-			w().Format = newFormat;
+			string newFormat = ValueFormat().GetExponentFormatString((int)fractionPointSpin.CurValue);
+			ValueFormat().Format = newFormat;
 		}
 		#endregion
 
@@ -97,8 +97,8 @@ namespace Hcl.Dialog {
 		/// 텍스트 서식 문자열을 업데이트 합니다.
 		/// </summary>
 		private void UpdateStringFormatString() {
-			string newFormat = w().GetStringFormatString();
-			w().Format = newFormat;
+			string newFormat = ValueFormat().GetStringFormatString();
+			ValueFormat().Format = newFormat;
 		}
 		#endregion
 
@@ -121,10 +121,10 @@ namespace Hcl.Dialog {
 				}
 				// An index left over from another category may exceed this list's length, so it
 				// falls back to the first entry.
-				if (w().FormatIndex >= dateTimeItemList.ItemsCount) {
-					w().FormatIndex = 0;
+				if (ValueFormat().FormatIndex >= dateTimeItemList.ItemsCount) {
+					ValueFormat().FormatIndex = 0;
 				}
-				dateTimeItemList.SelectedIndex = w().FormatIndex;
+				dateTimeItemList.SelectedIndex = ValueFormat().FormatIndex;
 				UpdateEtcFormatString();
 				UpdateDisplay();
 			}
@@ -134,8 +134,8 @@ namespace Hcl.Dialog {
 		/// 기타 서식 문자열을 업데이트 합니다.
 		/// </summary>
 		private void UpdateEtcFormatString() {
-			string newFormat = w().GetEtcFormatString(dateTimeItemList.SelectedIndex);
-			w().Format = newFormat;
+			string newFormat = ValueFormat().GetEtcFormatString(dateTimeItemList.SelectedIndex);
+			ValueFormat().Format = newFormat;
 		}
 		#endregion
 
@@ -150,11 +150,11 @@ namespace Hcl.Dialog {
 				formatDelBtn.Visibility = AttrType.Visibility.Collapsed;
 				dateTimeItemList.RemoveAll();
 				valFormatNum.Clear();
-				int nrFormats = w().GetValueFormats();
+				int nrFormats = ValueFormat().GetValueFormats();
 				int index = 0;
 				for (int i = 0; i < nrFormats; i++) {
 					string strValue = "";
-					if (w().GetValueFormat(i, ref strValue)) {
+					if (ValueFormat().GetValueFormat(i, ref strValue)) {
 						Data data = new Data();
 						data.Caption = strValue;
 						dateTimeItemList.AddItem(data);
@@ -166,9 +166,9 @@ namespace Hcl.Dialog {
 				}
 
 				// Check if current format is already in user format
-				if (w().FindValueFormat(w().Format) == -1) {  // Not found
+				if (ValueFormat().FindValueFormat(ValueFormat().Format) == -1) {  // Not found
 					Data data = new Data();
-					data.Caption = w().Format;
+					data.Caption = ValueFormat().Format;
 					dateTimeItemList.AddItem(data);
 					valFormatNum.Add(index, NOT_INSERTED_YET);
 				}
@@ -187,7 +187,7 @@ namespace Hcl.Dialog {
 		/// </summary>
 		/// <returns>사용자 정의 서식 인덱스</returns>
 		private int FindValueFormatIndex() {
-			int index = w().FindValueFormat(w().Format);
+			int index = ValueFormat().FindValueFormat(ValueFormat().Format);
 			
 			// A -1 lookup means the current format was appended last by InitUserDefineFormatList,
 			// so the last item is selected.
@@ -202,7 +202,7 @@ namespace Hcl.Dialog {
 		/// </summary>
 		private void UpdateUserDefineFormatString() {
 			string newFormat = dateTimeItemList.GetItemAt(dateTimeItemList.SelectedIndex).Caption;
-			w().Format = newFormat;
+			ValueFormat().Format = newFormat;
 		}
 
 		/// <summary>
@@ -269,7 +269,7 @@ namespace Hcl.Dialog {
 			int itemCount = 0;
 			// Korean gives 6 samples, including the △ form. Locale 1028 and Chinese give 5. The
 			// default is 4.
-			switch (w().RegLocaldID) {
+			switch (ValueFormat().RegLocaldID) {
 				case LOCALE_KOR:
 					itemCount = 6;
 					break;
@@ -293,7 +293,7 @@ namespace Hcl.Dialog {
 		private string MakeFractionPointString(int fractionPoint) {
 			// The decimal separator comes from the culture of the registry locale ID, so the
 			// samples follow that locale rather than the thread culture.
-			System.Globalization.CultureInfo cultureInfo = new System.Globalization.CultureInfo(w().RegLocaldID);
+			System.Globalization.CultureInfo cultureInfo = new System.Globalization.CultureInfo(ValueFormat().RegLocaldID);
 			System.Globalization.NumberFormatInfo numberFormatInfo = cultureInfo.NumberFormat;
 			string strResult = "";
 
@@ -422,7 +422,7 @@ namespace Hcl.Dialog {
 					break;
 				case 5:
 					// The △ sample is red only for Korean.
-					if (w().RegLocaldID == LOCALE_KOR)
+					if (ValueFormat().RegLocaldID == LOCALE_KOR)
 						bRed = true;
 
 					// Index 5 is reached only for Korean, or for locale 1041 outside currency
@@ -486,7 +486,7 @@ namespace Hcl.Dialog {
 		/// 괄호 사용유무 확인
 		/// </summary>
 		private bool HasParenthesis() {
-			switch (w().RegLocaldID) {
+			switch (ValueFormat().RegLocaldID) {
 				case 1028:
 				case LOCALE_ENU:
 				case 1041:
@@ -502,7 +502,7 @@ namespace Hcl.Dialog {
 			// HasPreParen is the subset of HasParenthesis that excludes LOCALE_ENU, so English
 			// uses parentheses without putting them first.
 			if (HasParenthesis()) {
-				switch (w().RegLocaldID) {
+				switch (ValueFormat().RegLocaldID) {
 					case 1028:
 					case 1041:
 					case LOCALE_KOR:
@@ -557,7 +557,7 @@ namespace Hcl.Dialog {
 			if (leftMarginSpin != null) {
 				Binder.BindNumberEdit(leftMarginSpin, Set, 23, 4);
 				(leftMarginSpin as Spin).Min = 0;
-				(leftMarginSpin as Spin).Max = z().ColWidth;
+				(leftMarginSpin as Spin).Max = Alignment().ColWidth;
 				(leftMarginSpin as Spin).Unit = Hnc.Controls.Native.UnitType.Character;
 				leftMarginSpin.Commanding += new System.EventHandler(OnChangeLeftMargin);
 			}
@@ -566,7 +566,7 @@ namespace Hcl.Dialog {
 			if (rightMarginSpin != null) {
 				Binder.BindNumberEdit(rightMarginSpin, Set, 24, 4);
 				(rightMarginSpin as Spin).Min = 0;
-				(rightMarginSpin as Spin).Max = z().ColWidth;
+				(rightMarginSpin as Spin).Max = Alignment().ColWidth;
 				(rightMarginSpin as Spin).Unit = Hnc.Controls.Native.UnitType.Character;
 				rightMarginSpin.Commanding += new System.EventHandler(OnChangeRightMargin);
 			}
@@ -581,7 +581,7 @@ namespace Hcl.Dialog {
 			if (indentationSpin != null) {
 				Binder.BindNumberEdit(indentationSpin, Set, 26, 4);
 				(indentationSpin as Spin).Min = 0;
-				(indentationSpin as Spin).Max = z().BlockHeight;
+				(indentationSpin as Spin).Max = Alignment().BlockHeight;
 				(indentationSpin as Spin).Unit = Hnc.Controls.Native.UnitType.Character;
 				indentationSpin.Commanding += new System.EventHandler(OnChangeIndedtationSpin);
 			}
@@ -604,7 +604,7 @@ namespace Hcl.Dialog {
 			if (paraTopSpin != null) {
 				Binder.BindNumberEdit(paraTopSpin, Set, 29, 4);
 				(paraTopSpin as Spin).Min = 0;
-				(paraTopSpin as Spin).Max = z().BlockHeight;
+				(paraTopSpin as Spin).Max = Alignment().BlockHeight;
 				(paraTopSpin as Spin).Unit = Hnc.Controls.Native.UnitType.Character;
 				paraTopSpin.Commanding += new System.EventHandler(OnChangeParaTopSpacing);
 			}
@@ -613,7 +613,7 @@ namespace Hcl.Dialog {
 			if (paraBottomSpin != null) {
 				Binder.BindNumberEdit(paraBottomSpin, Set, 30, 4);
 				(paraBottomSpin as Spin).Min = 0;
-				(paraBottomSpin as Spin).Max = z().BlockHeight;
+				(paraBottomSpin as Spin).Max = Alignment().BlockHeight;
 				(paraBottomSpin as Spin).Unit = Hnc.Controls.Native.UnitType.Character;
 				paraBottomSpin.Commanding += new System.EventHandler(OnChangeParaBottomSpacing);
 			}

@@ -20,18 +20,18 @@ namespace Hcl.Dialog
 			var ti = dialogTab.Find("IDC_CellFormat_Align", true) as TabItem;
 			if( ti != null )
 			{
-				ti.Visibility = Visibility.Auto;
+				ti.Visibility = Visibility.Visible;
 
-				// When several objects or cells are selected, z() is told to ignore don't-care
+				// When several objects or cells are selected, Alignment() is told to ignore don't-care
 				// state, since the dialog cannot show one value for all of them.
-				z().IgnoreDonCare = (Set.GetInt( Define.HclParamSetMember.IsMultipleObject) != 0) 
-										|| (Set.GetInt(Define.HclParamSetMember.IsMultipleCell) != 0);
+				Alignment().IgnoreDonCare = (Set.GetInt( (int)ItemId.IDC_CF_InStyle) != 0) 
+										|| (Set.GetInt((int)ItemId.IDC_CF_InConditional) != 0);
 
-				if(Set.ItemExist(Define.HclParamSetMember.Mask)) {
-					z().Mask = Set.GetInt(Define.HclParamSetMember.Mask);
+				if(Set.ItemExist((int)ItemId.IDC_PS_BasicMask)) {
+					Alignment().Mask = Set.GetInt((int)ItemId.IDC_PS_BasicMask);
 				}
 
-				if(Set.GetInt(Define.HclParamSetMember.IsMathObject) != 0) {
+				if(Set.GetInt((int)ItemId.None) != 0) {
 					if(v_AlignmentCombo != null) (v_AlignmentCombo as Combo).IsEnabled = false;
 					if(textRotationSpin != null && verticalTextCheck != null && readOrderRadio != null) {
 						(textRotationSpin as Spin).IsEnabled = false;
@@ -45,10 +45,10 @@ namespace Hcl.Dialog
 				(h_AlignmentCombo as Combo).RemoveAll();
 				(v_AlignmentCombo as Combo).RemoveAll();
 
-				if(z().IsObjectSelected(-1, false)) {
+				if(Alignment().IsObjectSelected(-1, false)) {
 					Label l = null;
 					DataSource ds;
-					switch(Set.GetInt(Define.HclParamSetMember.SelectedObjectType))
+					switch(Set.GetInt((int)ItemId.None))
 					{
 						case 1:
 							ds = HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment");
@@ -87,24 +87,24 @@ namespace Hcl.Dialog
 				{
 					{
 						if(!(this is FindReplaceDXFSetupDlg)) {
-							bool b1 = (Set.GetInt(Define.HclParamSetMember.VerAlign) == 0)
-										&& (Set.GetInt(Define.HclParamSetMember.IsTreeCellHaveInnerTables) == 0);
-							bool b2 = !Set.ItemExist(Define.HclParamSetMember.ShowTextBlock)
-										|| (Set.GetInt(Define.HclParamSetMember.ShowTextBlock) == 0);
+							bool b1 = (Set.GetInt((int)ItemId.IDC_V_AlignmentCombo) == 0)
+										&& (Set.GetInt((int)ItemId.None) == 0);
+							bool b2 = !Set.ItemExist((int)ItemId.None)
+										|| (Set.GetInt((int)ItemId.None) == 0);
 
 							// b1 && b2 binds tighter than ||, so merging is disabled for multiple
 							// objects, complex equations, objects in a multi-equation, or when
 							// VerAlign and inner tables are both zero and no text block is shown.
-							if(Set.GetInt(Define.HclParamSetMember.IsMultipleObject) != 0
-								|| Set.GetInt(Define.HclParamSetMember.IsCellHaveComplexEquation) != 0
-								|| Set.GetInt(Define.HclParamSetMember.IsObjectExistInMultiEquation) != 0 || b1 && b2 != false
+							if(Set.GetInt((int)ItemId.IDC_CF_InStyle) != 0
+								|| Set.GetInt((int)ItemId.None) != 0
+								|| Set.GetInt((int)ItemId.None) != 0 || b1 && b2 != false
 							) {
 								if(mergeCellCheck != null) (mergeCellCheck as Check).IsEnabled = false;
 							}
 						}
 
-						if(Set.GetInt(Define.HclParamSetMember.IsMathObject) != 0
-							|| Set.GetInt(Define.HclParamSetMember.IsMathText) != 0) {
+						if(Set.GetInt((int)ItemId.None) != 0
+							|| Set.GetInt((int)ItemId.None) != 0) {
 							if(wordWrapCheck != null) (wordWrapCheck as Check).IsEnabled = false;
 							if(fitInfoCellCheck != null) (fitInfoCellCheck as Check).IsEnabled = false;
 							if(mergeCellCheck != null) (mergeCellCheck as Check).IsEnabled = false;
@@ -112,9 +112,9 @@ namespace Hcl.Dialog
 
 						// 개체 좌우여백
 						if(leftMarginSpin != null) {
-							if(Set.ItemExist(Define.HclParamSetMember.LeftMargin)) {
+							if(Set.ItemExist((int)ItemId.IDC_LeftMarginSpin)) {
 								if((leftMarginSpin as Spin).IsDontCare) (leftMarginSpin as Spin).IsDontCare = false;
-								leftMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.LeftMargin));
+								leftMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_LeftMarginSpin));
 							}
 							else {
 								(leftMarginSpin as Spin).IsDontCare = true;
@@ -122,9 +122,9 @@ namespace Hcl.Dialog
 						}
 
 						if(rightMarginSpin != null) {
-							if(Set.ItemExist(Define.HclParamSetMember.RightMargin)) {
+							if(Set.ItemExist((int)ItemId.IDC_RightMarginSpin)) {
 								if((rightMarginSpin as Spin).IsDontCare) (rightMarginSpin as Spin).IsDontCare = false;
-								rightMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.RightMargin));
+								rightMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_RightMarginSpin));
 							}
 							else {
 								(rightMarginSpin as Spin).IsDontCare = true;
@@ -133,18 +133,18 @@ namespace Hcl.Dialog
 
 						// Paragraph Basic
 						if(indentationSpin != null) {
-							if(Set.ItemExist(Define.HclParamSetMember.IndentationValue)) {
-								int indentationType = Set.GetInt(Define.HclParamSetMember.IndentationType);
+							if(Set.ItemExist((int)ItemId.IDC_IndentationSpin)) {
+								int indentationType = Set.GetInt((int)ItemId.IDC_IndentationRadio);
 								if(indentationType == 0) indentationSpin.IsEnabled = false;
 								// The loaded type is stored as the last index so a later switch of
 								// the indentation radio saves the value under the type it was
 								// loaded with.
-								z().LastIndentationIndex = indentationType;
+								Alignment().LastIndentationIndex = indentationType;
 								if((indentationSpin as Spin).IsDontCare) (indentationSpin as Spin).IsDontCare = false;
 
 								if(indentationType != 0) {
-									var val = Set.GetInt(Define.HclParamSetMember.IndentationValue);
-									z().SetIndentationValue(val, indentationType);
+									var val = Set.GetInt((int)ItemId.IDC_IndentationSpin);
+									Alignment().SetIndentationValue(val, indentationType);
 
 									// Type 2 is stored with a sign that the spin shows flipped;
 									// for example a stored -500 appears as 500.
@@ -166,10 +166,10 @@ namespace Hcl.Dialog
 						}
 
 						if(lineSpacingSpin != null) {
-							if(Set.ItemExist(Define.HclParamSetMember.LspValueType)) {
-								var lspValType = Set.GetUInt(Define.HclParamSetMember.LspValueType);
-								z().LastLspIndex = lspValType;
-								if(Set.ItemExist(Define.HclParamSetMember.LspValue)) {
+							if(Set.ItemExist((int)ItemId.IDC_LineSpacingCombo)) {
+								var lspValType = Set.GetUInt((int)ItemId.IDC_LineSpacingCombo);
+								Alignment().LastLspIndex = lspValType;
+								if(Set.ItemExist((int)ItemId.IDC_LineSpacingSpin)) {
 									if((lineSpacingSpin as Spin).IsDontCare) (lineSpacingSpin as Spin).IsDontCare = false;
 
 									// Type 0 is a plain decimal value limited to 0..500 and shown
@@ -179,37 +179,37 @@ namespace Hcl.Dialog
 										(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_DECIMAL_MILLI;
 										(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = 500;
 
-										z().SetLspValue(Set.GetInt(Define.HclParamSetMember.LspValue), lspValType);
-										lineSpacingSpin.Value = z().GetLspValue(lspValType);
+										Alignment().SetLspValue(Set.GetInt((int)ItemId.IDC_LineSpacingSpin), lspValType);
+										lineSpacingSpin.Value = Alignment().GetLspValue(lspValType);
 									}
 									else {
 										(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_POINT;
-										(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = z().BlockHeight;
+										(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = Alignment().BlockHeight;
 										(lineSpacingSpin as Spin).Ratio = 1000;
 
-										z().SetLspValue(Set.GetInt(Define.HclParamSetMember.LspValue), lspValType);
-										lineSpacingSpin.Value = HclDef.HCLURC_VALUE(z().GetLspValue(lspValType));
+										Alignment().SetLspValue(Set.GetInt((int)ItemId.IDC_LineSpacingSpin), lspValType);
+										lineSpacingSpin.Value = HclDef.HCLURC_VALUE(Alignment().GetLspValue(lspValType));
 									}
 								}
 								else {
 									// Without a value, the spin still shows the cached value for
 									// the type, but is marked don't-care so it is not taken as a
 									// user choice.
-									lineSpacingSpin.Value = HclDef.HCLURC_VALUE(z().GetLspValue(lspValType));
+									lineSpacingSpin.Value = HclDef.HCLURC_VALUE(Alignment().GetLspValue(lspValType));
 									(lineSpacingSpin as Spin).IsDontCare = true;
 								}
 							}
 							else {
-								lineSpacingSpin.Value = z().GetLspValue(0);
+								lineSpacingSpin.Value = Alignment().GetLspValue(0);
 								(lineSpacingSpin as Spin).IsDontCare = true;
 							}
 						}
 
 						// Para Spacing
 						if(paraTopSpin != null) {
-							if(Set.ItemExist(Define.HclParamSetMember.ParaTop)) {
+							if(Set.ItemExist((int)ItemId.IDC_ParaTopSpin)) {
 								if((paraTopSpin as Spin).IsDontCare) (paraTopSpin as Spin).IsDontCare = false;
-								paraTopSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.ParaTop));
+								paraTopSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_ParaTopSpin));
 							}
 							else {
 								(paraTopSpin as Spin).IsDontCare = true;
@@ -217,9 +217,9 @@ namespace Hcl.Dialog
 						}
 
 						if(paraBottomSpin != null) {
-							if(Set.ItemExist(Define.HclParamSetMember.ParaBottom)) {
+							if(Set.ItemExist((int)ItemId.IDC_ParaBottomSpin)) {
 								if((paraBottomSpin as Spin).IsDontCare) (paraBottomSpin as Spin).IsDontCare = false;
-								paraBottomSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.ParaBottom));
+								paraBottomSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_ParaBottomSpin));
 							}
 							else {
 								(paraBottomSpin as Spin).IsDontCare = true;
@@ -228,12 +228,12 @@ namespace Hcl.Dialog
 
 						// Minimize Font Size
 						if(minSpacingSpin != null) {
-							if(Set.ItemExist(Define.HclParamSetMember.MinimizeFontSize)) {
+							if(Set.ItemExist((int)ItemId.IDC_MinSpacingSpin)) {
 								if((minSpacingSpin as Spin).IsDontCare) (minSpacingSpin as Spin).IsDontCare = false;
 								// The spin shows the complement of the stored size; for example a
 								// stored 20 shows as 80, and a missing value shows 100 in the
 								// don't-care state.
-								minSpacingSpin.Value = 100 - Set.GetUInt(Define.HclParamSetMember.MinimizeFontSize);
+								minSpacingSpin.Value = 100 - Set.GetUInt((int)ItemId.IDC_MinSpacingSpin);
 							}
 							else {
 								minSpacingSpin.Value = 100;
@@ -245,7 +245,7 @@ namespace Hcl.Dialog
 						if(textRotationSpin != null && verticalTextCheck != null && readOrderRadio != null) {
 							// 255 marks vertical text. Rotation is reset to 0 and the read-order
 							// choices are disabled because they do not apply to vertical text.
-							if(Set.GetInt(Define.HclParamSetMember.HycTxtDir) == 255) {
+							if(Set.GetInt((int)ItemId.IDC_TextRotationSpin) == 255) {
 								textRotationSpin.Value = 0;
 								verticalTextCheck.IsChecked = true;
 
@@ -268,98 +268,98 @@ namespace Hcl.Dialog
 		private void OnWordWrap(object sender, EventArgs e)
 		{
 			EnableParagraphBasic(3);
-			z().Changed = true;
+			Alignment().Changed = true;
 		}
 		private void OnChanged(object sender, EventArgs e)
 		{
-			z().Changed = true;
+			Alignment().Changed = true;
 		}
 		private void OnChangeCondense(object sender, EventArgs e)
 		{
 			// Each handler below ORs in the mask bit for the setting it changes, so that only
 			// settings the user touched are applied.
-			z().Mask |= HCSM_TEXTCOLOR;
-			z().Changed = true;
+			Alignment().Mask |= HCSM_TEXTCOLOR;
+			Alignment().Changed = true;
 		}
 		private void OnChangeParaBottomSpacing(object sender, EventArgs e)
 		{
-			z().Mask |= HCSM_SUPERSCRIPT;
-			z().Changed = true;
+			Alignment().Mask |= HCSM_SUPERSCRIPT;
+			Alignment().Changed = true;
 		}
 
 		private void OnChangeParaTopSpacing(object sender, EventArgs e)
 		{
-			z().Mask |= 8;
-			z().Changed = true;
+			Alignment().Mask |= 8;
+			Alignment().Changed = true;
 		}
 		private void OnChangeLineSpacing(object sender, EventArgs e)
 		{
-			z().Mask |= HCSM_SUBSCRIPT;
-			z().Changed = true;
+			Alignment().Mask |= HCSM_SUBSCRIPT;
+			Alignment().Changed = true;
 		}
 		private void OnChangeRightMargin(object sender, EventArgs e)
 		{
-			z().Mask |= 2;
-			z().Changed = true;
+			Alignment().Mask |= 2;
+			Alignment().Changed = true;
 		}
 		private void OnChangeLeftMargin(object sender, EventArgs e)
 		{
-			z().Mask |= 1;
-			z().Changed = true;
+			Alignment().Mask |= 1;
+			Alignment().Changed = true;
 		}
 		private void OnChangeIndedtationSpin(object sender, EventArgs e)
 		{
-			z().Mask |= 4;
-			z().Changed = true;
+			Alignment().Mask |= 4;
+			Alignment().Changed = true;
 		}
 		private void OnChangeIndentationRadio(object sender, EventArgs e)
 		{
-			z().Mask |= 4;
+			Alignment().Mask |= 4;
 
 			// Before switching, the spin value is saved under the previous indentation type so
 			// that switching back restores it. Types outside 0..2 are left unchanged.
 			int currentIndex = (sender as ISelectEditable).SelectedIndex;
-			if(z().LastIndentationIndex >= 0 && z().LastIndentationIndex <= 2) {
+			if(Alignment().LastIndentationIndex >= 0 && Alignment().LastIndentationIndex <= 2) {
 				if(indentationSpin != null && !(indentationSpin as Spin).IsDontCare) {
-					z().SetIndentationValue(HclDef.HCLURC_MAKE(0, (int)indentationSpin.Value), z().LastIndentationIndex);
+					Alignment().SetIndentationValue(HclDef.HCLURC_MAKE(0, (int)indentationSpin.Value), Alignment().LastIndentationIndex);
 				}
-				z().LastIndentationIndex = currentIndex;
+				Alignment().LastIndentationIndex = currentIndex;
 			}
 
 			EnableParagraphBasic(2);
-			z().Changed = true;
+			Alignment().Changed = true;
 		}
 		private void OnLineSpacingCombo(object sender, EventArgs e)
 		{
-			z().Mask |= HCSM_SUBSCRIPT;
+			Alignment().Mask |= HCSM_SUBSCRIPT;
 
 			// Same save-then-switch pattern as the indentation radio. Type 0 stores the raw spin
 			// value, and other types wrap it with HCLURC_MAKE.
 			int currentIndex = (sender as Combo).SelectedIndex;
-			if(z().LastLspIndex >= 0 && z().LastLspIndex <= 2) {
+			if(Alignment().LastLspIndex >= 0 && Alignment().LastLspIndex <= 2) {
 				if(lineSpacingSpin != null && !(lineSpacingSpin as Spin).IsDontCare) {
-					if(z().LastLspIndex == 0) {
-						z().SetLspValue((int)lineSpacingSpin.Value, z().LastLspIndex);
+					if(Alignment().LastLspIndex == 0) {
+						Alignment().SetLspValue((int)lineSpacingSpin.Value, Alignment().LastLspIndex);
 					}
 					else {
-						z().SetLspValue(HclDef.HCLURC_MAKE(0, (int)lineSpacingSpin.Value), z().LastLspIndex);
+						Alignment().SetLspValue(HclDef.HCLURC_MAKE(0, (int)lineSpacingSpin.Value), Alignment().LastLspIndex);
 					}
 				}
-				z().LastLspIndex = currentIndex;
+				Alignment().LastLspIndex = currentIndex;
 			}
 
 			EnableParagraphBasic(1);
-			z().Changed = true;
+			Alignment().Changed = true;
 		}
 		private void OnKorUnitCombo(object sender, EventArgs e)
 		{
-			z().Mask |= HCSM_HEIGHT;
-			z().Changed = true;
+			Alignment().Mask |= HCSM_HEIGHT;
+			Alignment().Changed = true;
 		}
 		private void OnEnuUnitCombo(object sender, EventArgs e)
 		{
-			z().Mask |= HCSM_USEKERNING;
-			z().Changed = true;
+			Alignment().Mask |= HCSM_USEKERNING;
+			Alignment().Changed = true;
 		}
 		private void OnHoriAlignCombo(object sender, EventArgs e)
 		{
@@ -377,7 +377,7 @@ namespace Hcl.Dialog
 						(engUnitCombo as Combo).SelectedIndex = 0;
 						// Alignments 2-4 and 6, 9, 10 force the unit combos to preset indexes, so
 						// both of their mask bits are set along with the alignment's own bit.
-						z().Mask |= HCSM_HEIGHT | HCSM_USEKERNING;
+						Alignment().Mask |= HCSM_HEIGHT | HCSM_USEKERNING;
 						break;
 
 					case 6:
@@ -385,19 +385,19 @@ namespace Hcl.Dialog
 					case 10:
 						(korUnitCombo as Combo).SelectedIndex = 1;
 						(engUnitCombo as Combo).SelectedIndex = 0;
-						z().Mask |= HCSM_HEIGHT | HCSM_USEKERNING;
+						Alignment().Mask |= HCSM_HEIGHT | HCSM_USEKERNING;
 						break;
 				}
 
-				z().Mask |= HCSM_FONTSPACE;
+				Alignment().Mask |= HCSM_FONTSPACE;
 
 				EnableParagraphBasic(3);
-				z().Changed = true;
+				Alignment().Changed = true;
 			}
 		}
 		private void OnChangeTextDirection(object sender, EventArgs e)
 		{
-			z().Changed = true;
+			Alignment().Changed = true;
 		}
 		private void OnChangeTextRotation(object sender, EventArgs e)
 		{
@@ -408,7 +408,7 @@ namespace Hcl.Dialog
 				// Any rotation change turns off vertical text and re-enables read order, since the
 				// two are exclusive.
 				verticalTextCheck.IsChecked = false;
-				z().Changed = true;
+				Alignment().Changed = true;
 			}
 		}
 		private void OnChangeVerticalText(object sender, EventArgs e)
@@ -421,8 +421,8 @@ namespace Hcl.Dialog
 				(textRotationSpin as Spin).Value = 0;
 				// Picking vertical text resets the direction member straight in the parameter set,
 				// not only in the controls.
-				Set.SetInt(Define.HclParamSetMember.HycTxtDir, 5, 0);
-				z().Changed = true;
+				Set.SetInt((int)ItemId.IDC_TextRotationSpin, 5, 0);
+				Alignment().Changed = true;
 			}
 		}
 		/// <summary>
@@ -432,22 +432,22 @@ namespace Hcl.Dialog
 		private void DisableControlSelectedObject()
 		{
 			GroupBox g = this.Find("IDC_Margins", true) as GroupBox;
-			if(g != null) g.Visibility = Visibility.None;
+			if(g != null) g.Visibility = Visibility.Collapsed;
 
 			g = this.Find("IDC_FirstLine", true) as GroupBox;
-			if(g != null) g.Visibility = Visibility.None;
+			if(g != null) g.Visibility = Visibility.Collapsed;
 
 			g = this.Find("IDC_Spacing", true) as GroupBox;
-			if(g != null) g.Visibility = Visibility.None;
+			if(g != null) g.Visibility = Visibility.Collapsed;
 
 			g = this.Find("IDC_LineSplit", true) as GroupBox;
-			if(g != null) g.Visibility = Visibility.None;
+			if(g != null) g.Visibility = Visibility.Collapsed;
 
 			g = this.Find("IDC_TextDirection", true) as GroupBox;
-			if(g != null) g.Visibility = Visibility.None;
+			if(g != null) g.Visibility = Visibility.Collapsed;
 
 			g = this.Find("IDC_TextOrientation", true) as GroupBox;
-			if(g != null) g.Visibility = Visibility.None;
+			if(g != null) g.Visibility = Visibility.Collapsed;
 		}
 		private void EnableParagraphBasic(int mode)
 		{
@@ -465,12 +465,12 @@ namespace Hcl.Dialog
 						(lineSpacingSpin as Spin).Precision = 0;
 
 						if(!(lineSpacingSpin as Spin).IsDontCare) {
-							lineSpacingSpin.Value = z().GetLspValue(0);
+							lineSpacingSpin.Value = Alignment().GetLspValue(0);
 						}
 					}
 					else if(idxLsp == 1 || idxLsp == 2) {
 						(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_POINT;
-						(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = z().BlockHeight;
+						(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = Alignment().BlockHeight;
 						(lineSpacingSpin as Spin).Ratio = 1000;
 						(lineSpacingSpin as Spin).Precision = idxLsp == 1 ? 1 : 2;
 
@@ -480,7 +480,7 @@ namespace Hcl.Dialog
 							enable = false;
 						}
 						else if(!(lineSpacingSpin as Spin).IsDontCare) {
-							lineSpacingSpin.Value = HclDef.HCLURC_VALUE(z().GetLspValue(idxLsp));
+							lineSpacingSpin.Value = HclDef.HCLURC_VALUE(Alignment().GetLspValue(idxLsp));
 						}
 					}
 					else if(idxLsp == -1) {
@@ -504,13 +504,13 @@ namespace Hcl.Dialog
 					if(idxIndent == 1 || idxIndent == 2) {
 						// The spin range is narrowed to 0..BlockHeight only when the stored
 						// indentation has a non-zero HCLURC type.
-						if(HclDef.HCLURC_TYPE(z().GetIndentationValue(idxIndent)) != 0) {
+						if(HclDef.HCLURC_TYPE(Alignment().GetIndentationValue(idxIndent)) != 0) {
 							(indentationSpin as Spin).Min = 0;
-							(indentationSpin as Spin).Max = z().BlockHeight;
+							(indentationSpin as Spin).Max = Alignment().BlockHeight;
 						}
 						enable = true;
 
-						var val = HclDef.HCLURC_VALUE(z().GetIndentationValue(idxIndent));
+						var val = HclDef.HCLURC_VALUE(Alignment().GetIndentationValue(idxIndent));
 						if(val < 0) {
 							val *= -1;
 						}
@@ -542,8 +542,8 @@ namespace Hcl.Dialog
 						) {
 							(fitInfoCellCheck as Check).IsEnabled = false;
 						}
-						else if(Set.GetInt(Define.HclParamSetMember.IsMathObject) != 0
-							|| Set.GetInt(Define.HclParamSetMember.IsMathText) != 0
+						else if(Set.GetInt((int)ItemId.None) != 0
+							|| Set.GetInt((int)ItemId.None) != 0
 						) {
 							(fitInfoCellCheck as Check).IsEnabled = false;
 						}

@@ -7,8 +7,6 @@ using Hnc.Controls.Widgets;
 using Hnc.Controls.Helpers;
 using Hnc.Office.Interop.WordArt;
 using Hcl.Define;
-using HCSM = Hcl.Define.HclShapeMask;
-using HLSM = Hcl.Define.HclLocationShapeMask;
 
 namespace Hcl.Dialog
 {
@@ -29,12 +27,12 @@ namespace Hcl.Dialog
                 if (false == leftMarginSpin.IsEnabled && value != 0)
                 {
                     value = 0;
-                    modify.Mask |= (int)HCSM.HCSM_MARGIN;
+                    Alignment().Mask |= 1;
                 }
                 // Margins, indent and paragraph spacing are packed through HCLURC_MAKE with 0 as
                 // the first argument before they are stored.
                 value = HclDef.HCLURC_MAKE(0, value);
-                Set.SetInt((int)HCSM.HCSM_MARGIN, (int)HCR.HCR_1000PER, value);
+                Set.SetInt((int)ItemId.IDC_LeftMarginSpin, 4, value);
             }
 
             if (rightMarginSpin != null && !rightMarginSpin.IsDontCare)
@@ -43,10 +41,10 @@ namespace Hcl.Dialog
                 if (false == rightMarginSpin.IsEnabled && value != 0)
                 {
                     value = 0;
-                    modify.Mask |= (int)HCSM.HCSM_RIGHTMARGIN;
+                    Alignment().Mask |= 2;
                 }
                 value = HclDef.HCLURC_MAKE(0, value);
-                Set.SetInt((int)HCSM.HCSM_RIGHTMARGIN, (int)HCR.HCR_1000PER, value);
+                Set.SetInt((int)ItemId.IDC_RightMarginSpin, 4, value);
             }
 
             // Indent radio: index 1 stores the spin value, index 2 stores its negative, and any
@@ -61,12 +59,12 @@ namespace Hcl.Dialog
                     if (i == 2)
                         value *= -1;
                     value = HclDef.HCLURC_MAKE(0, value);
-                    Set.SetInt((int)HCSM.HCSM_PARAINDENTEX, (int)HCR.HCR_1000PER, value);
+                    Set.SetInt((int)ItemId.IDC_IndentationSpin, 4, value);
                 }
                 else
                 {
                     value = HclDef.HCLURC_MAKE(0, 0);
-                    Set.SetInt((int)HCSM.HCSM_PARAINDENTEX, (int)HCR.HCR_1000PER, value);
+                    Set.SetInt((int)ItemId.IDC_IndentationSpin, 4, value);
                 }
             }
 
@@ -80,33 +78,33 @@ namespace Hcl.Dialog
                     // packed value.
                     if (i == 0)
                     {
-                        Set.SetInt((int)HCSM.HCSM_PARASPACING, (int)HCR.HCR_1000PER, value);
+                        Set.SetInt((int)ItemId.IDC_LineSpacingSpin, 4, value);
                     }
                     else
                     {
                         value = HclDef.HCLURC_MAKE(0, value);
-                        Set.SetInt((int)HCSM.HCSM_PARASPACING, (int)HCR.HCR_1000PER, value);
+                        Set.SetInt((int)ItemId.IDC_LineSpacingSpin, 4, value);
                     }
 
                     // These mask bits are set whenever a line spacing is chosen, and the first bit
                     // only when the spin has a definite value.
-                    modify.Mask |= (int)HCSM.HCSM_SUBSCRIPT;
+                    Alignment().Mask |= HCSM_SUBSCRIPT;
                 }
-                modify.Mask |= (int)HCSM.HCSM_SMALLCAPS;
+                Alignment().Mask |= HCSM_SMALLCAPS;
             }
 
             if (!paraTopSpin.IsDontCare)
             {
                 value = (int)paraTopSpin.Value;
                 value = HclDef.HCLURC_MAKE(0, value);
-                Set.SetInt((int)HCSM.HCSM_PARATOP, (int)HCR.HCR_1000PER, value);
+                Set.SetInt((int)ItemId.IDC_ParaTopSpin, 4, value);
             }
 
             if (!paraBottomSpin.IsDontCare)
             {
                 value = (int)paraBottomSpin.Value;
                 value = HclDef.HCLURC_MAKE(0, value);
-                Set.SetInt((int)HCSM.HCSM_PARABOTTOM, (int)HCR.HCR_1000PER, value);
+                Set.SetInt((int)ItemId.IDC_ParaBottomSpin, 4, value);
             }
 
             if (!minSpacingSpin.IsDontCare)
@@ -114,8 +112,8 @@ namespace Hcl.Dialog
                 value = (int)minSpacingSpin.Value;
                 // The minimum-spacing value is stored inverted: a spin value of 20 is stored as
                 // 80.
-                Set.SetInt((int)HCSM.HCSM_TEXTSPACING, (int)HCR.HCR_255PER, 100 - value);
-                modify.Mask |= (int)HCSM.HCSM_TEXTCOLOR;
+                Set.SetInt((int)ItemId.IDC_MinSpacingSpin, 6, 100 - value);
+                Alignment().Mask |= HCSM_TEXTCOLOR;
             }
 
             i = engUnitCombo.SelectedIndex;
@@ -131,10 +129,10 @@ namespace Hcl.Dialog
                     case 1: e = 2; break;
                 }
 
-                Set.SetUInt((int)HCSM.HCSM_SUBSCRIPT, (int)HCR.HCR_255PER, e);
+                Set.SetUInt((int)ItemId.IDC_EngUnitCombo, 6, e);
             }
             else
-                Set.RemoveItem((int)HCSM.HCSM_SUBSCRIPT);
+                Set.RemoveItem((int)ItemId.IDC_EngUnitCombo);
 
             if (verticalTextCheck != null)
             {
@@ -143,54 +141,239 @@ namespace Hcl.Dialog
                 // Vertical text is written only when it is checked, as 255 under HCR_BOOL;
                 // unchecked or mixed writes nothing.
                 if (ischecked == true && ischecked != null)
-                    Set.SetInt((int)HCSM.HCSM_VERTETEXT, (int)HCR.HCR_BOOL, 255);
+                    Set.SetInt((int)ItemId.IDC_TextRotationSpin, 6, 255);
             }
 
             // Runs last, so the cell mask written here includes every bit set earlier in this
             // method.
-            Set.SetInt((int)HCSM.HCSM_CELLMASK, (int)HCR.HCR_WHOLECELL, (int)modify.Mask);
+            Set.SetInt((int)ItemId.IDC_PS_BasicMask, 8, (int)Alignment().Mask);
         }
 
         #region Text
 
+        private void BindingCharShapeTab()
+        {
+            // The character widgets are bound to their items (ItemId), which the preview reads.
+            fontNameCombo = this.Find("IDC_FaceNameCombo", true) as ISelectEditable;
+            if (fontNameCombo != null)
+            {
+                fontNameCombo.Commanding += new EventHandler(OnFontNameCombo);
+            }
+
+            standardSizeSpin = BindCharNumber("IDC_StandardSizeSpin", ItemId.IDC_StandardSizeSpin, OnStandardSizeSpin);
+            relativeSizeSpin = BindCharNumber("IDC_RelativeSizeSpin", ItemId.IDC_RelativeSizeSpin, OnRelativeSizeSpin);
+            textPositionSpin = BindCharNumber("IDS_TextPositionSpin", ItemId.IDS_TextPositionSpin, OnTextPositionSpin);
+            textWidthStandardSpin = BindCharNumber("IDC_TextWidthStandardSpin", ItemId.IDC_TextWidthStandardSpin, OnTextWidthStandardSpin);
+            textSpacingSpin = BindCharNumber("IDC_TextSpacingSpin", ItemId.IDC_TextSpacingSpin, OnTextSpacingSpin);
+
+            textBoldButton = BindCharCheck("IDC_TextBoldButton", ItemId.IDC_TextBoldButton, OnTextBold);
+            textItalicButton = BindCharCheck("IDC_TextItalicButton", ItemId.IDC_TextItalicButton, OnTextItalic);
+            textUnderlineButton = BindCharCheck("IDC_TextUnderlineButton", ItemId.IDC_TextUnderlineButton, OnTextUnderline);
+            textAccUnderlineButton = BindCharCheck("IDC_TextAccUnderlineButton", ItemId.IDC_TextAccUnderlineButton, OnTextAccountUnderline);
+            textStlikeOutButton = BindCharCheck("IDC_TextStlikeOutButton", ItemId.IDC_TextStlikeOutButton, OnStrikeOut);
+            textOutlineButton = BindCharCheck("IDC_TextOutlineButton", ItemId.IDC_TextOutlineButton, OnTextOutline);
+            textShadowButton = BindCharCheck("IDC_TextShadowButton", ItemId.IDC_TextShadowButton, OnTextShadow);
+            textEmbossButton = BindCharCheck("IDC_TextEmbossButton", ItemId.IDC_TextEmbossButton, OnTextEmboss);
+            textEngraveButton = BindCharCheck("IDC_TextEngraveButton", ItemId.IDC_TextEngraveButton, OnTextEngrave);
+            textSuperScriptButton = BindCharCheck("IDC_TextSuperScriptButton", ItemId.IDC_TextSuperScriptButton, OnTextSuperScript);
+            textSubScriptButton = BindCharCheck("IDC_TextSubScriptButton", ItemId.IDC_TextSubScriptButton, OnTextSubScript);
+
+            textDefaultButton = this.Find("IDC_TextDefaultButton", true) as ICheckable;
+            if (textDefaultButton != null)
+            {
+                textDefaultButton.Commanding += new EventHandler(OnDefault);
+            }
+
+            underlineLocationCombo = BindCharSelect("IDC_UnderlineLocationCombo", ItemId.IDC_UnderlineLocationCombo, OnUnderlineLocation);
+            underlingStyleCombo = BindCharSelect("IDC_UnderlingStyleCombo", ItemId.IDC_UnderlingStyleCombo, OnUnderlineStyle);
+            accUnderlingStyleCombo = BindCharSelect("IDC_AccUnderlineStyleCombo", ItemId.IDC_AccUnderlineStyleCombo, OnAccountUnderlineStyle);
+            stlikeOutStyleCombo = BindCharSelect("IDC_StlikeOutStyleCombo", ItemId.IDC_StlikeOutStyleCombo, OnStlikeoutStyle);
+
+            // Colours: each button drops down its picker, whose change OnColorChanged writes.
+            textColorButton = this.Find("IDC_TextColorButton", true) as ColorButton;
+            textColorPicker = FindColorPicker("IDC_TextColorPicker", OnColorChanged);
+            underlineColorbtn = this.Find("IDC_UnderlineColorButton", true) as ColorButton;
+            underlineColorPicker = FindColorPicker("IDC_UnderlineColorPicker", OnColorChanged);
+            accUnderlineColorbtn = this.Find("IDC_AccUnderlineColorButton", true) as ColorButton;
+            accUnderlineColorPicker = FindColorPicker("IDC_AccUnderlineColorPicker", OnColorChanged);
+            stlikeOutStyleColorButton = this.Find("IDC_StlikeOutStyleColorButton", true) as ColorButton;
+            stlikeOutStyleColorPicker = FindColorPicker("IDC_StlikeOutStyleColorPicker", OnColorChanged);
+
+            shadeColorButton = this.Find("IDC_ColorButton_TextShadeColor", true) as ColorButton;
+            if (shadeColorButton != null)
+            {
+                shadeColorButton.SubmenuOpened += new RoutedEventHandler(CellFormatDlg_ShadeColorButton_SubmenuOpened);
+            }
+            shadeColorPicker = FindColorPicker("IDC_ColorPicker_TextShadeColor", CellFormatDlg_ShadeColorPicker_CurrentColorChanged);
+            shadeColorNoneWidget = this.Find("IDC_Button_TextShadeColorNone", true) as Button;
+            if (shadeColorNoneWidget != null)
+            {
+                shadeColorNoneWidget.Commanding += new EventHandler(CellFormatDlg_ShadeColorNoneWidjet_Commanding);
+            }
+        }
+
+        private INumberEditable BindCharNumber(string id, ItemId item, EventHandler handler)
+        {
+            INumberEditable spin = this.Find(id, true) as INumberEditable;
+            if (spin != null)
+            {
+                Hnc.Office.Dlg.Binder.BindNumberEdit(spin, base.Set, (int)item, 4);
+                spin.Commanding += handler;
+            }
+            return spin;
+        }
+
+        private ICheckable BindCharCheck(string id, ItemId item, EventHandler handler)
+        {
+            ICheckable button = this.Find(id, true) as ICheckable;
+            if (button != null)
+            {
+                Hnc.Office.Dlg.Binder.BindCheck(button, base.Set, (int)item, true);
+                button.Commanding += handler;
+            }
+            return button;
+        }
+
+        private ISelectEditable BindCharSelect(string id, ItemId item, EventHandler handler)
+        {
+            ISelectEditable combo = this.Find(id, true) as ISelectEditable;
+            if (combo != null)
+            {
+                Hnc.Office.Dlg.Binder.BindSelect(combo, base.Set, (int)item, 6);
+                combo.Commanding += handler;
+            }
+            return combo;
+        }
+
+        private ColorPicker FindColorPicker(string id, EventHandler handler)
+        {
+            ColorPicker picker = this.Find(id, true) as ColorPicker;
+            if (picker != null)
+            {
+                picker.CurrentColorChanged += handler;
+            }
+            return picker;
+        }
+
+        private void InitCharShapeTabCtrl()
+        {
+            TabItem tabitem = this.dialogTab.Find("IDC_CellFormat_CharShape", true) as TabItem;
+            if (tabitem != null)
+            {
+                tabitem.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
+
+                // As on the other tabs, items 2 and 3 make the tab ignore the don't-care state.
+                CharShape().IgnoreDonCare = (base.Set.GetInt(2) != 0 || base.Set.GetInt(3) != 0);
+                // The masks are restored from the set, so bits raised earlier carry over.
+                if (base.Set.ItemExist((int)ItemId.IDC_CS_BasicMask))
+                {
+                    CharShape().Mask = base.Set.GetInt((int)ItemId.IDC_CS_BasicMask);
+                }
+                if (base.Set.ItemExist((int)ItemId.IDC_CS_Face_Mask))
+                {
+                    CharShape().FaceMask = base.Set.GetInt((int)ItemId.IDC_CS_Face_Mask);
+                }
+
+                if (fontNameCombo != null && base.Set.ItemExist((int)ItemId.IDC_FaceNameCombo))
+                {
+                    (fontNameCombo as Combo).Text = base.Set.GetString((int)ItemId.IDC_FaceNameCombo);
+                }
+
+                InitColorButton(textColorButton, textColorPicker, ItemId.IDC_TextColorButton);
+                InitColorButton(underlineColorbtn, underlineColorPicker, ItemId.IDC_UnderlineColorButton);
+                InitColorButton(accUnderlineColorbtn, accUnderlineColorPicker, ItemId.IDC_AccUnderlineColorButton);
+                InitColorButton(stlikeOutStyleColorButton, stlikeOutStyleColorPicker, ItemId.IDC_StlikeOutStyleColorButton);
+
+                // A shade colour of ColorNoneValue shows the "none" caption instead of a colour.
+                if (shadeColorButton != null && base.Set.ItemExist((int)ItemId.IDC_ColorButton_TextShadeColor))
+                {
+                    SelectedShadeColor = (uint)base.Set.GetUInt((int)ItemId.IDC_ColorButton_TextShadeColor);
+                    if (shadeColor == ColorNoneValue)
+                    {
+                        if (shadeColorNoneWidget != null)
+                        {
+                            shadeColorButton.ColorInfo = null;
+                            shadeColorButton.Caption = shadeColorNoneWidget.Caption;
+                            shadeColorNoneWidget.IsChecked = true;
+                        }
+                    }
+                    else
+                    {
+                        shadeColorButton.ColorInfo = new ColorInfo(shadeColor.IntToColor());
+                    }
+                }
+
+                fontPreview = this.Find("IDC_FontPreview", true) as Hcl.Widgets.HclFontPreview;
+                fontExtPreview = this.Find("IDC_FontExtPreview", true) as Hcl.Widgets.HclFontPreview;
+
+                // The dependent controls follow the loaded states of their buttons.
+                UpdateUnderline();
+                UpdateAccountUnderline();
+                UpdateStrikeOut();
+                UpdatePreview();
+            }
+        }
+
+        private void InitColorButton(ColorButton button, ColorPicker picker, ItemId item)
+        {
+            if (button != null && base.Set.ItemExist((int)item))
+            {
+                ColorInfo colorInfo = new ColorInfo(HclUtil.IntToColor(base.Set.GetUInt((int)item)));
+                button.ColorInfo = colorInfo;
+                if (picker != null)
+                {
+                    picker.CurrentColor = colorInfo;
+                }
+            }
+        }
+
+        private void OnFontNameCombo(object sender, EventArgs e)
+        {
+            Set.SetString((int)ItemId.IDC_FaceNameCombo, (sender as Combo).Text);
+            CharShape().Mask |= HCSM_LANGSHAPE;
+            CharShape().FaceMask |= HLSM_FACENAME;
+            CharShape().Changed = true;
+            UpdatePreview();
+        }
+
         //Text Height_Addvalue
         private void OnStandardSizeSpin(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_HEIGHT;
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_HEIGHT;
+            CharShape().Changed = true;
 
             UpdatePreview();
         }
 
         private void OnRelativeSizeSpin(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_FACE;
-            modify.FaceMask |= (int)HCSM.HCSM_FACE;
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_LANGSHAPE;
+            CharShape().FaceMask |= HLSM_SIZE;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnTextPositionSpin(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_FACE;
-            modify.FaceMask |= (int)HLSM.HLSM_OFFSET;
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_LANGSHAPE;
+            CharShape().FaceMask |= HLSM_OFFSET;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnTextWidthStandardSpin(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_FACE;
-            modify.FaceMask |= (int)HLSM.HLSM_RATIO;
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_LANGSHAPE;
+            CharShape().FaceMask |= HLSM_RATIO;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnTextSpacingSpin(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_FACE;
-            modify.FaceMask |= (int)HLSM.HLSM_SPACING;
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_LANGSHAPE;
+            CharShape().FaceMask |= HLSM_SPACING;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -198,15 +381,15 @@ namespace Hcl.Dialog
         {
             // As the existing note says, style is marked changed on every click, because a
             // selection of two cells can hold different values.
-            modify.Mask |= (int)HCSM.HCSM_TEXTSTYLE; //상관없이 세팅해야한다. 칸이 2개에 걸쳐 다른 값이 있을 수 있으므로.
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_BOLD; //상관없이 세팅해야한다. 칸이 2개에 걸쳐 다른 값이 있을 수 있으므로.
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnTextItalic(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_ITALIC; //상관없이 세팅해야한다. 칸이 2개에 걸쳐 다른 값이 있을 수 있으므로.
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_ITALIC; //상관없이 세팅해야한다. 칸이 2개에 걸쳐 다른 값이 있을 수 있으므로.
+            CharShape().Changed = true;
             UpdatePreview();
         }
         #endregion
@@ -214,27 +397,27 @@ namespace Hcl.Dialog
         #region Text Effect
         private void OnTextUnderline(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_UNDERLINETYPE;
+            CharShape().Mask |= HCSM_UNDERLINETYPE;
             UpdateUnderline();
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnUnderlineLocation(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_UNDERLINETYPE;
+            CharShape().Mask |= HCSM_UNDERLINETYPE;
             // Location index 0 means no underline, so it unchecks the underline button; any other
             // index checks it.
             textUnderlineButton.IsChecked = ((sender as Combo).SelectedIndex == 0 ? false : true);
             UpdateUnderline();
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnUnderlineStyle(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_UNDERLINESHAPE;
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_UNDERLINESHAPE;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -242,7 +425,7 @@ namespace Hcl.Dialog
         private void OnTextAccountUnderline(object sender, EventArgs e)
         {
             UpdateAccountUnderline();
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -252,7 +435,7 @@ namespace Hcl.Dialog
             // index checks it.
             textAccUnderlineButton.IsChecked = ((sender as Combo).SelectedIndex == 0 ? false : true);
             UpdateAccountUnderline();
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -272,27 +455,27 @@ namespace Hcl.Dialog
                     if(textEmbossButton.IsChecked != false)
                     {
                         textEmbossButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_ENGRAVETYPE;
-                        Set.SetUInt((int)HCSM.HCSM_ENGRAVETYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_EMBOSS;
+                        Set.SetUInt((int)ItemId.IDC_TextEmbossButton, 6, 0);
                     }
 
                     if(textEngraveButton.IsChecked != false)
                     {
                         textEngraveButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_ENGRAVEATTTYPE;
-                        Set.SetUInt((int)HCSM.HCSM_ENGRAVEATTTYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_ENGRAVE;
+                        Set.SetUInt((int)ItemId.IDC_TextEngraveButton, 6, 0);
                     }
                 }
 
                 // The outline attribute holds 0 or 1 here; the mixed state never reaches this
                 // line.
-                Set.SetUInt((int)HCSM.HCSM_OUTLINEATTTYPE, (int)HCR.HCR_255PER, index);
-                modify.Mask |= (int)HCSM.HCSM_OUTLINETYPE;
+                Set.SetUInt((int)ItemId.IDC_OutlineShapeCombo, 6, index);
+                CharShape().Mask |= HCSM_OUTLINETYPE;
             }
             else
-                modify.Mask &= ~(int)HCSM.HCSM_OUTLINETYPE;
+                CharShape().Mask &= ~HCSM_OUTLINETYPE;
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -311,15 +494,15 @@ namespace Hcl.Dialog
                     if (textEmbossButton.IsChecked != false)
                     {
                         textEmbossButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_ENGRAVETYPE;
-                        Set.SetUInt((int)HCSM.HCSM_ENGRAVETYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_EMBOSS;
+                        Set.SetUInt((int)ItemId.IDC_TextEmbossButton, 6, 0);
                     }
 
                     if (textEngraveButton.IsChecked != false)
                     {
                         textEngraveButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_ENGRAVEATTTYPE;
-                        Set.SetUInt((int)HCSM.HCSM_ENGRAVEATTTYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_ENGRAVE;
+                        Set.SetUInt((int)ItemId.IDC_TextEngraveButton, 6, 0);
                     }
                 }
 
@@ -331,15 +514,15 @@ namespace Hcl.Dialog
                     EnableCtrls(index);
                 }
 
-                Set.SetUInt((int)HCSM.HCSM_SHADOWATTTYPE, (int)HCR.HCR_255PER, index);
+                Set.SetUInt((int)ItemId.IDC_ShadowRadio, 6, index);
                 // Shadow type, colour and both offsets are marked together, so a shadow change
                 // always sends the whole shadow group.
-                modify.Mask |= (int)(HCSM.HCSM_SHADOWTYPE | HCSM.HCSM_SHADOWCOLOR | HCSM.HCSM_SHADOWOFFSETX | HCSM.HCSM_SHADOWOFFSETY);
+                CharShape().Mask |= (int)(HCSM_SHADOWTYPE | HCSM_SHADOWCOLOR | HCSM_SHADOWOFFSETX | HCSM_SHADOWOFFSETY);
             }
             else
-                modify.Mask &= ~(int)(HCSM.HCSM_SHADOWTYPE | HCSM.HCSM_SHADOWCOLOR | HCSM.HCSM_SHADOWOFFSETX | HCSM.HCSM_SHADOWOFFSETY);
+                CharShape().Mask &= ~(int)(HCSM_SHADOWTYPE | HCSM_SHADOWCOLOR | HCSM_SHADOWOFFSETX | HCSM_SHADOWOFFSETY);
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -357,33 +540,33 @@ namespace Hcl.Dialog
                     if (textEngraveButton.IsChecked != false)
                     {
                         textEngraveButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_ENGRAVEATTTYPE;
-                        Set.SetUInt((int)HCSM.HCSM_ENGRAVEATTTYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_ENGRAVE;
+                        Set.SetUInt((int)ItemId.IDC_TextEngraveButton, 6, 0);
                     }
 
                     if (textOutlineButton.IsChecked != false)
                     {
                         textOutlineButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_OUTLINETYPE;
-                        Set.SetUInt((int)HCSM.HCSM_OUTLINETYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_OUTLINETYPE;
+                        Set.SetUInt((int)ItemId.IDC_TextOutlineButton, 6, 0);
                     }
 
                     if (textShadowButton.IsChecked != false)
                     {
                         textShadowButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_SHADOWTYPE;
-                        Set.SetUInt((int)HCSM.HCSM_SHADOWTYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_SHADOWTYPE;
+                        Set.SetUInt((int)ItemId.IDC_TextShadowButton, 6, 0);
                     }
                 }
 
                 // Emboss writes only the mask bit; the checked value itself is not stored in Set
                 // here.
-                modify.Mask |= (int)HCSM.HCSM_ENGRAVETYPE;
+                CharShape().Mask |= HCSM_EMBOSS;
             }
             else
-                modify.Mask &= ~(int)HCSM.HCSM_ENGRAVETYPE;
+                CharShape().Mask &= ~HCSM_EMBOSS;
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -399,32 +582,32 @@ namespace Hcl.Dialog
                     if (textEmbossButton.IsChecked != false)
                     {
                         textEmbossButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_ENGRAVETYPE;
-                        Set.SetUInt((int)HCSM.HCSM_ENGRAVETYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_EMBOSS;
+                        Set.SetUInt((int)ItemId.IDC_TextEmbossButton, 6, 0);
                     }
 
                     if (textOutlineButton.IsChecked != false)
                     {
                         textOutlineButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_OUTLINETYPE;
-                        Set.SetUInt((int)HCSM.HCSM_OUTLINETYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_OUTLINETYPE;
+                        Set.SetUInt((int)ItemId.IDC_TextOutlineButton, 6, 0);
                     }
 
                     if (textShadowButton.IsChecked != false)
                     {
                         textShadowButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_SHADOWTYPE;
-                        Set.SetUInt((int)HCSM.HCSM_SHADOWTYPE, (int)HCR.HCR_255PER, 0);
+                        CharShape().Mask |= HCSM_SHADOWTYPE;
+                        Set.SetUInt((int)ItemId.IDC_TextShadowButton, 6, 0);
                     }
                 }
 
                 // Like emboss, only the mask bit is set; the value is not written to Set here.
-                modify.Mask |= (int)HCSM.HCSM_ENGRAVEATTTYPE;
+                CharShape().Mask |= HCSM_ENGRAVE;
             }
             else
-                modify.Mask &= ~(int)HCSM.HCSM_ENGRAVEATTTYPE;
+                CharShape().Mask &= ~HCSM_ENGRAVE;
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -440,36 +623,36 @@ namespace Hcl.Dialog
             {
                 case "IDC_TextColorPicker":
                     {
-                        modify.Mask |= (int)HCSM.HCSM_TEXTCOLOR;
-                        modify.Changed = true;
-                        Set.SetUInt((int)HCSM.HCSM_TEXTCOLOR, (int)HCR.HCR_WHOLECELL, (int)uirgb);
+                        CharShape().Mask |= HCSM_TEXTCOLOR;
+                        CharShape().Changed = true;
+                        Set.SetUInt((int)ItemId.IDC_TextColorButton, 8, (int)uirgb);
                     }
                     break;
                 case "IDC_UnderlineColorPicker":
                     {
-                        modify.Mask |= (int)HCSM.HCSM_UNDERLINECOLOR;
-                        modify.Changed = true;
-                        Set.SetUInt((int)HCSM.HCSM_UNDERLINECOLOR, (int)HCR.HCR_WHOLECELL, (int)uirgb);
+                        CharShape().Mask |= HCSM_UNDERLINECOLOR;
+                        CharShape().Changed = true;
+                        Set.SetUInt((int)ItemId.IDC_UnderlineColorButton, 8, (int)uirgb);
                     }
                     break;
                 case "IDC_AccUnderlineColorPicker":
                     {
-                        modify.Changed = true;
-                        Set.SetUInt((int)HCSM.HCSM_ACUNDERLINECOLOR, (int)HCR.HCR_WHOLECELL, (int)uirgb);
+                        CharShape().Changed = true;
+                        Set.SetUInt((int)ItemId.IDC_AccUnderlineColorButton, 8, (int)uirgb);
                     }
                     break;
                 case "IDC_StlikeOutStyleColorPicker":
                     {
-                        modify.Mask |= (int)HCSM.HCSM_STRIKEOUTCOLOR;
-                        modify.Changed = true;
-                        Set.SetUInt((int)HCSM.HCSM_STRIKEOUTCOLOR, (int)HCR.HCR_WHOLECELL, (int)uirgb);
+                        CharShape().Mask |= HCSM_STRIKEOUTCOLOR;
+                        CharShape().Changed = true;
+                        Set.SetUInt((int)ItemId.IDC_StlikeOutStyleColorButton, 8, (int)uirgb);
                     }
                     break;
                 case "IDC_ShadowColorPicker":
                     {
-                        modify.Mask |= (int)HCSM.HCSM_SHADOWCOLOR;
-                        modify.Changed = true;
-                        Set.SetUInt((int)HCSM.HCSM_SHADOWCOLOR, (int)HCR.HCR_WHOLECELL, (int)uirgb);
+                        CharShape().Mask |= HCSM_SHADOWCOLOR;
+                        CharShape().Changed = true;
+                        Set.SetUInt((int)ItemId.IDC_ShadowColorButton, 8, (int)uirgb);
                     }
                     break;
             }
@@ -499,10 +682,10 @@ namespace Hcl.Dialog
                 shadeColorNoneWidget.IsChecked = true;
 
                 SelectedShadeColor = ColorNoneValue;
-                Set.SetUInt((int)HCSM.HCSM_SHADECOLOR, (int)HCR.HCR_WHOLECELL, -1);
-                modify.Mask |= (int)HCSM.HCSM_SHADECOLOR;
+                Set.SetUInt((int)ItemId.IDC_ColorButton_TextShadeColor, 8, -1);
+                CharShape().Mask |= HCSM_SHADECOLOR;
 
-                modify.Changed = true;
+                CharShape().Changed = true;
                 UpdatePreview();
             }
         }
@@ -519,25 +702,25 @@ namespace Hcl.Dialog
                     shadeColorNoneWidget.IsChecked = false;
             }
 
-            Set.SetUInt((int)HCSM.HCSM_SHADECOLOR, (int)HCR.HCR_WHOLECELL, (int)SelectedShadeColor);
-            modify.Mask |= (int)HCSM.HCSM_SHADECOLOR;
+            Set.SetUInt((int)ItemId.IDC_ColorButton_TextShadeColor, 8, (int)SelectedShadeColor);
+            CharShape().Mask |= HCSM_SHADECOLOR;
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnStrikeOut(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_STRIKEOUTTYPE;
+            CharShape().Mask |= HCSM_STRIKEOUTTYPE;
             UpdateStrikeOut();
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
         private void OnStlikeoutStyle(object sender, EventArgs e)
         {
-            modify.Mask |= (int)HCSM.HCSM_STRIKEOUTSHAPE;
-            modify.Changed = true;
+            CharShape().Mask |= HCSM_STRIKEOUTSHAPE;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -550,19 +733,19 @@ namespace Hcl.Dialog
                 ((sender as Button).IsChecked == false ? 0 : 1);
 
             if (index == 0 || index == 1)
-                modify.Mask |= (int)HCSM.HCSM_SUPERSCRIPT | (int)HCSM.HCSM_SUBSCRIPT;
+                CharShape().Mask |= HCSM_SUPERSCRIPT | HCSM_SUBSCRIPT;
             else
-                modify.Mask &= ~(int)HCSM.HCSM_SUPERSCRIPT;
+                CharShape().Mask &= ~HCSM_SUPERSCRIPT;
 
             // Superscript and subscript exclude each other, so checking one clears the other in
             // the UI and in Set.
             if (textSubScriptButton != null && index == 1)
             {
                 textSubScriptButton.IsChecked = false;
-                Set.SetInt((int)HCSM.HCSM_SUBSCRIPT, (int)HCR.HCR_255PER, 0);
+                Set.SetInt((int)ItemId.IDC_TextSubScriptButton, 6, 0);
             }
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -574,17 +757,17 @@ namespace Hcl.Dialog
                 ((sender as Button).IsChecked == false ? 0 : 1);
 
             if (index == 0 || index == 1)
-                modify.Mask |= (int)HCSM.HCSM_SUPERSCRIPT | (int)HCSM.HCSM_SUBSCRIPT;
+                CharShape().Mask |= HCSM_SUPERSCRIPT | HCSM_SUBSCRIPT;
             else
-                modify.Mask &= ~(int)HCSM.HCSM_SUBSCRIPT;
+                CharShape().Mask &= ~HCSM_SUBSCRIPT;
 
             if (textSuperScriptButton != null && index == 1)
             {
                 textSuperScriptButton.IsChecked = false;
-                Set.SetInt((int)HCSM.HCSM_SUPERSCRIPT, (int)HCR.HCR_255PER, 0);
+                Set.SetInt((int)ItemId.IDC_TextSuperScriptButton, 6, 0);
             }
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
         #endregion
@@ -598,65 +781,65 @@ namespace Hcl.Dialog
         {
             (sender as Button).IsChecked = false;
 
-            modify.Mask |= (int)(HCSM.HCSM_ITALIC | HCSM.HCSM_TEXTSTYLE | HCSM.HCSM_ENGRAVETYPE | HCSM.HCSM_ENGRAVEATTTYPE |
-                HCSM.HCSM_SUPERSCRIPT | HCSM.HCSM_SUBSCRIPT | HCSM.HCSM_SMALLCAPS |
-                HCSM.HCSM_OUTLINETYPE | HCSM.HCSM_UNDERLINETYPE |
-                HCSM.HCSM_UNDERLINESHAPE | HCSM.HCSM_UNDERLINECOLOR |
-                HCSM.HCSM_SHADOWTYPE | HCSM.HCSM_SHADOWCOLOR | HCSM.HCSM_SHADOWOFFSETX | HCSM.HCSM_SHADOWOFFSETY |
-                HCSM.HCSM_STRIKEOUTTYPE | HCSM.HCSM_STRIKEOUTSHAPE | HCSM.HCSM_STRIKEOUTCOLOR);
+            CharShape().Mask |= (int)(HCSM_ITALIC | HCSM_BOLD | HCSM_EMBOSS | HCSM_ENGRAVE |
+                HCSM_SUPERSCRIPT | HCSM_SUBSCRIPT | HCSM_SMALLCAPS |
+                HCSM_OUTLINETYPE | HCSM_UNDERLINETYPE |
+                HCSM_UNDERLINESHAPE | HCSM_UNDERLINECOLOR |
+                HCSM_SHADOWTYPE | HCSM_SHADOWCOLOR | HCSM_SHADOWOFFSETX | HCSM_SHADOWOFFSETY |
+                HCSM_STRIKEOUTTYPE | HCSM_STRIKEOUTSHAPE | HCSM_STRIKEOUTCOLOR);
 
             if (textBoldButton != null)
             {
                 textBoldButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_TEXTSTYLE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextBoldButton, 6, 0);
             }
 
             if (textItalicButton != null)
             {
                 textItalicButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_ITALIC, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextItalicButton, 6, 0);
             }
 
             if (textOutlineButton != null)
             {
                 textOutlineButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_OUTLINETYPE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextOutlineButton, 6, 0);
             }
 
             if (textShadowButton != null)
             {
                 textShadowButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_SHADOWTYPE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextShadowButton, 6, 0);
             }
 
             if (textEmbossButton != null)
             {
                 textEmbossButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_ENGRAVETYPE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextEmbossButton, 6, 0);
             }
 
             if (textEngraveButton != null)
             {
                 textEngraveButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_ENGRAVEATTTYPE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextEngraveButton, 6, 0);
             }
 
             if (textSuperScriptButton != null)
             {
                 textSuperScriptButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_SUPERSCRIPT, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextSuperScriptButton, 6, 0);
             }
 
             if (textSubScriptButton != null)
             {
                 textSubScriptButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_SUBSCRIPT, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextSubScriptButton, 6, 0);
             }
 
             if (textUnderlineButton != null)
             {
                 textUnderlineButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_UNDERLINETYPE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextUnderlineButton, 6, 0);
             }
 
             // Runs after the button is reset so the underline location, style and colour controls
@@ -666,7 +849,7 @@ namespace Hcl.Dialog
             if (textAccUnderlineButton != null)
             {
                 textAccUnderlineButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_ACUNDERLINETYPE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextAccUnderlineButton, 6, 0);
             }
 
             UpdateAccountUnderline();
@@ -674,19 +857,19 @@ namespace Hcl.Dialog
             if (textStlikeOutButton != null)
             {
                 textStlikeOutButton.IsChecked = false;
-                Set.SetUInt((int)HCSM.HCSM_STRIKEOUTTYPE, (int)HCR.HCR_255PER, 0);
+                Set.SetUInt((int)ItemId.IDC_TextStlikeOutButton, 6, 0);
             }
 
             UpdateStrikeOut();
 
             // Shadow offsets return to 10 on each axis, and the shadow and outline attributes
             // return to 0.
-            Set.SetInt((int)HCSM.HCSM_SHADOWOFFSETX, (int)HCR.HCR_100PER, 10);
-            Set.SetInt((int)HCSM.HCSM_SHADOWOFFSETY, (int)HCR.HCR_100PER, 10);
-            Set.SetUInt((int)HCSM.HCSM_SHADOWTYPE, (int)HCR.HCR_255PER, 0);
-            Set.SetUInt((int)HCSM.HCSM_OUTLINEATTTYPE, (int)HCR.HCR_255PER, 0);
+            Set.SetInt((int)ItemId.IDC_DirectionXSpin, 6, 10);
+            Set.SetInt((int)ItemId.IDC_DirectionYSpin, 6, 10);
+            Set.SetUInt((int)ItemId.IDC_TextShadowButton, 6, 0);
+            Set.SetUInt((int)ItemId.IDC_OutlineShapeCombo, 6, 0);
 
-            modify.Changed = true;
+            CharShape().Changed = true;
             UpdatePreview();
         }
 
@@ -732,8 +915,8 @@ namespace Hcl.Dialog
                         if (underlineColorPicker != null)
                             underlineColorPicker.CurrentColor = colorinfo;
 
-                        Set.SetUInt((int)HCSM.HCSM_UNDERLINECOLOR, (int)HCR.HCR_WHOLECELL, (int)HclUtil.ColorToInt(matchcolor));
-                        modify.Mask |= (int)HCSM.HCSM_UNDERLINECOLOR;
+                        Set.SetUInt((int)ItemId.IDC_UnderlineColorButton, 8, (int)HclUtil.ColorToInt(matchcolor));
+                        CharShape().Mask |= HCSM_UNDERLINECOLOR;
                     }
 
                     // Ordinary and accounting underlines exclude each other: checking this one
@@ -794,7 +977,7 @@ namespace Hcl.Dialog
                         if (accUnderlineColorPicker != null)
                             accUnderlineColorPicker.CurrentColor = colorinfo;
 
-                        Set.SetUInt((int)HCSM.HCSM_ACUNDERLINECOLOR, (int)HCR.HCR_WHOLECELL, (int)HclUtil.ColorToInt(matchcolor));
+                        Set.SetUInt((int)ItemId.IDC_AccUnderlineColorButton, 8, (int)HclUtil.ColorToInt(matchcolor));
                     }
 
                     // Checking the accounting underline clears the ordinary underline and marks
@@ -804,7 +987,7 @@ namespace Hcl.Dialog
                     if (textUnderlineButton.IsEnabled && (textUnderlineButton.IsChecked == true || textUnderlineButton.IsChecked == null))
                     {
                         textUnderlineButton.IsChecked = false;
-                        modify.Mask |= (int)HCSM.HCSM_UNDERLINETYPE;
+                        CharShape().Mask |= HCSM_UNDERLINETYPE;
                         UpdateUnderline();
                     }
                 }

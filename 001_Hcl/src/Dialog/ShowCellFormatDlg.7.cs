@@ -73,7 +73,7 @@ namespace Hcl.Dialog
                         // into the parameter set and its mask bit is raised, so the default is
                         // applied even if the user never opens the picker.
                         base.Set.SetUInt(65, 8, (int)Hcl.Define.HclUtil.ColorToInt(colorButtonColor)); // DefusalStrickoutColor
-                        aa().Mask |= HCSM_STRIKEOUTCOLOR;
+                        CharShape().Mask |= HCSM_STRIKEOUTCOLOR;
                     }//if
                 }//else
                 else
@@ -356,8 +356,8 @@ namespace Hcl.Dialog
         {
             // Only the masks are written here. The individual items were already stored in the set
             // by their bound controls.
-            base.Set.SetInt(37, 8, aa().Mask); // DefusalCharMask
-            base.Set.SetInt(38, 8, aa().FaceMask); // DefusalCharFaceMask
+            base.Set.SetInt(37, 8, CharShape().Mask); // DefusalCharMask
+            base.Set.SetInt(38, 8, CharShape().FaceMask); // DefusalCharFaceMask
         }//OnApplyCharShape
 
         private void BindingCharShapeExtTab()
@@ -438,12 +438,12 @@ namespace Hcl.Dialog
 
                 // When either item 2 or item 3 is non-zero, the extended tab's don't-care state is
                 // ignored.
-                ab().IgnoreDonCare = (base.Set.GetInt(2) != 0 || base.Set.GetInt(3) != 0); // DefusalIsAlpha or DefusalIsDigit
+                CharShapeExt().IgnoreDonCare = (base.Set.GetInt(2) != 0 || base.Set.GetInt(3) != 0); // DefusalIsAlpha or DefusalIsDigit
                 if (base.Set.ItemExist(68)) // DefusalCharExtMask donCare control mask
                 {
                     // The extended mask is restored from the set so that bits raised earlier carry
                     // over. The handlers below only ever add bits to it.
-                    ab().Mask = base.Set.GetInt(68);
+                    CharShapeExt().Mask = base.Set.GetInt(68);
                 }
 
                 ColorButton shadowColorButton = this.Find("IDC_ShadowColorButton", true) as ColorButton;
@@ -547,32 +547,32 @@ namespace Hcl.Dialog
         /// </summary>
         private void OnDirectionXSpin(object sender, EventArgs e)
         {
-            ab().Mask |= HCSM_SHADOWOFFSETX;
-            ab().Changed = true;
+            CharShapeExt().Mask |= HCSM_SHADOWOFFSETX;
+            CharShapeExt().Changed = true;
             UpdatePreview();
         }//OnDirectionXSpin
 
         private void OnDirectionYSpin(object sender, EventArgs e)
         {
-            ab().Mask |= HCSM_SHADOWOFFSETY;
-            ab().Changed = true;
+            CharShapeExt().Mask |= HCSM_SHADOWOFFSETY;
+            CharShapeExt().Changed = true;
             UpdatePreview();
         }//OnDirectionYSpin
 
         private void OnShadowTypeChange(object sender, System.EventArgs e)
         {
-            ab().Mask |= HCSM_SHADOWTYPE;
+            CharShapeExt().Mask |= HCSM_SHADOWTYPE;
 
             ISelectEditable shadowRadio = sender as ISelectEditable;
             EnableCtrls(shadowRadio.SelectedIndex);
 
-            ab().Changed = true;
+            CharShapeExt().Changed = true;
             UpdatePreview();
         }//OnShadowTypeChange
 
         private void OnSelchangeOutlineType(object sender, System.EventArgs e)
         {
-            ab().Mask |= HCSM_OUTLINETYPE;
+            CharShapeExt().Mask |= HCSM_OUTLINETYPE;
 
             Combo outlineCombo = sender as Combo;
             int curSel = outlineCombo.SelectedIndex;
@@ -583,28 +583,28 @@ namespace Hcl.Dialog
                 base.Set.SetUInt(67, 6, 0);
             }//if
 
-            ab().Changed = true;
+            CharShapeExt().Changed = true;
             UpdatePreview();
         }//OnSelchangeOutlineType
 
         private void OnSelchangeDiacSymType(object sender, System.EventArgs e)
         {
-            ab().Mask |= HCSM_DIACSYMMARK;
-            ab().Changed = true;
+            CharShapeExt().Mask |= HCSM_DIACSYMMARK;
+            CharShapeExt().Changed = true;
             UpdatePreview();
         }//OnSelchangeDiacSymType
 
         private void OnUseFontspace(object sender, System.EventArgs e)
         {
-            ab().Mask |= HCSM_FONTSPACE;
-            ab().Changed = true;
+            CharShapeExt().Mask |= HCSM_FONTSPACE;
+            CharShapeExt().Changed = true;
             UpdatePreview();
         }//OnUseFontspace
 
         private void OnUseKerning(object sender, System.EventArgs e)
         {
-            ab().Mask |= HCSM_USEKERNING;
-            ab().Changed = true;
+            CharShapeExt().Mask |= HCSM_USEKERNING;
+            CharShapeExt().Changed = true;
             UpdatePreview();
         }//OnUseKerning
 
@@ -626,7 +626,7 @@ namespace Hcl.Dialog
 
             // The mask is written out whether or not the colour was saved. It tells the receiver
             // which extended items to apply.
-            base.Set.SetInt(68, 8, ab().Mask); // DefusalCharExtMask
+            base.Set.SetInt(68, 8, CharShapeExt().Mask); // DefusalCharExtMask
         }//OnApplyCharShapeExt
 
         #region Border
@@ -714,7 +714,7 @@ namespace Hcl.Dialog
             colors[(int)cellBorderPreviewWidget.selectedButton] = SelectedBorderColor;
             cellBorderPreviewWidget.colors[(int)cellBorderPreviewWidget.selectedButton] = SelectedBorderColor;
 
-            ac().Changed = true;
+            Border().Changed = true;
             UpdateControls();
         }
 
@@ -813,7 +813,7 @@ namespace Hcl.Dialog
                     }//for
                 }//if
 
-                ac().Changed = true;
+                Border().Changed = true;
                 UpdateControls();
 
                 if (cellBorderPreviewWidget != null)

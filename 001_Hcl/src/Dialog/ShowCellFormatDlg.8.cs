@@ -49,7 +49,7 @@ namespace Hcl.Dialog
                 // 탭을 보여줌
                 item.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
 
-                var borderChange = ac.Invoke();
+                var borderChange = Border.Invoke();
                 // The actor ignores "don't care" when either the ignore flag or the 3D style flag
                 // is set.
                 borderChange.IgnoreDonCare = Set.GetInt(2 /* HCSM_IgnoreDontCare */) != 0
@@ -432,7 +432,7 @@ namespace Hcl.Dialog
                 // int.MaxValue.
                 Set.SetUInt(95 /* HCSM_BackColor */, 8, unchecked((int)ColorNoneValue));
 
-                var patternChange = ad.Invoke();
+                var patternChange = Pattern.Invoke();
                 patternChange.Changed = true;
 
                 UpdatePatternPreview();
@@ -449,7 +449,7 @@ namespace Hcl.Dialog
             backColorButton.ColorInfo = backColorPicker.CurrentColor;
             Set.SetUInt(95 /* HCSM_BackColor */, 8, (int)backColorButton.ColorInfo.Argb.ColorToInt());
 
-            var patternChange = ad.Invoke();
+            var patternChange = Pattern.Invoke();
             patternChange.Changed = true;
 
             if (backColorNoneWidget != null)
@@ -506,7 +506,7 @@ namespace Hcl.Dialog
                 // int.
                 Set.SetUInt(94 /* HCSM_ForeColor */, 8, unchecked((int)ColorAutoValue));   //_HML_Document_Color_Automatic
 
-                var patternChange = ad.Invoke();
+                var patternChange = Pattern.Invoke();
                 patternChange.Changed = true;
 
                 UpdatePatternPreview();
@@ -523,7 +523,7 @@ namespace Hcl.Dialog
             foreColorButton.ColorInfo = foreColorPicker.CurrentColor;
             Set.SetUInt(94 /* HCSM_ForeColor */, 8, (int)foreColorButton.ColorInfo.Argb.ColorToInt());
 
-            var patternChange = ad.Invoke();
+            var patternChange = Pattern.Invoke();
             patternChange.Changed = true;
 
             if (foreColorAutoWidget != null && foreColorAutoWidget.IsChecked == true)
@@ -545,7 +545,7 @@ namespace Hcl.Dialog
             // The stored type is always the index plus 1, so list index 0 writes type 1.
             Set.SetInt(93 /* HCSM_PatternType */, 2, selectable.SelectedIndex + 1);
 
-            var patternChange = ad.Invoke();
+            var patternChange = Pattern.Invoke();
             patternChange.Changed = true;
 
             if (cellColorNoneWidget != null)
@@ -565,7 +565,7 @@ namespace Hcl.Dialog
             // Type 0 is the "no pattern" value, the same as list index -1.
             Set.SetInt(93 /* HCSM_PatternType */, 2, 0);
             
-            var patternChange = ad.Invoke();
+            var patternChange = Pattern.Invoke();
             patternChange.Changed = true;
 
             if (patternShapesWidget != null)
@@ -634,7 +634,7 @@ namespace Hcl.Dialog
             // 탭을 보여줌
             item.Visibility = Hnc.Controls.AttrType.Visibility.Visible;
 
-            var patternChange = ad.Invoke();
+            var patternChange = Pattern.Invoke();
             patternChange.IgnoreDonCare = Set.GetInt(2 /* HCSM_IgnoreDontCare */) != 0
                                           || Set.GetInt(3 /* HCSM_StyleFormat3D */) != 0;
 
@@ -748,7 +748,7 @@ namespace Hcl.Dialog
         {
             // Any protection toggle marks the tab as changed. The values themselves are already
             // synced through the binding.
-            var protectChange = ae.Invoke();
+            var protectChange = Protect.Invoke();
             protectChange.Changed = true;
         }
 
@@ -769,22 +769,22 @@ namespace Hcl.Dialog
             }
 
             // 표시 형식 Tab
-            if (w != null)
+            if (ValueFormat != null)
             {
-                ShowCellFormatDlgActor.CellFormatValue value = w();
+                ShowCellFormatDlgActor.CellFormatValue value = ValueFormat();
                 if (value.Changed)
                 {
                     // Ids 8 to 14 are per-tab apply flags. Each one is set to 1 only when that tab
                     // reports a change, so unchanged settings are left alone.
                     Set.SetInt(8, 2, 1);
-                    Set.SetString(HCSM_SUPERSCRIPT, w().Format);
+                    Set.SetString(HCSM_SUPERSCRIPT, ValueFormat().Format);
                 }
             }
 
             // 글꼴 Tab
-            if (z != null)
+            if (Alignment != null)
             {
-                ShowCellFormatDlgActor.CellFormatAlignment alignment = z();
+                ShowCellFormatDlgActor.CellFormatAlignment alignment = Alignment();
                 if (alignment.Changed)
                 {
                     Set.SetInt(9, 2, 1);
@@ -792,9 +792,9 @@ namespace Hcl.Dialog
                 }
             }
 
-            if (aa != null)
+            if (CharShape != null)
             {
-                ShowCellFormatDlgActor.CellFormatCharShape cs = aa();
+                ShowCellFormatDlgActor.CellFormatCharShape cs = CharShape();
                 if (cs.Changed)
                 {
                     Set.SetInt(10, 2, 1 /* APPLY */);
@@ -802,9 +802,9 @@ namespace Hcl.Dialog
                 }
             }
 
-            if (ab != null)
+            if (CharShapeExt != null)
             {
-                ShowCellFormatDlgActor.CellFormatCharShapeExt cse = ab();
+                ShowCellFormatDlgActor.CellFormatCharShapeExt cse = CharShapeExt();
                 if (cse.Changed)
                 {
                     Set.SetInt(11, 2, 1);
@@ -813,9 +813,9 @@ namespace Hcl.Dialog
             }
 
             // 테두리 Tab
-            if (ac != null)
+            if (Border != null)
             {
-                ShowCellFormatDlgActor.CellFormatBorder cb = ac();
+                ShowCellFormatDlgActor.CellFormatBorder cb = Border();
                 if (cb.Changed)
                 {
                     Set.SetInt(12, 2, 1);
@@ -824,9 +824,9 @@ namespace Hcl.Dialog
             }
 
             // 패턴 Tab
-            if (ad != null)
+            if (Pattern != null)
             {
-                ShowCellFormatDlgActor.CellFormatPattern pattern = ad();
+                ShowCellFormatDlgActor.CellFormatPattern pattern = Pattern();
                 if (pattern.Changed)
                 {
                     // The pattern handlers already wrote the colour and type values, so only the
@@ -837,9 +837,9 @@ namespace Hcl.Dialog
             }
 
             // 보호 Tab
-            if (ae != null)
+            if (Protect != null)
             {
-                ShowCellFormatDlgActor.CellFormatProtect protect = ae();
+                ShowCellFormatDlgActor.CellFormatProtect protect = Protect();
                 if (protect.Changed)
                 {
                     Set.SetInt(14, 2, 1);

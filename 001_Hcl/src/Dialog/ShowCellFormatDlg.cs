@@ -15,7 +15,7 @@ using Hcl.Dialog.Dialogs;
 
 namespace Hcl.Dialog
 {
-    public partial class ShowCellFormatDlg : Hcl.HclParameterSetDlg
+    public partial class ShowCellFormatDlg : Hcl.Dialog.HclParameterSetDlg
     {
         #region 서식 정보
         /*
@@ -388,6 +388,16 @@ HLSM_FONTTYPE 0x20000000
 
         private bool disposed;
 
+        // The item lists of the tabs' combos, from the application's data sources, and the colours
+        // picked in this dialog; UnregisterEvent gives them back.
+        private DataSource listData;
+        private DataSource listData2;
+        private DataSource listData3;
+        private DataSource listData4;
+        private DataSource listData5;
+        private DataSource colorBufMgr;
+        private DataSource lineSpacingData;
+
         #region 이벤트
         #region 서식 적용, 복귀 콜백 관련
         /// <summary>
@@ -413,6 +423,24 @@ HLSM_FONTTYPE 0x20000000
             : base(engine, "hcell_cell_format_dlg.xml")
         {
             Caption = Engine.StringManager.GetString("IDS_ShowCellFormat", false);
+
+            // The combos must hold their items before the tabs bind them to the set.
+            listData = SetComboItems("IDC_UnderlineLocationCombo", "IDD_UnderlineLocation");
+            listData2 = SetComboItems("IDC_UnderlingStyleCombo", "IDD_UnderlineShape");
+            listData3 = SetComboItems("IDC_AccUnderlineStyleCombo", "IDD_AccUnderlineShape");
+            listData4 = SetComboItems("IDC_StlikeOutStyleCombo", "IDD_StrikeOutShape");
+            listData5 = SetComboItems("IDC_OutlineShapeCombo", "IDD_OutlineShape");
+            lineSpacingData = SetComboItems("IDC_LineSpacingCombo", "IDD_LineSpacing");
+            colorBufMgr = new DataSource(engine);
+        }
+
+        private DataSource SetComboItems(string comboId, string dataSourceId)
+        {
+            DataSource items = HclDlgApp.DataSourceManager.GetAt(dataSourceId);
+            Combo combo = this.Find(comboId, true) as Combo;
+            if (combo != null)
+                combo.ItemsSource = items;
+            return items;
         }
         #endregion
     }

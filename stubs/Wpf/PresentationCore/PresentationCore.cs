@@ -11,7 +11,10 @@ namespace System.Windows
         public bool Focusable { get; set; }
     }
 
-    public class RoutedEventArgs : EventArgs { }
+    public class RoutedEventArgs : EventArgs
+    {
+        public bool Handled { get; set; }
+    }
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 
     public enum Visibility { Visible, Hidden, Collapsed }
@@ -21,6 +24,38 @@ namespace System.Windows.Media
 {
     public class DrawingContext { }
     public class ImageSource { }
+
+    public struct Color
+    {
+        public byte A { get; set; }
+        public byte R { get; set; }
+        public byte G { get; set; }
+        public byte B { get; set; }
+
+        public static Color FromArgb(byte a, byte r, byte g, byte b) { return new Color { A = a, R = r, G = g, B = b }; }
+        public static Color FromRgb(byte r, byte g, byte b) { return FromArgb(255, r, g, b); }
+    }
+
+    public abstract class Brush { }
+
+    public sealed class Pen
+    {
+        public Pen(Brush brush, double thickness) { Brush = brush; Thickness = thickness; }
+        public Brush Brush { get; set; }
+        public double Thickness { get; set; }
+    }
+
+    public sealed class SolidColorBrush : Brush
+    {
+        public SolidColorBrush(Color color) { Color = color; }
+        public Color Color { get; set; }
+    }
+
+    public sealed class Brushes
+    {
+        public static SolidColorBrush Black { get { return new SolidColorBrush(Color.FromRgb(0, 0, 0)); } }
+        public static SolidColorBrush Red { get { return new SolidColorBrush(Color.FromRgb(255, 0, 0)); } }
+    }
 }
 
 namespace System.Windows.Media.Imaging

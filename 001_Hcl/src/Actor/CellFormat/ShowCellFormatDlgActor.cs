@@ -204,7 +204,7 @@ namespace Hcl.Actor.CellFormat
             {
                 return DocProxy.GetLocaleTimeFormatCount(localeID);
             }
-            public string GetValueFormatedText(double value, string format, bool local)
+            public string GetValueFormatedText(double value, string format, bool local = false)
             {
                 return DocProxy.GetValueFormatedText(value, format, local);
             }
