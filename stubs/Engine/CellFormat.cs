@@ -414,6 +414,9 @@ namespace HclAppModule
             section = System.Text.RegularExpressions.Regex.Replace(section, @"\[(?![hms]\])[^\]]*\]", "");
             if (IsDateTime(StripQuoted(section)))
                 return FormatDateTime(value, section);
+            var fraction = System.Text.RegularExpressions.Regex.Match(section, @"^#?\s*([?#0]+)/([?#0]+|[1-9][0-9]*)$");
+            if (fraction.Success)
+                return FormatFraction(value, fraction.Groups[2].Value);
             var net = new StringBuilder();
             for (int i = 0; i < section.Length; i++)
             {
@@ -432,6 +435,33 @@ namespace HclAppModule
             {
                 return value.ToString(CultureInfo.CurrentCulture);
             }
+        }
+
+        /// <summary>A whole part and a fraction with a fixed denominator, or the closest one of at most as many digits.</summary>
+        private static string FormatFraction(double value, string denominator)
+        {
+            double whole = Math.Floor(value), rest = value - whole;
+            int den, fixedDen, num;
+            if (int.TryParse(denominator, NumberStyles.None, CultureInfo.InvariantCulture, out fixedDen))
+            {
+                den = fixedDen;
+                num = (int)Math.Round(rest * den);
+            }
+            else
+            {
+                den = 1;
+                num = (int)Math.Round(rest);
+                int max = (int)Math.Pow(10, denominator.Length) - 1;
+                for (int d = 1; d <= max; d++)
+                    if (Math.Abs(rest - Math.Round(rest * d) / d) < Math.Abs(rest - (double)num / den) - 1e-12)
+                    {
+                        den = d;
+                        num = (int)Math.Round(rest * d);
+                    }
+            }
+            if (num == den) { whole++; num = 0; }
+            string text = whole.ToString(CultureInfo.CurrentCulture);
+            return num == 0 ? text : text + " " + num + "/" + den;
         }
 
         private static List<string> SplitSections(string format)

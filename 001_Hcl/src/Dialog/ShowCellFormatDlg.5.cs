@@ -31,7 +31,7 @@ namespace Hcl.Dialog
 					Alignment().Mask = Set.GetInt((int)ItemId.IDC_PS_BasicMask);
 				}
 
-				if(Set.GetInt((int)ItemId.None) != 0) {
+				if(Set.GetInt((int)ItemId.None /* IsMathObject */) != 0) {
 					if(v_AlignmentCombo != null) (v_AlignmentCombo as Combo).IsEnabled = false;
 					if(textRotationSpin != null && verticalTextCheck != null && readOrderRadio != null) {
 						(textRotationSpin as Spin).IsEnabled = false;
@@ -48,7 +48,7 @@ namespace Hcl.Dialog
 				if(Alignment().IsObjectSelected(-1, false)) {
 					Label l = null;
 					DataSource ds;
-					switch(Set.GetInt((int)ItemId.None))
+					switch(Set.GetInt((int)ItemId.None /* SelectedObjectType */))
 					{
 						case 1:
 							ds = HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment");
@@ -88,23 +88,23 @@ namespace Hcl.Dialog
 					{
 						if(!(this is FindReplaceDXFSetupDlg)) {
 							bool b1 = (Set.GetInt((int)ItemId.IDC_V_AlignmentCombo) == 0)
-										&& (Set.GetInt((int)ItemId.None) == 0);
-							bool b2 = !Set.ItemExist((int)ItemId.None)
-										|| (Set.GetInt((int)ItemId.None) == 0);
+										&& (Set.GetInt((int)ItemId.None /* IsTreeCellHaveInnerTables */) == 0);
+							bool b2 = !Set.ItemExist((int)ItemId.None /* ShowTextBlock */)
+										|| (Set.GetInt((int)ItemId.None /* ShowTextBlock */) == 0);
 
 							// b1 && b2 binds tighter than ||, so merging is disabled for multiple
 							// objects, complex equations, objects in a multi-equation, or when
 							// VerAlign and inner tables are both zero and no text block is shown.
 							if(Set.GetInt((int)ItemId.IDC_CF_InStyle) != 0
-								|| Set.GetInt((int)ItemId.None) != 0
-								|| Set.GetInt((int)ItemId.None) != 0 || b1 && b2 != false
+								|| Set.GetInt((int)ItemId.None /* IsCellHaveComplexEquation */) != 0
+								|| Set.GetInt((int)ItemId.None /* IsObjectExistInMultiEquation */) != 0 || b1 && b2 != false
 							) {
 								if(mergeCellCheck != null) (mergeCellCheck as Check).IsEnabled = false;
 							}
 						}
 
-						if(Set.GetInt((int)ItemId.None) != 0
-							|| Set.GetInt((int)ItemId.None) != 0) {
+						if(Set.GetInt((int)ItemId.None /* IsMathObject */) != 0
+							|| Set.GetInt((int)ItemId.None /* IsMathText */) != 0) {
 							if(wordWrapCheck != null) (wordWrapCheck as Check).IsEnabled = false;
 							if(fitInfoCellCheck != null) (fitInfoCellCheck as Check).IsEnabled = false;
 							if(mergeCellCheck != null) (mergeCellCheck as Check).IsEnabled = false;
@@ -542,8 +542,8 @@ namespace Hcl.Dialog
 						) {
 							(fitInfoCellCheck as Check).IsEnabled = false;
 						}
-						else if(Set.GetInt((int)ItemId.None) != 0
-							|| Set.GetInt((int)ItemId.None) != 0
+						else if(Set.GetInt((int)ItemId.None /* IsMathObject */) != 0
+							|| Set.GetInt((int)ItemId.None /* IsMathText */) != 0
 						) {
 							(fitInfoCellCheck as Check).IsEnabled = false;
 						}
