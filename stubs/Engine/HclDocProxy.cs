@@ -176,6 +176,10 @@ namespace HclAppModule
                 case 53559: // remove cells
                     FillRemoveDefault(set);
                     break;
+                case 53889: // value format of the cell format dialog
+                case 53890: // cell format
+                    FillCellFormat(set);
+                    break;
             }
         }
 

@@ -11,14 +11,6 @@ using Hnc.Controls.Widgets;
 
 namespace Hnc.Controls.Native
 {
-    /// <summary>The units a number box counts in.</summary>
-    public enum UnitType
-    {
-        none,
-        Point,
-        Twip,
-    }
-
     /// <summary>Converts sizes between units.</summary>
     public static partial class UnitTypeConverter
     {
@@ -103,11 +95,6 @@ namespace Hnc.Controls.Widgets
 {
     public partial class Data
     {
-        public Data()
-            : this(null, null, null)
-        {
-        }
-
         /// <summary>The item's place in the data source that shows it.</summary>
         public int DataSourceIndex { get; set; }
     }
@@ -131,20 +118,10 @@ namespace Hnc.Controls.Widgets
         public string StateText { get; set; }
         public bool VisibleStateText { get; set; }
 
-        /// <summary>The unit of the number.</summary>
-        public UnitType Unit { get; set; }
-
         /// <summary>How many points one of the spin's unit is.</summary>
         public double BaseUnit
         {
             get { return UnitTypeConverter.PointsPer(Unit); }
-        }
-
-        /// <summary>The number, in the spin's unit.</summary>
-        public double Value
-        {
-            get { return Cur; }
-            set { Cur = value; }
         }
 
         /// <summary>The number that stands for "does not matter": the spin holding it is don't care.</summary>
@@ -186,6 +163,12 @@ namespace Hnc.Controls.Widgets
         public bool IsDontCare { get; set; }
         public int Ratio { get; set; }
 
+        public double Value
+        {
+            get { return Cur; }
+            set { Cur = value; }
+        }
+
         /// <summary>How many points one of the combo's numbers is.</summary>
         public double BaseUnit
         {
@@ -218,24 +201,15 @@ namespace Hnc.Controls.Widgets
     /// <summary>A colour with the theme it came from.</summary>
     public partial class ColorInfo
     {
-        private readonly object argb;
-
         public ColorInfo(System.Windows.Media.Color argb, ColorScheme scheme, ColorEffect effect, string name)
+            : this(argb, name, null, (object)null)
         {
-            this.argb = argb;
             Scheme = scheme;
             Effect = effect;
-            Name = name;
-        }
-
-        public System.Windows.Media.Color Argb
-        {
-            get { return (System.Windows.Media.Color)argb; }
         }
 
         public ColorScheme Scheme { get; private set; }
         public ColorEffect Effect { get; private set; }
-        public string Name { get; private set; }
     }
 
     /// <summary>A theme's colour scheme.</summary>
@@ -248,28 +222,10 @@ namespace Hnc.Controls.Widgets
     {
     }
 
-    /// <summary>A button that shows a colour.</summary>
-    public partial class ColorButton : Button
-    {
-        public ColorButton(Engine engine)
-            : base(engine)
-        {
-        }
-
-        public ColorInfo ColorInfo { get; set; }
-    }
-
     /// <summary>A palette to pick a colour from, with the recently picked ones.</summary>
-    public partial class ColorPicker : Widget
+    public partial class ColorPicker
     {
-        public ColorPicker(Engine engine)
-            : base(engine)
-        {
-            RecentColors = new List<ColorInfo>();
-        }
-
-        public ColorInfo CurrentColor { get; set; }
-        public List<ColorInfo> RecentColors { get; set; }
+        public List<ColorInfo> RecentColors { get; set; } = new List<ColorInfo>();
     }
 }
 

@@ -83,7 +83,7 @@ namespace Hnc.Controls.Panels
                 if (cell[0] == row)
                 {
                     cells.Remove(child);
-                    Children.Remove(child);
+                    Children.Remove(child as Widgets.Widget);
                     child.Parent = null;
                 }
                 else if (cell[0] > row)
