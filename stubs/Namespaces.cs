@@ -181,4 +181,3 @@ namespace Hwpr2.Format { internal static class NamespaceMarker { } }
 namespace MathEditor.Dlg { internal static class NamespaceMarker { } }
 namespace Modules.Office { internal static class NamespaceMarker { } }
 namespace PageLayoutModule { internal static class NamespaceMarker { } }
-namespace parser { internal static class NamespaceMarker { } }

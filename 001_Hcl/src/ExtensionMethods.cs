@@ -237,5 +237,68 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Func<List<string>, bool>;
         }
+
+        public static void Dispose(this Func<bool, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<bool, string>;
+        }
+
+        public static void Dispose(this Func<int, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, string>;
+        }
+
+        public static void Dispose(this Func<string, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, bool, bool>;
+        }
+
+        public static void Dispose(this Func<string[]> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string[]>;
+        }
+
+        public static void Dispose(this Func<string, bool, bool, bool, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, bool, bool, bool, bool, bool>;
+        }
+
+        public static void Dispose(this Func<string, string, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, string, bool, bool>;
+        }
+
+        public static void Dispose(this Func<List<string>, string, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<List<string>, string, bool, bool>;
+        }
+
+        public static void Dispose(this Func<string, int, List<string>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, int, List<string>, bool>;
+        }
+
+        public static void Dispose(this Func<string, List<List<string>>, List<string>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, List<List<string>>, List<string>, bool>;
+        }
     }
 }

@@ -96,7 +96,7 @@ namespace HclAppModule
 
         public string GetServerFileId() { return ServerFileId; }
         public int GetActiveSheet() { return ActiveSheet; }
-        public string GetSheetName(int index) { return index >= 0 && index < sheets.Count ? sheets[index] : null; }
+        public string GetSheetName(int index) { if (index == -1) index = ActiveSheet; return index >= 0 && index < sheets.Count ? sheets[index] : null; }
         public int GetSheetIndex(string sheetName) { return sheets.IndexOf(sheetName); }
         public bool ExistSheetByName(string sheetName) { return sheets.Exists(s => string.Equals(s, sheetName, StringComparison.OrdinalIgnoreCase)); }
 
@@ -167,6 +167,9 @@ namespace HclAppModule
                 case 54196: // ungroup
                     FillRowsColsSheets(actionId, set);
                     break;
+                case 54226: // edit the imported query of the selection
+                    FillEditQuery(set);
+                    break;
             }
         }
 
@@ -185,6 +188,11 @@ namespace HclAppModule
                 case 45816:
                 case 45817:
                     ApplyChartAction(actionId, set);
+                    break;
+                case 54224: // import a query, new or edited
+                case 54225:
+                case 54226:
+                    ApplyExternalData(actionId, set);
                     break;
             }
         }

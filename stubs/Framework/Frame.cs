@@ -273,6 +273,12 @@ namespace Hnc.Frame.Loader
                     if (view is List) ((List)view).AddItem(data); else ((Combo)view).AddItem(data);
                     continue;
                 }
+                // A list view's columns: <Data Caption="..."/>.
+                if (child.Name == "Data" && view is ListView)
+                {
+                    ((ListView)view).Header.Add(new Hnc.Controls.Native.ListViewHeaderData(child.Attributes["Caption"].Value, null, Hnc.Controls.Native.ListViewItemStyle.String, double.NaN, System.Windows.TextAlignment.Left));
+                    continue;
+                }
                 var childView = LoadView(engine, child, containerType);
                 if (childView == null)
                     continue;

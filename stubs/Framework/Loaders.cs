@@ -21,6 +21,7 @@ namespace Hnc.Frame.UxXml
         public const string Visibility = "Visibility";
         public const string IsEnabled = "IsEnabled";
         public const string HasBorder = "HasBorder";
+        public const string IsChecked = "IsChecked";
     }
 }
 
@@ -93,6 +94,9 @@ namespace Hnc.Frame.Loader
             bool? enabled = ConvertNullableBool(attributes[UxXml.AttributeName.IsEnabled]);
             if (enabled.HasValue)
                 view.IsEnabled = enabled.Value;
+            bool? isChecked = ConvertNullableBool(attributes[UxXml.AttributeName.IsChecked]);
+            if (isChecked.HasValue && view is ICheckable)
+                ((ICheckable)view).IsChecked = isChecked;
             var widget = view as Widget;
             string command = ConvertString(attributes[UxXml.AttributeName.Command]);
             if (widget != null && command != null)

@@ -432,7 +432,7 @@ namespace Hnc.Controls.Views
                 text.Text = value;
                 return true;
             }
-            if (combo != null) { if (int.TryParse(value, out index)) combo.SelectedIndex = index; else combo.Text = value; }
+            if (combo != null) { if (int.TryParse(value, out index)) { combo.OpenDropDown(); combo.SelectedIndex = index; } else combo.Text = value; }
             else if (number != null && double.TryParse(value, System.Globalization.NumberStyles.Float, culture, out d)) number.Cur = d;
             else if (checkable != null && bool.TryParse(value, out b)) checkable.IsChecked = b;
             else if (select != null && int.TryParse(value, out index)) select.SelectedIndex = index;

@@ -821,9 +821,12 @@ namespace Hnc.Controls.Widgets
                 if (selectedIndex == index)
                     return;
                 selectedIndex = index;
+                string old = text;
                 if (index >= 0)
                     text = items[index].Caption ?? "";
                 NotifyValueChanged();
+                if (text != old)
+                    RaiseTextChanged();
             }
         }
 
@@ -833,9 +836,12 @@ namespace Hnc.Controls.Widgets
             get { return text; }
             set
             {
+                string old = text;
                 text = value ?? "";
                 selectedIndex = items.FindIndex(i => i.Caption == text);
                 NotifyValueChanged();
+                if (text != old)
+                    RaiseTextChanged();
             }
         }
 
@@ -915,6 +921,7 @@ namespace Hnc.Controls.Widgets
         Normal,
         Check,
         List,
+        Image,
     }
 
     /// <summary>A tree of TreeViewData nodes, one of them selected.</summary>

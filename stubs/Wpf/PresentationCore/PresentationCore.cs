@@ -9,6 +9,7 @@ namespace System.Windows
         public event System.Windows.Input.KeyEventHandler PreviewKeyDown;
         public event System.Windows.Input.MouseButtonEventHandler PreviewMouseLeftButtonUp;
         public bool Focusable { get; set; }
+        public bool IsEnabled { get; set; }
     }
 
     public class RoutedEventArgs : EventArgs { }

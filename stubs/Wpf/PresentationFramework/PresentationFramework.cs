@@ -55,6 +55,30 @@ namespace System.Windows.Controls
     public delegate void ScrollChangedEventHandler(object sender, ScrollChangedEventArgs e);
     public class ContextMenuEventArgs : RoutedEventArgs { }
     public delegate void ContextMenuEventHandler(object sender, ContextMenuEventArgs e);
+
+    public class Panel : FrameworkElement
+    {
+        public UIElementCollection Children { get; } = new UIElementCollection();
+    }
+
+    public class UIElementCollection
+    {
+        private readonly System.Collections.Generic.List<UIElement> items = new System.Collections.Generic.List<UIElement>();
+        public UIElement this[int index] { get { return items[index]; } }
+    }
+
+    public class ComboBox : Primitives.Selector
+    {
+        public string Text { get; set; }
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    public class Selector : FrameworkElement
+    {
+        public int SelectedIndex { get; set; }
+    }
 }
 
 namespace System.Windows.Interop

@@ -16,7 +16,7 @@ namespace Hcl.Actor.Data
         /// </summary>
         protected override void OnSetRunEventArgs(RunEventArgs args)
         {
-            (this.Dlg as ExportMetatagDlg).ID = ((View)args.Sender).AddinAdapter.Manifest.Id;
+            (this.Dlg as ExportMetatagDlg).ID = ((Hnc.Controls.Views.View)args.Sender).AddinAdapter.Manifest.Id;
         }
     }
 }
