@@ -194,7 +194,11 @@ namespace HclAppModule
             if (set.GetInt(16390) == 0 && !ExistSheetByName(target.Sheet))
                 Sheets.Add(target.Sheet);
             DefinedNames.Add(name);
-            ImportedQueries.Add(new ImportedQuery { Name = name, Connect = set.GetString(16386), Sql = set.GetString(16387), Sheet = target.Sheet ?? GetSheetName(ActiveSheet), Row = target.Top, Col = target.Left });
+            // The result replaces a query imported at the same cell.
+            string sheet = target.Sheet ?? GetSheetName(ActiveSheet);
+            foreach (var old in ImportedQueries.Where(q => q.Row == target.Top && q.Col == target.Left && string.Equals(q.Sheet, sheet, StringComparison.OrdinalIgnoreCase)).ToList())
+                ImportedQueries.Remove(old);
+            ImportedQueries.Add(new ImportedQuery { Name = name, Connect = set.GetString(16386), Sql = set.GetString(16387), Sheet = sheet, Row = target.Top, Col = target.Left });
         }
 
         /// <summary>The imported query whose result starts at the selected cell of the active sheet fills the

@@ -548,12 +548,14 @@ namespace Hnc.Controls.Widgets
             }
         }
 
-        /// <summary>The user checked this radio: it and the head of its group raise Commanding.</summary>
+        /// <summary>The user checked this radio: it and the head of its group raise Commanding (in a panel that
+        /// owns its radios, only the radio).</summary>
         internal void OnUserChecked()
         {
             OnCommanding();
             var head = Group[0];
-            if (head != this)
+            var panel = Parent as Hnc.Controls.Panels.Panel;
+            if (head != this && (panel == null || !panel.IsRadioOwner))
                 head.OnCommanding();
         }
 
