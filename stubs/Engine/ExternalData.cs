@@ -620,27 +620,39 @@ namespace HclAppModule
             return rows;
         }
 
+        /// <summary>A text the driver tells about the connection (SQLGetInfo).</summary>
+        private static string Info(IntPtr dbc, ushort infoType)
+        {
+            var value = new StringBuilder(256);
+            short length;
+            return Ok(SQLGetInfoW(dbc, infoType, value, 512, out length)) ? value.ToString() : null;
+        }
+
+        /// <summary>The tables of the connection's database (SQL_DATABASE_NAME).</summary>
         public static List<string[]> Tables(string connect, out string error)
         {
-            return WithStatement(connect, (dbc, stmt) => Fetch(stmt, SQLTablesW(stmt, null, 0, null, 0, "%", 1, "TABLE", 5), 3), out error);
+            return WithStatement(connect, (dbc, stmt) =>
+            {
+                string catalog = Info(dbc, 16);
+                return Fetch(stmt, SQLTablesW(stmt, catalog, (short)(catalog ?? "").Length, null, 0, "%", 1, "TABLE", 5), 3);
+            }, out error);
         }
 
         /// <summary>Name, type name, size, decimal digits, nullable and data type of each column.</summary>
         public static List<string[]> Columns(string connect, string table, out string error)
         {
-            return WithStatement(connect, (dbc, stmt) => Fetch(stmt, SQLColumnsW(stmt, null, 0, null, 0, table, (short)table.Length, "%", 1), 4, 6, 7, 9, 11, 5), out error);
+            return WithStatement(connect, (dbc, stmt) =>
+            {
+                string catalog = Info(dbc, 16);
+                return Fetch(stmt, SQLColumnsW(stmt, catalog, (short)(catalog ?? "").Length, null, 0, table, (short)table.Length, "%", 1), 4, 6, 7, 9, 11, 5);
+            }, out error);
         }
 
-        /// <summary>The character that quotes names in the source's SQL.</summary>
+        /// <summary>The character that quotes names in the source's SQL (SQL_IDENTIFIER_QUOTE_CHAR).</summary>
         public static string IdentifierQuote(string connect)
         {
             string error;
-            return WithStatement(connect, (dbc, stmt) =>
-            {
-                var value = new StringBuilder(8);
-                short length;
-                return Ok(SQLGetInfoW(dbc, 29, value, 16, out length)) ? value.ToString().Trim() : null; // SQL_IDENTIFIER_QUOTE_CHAR
-            }, out error) ?? "\"";
+            return (WithStatement(connect, (dbc, stmt) => Info(dbc, 29), out error) ?? "\"").Trim();
         }
     }
 }
