@@ -96,7 +96,7 @@ namespace HclAppModule
 
         public string GetServerFileId() { return ServerFileId; }
         public int GetActiveSheet() { return ActiveSheet; }
-        public string GetSheetName(int index) { return index >= 0 && index < sheets.Count ? sheets[index] : null; }
+        public string GetSheetName(int index) { if (index == -1) index = ActiveSheet; return index >= 0 && index < sheets.Count ? sheets[index] : null; }
         public int GetSheetIndex(string sheetName) { return sheets.IndexOf(sheetName); }
         public bool ExistSheetByName(string sheetName) { return sheets.Exists(s => string.Equals(s, sheetName, StringComparison.OrdinalIgnoreCase)); }
 
@@ -180,6 +180,9 @@ namespace HclAppModule
                 case 53890: // cell format
                     FillCellFormat(set);
                     break;
+                case 54226: // edit the imported query of the selection
+                    FillEditQuery(set);
+                    break;
             }
         }
 
@@ -204,6 +207,11 @@ namespace HclAppModule
                 case (int)HclEngineProxy.CmdFindReplace.CMD_REPLACE_ALL:
                 case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_ALL:
                     ApplyFindReplace(actionId, set);
+                    break;
+                case 54224: // import a query, new or edited
+                case 54225:
+                case 54226:
+                    ApplyExternalData(actionId, set);
                     break;
             }
         }

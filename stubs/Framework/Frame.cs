@@ -279,6 +279,12 @@ namespace Hnc.Frame.Loader
                     ((ListView)view).dataTable.Columns.Add(child.Attributes["Caption"] == null ? null : child.Attributes["Caption"].Value);
                     continue;
                 }
+                // A list view's column headers: <Data Caption="..."/>.
+                if (child.Name == "Data" && view is ListView)
+                {
+                    ((ListView)view).Header.Add(new Hnc.Controls.Native.ListViewHeaderData(child.Attributes["Caption"].Value, null, Hnc.Controls.Native.ListViewItemStyle.String, double.NaN, System.Windows.TextAlignment.Left));
+                    continue;
+                }
                 var childView = LoadView(engine, child, containerType);
                 if (childView == null)
                     continue;

@@ -548,12 +548,14 @@ namespace Hnc.Controls.Widgets
             }
         }
 
-        /// <summary>The user checked this radio: it and the head of its group raise Commanding.</summary>
+        /// <summary>The user checked this radio: it and the head of its group raise Commanding (in a panel that
+        /// owns its radios, only the radio).</summary>
         internal void OnUserChecked()
         {
             OnCommanding();
             var head = Group[0];
-            if (head != this)
+            var panel = Parent as Hnc.Controls.Panels.Panel;
+            if (head != this && (panel == null || !panel.IsRadioOwner))
                 head.OnCommanding();
         }
 
@@ -815,9 +817,12 @@ namespace Hnc.Controls.Widgets
                 if (selectedIndex == index)
                     return;
                 selectedIndex = index;
+                string old = text;
                 if (index >= 0)
                     text = items[index].Caption ?? "";
                 NotifyValueChanged();
+                if (text != old)
+                    RaiseTextChanged();
             }
         }
 
@@ -827,9 +832,12 @@ namespace Hnc.Controls.Widgets
             get { return text; }
             set
             {
+                string old = text;
                 text = value ?? "";
                 selectedIndex = items.FindIndex(i => i.Caption == text);
                 NotifyValueChanged();
+                if (text != old)
+                    RaiseTextChanged();
             }
         }
 
@@ -912,6 +920,7 @@ namespace Hnc.Controls.Widgets
         Normal,
         Check,
         List,
+        Image,
     }
 
     /// <summary>A tree of TreeViewData nodes, one of them selected.</summary>
