@@ -237,5 +237,19 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Func<List<string>, bool>;
         }
+
+        public static void Dispose(this Func<string, string, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, string, int>;
+        }
+
+        public static void Dispose(this Action<int, int, int, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, int, int, int>;
+        }
     }
 }

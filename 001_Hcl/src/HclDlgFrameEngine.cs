@@ -71,6 +71,7 @@ namespace Hcl
 			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "CellBorderPreview", new CellBorderPreviewLoader(this));
 			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "HclFontPreview", new HclFontPreviewLoader(this));
 			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "PatternPreview", new PatternPreviewLoader(this));
+			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "HclTreeView", new HclTreeViewLoader(this));
 			// Registers the factory that builds the filter and pivot menus created in
 			// HclContextMenuFactory.
 			this.ControlEngine.ContextMenuManager.RegisterFactory(new HclContextMenuFactory(this.ControlEngine));

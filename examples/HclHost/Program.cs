@@ -50,6 +50,11 @@ namespace HclHost
         public static Workbooks Start()
         {
             var books = new Workbooks(new HclDocProxy("Book1", "Sheet1", "Sheet2", "Sheet3"));
+            // A small table on Sheet1!A1:C4 (its codes are stored as text); A1 is selected.
+            object[,] table = { { "Item", "Qty", "Code" }, { "pear", 3.0, "10" }, { "apple", 1.0, "7" }, { "fig", 2.0, "12" } };
+            for (int row = 0; row < table.GetLength(0); row++)
+                for (int col = 0; col < table.GetLength(1); col++)
+                    books.Book.SetCell(0, row, col, table[row, col]);
             HclDocProxy.Active = books.Book;
             HclDlgApp.Instance.CurrentMakerGetter = books;
             HclDlgApp.Instance.DocumentsManager = books;

@@ -146,6 +146,21 @@ namespace HclAppModule
                 case 53936: // sheet name
                     set.SetString(PSTRING.VALUE, GetSheetName(ActiveSheet));
                     break;
+                case 54160: // sort
+                    FillSortDefault(set);
+                    break;
+                case 54166: // subtotal
+                    FillSubtotalDefault(set);
+                    break;
+                case 54167: // data validation
+                    FillValidationDefault(set);
+                    break;
+                case 54174: // remove duplicates
+                    FillRemoveDuplicatesDefault(set);
+                    break;
+                case 54179: // advanced filter
+                    FillAdvancedFilterDefault(set);
+                    break;
             }
         }
 

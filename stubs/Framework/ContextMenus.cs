@@ -143,6 +143,8 @@ namespace Hnc.Office.Controls.Manager
             var menu = OnCreate(id);
             if (menu != null && menu.Id == null)
                 menu.Id = id;
+            if (menu != null)
+                Hnc.Frame.Loader.UxXmlLoader.LoadMenuItems(menu, id);
             return menu;
         }
 

@@ -196,7 +196,7 @@ namespace Hnc.Controls.Manager
 
     public partial class SkinManager
     {
-        private readonly Dictionary<string, object> dic = new Dictionary<string, object>();
+        private readonly Dictionary<string, object> dic = new SkinDictionary();
 
         public IDictionary<string, object> Dic { get { return dic; } }
     }

@@ -228,9 +228,10 @@ namespace Hnc.Office.Dlg
 
         public Engine Engine { get; private set; }
 
+        /// <summary>The framework's own dialog of that class name, or null.</summary>
         public virtual ParameterSetDlg Create(string dlgName)
         {
-            return null;
+            return Create(typeof(DlgFactory).Assembly, dlgName);
         }
 
         public ParameterSetDlg Create(Assembly assembly, string dlgName)

@@ -165,6 +165,8 @@ namespace Hnc.Controls.Views
     public interface IView
     {
         string Id { get; set; }
+        AttrType.Visibility Visibility { get; set; }
+        bool IsEnabled { get; set; }
     }
 
     /// <summary>The base of every view: id, state, size, children lookup and disposal.</summary>
@@ -593,6 +595,8 @@ namespace Hnc.Controls.Widgets
         Normal,
         Vertical,
         Horizontal,
+        CanCheckMask = 0x10,
+        SelectColMask = 0x20,
     }
 
     /// <summary>A list of items with one selected; the user's new selection raises Commanding.</summary>
@@ -812,11 +816,14 @@ namespace Hnc.Controls.Widgets
 
         public int ItemsCount { get { return items.Count; } }
 
+        /// <summary>The selected item; an index past the items set before they are added is kept until
+        /// the item of that index comes.</summary>
         public int SelectedIndex
         {
             get { return selectedIndex; }
             set
             {
+                pendingIndex = value >= items.Count ? value : -1;
                 int index = value >= 0 && value < items.Count ? value : -1;
                 if (selectedIndex == index)
                     return;
@@ -826,6 +833,8 @@ namespace Hnc.Controls.Widgets
                 NotifyValueChanged();
             }
         }
+
+        private int pendingIndex = -1;
 
         /// <summary>The text of the edit part: the selected item's caption or what was typed.</summary>
         public string Text
@@ -848,6 +857,8 @@ namespace Hnc.Controls.Widgets
         public void AddItem(Data data)
         {
             items.Add(data);
+            if (pendingIndex == items.Count - 1)
+                SelectedIndex = pendingIndex;
         }
 
         public Data GetItemAt(int index)
@@ -867,6 +878,7 @@ namespace Hnc.Controls.Widgets
         {
             items.Clear();
             selectedIndex = -1;
+            pendingIndex = -1;
         }
 
         /// <summary>The items, as a data source that shares them; a new source replaces them.</summary>
@@ -1382,9 +1394,15 @@ namespace Hnc.Controls.Native
     /// <summary>The WPF menu item of the framework; headless only its static helper is named.</summary>
     public partial class MenuItemBaseImpl
     {
-        /// <summary>Closes the popup menu that holds the element; headless no popup is open.</summary>
+        /// <summary>Closes the outermost popup menu that holds the element's view.</summary>
         public static void CloseRootMenu(System.Windows.FrameworkElement element)
         {
+            Hnc.Controls.Views.ContextMenu root = null;
+            for (var view = View.FromNative(element); view != null; view = view.Parent)
+                if (view is Hnc.Controls.Views.ContextMenu)
+                    root = (Hnc.Controls.Views.ContextMenu)view;
+            if (root != null)
+                root.IsOpen = false;
         }
     }
 }

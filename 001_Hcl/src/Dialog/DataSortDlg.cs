@@ -944,6 +944,39 @@ namespace Hcl.Dialog
 		{
 			Main
 		}
+		/// <summary>
+		/// Item ids of the sort set, clear of the two it writes by number (16409, 16417).
+		/// </summary>
+		public enum ParameterId
+		{
+			IDC_Data_SortArea1 = 16385,
+			IDC_Data_SortArea2,
+			IDC_Data_SortArea3,
+			IDC_Data_SortArea4,
+			IDC_Data_SortDirection,
+			IDC_Data_CaseSensitive,
+			IDC_Data_HasTitle,
+			IDC_Data_RowOffset,
+			IDC_Data_ColOffset,
+			IDC_Data_FirstRowIsData,
+			IDC_Data_IsFullLineSelectRow,
+			IDC_Data_IsFullLineSelectCol,
+			IDC_Data_IsReferStdRight,
+			IDC_Data_QuickSortCells,
+			IDC_Sort_RowText,
+			IDC_Sort_ColText,
+			IDC_Sort_IsHeaderRowMerged,
+			IDC_Sort_SetActiveCell1,
+			IDC_Sort_SetActiveCell2,
+			IDC_Sort_QuickSortCell_Rows,
+			IDC_Sort_QuickSortCell_Rows2,
+			IDC_Sort_QuickSortCell_Cols,
+			IDC_Sort_QuickSortCell_Cols2,
+			IDC_Sort_QuickSortCell_Directions,
+			IDC_Sort_QuickSortCell_List = 16410,
+			IDC_Sort_QuickSortCell_UserDefine,
+			IDC_Sort_AlginingUserStringList,
+		}
 		private new const int CB_ERR = -1;
 		private const int maxRows = 64;
 		private const int rowColHeaderWidth = 190;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
-using Hcl.Widget;
+using Hcl.Widgets;
 using Hcl.Widgets;
 using Hnc.Controls;
 using Hnc.Controls.Native;
@@ -1068,6 +1068,32 @@ namespace Hcl.Dialog
             IDC_ErrorMsg = 16,
             ID_ImeSet = 17,
             IDC_Mode = 18,
+        }
+
+        /// <summary>
+        /// The items as the actor's converter names them: each is the dialog's item of the same meaning.
+        /// </summary>
+        public enum Fields
+        {
+            CompDlg = (int)ItemId.ID_SettingSet,
+            CheckBoxAllow = (int)ItemId.IDC_ShowListBox,
+            CombType = (int)ItemId.IDC_LimitObject,
+            Invalid_style_Type = (int)ItemId.IDC_LimitMethod,
+            TxtMin = (int)ItemId.IDC_SubEdit1,
+            TxtMax = (int)ItemId.IDC_SubEdit2,
+            CheckBoxBlankValue = (int)ItemId.ID_IgnoreSpace,
+            CheckBoxInvalidDataValue = (int)ItemId.ID_FormulaCount,
+            TimesDlg = (int)ItemId.ID_MsgSet,
+            CheckBoxSpeciaValue = (int)ItemId.IDC_ShowMessage,
+            TxtSpeciaValue = (int)ItemId.IDC_Title,
+            TxtTipData = (int)ItemId.IDC_Description,
+            ErrorStopDlg = (int)ItemId.ID_ErrorSet,
+            CheckBoxMon0029 = (int)ItemId.IDC_ShowError,
+            ErrorStyleType = (int)ItemId.IDC_Style,
+            TxtTitle = (int)ItemId.IDC_ErrorTitle,
+            TxtErrorData = (int)ItemId.IDC_ErrorMsg,
+            HyperlinkDlg = (int)ItemId.ID_ImeSet,
+            CheckBoxHyperlinkValidGroup = (int)ItemId.IDC_Mode,
         }
 
         /// <summary>

@@ -40,6 +40,16 @@ namespace Hcl.Dialog
             IDC_Tag = (1),
         }
 
+        /// <summary>
+        /// The items as the actor's converter names them, by the rows' type codes: the uint row is the
+        /// direction, the other the separator.
+        /// </summary>
+        public enum Fields
+        {
+            EditString = (int)ItemId.IDC_Direction,
+            Bool = (int)ItemId.IDC_Tag,
+        }
+
         #endregion
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace Hcl.Native
 
 		public FilterMenu FilterMenu { get; set; } = null;
 
-		public HclTreeViewImpl(TreeView owner)
+		public HclTreeViewImpl(Hnc.Controls.Widgets.TreeView owner)
 			: base(owner)
 		{
 		}

@@ -594,6 +594,8 @@ namespace Hcl.Widgets
             }
             this.cancel = dialogCancel;
             this.ok = dialogOk;
+            this.Closing += new System.Windows.RoutedEventHandler(this.FilterMenu_Closing);
+            this.Closed += new System.Windows.RoutedEventHandler(this.FilterMenu_Closed);
 
             this.btnAscendingSort = this.Find("IDC_AscedingSort", true) as Button;
             // These three sort buttons are dereferenced without a null check, so the layout must
@@ -617,6 +619,7 @@ namespace Hcl.Widgets
                 this.SetTreeViewCtrl();
 
             }
+            this.InitActionId();
         }
 
         void TreeViewMsgHlk_Commanding(object sender, EventArgs e)

@@ -107,6 +107,62 @@ namespace Hcl.Widgets
             return checkedId;
         }
 
+        /// <summary>
+        /// Enter in the value tree does what OK does, while OK can be pressed.
+        /// </summary>
+        public void KeyDownForEnter()
+        {
+            if (this.ok != null && this.ok.IsEnabled)
+                this.ok_Commanding(this.ok, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Up from the top of the value tree moves the focus to the search box.
+        /// </summary>
+        public void SetTreeViewOuterFocus()
+        {
+            if (this.searchEdit != null)
+                this.searchEdit.Focus();
+        }
+
+        /// <summary>
+        /// The row buttons of the value tree filter at once by the row's value: greater than it,
+        /// smaller than it, or the same.
+        /// </summary>
+        public void ConditionOneBtnClick(object dataContext)
+        {
+            FilterByRowValue(dataContext, Hcl.Dialog.DataFilterCustomDlg.Operator.GreaterClause);
+        }
+
+        public void ConditionTwoBtnClick(object dataContext)
+        {
+            FilterByRowValue(dataContext, Hcl.Dialog.DataFilterCustomDlg.Operator.LessClause);
+        }
+
+        public void ConditionThreeBtnClick(object dataContext)
+        {
+            FilterByRowValue(dataContext, Hcl.Dialog.DataFilterCustomDlg.Operator.EqualClause);
+        }
+
+        /// <summary>
+        /// Closes the menu and applies a custom filter of one clause, as the custom filter dialog
+        /// writes it (set 1186: operator 16386, operand 16387, second clause 16388/16389, AND/OR 16390).
+        /// </summary>
+        private void FilterByRowValue(object dataContext, Hcl.Dialog.DataFilterCustomDlg.Operator clause)
+        {
+            var data = dataContext as TreeViewData;
+            if (data == null || this.filterData == null)
+                return;
+            this.IsOpen = false;
+            var set = new HncParameterSetModule.HncParameterSet(1186);
+            set.SetInt(16386, 5, (int)clause);
+            set.SetString(16387, data.Caption);
+            set.SetInt(16388, 5, (int)Hcl.Dialog.DataFilterCustomDlg.Operator.IsTheSameClause);
+            set.SetString(16389, "");
+            set.SetInt(16390, 5, (int)Hcl.Dialog.DataFilterCustomDlg.Condition.AND);
+            this.filterData.FilterCustom(set, false);
+        }
+
         private void AddColorItem(string id, string caption, EventHandler commanding)
         {
             var button = new Button(Engine);

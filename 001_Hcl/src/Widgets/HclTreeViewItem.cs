@@ -220,7 +220,7 @@ namespace Hcl.Widgets
                 }
                 else if (e.Key == Key.Down)
                 {
-                    HclTreeViewItem item = treeViewImpl.NextItem(this);
+                    HclTreeViewItem item = treeViewImpl.NextItem(this, false);
                     if (item != null)
                     {
                         item.Focus();
@@ -233,7 +233,7 @@ namespace Hcl.Widgets
                 }
                 else if (e.Key == Key.Up)
                 {
-                    HclTreeViewItem item = treeViewImpl.PrevItem(this);
+                    HclTreeViewItem item = treeViewImpl.PrevItem(this, false);
                     if (item != null)
                     {
                         item.Focus();
@@ -254,7 +254,7 @@ namespace Hcl.Widgets
                 }
                 else if (e.Key == Key.Down)
                 {
-                    HclTreeViewItem item = treeViewImpl.NextItem(this);
+                    HclTreeViewItem item = treeViewImpl.NextItem(this, false);
                     if (item != null)
                     {
                         // 자식이 있는 item에서는 한칸씩 이동되도록 합니다.
@@ -275,7 +275,7 @@ namespace Hcl.Widgets
                 }
                 else if (e.Key == Key.Up)
                 {
-                    HclTreeViewItem item = treeViewImpl.PrevItem(this);
+                    HclTreeViewItem item = treeViewImpl.PrevItem(this, false);
                     if (item != null)
                     {
                         item.Focus();

@@ -7,6 +7,7 @@ namespace System.Windows
     {
         public event RoutedEventHandler Loaded;
         public double MinHeight { get; set; }
+        public Thickness Margin { get; set; }
     }
 
     public class Window : FrameworkElement
@@ -47,4 +48,9 @@ namespace System.Windows.Controls
         public double VerticalOffset { get; set; }
     }
     public delegate void ScrollChangedEventHandler(object sender, ScrollChangedEventArgs e);
+    public class GridViewColumnHeader : FrameworkElement { }
+    public class TreeView : FrameworkElement { }
+    public class TreeViewItem : FrameworkElement { }
+    public class Button : FrameworkElement { }
+    public class CheckBox : FrameworkElement { }
 }
