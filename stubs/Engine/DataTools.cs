@@ -98,8 +98,9 @@ namespace HclAppModule
             @"^(?:(?:'(?<sheet>[^']+)'|(?<sheet>[^!':]+))!)?(?:\$?(?<c1>[A-Za-z]{1,3})\$?(?<r1>\d+)(?::\$?(?<c2>[A-Za-z]{1,3})\$?(?<r2>\d+))?|\$?(?<c1>[A-Za-z]{1,3}):\$?(?<c2>[A-Za-z]{1,3})|\$?(?<r1>\d+):\$?(?<r2>\d+))$");
 
         /// <summary>Whether the text is one or more references (separated by ','), each a cell, a range, whole
-        /// columns or whole rows, on a sheet of the document.</summary>
-        public bool IsValidRanges(string text, bool allowSheet, bool allowName, bool allowMulti, bool allowEmpty)
+        /// columns or whole rows, on a sheet of the document. The data tools pass the options (true, false,
+        /// true, false); the stand-in checks the references the same way for any options.</summary>
+        public bool IsValidRanges(string text, bool option1, bool option2, bool option3, bool option4)
         {
             if (string.IsNullOrWhiteSpace(text))
                 return false;

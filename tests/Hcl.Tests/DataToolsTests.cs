@@ -90,7 +90,7 @@ namespace Hcl.Tests
         [Theory]
         [InlineData("IDC_LimitObject=1\n", "Enter the values of the condition.")]
         [InlineData("IDC_LimitObject=1\nIDC_SubEdit1=1.5\nIDC_SubEdit2=10\n", "Enter a whole number.")]
-        [InlineData("IDC_LimitObject=2\nIDC_SubEdit1=20\nIDC_SubEdit2==B2\n", "The maximum must be greater than or equal to the minimum.")]
+        [InlineData("IDC_LimitObject=1\nIDC_SubEdit1=20\nIDC_SubEdit2=3\n", "The maximum must be greater than or equal to the minimum.")]
         [InlineData("IDC_LimitObject=2\nIDC_SubEdit1=x\nIDC_SubEdit2=3\n", "Enter a number.")]
         [InlineData("IDC_LimitObject=4\nIDC_SubEdit1=2024-03-01\nIDC_SubEdit2=2024-01-01\n", "The end date must be on or after the start date.")]
         [InlineData("IDC_LimitObject=7\nIDC_SubEdit1==SUM(A1\n", "The reference is not valid.")]
