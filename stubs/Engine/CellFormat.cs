@@ -18,9 +18,6 @@ namespace HclAppModule
         /// <summary>Whether a drawing object, rather than cells, is selected.</summary>
         public bool ObjectSelected { get; set; }
 
-        /// <summary>Values of the active sheet's cells, by "row,col".</summary>
-        public IDictionary<string, object> CellValues { get; } = new Dictionary<string, object>();
-
         /// <summary>Formats of the active sheet's cells that differ from the default, by "row,col", as the
         /// engine's cell format set (1098: 23041 cell format, 23042 font, 23043 paragraph).</summary>
         public IDictionary<string, HncParameterSet> CellFormats { get; } = new Dictionary<string, HncParameterSet>();
@@ -392,8 +389,8 @@ namespace HclAppModule
         /// <summary>The active cell's value shown in the format; an empty cell shows nothing.</summary>
         public string GetValueFormatedText(string format)
         {
-            object value;
-            if (!CellValues.TryGetValue(SelectedRow + "," + SelectedCol, out value) || value == null)
+            object value = GetCell(SelectedRow, SelectedCol);
+            if (value == null)
                 return "";
             if (value is string)
                 return format.Contains("@") ? format.Replace("@", (string)value).Replace("\"", "") : (string)value;

@@ -212,6 +212,8 @@ namespace Hnc.Controls.Native
     {
         String,
         WidgetList,
+        Edit,
+        ReadOnly,
     }
 
     /// <summary>The header of one list view column: caption, key, cell style, width and alignment.</summary>

@@ -127,20 +127,6 @@ namespace Hnc.Controls.Widgets
         public double DefaultWidth { get; set; }
     }
 
-    public partial class Combo
-    {
-        public void RemoveItemAt(int index)
-        {
-            if (index < 0 || index >= items.Count)
-                return;
-            items.RemoveAt(index);
-            if (selectedIndex == index)
-                selectedIndex = -1;
-            else if (selectedIndex > index)
-                selectedIndex--;
-        }
-    }
-
     public partial class List
     {
         private List<int> selection;

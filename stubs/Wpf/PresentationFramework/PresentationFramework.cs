@@ -8,6 +8,7 @@ namespace System.Windows
         public event RoutedEventHandler Loaded;
         public event System.Windows.Controls.ContextMenuEventHandler ContextMenuOpening;
         public double MinHeight { get; set; }
+        public Thickness Margin { get; set; }
     }
 
     public class SizeChangedEventArgs : RoutedEventArgs { }
@@ -55,6 +56,11 @@ namespace System.Windows.Controls
     public delegate void ScrollChangedEventHandler(object sender, ScrollChangedEventArgs e);
     public class ContextMenuEventArgs : RoutedEventArgs { }
     public delegate void ContextMenuEventHandler(object sender, ContextMenuEventArgs e);
+    public class GridViewColumnHeader : FrameworkElement { }
+    public class TreeView : FrameworkElement { }
+    public class TreeViewItem : FrameworkElement { }
+    public class Button : FrameworkElement { }
+    public class CheckBox : FrameworkElement { }
 
     public class Panel : FrameworkElement
     {
