@@ -19,10 +19,12 @@ namespace Hcl.Dialog.UserControls { internal static class NamespaceMarker { } }
 namespace Hcl.Dialog.UserControls.Template { internal static class NamespaceMarker { } }
 namespace Hcl.EApp { internal static class NamespaceMarker { } }
 namespace Hcl.EDoc { internal static class NamespaceMarker { } }
+namespace Hcl.Event { internal static class NamespaceMarker { } }
 namespace Hcl.Excel { internal static class NamespaceMarker { } }
 namespace Hcl.FileDialog { internal static class NamespaceMarker { } }
 namespace Hcl.Form { internal static class NamespaceMarker { } }
 namespace Hcl.Foundation.CellAddr { internal static class NamespaceMarker { } }
+namespace Hcl.Global { internal static class NamespaceMarker { } }
 namespace Hcl.Helper { internal static class NamespaceMarker { } }
 namespace Hcl.Logger { internal static class NamespaceMarker { } }
 namespace Hcl.MessageHandle { internal static class NamespaceMarker { } }

@@ -52,6 +52,8 @@ namespace HclHost
         {
             var books = new Workbooks(new HclDocProxy("Book1", "Sheet1", "Sheet2", "Sheet3"));
             HclDocProxy.Active = books.Book;
+            // A scroll bar (WIDGET_SCROLLBAR) is the selected form control, its value linked to A1.
+            books.Book.SelectedWidget = new FormWidget { Type = 0x80, Min = 0, Max = 100, Step = 1, Page = 10, LinkedCell = "$A$1" };
             HclDlgApp.Instance.CurrentMakerGetter = books;
             HclDlgApp.Instance.DocumentsManager = books;
             HclDlgApp.Instance.InitInstance();

@@ -180,6 +180,9 @@ namespace HclAppModule
                 case 53890: // cell format
                     FillCellFormat(set);
                     break;
+                case 33781: // the selected form control's properties
+                    FillFormWidget(set);
+                    break;
             }
         }
 

@@ -956,6 +956,11 @@ namespace Hcl.Define
         }
 
         /// <summary>
+        /// The item of a form control's property set that holds its WIDGET_TYPE.
+        /// </summary>
+        public const int PARA_WIDGET_TYPE = 16555;
+
+        /// <summary>
         /// Widget types are single bits, so a set of types can be combined into one mask.
         /// </summary>
         public enum WIDGET_TYPE

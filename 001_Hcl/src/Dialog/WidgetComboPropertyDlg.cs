@@ -78,7 +78,7 @@ namespace Hcl.Dialog
 
 				// Binds the same control through Edit; set items 16546 and 16545 hold the two
 				// ranges.
-				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Edit_Sel_Range", true) as Edit, this.Set,
+				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Edit_Sel_Range", true) as ITextEditable, this.Set,
 					16546, false);
 			}
 
@@ -87,7 +87,7 @@ namespace Hcl.Dialog
 			{
 				inputSelRange.SetOption(this, 0);
 
-				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Input_Sel_Range", true) as Edit, this.Set,
+				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Input_Sel_Range", true) as ITextEditable, this.Set,
 					16545, false);
 			}
 

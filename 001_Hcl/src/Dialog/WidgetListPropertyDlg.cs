@@ -72,7 +72,7 @@ namespace Hcl.Dialog
 			{
 				editSelRange.SetOption(this, 0);
 
-				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Edit_Sel_Range", true) as Edit, this.Set,
+				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Edit_Sel_Range", true) as ITextEditable, this.Set,
 					16546, false);
 			}
 
@@ -81,7 +81,7 @@ namespace Hcl.Dialog
 			{
 				inputSelRange.SetOption(this, 0);
 
-				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Input_Sel_Range", true) as Edit, this.Set,
+				Hnc.Office.Dlg.Binder.BindEdit(this.Find("IDC_Input_Sel_Range", true) as ITextEditable, this.Set,
 					16545, false);
 			}
 
