@@ -57,6 +57,8 @@ namespace HclHost
                 for (int col = 0; col < table.GetLength(1); col++)
                     books.Book.SetCell(0, row, col, table[row, col]);
             HclDocProxy.Active = books.Book;
+            // A scroll bar (WIDGET_SCROLLBAR) is the selected form control, its value linked to A1.
+            books.Book.SelectedWidget = new FormWidget { Type = 0x80, Min = 0, Max = 100, Step = 1, Page = 10, LinkedCell = "$A$1" };
             HclDlgApp.Instance.CurrentMakerGetter = books;
             HclDlgApp.Instance.DocumentsManager = books;
             HclDlgApp.Instance.InitInstance();

@@ -198,6 +198,9 @@ namespace HclAppModule
                 case 54179: // advanced filter
                     FillAdvancedFilterDefault(set);
                     break;
+                case 33781: // the selected form control's properties
+                    FillFormWidget(set);
+                    break;
             }
         }
 
