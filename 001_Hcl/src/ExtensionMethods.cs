@@ -279,5 +279,54 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Action<string[], string[], int>;
         }
+
+        public static void Dispose(this Action<int, string, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, string, bool>;
+        }
+
+        public static void Dispose(this Action<int, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, bool>;
+        }
+
+        public static void Dispose(this Func<int, bool, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, bool, string>;
+        }
+
+        public static void Dispose(this Func<string, List<string>, List<int>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, List<string>, List<int>, bool>;
+        }
+
+        public static void Dispose(this Action<int, string, int, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, string, int, bool>;
+        }
+
+        public static void Dispose(this EventHandler<System.Windows.RoutedEventArgs> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as EventHandler<System.Windows.RoutedEventArgs>;
+        }
+
+        public static void Dispose(this Func<bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<bool, bool>;
+        }
     }
 }

@@ -176,6 +176,16 @@ namespace HclAppModule
                 case 53559: // remove cells
                     FillRemoveDefault(set);
                     break;
+                case 53280: // print
+                    FillPrintDefault(set);
+                    break;
+                case 53264: // page setup, on each of its tabs
+                case 53697:
+                case 54849:
+                case 53292:
+                case 53294:
+                    FillPageSetupDefault(set);
+                    break;
             }
         }
 

@@ -315,7 +315,8 @@ namespace Hnc.Controls.Views
             Dispose(true);
         }
 
-        /// <summary>Searches a list of child views by id, depth first.</summary>
+        /// <summary>Searches a list of child views by id, depth first: each child, then the views below it,
+        /// before the next child (so a view below an earlier child comes before a later child of that id).</summary>
         internal static IView FindIn(IEnumerable<View> children, string id, bool descendant)
         {
             if (id == null)
@@ -326,12 +327,7 @@ namespace Hnc.Controls.Views
                     continue;
                 if (child.Id == id)
                     return child;
-            }
-            if (!descendant)
-                return null;
-            foreach (var child in children)
-            {
-                var found = child == null ? null : child.Find(id, true);
+                var found = descendant ? child.Find(id, true) : null;
                 if (found != null)
                     return found;
             }

@@ -149,7 +149,7 @@ namespace Hcl.Dialog
         //글꼴
         private void OnSetupFont(object sender, EventArgs e)
 		{
-			this.HclDlgApp.ActorManager.Run("HeaderFooterFontSetupDlg", null);
+			HclDlgApp.ActorManager.Run("HeaderFooterFontSetupDlg", null);
 			// Focus goes back to the section that was active before the font dialog opened.
 			this.GetCurEditor().Focus();
 		}

@@ -1064,8 +1064,8 @@ namespace Hcl.Dialog
                 bool bHalign = this.checkHorizAlign.IsChecked ?? false ? true : false;
                 bool bValign = this.checkVertAlign.IsChecked ?? false ? true : false;
                 this.marginPreview.Marker = base.Marker;
-                this.marginPreview.SheetHorizAlign = bHalign ? MarginPreview.SheetAlign.Middle : MarginPreview.SheetAlign.Left;
-                this.marginPreview.SheetVertAlign = bValign ? MarginPreview.SheetAlign.Middle : MarginPreview.SheetAlign.Left;
+                this.marginPreview.SheetHorizAlign = bHalign ? MarginPreview.SheetAlign.Center : MarginPreview.SheetAlign.None;
+                this.marginPreview.SheetVertAlign = bValign ? MarginPreview.SheetAlign.Center : MarginPreview.SheetAlign.None;
                 this.marginPreview.InvalidateVisual();
             }
 
@@ -1217,14 +1217,14 @@ namespace Hcl.Dialog
         {
             // A null check state counts as unchecked.
             bool bHalign = (sender as Check).IsChecked ?? false ? true : false;
-            this.marginPreview.SheetHorizAlign = bHalign ? MarginPreview.SheetAlign.Middle : MarginPreview.SheetAlign.Left;
+            this.marginPreview.SheetHorizAlign = bHalign ? MarginPreview.SheetAlign.Center : MarginPreview.SheetAlign.None;
             this.marginPreview.InvalidateVisual();
         }
 
         private void OnVertAlignCheck_Commanding(object sender, EventArgs e)
         {
             bool bValign = (sender as Check).IsChecked ?? false ? true : false;
-            this.marginPreview.SheetVertAlign = bValign ? MarginPreview.SheetAlign.Middle : MarginPreview.SheetAlign.Left;
+            this.marginPreview.SheetVertAlign = bValign ? MarginPreview.SheetAlign.Center : MarginPreview.SheetAlign.None;
             this.marginPreview.InvalidateVisual();
         }
 

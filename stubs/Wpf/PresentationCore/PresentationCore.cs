@@ -22,6 +22,40 @@ namespace System.Windows.Media
 {
     public class DrawingContext { }
     public class ImageSource { }
+
+    public struct Color
+    {
+        public byte A { get; set; }
+        public byte R { get; set; }
+        public byte G { get; set; }
+        public byte B { get; set; }
+
+        public static Color FromRgb(byte r, byte g, byte b)
+        {
+            return new Color { A = 255, R = r, G = g, B = b };
+        }
+    }
+
+    public class Brush { }
+
+    public class SolidColorBrush : Brush
+    {
+        public SolidColorBrush(Color color) { Color = color; }
+
+        public Color Color { get; set; }
+    }
+
+    public class Pen
+    {
+        public Pen(Brush brush, double thickness)
+        {
+            Brush = brush;
+            Thickness = thickness;
+        }
+
+        public Brush Brush { get; set; }
+        public double Thickness { get; set; }
+    }
 }
 
 namespace System.Windows.Media.Imaging

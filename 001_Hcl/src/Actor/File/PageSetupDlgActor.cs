@@ -194,11 +194,11 @@ namespace Hcl.Actor.File
                     dlgSet.SetUInt(3, 6, 1);
                     dlgSet.SetUInt(4, 6, 0);
                 }
-                dlgSet.SetUInt(5, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.WIDTH));
-                dlgSet.SetUInt(6, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.HEIGHT));
+                dlgSet.SetUInt(20, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.WIDTH));
+                dlgSet.SetUInt(21, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.HEIGHT));
                 dlgSet.SetString(7, printPaperSet.GetString(HncParameterSetModule.PPrintPaper.PRINTER_NAME));
                 dlgSet.SetUInt(8, 9, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.INCHMETRIC));
-                dlgSet.SetUInt(9, 6, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.PAPER_INDEX));
+                dlgSet.SetUInt(6, 6, printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.PAPER_INDEX));
                 int nCopies = printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.COPIES);
                 int nRepeatColCnt = printPaperSet.GetUInt(HncParameterSetModule.PPrintPaper.REPEAT_COL_CNT);
                 // Copies and repeat-column count are clamped to at least 1 for the dialog. For
@@ -216,14 +216,12 @@ namespace Hcl.Actor.File
 
                 // 꼬리말/머리말 설정.
                 HncParameterSetModule.HncParameterSet printAdjustSet = engineSet.GetItemSet(HncParameterSetModule.NxActionPsetId.PRINTADJUST);
-                dlgSet.SetUInt(20, 9, engineSet.GetUInt(HncParameterSetModule.NxActionPsetId.VALUE_INCHMETRIC));
-                dlgSet.SetUInt(21, 9, engineSet.GetUInt(HncParameterSetModule.NxActionPsetId.OPTION_INCHMETRIC));
-                dlgSet.SetInt(22, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.LEFT));
+                dlgSet.SetInt(26, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.LEFT));
                 dlgSet.SetInt(23, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.TOP));
-                dlgSet.SetInt(24, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.RIGHT));
-                dlgSet.SetInt(25, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.BOTTOM));
-                dlgSet.SetInt(26, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.HEADER));
-                dlgSet.SetInt(27, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.FOOTER));
+                dlgSet.SetInt(27, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.RIGHT));
+                dlgSet.SetInt(24, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.BOTTOM));
+                dlgSet.SetInt(22, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.HEADER));
+                dlgSet.SetInt(25, 4, printAdjustSet.GetInt(HncParameterSetModule.PPrintAdjust.FOOTER));
                 dlgSet.SetUInt(28, 6, printAdjustSet.GetUInt(HncParameterSetModule.PPrintAdjust.INCLUDE_HEAD_FOOT_IN_MARGIN));
                 dlgSet.SetUInt(29, 6, printAdjustSet.GetUInt(HncParameterSetModule.PPrintAdjust.INCLUDE_HEAD_FOOT_IN_ROW_COL));
                 dlgSet.SetUInt(30, 6, printAdjustSet.GetUInt(HncParameterSetModule.PPrintAdjust.AUTOFIT_WIDTH));
@@ -271,11 +269,11 @@ namespace Hcl.Actor.File
                 // ToDlgSet test for printDir == 2.
                 int printDir = dlgSet.GetUInt(4);
                 printPaperSet.SetUInt(PPrintPaper.PRINT_DIRECTION, 6, printDir + 1); // 엔진에선 1부터 시작.
-                printPaperSet.SetUInt(PPrintPaper.WIDTH, 9, dlgSet.GetUInt(5));
-                printPaperSet.SetUInt(PPrintPaper.HEIGHT, 9, dlgSet.GetUInt(6));
+                printPaperSet.SetUInt(PPrintPaper.WIDTH, 9, dlgSet.GetUInt(20));
+                printPaperSet.SetUInt(PPrintPaper.HEIGHT, 9, dlgSet.GetUInt(21));
                 printPaperSet.SetString(PPrintPaper.PRINTER_NAME, dlgSet.GetString(7));
                 printPaperSet.SetUInt(PPrintPaper.INCHMETRIC, 9, dlgSet.GetUInt(8));
-                printPaperSet.SetUInt(PPrintPaper.PAPER_INDEX, 6, dlgSet.GetUInt(9));
+                printPaperSet.SetUInt(PPrintPaper.PAPER_INDEX, 6, dlgSet.GetUInt(6));
                 printPaperSet.SetUInt(PPrintPaper.COPIES, 9, dlgSet.GetUInt(10));
                 printPaperSet.SetUInt(PPrintPaper.REPEAT_COL_CNT, 9, dlgSet.GetUInt(11));
                 printPaperSet.SetUInt(PPrintPaper.COPY_COLLECT, 9, dlgSet.GetUInt(12));
@@ -288,15 +286,12 @@ namespace Hcl.Actor.File
 
                 // 꼬리말/머리말 설정.
                 HncParameterSetModule.HncParameterSet printAdjustSet = new HncParameterSetModule.HncParameterSet(NxActionPsetId.PRINTADJUST);
-                // The unit flags go on the top-level engine set, not on the adjust sub-set.
-                engineSet.SetUInt(NxActionPsetId.VALUE_INCHMETRIC, 9, dlgSet.GetUInt(20));
-                engineSet.SetUInt(NxActionPsetId.OPTION_INCHMETRIC, 9, dlgSet.GetUInt(21));
-                printAdjustSet.SetInt(PPrintAdjust.LEFT, 4, dlgSet.GetInt(22));
+                printAdjustSet.SetInt(PPrintAdjust.LEFT, 4, dlgSet.GetInt(26));
                 printAdjustSet.SetInt(PPrintAdjust.TOP, 4, dlgSet.GetInt(23));
-                printAdjustSet.SetInt(PPrintAdjust.RIGHT, 4, dlgSet.GetInt(24));
-                printAdjustSet.SetInt(PPrintAdjust.BOTTOM, 4, dlgSet.GetInt(25));
-                printAdjustSet.SetInt(PPrintAdjust.HEADER, 4, dlgSet.GetInt(26));
-                printAdjustSet.SetInt(PPrintAdjust.FOOTER, 4, dlgSet.GetInt(27));
+                printAdjustSet.SetInt(PPrintAdjust.RIGHT, 4, dlgSet.GetInt(27));
+                printAdjustSet.SetInt(PPrintAdjust.BOTTOM, 4, dlgSet.GetInt(24));
+                printAdjustSet.SetInt(PPrintAdjust.HEADER, 4, dlgSet.GetInt(22));
+                printAdjustSet.SetInt(PPrintAdjust.FOOTER, 4, dlgSet.GetInt(25));
                 printAdjustSet.SetUInt(PPrintAdjust.INCLUDE_HEAD_FOOT_IN_MARGIN, 6, dlgSet.GetUInt(28));
                 printAdjustSet.SetUInt(PPrintAdjust.INCLUDE_HEAD_FOOT_IN_ROW_COL, 6, dlgSet.GetUInt(29));
                 printAdjustSet.SetUInt(PPrintAdjust.AUTOFIT_WIDTH, 6, dlgSet.GetUInt(30));
