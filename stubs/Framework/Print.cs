@@ -1,6 +1,6 @@
 // Stand-in for the maker's UI framework, headless: what the print and page setup dialogs use of it (tabs,
-// buttons bound as check boxes, spin, combo and list members, the printer list of the print dialog with its printer
-// info and print events, and the watermark store of the recent manager).
+// buttons bound as check boxes, spin, combo and list members, the print dialog's printer list with its
+// printer info and print events, and the watermark store of the recent manager).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -76,11 +76,11 @@ namespace Hnc.Controls.Widgets
         private EventHandler bindCommanding;
         private int boundIndex;
 
-        /// <summary>The value kept with an item (its tag).</summary>
-        public object GetItemData(int index)
+        /// <summary>The number kept with an item (its tag), or 0.</summary>
+        public long GetItemData(int index)
         {
             var item = GetItemAt(index);
-            return item == null ? null : item.Tag;
+            return item == null || item.Tag == null ? 0 : Convert.ToInt64(item.Tag, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>The place of the item with this caption, or -1.</summary>

@@ -30,6 +30,16 @@ namespace Hcl.Tests
             }
         }
 
+        /// <summary>Forgets the watermark the print dialog kept for the next time.</summary>
+        private static void ForgetWatermark()
+        {
+            var recent = (Hnc.Office.Util.OfficeRecentManager)HclDlgApp.ControlEngine.RecentManager;
+            string app = HclDlgApp.PathManager.AppName;
+            recent.SetWatermarkType(app, 0);
+            recent.SetPictureWatermarkInfo(app, new System.Collections.Generic.Dictionary<Hnc.Office.Util.OfficeRecentManager.WatermarkInfoType, string>());
+            recent.SetTextWatermarkInfo(app, new System.Collections.Generic.Dictionary<Hnc.Office.Util.OfficeRecentManager.WatermarkInfoType, string>());
+        }
+
         private static string[] Header(int sheet)
         {
             string[] parts;
@@ -129,7 +139,24 @@ namespace Hcl.Tests
             }
             finally
             {
-                Host.Run("IDC_WaterMarkType=0\nIDC_InputText=\nOK\n", "PrintDlg");
+                ForgetWatermark();
+            }
+        }
+
+        [Fact]
+        public void PictureWatermarkTakesTheBrowsedPictureAndEffect()
+        {
+            try
+            {
+                string screen = Host.Run("IDC_WaterMarkType=1\nclick IDC_Browse\nFileName=/tmp/mark.png\nOK\nclick IDC_GrayScale\nOK\n", "PrintDlg");
+                Assert.Contains("    16384 = 1", screen);
+                Assert.Contains("    16405 = /tmp/mark.png", screen);
+                Assert.Contains("    16406 = 1", screen);
+                Assert.Contains("IDC_PictureFilePath = 0 /tmp/mark.png", Host.Run("", "PrintDlg"));
+            }
+            finally
+            {
+                ForgetWatermark();
             }
         }
 
@@ -161,6 +188,16 @@ namespace Hcl.Tests
             string paper = screen.Substring(screen.IndexOf("1035: set 1035"));
             Assert.Contains("    16385 = 2100", paper);
             Assert.Contains("    16392 = 9", paper);
+        }
+
+        [Fact]
+        public void ChosenPaperGoesWithItsSize()
+        {
+            string screen = Host.Run("IDC_PaperName=3\nOK\n", "OtherPaperSizeDlg");
+            string paper = screen.Substring(screen.IndexOf("1035: set 1035"));
+            Assert.Contains("    16385 = 1480", paper);
+            Assert.Contains("    16386 = 2100", paper);
+            Assert.Contains("    16392 = 11", paper);
         }
 
         [Fact]

@@ -567,6 +567,7 @@ namespace Hcl.Dialog
             if (comboPaperName != null)
             {
                 this._InitPaperTypeList();
+                comboPaperName.Commanding += OnSetupSizeOfPaper_Commanding;
             }
 
             // The control is looked up as a Radio but kept through ISelectEditable. Index 0 is
