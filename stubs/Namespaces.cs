@@ -49,7 +49,6 @@ namespace HclMsg { internal static class NamespaceMarker { } }
 namespace HclObjectMgrModule { internal static class NamespaceMarker { } }
 namespace HclRange { internal static class NamespaceMarker { } }
 namespace HclResModule { internal static class NamespaceMarker { } }
-namespace HclUiModule { internal static class NamespaceMarker { } }
 namespace HclWindowModule { internal static class NamespaceMarker { } }
 namespace HclWrapperModule { internal static class NamespaceMarker { } }
 namespace HdlgResIDModule { internal static class NamespaceMarker { } }
@@ -144,7 +143,6 @@ namespace Hnc.Phoenix { internal static class NamespaceMarker { } }
 namespace Hnc.Picture.Dlg { internal static class NamespaceMarker { } }
 namespace Hnc.SplashScreen { internal static class NamespaceMarker { } }
 namespace Hnc.Text { internal static class NamespaceMarker { } }
-namespace Hnc.Text.Document { internal static class NamespaceMarker { } }
 namespace Hnc.Utility { internal static class NamespaceMarker { } }
 namespace Hnc.Widgets { internal static class NamespaceMarker { } }
 namespace Hnc.Word.Dlg { internal static class NamespaceMarker { } }
@@ -159,7 +157,6 @@ namespace HncDlgModule { internal static class NamespaceMarker { } }
 namespace HncDocModule { internal static class NamespaceMarker { } }
 namespace HncDocProxy { internal static class NamespaceMarker { } }
 namespace HncDocSetModule { internal static class NamespaceMarker { } }
-namespace HncDrawModule { internal static class NamespaceMarker { } }
 namespace HncEvtBridge { internal static class NamespaceMarker { } }
 namespace HncFoundation { internal static class NamespaceMarker { } }
 namespace HncFuncCtrlModule { internal static class NamespaceMarker { } }
@@ -176,7 +173,6 @@ namespace HncSheetLib { internal static class NamespaceMarker { } }
 namespace HncTableModule { internal static class NamespaceMarker { } }
 namespace HncWorksheetInterface { internal static class NamespaceMarker { } }
 namespace HnxDlgLib { internal static class NamespaceMarker { } }
-namespace HursOfficeModule { internal static class NamespaceMarker { } }
 namespace HwpCtrlAppModule { internal static class NamespaceMarker { } }
 namespace Hwpr2.Format { internal static class NamespaceMarker { } }
 namespace MathEditor.Dlg { internal static class NamespaceMarker { } }

@@ -279,5 +279,12 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Action<string[], string[], int>;
         }
+
+        public static void Dispose(this Func<string, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, bool, bool>;
+        }
     }
 }

@@ -35,10 +35,11 @@ namespace HclAppModule
         public const int StringParam9 = 9;
     }
 
+    /// <summary>The registered clipboard formats of OLE objects (registered formats are numbered from 0xC000).</summary>
     public static partial class ClipboardFormat
     {
-        public const int EmbeddedObject = 1;
-        public const int LinkSource = 2;
+        public const int EmbeddedObject = 0xC001;
+        public const int LinkSource = 0xC002;
     }
 
     public static partial class ParamID
@@ -82,13 +83,14 @@ namespace HclAppModule
         public const int TD_FIELD_NUMBER_GROUP = 1;
     }
 
+    /// <summary>The storage media of clipboard data (flags, as Windows numbers them).</summary>
     public static partial class TymedType
     {
-        public const int TYMED_ISTORAGE = 1;
-        public const int TYMED_ISTREAM = 2;
-        public const int TYMED_MFPICT = 3;
-        public const int TYMED_HGLOBAL = 4;
-        public const int TYMED_GDI = 5;
+        public const int TYMED_HGLOBAL = 1;
+        public const int TYMED_ISTREAM = 4;
+        public const int TYMED_ISTORAGE = 8;
+        public const int TYMED_GDI = 16;
+        public const int TYMED_MFPICT = 32;
     }
 
     public static partial class UIComponents

@@ -176,6 +176,19 @@ namespace HclAppModule
                 case 53559: // remove cells
                     FillRemoveDefault(set);
                     break;
+                case 53527: // paste special
+                    FillPasteSpecialDefault(set);
+                    break;
+                case 53795: // hyperlink
+                case 55105:
+                    FillHyperlinkDefault(actionId, set);
+                    break;
+                case 53778: // unit convert
+                    FillUnitConvertDefault(set);
+                    break;
+                case 53541: // fill series
+                    FillSeriesDefault(set);
+                    break;
             }
         }
 
@@ -194,6 +207,12 @@ namespace HclAppModule
                 case 45816:
                 case 45817:
                     ApplyChartAction(actionId, set);
+                    break;
+                case 53507: // cut, copy, hyperlinks
+                case 53508:
+                case 53795:
+                case 55105:
+                    ApplyEditInsertAction(actionId, set);
                     break;
             }
         }

@@ -609,6 +609,7 @@ namespace HclAppModule
                 case "ABS": return Math.Abs(Number(One(args)));
                 case "INT": return Math.Floor(Number(One(args)));
                 case "PI": return Math.PI;
+                case "CONVERTK": return UnitConversion.Convert(args, Number);
                 default: throw new FormatException(name);
             }
         }

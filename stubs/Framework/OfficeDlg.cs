@@ -346,15 +346,8 @@ namespace Hnc.Office.Dlg
 
         public virtual bool Execute(int actionId, HncParameterSet engineSet, IntPtr? marker) { return false; }
 
-        private readonly HashSet<string> options = new HashSet<string>();
-
-        /// <summary>The program's command-line options that are on (e.g. "TFOffice").</summary>
-        public ISet<string> Options { get { return options; } }
-
         /// <summary>Whether the program runs as an OLE server inside another program.</summary>
         public bool OleServerMode { get; set; }
-
-        public bool IsOption(string name) { return options.Contains(name); }
 
         public bool IsOleServerMode() { return OleServerMode; }
 

@@ -298,6 +298,8 @@ namespace Hnc.Controls.Views
 
         private static string ValueOf(View view)
         {
+            var combo = view as Combo;
+            if (combo != null) return combo.SelectedIndex + " " + combo.Text;
             var text = view as ITextable;
             if (text != null) return text.Text;
             // A radio group shows the place of its checked radio on its head; lists show their rows.
@@ -308,13 +310,11 @@ namespace Hnc.Controls.Views
             var listView = view as ListView;
             if (listView != null) return listView.SelectedIndex + " [" + string.Join("; ", Enumerable.Range(0, listView.RowCount).Select(r =>
                 string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c))))) + "]";
-            var combo = view as Combo;
-            if (combo != null) return combo.SelectedIndex + " " + combo.Text;
             var number = view as INumberEditable;
             if (number != null) return (number is Spin ? ((Spin)number).ShownText : null) ?? number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var check = view as ICheckable;
             if (check != null) return check.IsChecked == null ? "null" : check.IsChecked.Value.ToString();
-            var select = view as ISelectEditable;
+            var select = view as ISelectable;
             if (select != null) return select.SelectedIndex.ToString();
             return view.Caption;
         }
@@ -414,12 +414,12 @@ namespace Hnc.Controls.Views
             var combo = view as Combo;
             var number = view as INumberEditable;
             var checkable = view as Check;
-            var select = view as ISelectEditable;
+            var select = view as ISelectable;
             var list = view as List;
             int index;
             double d;
             bool b;
-            if (text != null)
+            if (text != null && combo == null)
             {
                 // Typed into: the widget takes the focus and keeps it until the user moves on.
                 if (dlg.Typing != view)
@@ -429,7 +429,7 @@ namespace Hnc.Controls.Views
                     if (edit != null)
                         edit.RaiseGotFocus();
                 }
-                text.Text = value;
+                if (view is Edit) ((Edit)view).Type(value); else text.Text = value;
                 return true;
             }
             if (combo != null) { if (int.TryParse(value, out index)) combo.SelectedIndex = index; else combo.Text = value; }

@@ -712,7 +712,7 @@ namespace Hnc.Controls.Widgets
                 if (text == value)
                     return;
                 text = value;
-                Select(Math.Min(SelectionStart, text.Length), 0);
+                Select(typing ? text.Length : Math.Min(SelectionStart, text.Length), 0);
                 NotifyValueChanged();
                 if (!IsEventLock)
                 {
@@ -815,9 +815,11 @@ namespace Hnc.Controls.Widgets
                 if (selectedIndex == index)
                     return;
                 selectedIndex = index;
+                string old = text;
                 if (index >= 0)
                     text = items[index].Caption ?? "";
                 NotifyValueChanged();
+                RaiseTextChanged(old);
             }
         }
 
@@ -827,9 +829,11 @@ namespace Hnc.Controls.Widgets
             get { return text; }
             set
             {
+                string old = text;
                 text = value ?? "";
                 selectedIndex = items.FindIndex(i => i.Caption == text);
                 NotifyValueChanged();
+                RaiseTextChanged(old);
             }
         }
 
@@ -1065,7 +1069,7 @@ namespace Hnc.Controls.Widgets
         string Text { get; set; }
     }
 
-    public interface ITextEditable
+    public partial interface ITextEditable
     {
         string Text { get; set; }
         object BindTag { get; set; }
@@ -1080,7 +1084,7 @@ namespace Hnc.Controls.Widgets
         event EventHandler Commanding;
     }
 
-    public interface ISelectEditable : ISelectable
+    public partial interface ISelectEditable : ISelectable
     {
     }
 

@@ -7,7 +7,7 @@ namespace Hcl.Dialog
     /// Dialog for filling a range with a series; the Type values must follow the order of the items
     /// in the IDC_Linear selection, since they are compared with its SelectedIndex.
     /// </summary>
-    class CellFillSeriesDlg : Hnc.Controls.Runtime.HclParameterSetDlg
+    class CellFillSeriesDlg : HclParameterSetDlg
     {
         #region Enums
         

@@ -5,7 +5,7 @@ namespace Hcl.Dialog
     /// <summary>
     /// Dialog choosing what to fill across grouped sheets: 0 all, 1 contents, 2 formats.
     /// </summary>
-    class CellFillSheetGroupDlg : Hnc.Controls.Runtime.HclParameterSetDlg
+    class CellFillSheetGroupDlg : HclParameterSetDlg
     {
         #region Enums
 

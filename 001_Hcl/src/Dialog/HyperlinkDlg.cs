@@ -784,7 +784,7 @@ namespace Hcl.Dialog
 				else
 				{
 					var szMsg = HclDlgApp.StringManager.GetString("IDS_ERR_INVALID_HTTP_HYPERLINK");
-					MessageBox.Show(HclDlgApp, szMsg, HclDlgApp.StringManager.AppName,
+					MessageBox.Show(HclDlgApp.ControlEngine, szMsg, HclDlgApp.StringManager.AppName,
 									MessageBox.ButtonStyle.OK, MessageBox.IconStyle.Warning);
 				}
 			}

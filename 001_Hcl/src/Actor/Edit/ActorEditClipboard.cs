@@ -152,17 +152,17 @@ namespace Hcl.Actor.Edit
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, SetId);
 
-            converter.Add((int)PasteSpecialInternalDlg.Fields.RBPasteGroup, 4,
+            converter.Add((int)PasteSpecialInternalDlg.ItemId.IDC_PasteType, 4,
                 (int)EC_PSTDLG.PASTTYPE, 4, false, ConvertDir.Both);
-            converter.Add((int)PasteSpecialInternalDlg.Fields.RBOperatorGroup, 4,
+            converter.Add((int)PasteSpecialInternalDlg.ItemId.IDC_OperatorType, 4,
                 (int)EC_PSTDLG.OPERATOR, 4, false, ConvertDir.Both);
-            converter.Add((int)PasteSpecialInternalDlg.Fields.CheckBoxSkipEmptyCells, 2,
+            converter.Add((int)PasteSpecialInternalDlg.ItemId.IDC_SkipBlanks, 2,
                 (int)EC_PSTDLG.IGNOREBLANK, 2, false, ConvertDir.Both);
-            converter.Add((int)PasteSpecialInternalDlg.Fields.CheckBoxTransposeCells, 2,
+            converter.Add((int)PasteSpecialInternalDlg.ItemId.IDC_Transpose, 2,
                 (int)EC_PSTDLG.CHANGECOLROW, 2, false, ConvertDir.Both);
-            converter.Add((int)PasteSpecialInternalDlg.Fields.CheckBoxLinkCells, 2,
+            converter.Add((int)PasteSpecialInternalDlg.ItemId.IDC_Reference, 2,
                 (int)EC_PSTDLG.LINK, 2, false, ConvertDir.Both);
-            converter.Add((int)PasteSpecialInternalDlg.Fields.CheckBoxLinkImage, 2,
+            converter.Add((int)PasteSpecialInternalDlg.ItemId.IDC_IsOptionEnabled, 2,
                 (int)EC_PSTDLG.LINK_IMAGE, 2, false, ConvertDir.Both);
 
             return converter;
@@ -403,9 +403,9 @@ namespace Hcl.Actor.Edit
         protected override IParameterSetConverter OnCreateParameterSetConverter()
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, SetId);
-            converter.Add((int)CopyAsPictureDlg.Fields.LeftRBGroup, 9,
+            converter.Add((int)CopyAsPictureDlg.ItemId.IDC_Type, 9,
                 (int)EC_PSTDLG.COPY_AS_PICTURE_LEFT, 9, false, ConvertDir.Both);
-            converter.Add((int)CopyAsPictureDlg.Fields.RightRBGroup, 9,
+            converter.Add((int)CopyAsPictureDlg.ItemId.IDC_Format, 9,
                (int)EC_PSTDLG.COPY_AS_PICTURE_RIGHT, 9, false, ConvertDir.Both);
             return converter;
        }

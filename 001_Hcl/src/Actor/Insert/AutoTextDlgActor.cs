@@ -83,7 +83,7 @@ namespace Hcl.Actor.Insert
             // The key is cut to the matched length, but to no more than MaxKeyLen.
             if (0 < offset)
             {
-                offset = Math.Min(offset, autoText.MaxKeyLen());
+                offset = System.Math.Min(offset, autoText.MaxKeyLen());
                 key = key.Substring(0, offset);
             }
             if (engineSet == null)
@@ -159,7 +159,7 @@ namespace Hcl.Actor.Insert
                     break;
             }
 
-            return Math.Min(nLen - tmp_i + 1, key.Length);
+            return System.Math.Min(nLen - tmp_i + 1, key.Length);
         }
     }
 

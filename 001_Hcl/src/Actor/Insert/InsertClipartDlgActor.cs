@@ -206,7 +206,7 @@ namespace Hcl.Actor.Insert
 
                 // A negative user count becomes zero, so only system items are indexed. A negative
                 // system count makes the total smaller, and the loop may stop early.
-                int userCount = Math.Max(this.clipartManagerProxy.GetItemIdCount(Dlg.UserSectionName), 0);
+                int userCount = System.Math.Max(this.clipartManagerProxy.GetItemIdCount(Dlg.UserSectionName), 0);
                 int sysCount = this.clipartManagerProxy.GetItemIdCount(Dlg.SysSectionName);
                 int totalCount = userCount + sysCount;
                 string value = "";
@@ -294,7 +294,7 @@ namespace Hcl.Actor.Insert
                         continue;
                         
                     // file의 값을 Path로 해서 파일이 존재하지 않으면 건너띈다.
-                    if (File.Exists(file) == false)
+                    if (System.IO.File.Exists(file) == false)
                         continue;
 
                     // file의 값을 Path로 해서 image를 만든다.
@@ -304,7 +304,7 @@ namespace Hcl.Actor.Insert
                     if (image == null)
                         continue;
 
-                    list.AddItem(new Data(title, image, file));
+                    list.AddItem(new Hnc.Controls.Widgets.Data(title, image, file));
                 }
 
                 list.SelectedIndex = 0;
