@@ -100,7 +100,7 @@ namespace HclAppModule
         }
 
         /// <summary>The cells the last Copy put on the clipboard (sheet, top, left, bottom, right), or null.</summary>
-        public int[] CopiedRange { get; private set; }
+        public int[] CopiedRange { get; set; }
 
         /// <summary>Whether the mouse was set back to selecting after an insert.</summary>
         public bool SelectMouseMode { get; private set; }

@@ -38,6 +38,9 @@ namespace Hnc.Controls.Views
     {
         /// <summary>The dialog's window handle; headless there is no window.</summary>
         public IntPtr GetHandle() { return IntPtr.Zero; }
+
+        /// <summary>Whether the dialog was shown and closed again.</summary>
+        internal bool IsClosed { get { return closed; } }
     }
 }
 
@@ -81,6 +84,12 @@ namespace Hnc.Controls.Widgets
                     AddRow(data.Caption);
             }
         }
+    }
+
+    public partial class Data
+    {
+        /// <summary>An item reads as its caption.</summary>
+        public override string ToString() { return Caption; }
     }
 
     /// <summary>A combo's text is a text widget's; a new text raises TextChanged.</summary>

@@ -241,17 +241,18 @@ namespace Hnc.Controls.Manager
             if (dlg == null)
                 return null;
             Hnc.Controls.Views.Dialog existing;
-            if (modeless.TryGetValue(dlg.Name ?? "", out existing) && !existing.IsDisposed)
+            if (modeless.TryGetValue(dlg.Name ?? "", out existing) && !existing.IsDisposed && !existing.IsClosed)
                 return existing;
             modeless[dlg.Name ?? ""] = dlg;
             dlg.IsModeless = true;
             return dlg;
         }
 
+        /// <summary>The modeless dialog of that name until it closes (one the user closed is gone).</summary>
         public Hnc.Controls.Views.Dialog GetModeless(string name)
         {
             Hnc.Controls.Views.Dialog dlg;
-            return name != null && modeless.TryGetValue(name, out dlg) && !dlg.IsDisposed ? dlg : null;
+            return name != null && modeless.TryGetValue(name, out dlg) && !dlg.IsDisposed && !dlg.IsClosed ? dlg : null;
         }
     }
 

@@ -111,12 +111,14 @@ namespace Hnc.Office.Dlg
 
     public static partial class PathUtil
     {
-        /// <summary>A path with its environment variables expanded, made absolute against the current folder.</summary>
+        /// <summary>A path with the framework's folders (${SharedData}, ${UserData}: the folders of that name beside
+        /// the program) and environment variables expanded, made absolute against the current folder.</summary>
         public static string PathToAbsolute(string path)
         {
             if (string.IsNullOrEmpty(path))
                 return path;
-            return Path.GetFullPath(Environment.ExpandEnvironmentVariables(path));
+            path = System.Text.RegularExpressions.Regex.Replace(path, @"\$\{(\w+)\}", m => Path.Combine(Hnc.Controls.Manager.PathManager.ExeDir, m.Groups[1].Value));
+            return Path.GetFullPath(Environment.ExpandEnvironmentVariables(path.Replace('\\', Path.DirectorySeparatorChar)));
         }
     }
 
