@@ -33,7 +33,7 @@ namespace HclAppModule
         /// <summary>The value of a cell of the active sheet: a number, a text, or null when empty.</summary>
         public object GetCell(int row, int col)
         {
-            string text = GetCell(ActiveSheet, row, col);
+            string text = CellValue(GetSheetName(ActiveSheet), row, col);
             double number;
             if (string.IsNullOrEmpty(text))
                 return null;

@@ -211,6 +211,19 @@ namespace HclAppModule
                 case 53294:
                     FillPageSetupDefault(set);
                     break;
+                case 53527: // paste special
+                    FillPasteSpecialDefault(set);
+                    break;
+                case 53795: // hyperlink
+                case 55105:
+                    FillHyperlinkDefault(actionId, set);
+                    break;
+                case 53778: // unit convert
+                    FillUnitConvertDefault(set);
+                    break;
+                case 53541: // fill series
+                    FillSeriesDefault(set);
+                    break;
             }
         }
 
@@ -240,6 +253,12 @@ namespace HclAppModule
                 case 54225:
                 case 54226:
                     ApplyExternalData(actionId, set);
+                    break;
+                case 53507: // cut, copy, hyperlinks
+                case 53508:
+                case 53795:
+                case 55105:
+                    ApplyEditInsertAction(actionId, set);
                     break;
             }
         }

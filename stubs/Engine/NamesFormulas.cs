@@ -51,10 +51,12 @@ namespace HclAppModule
 
         public DocParamIds DocParamId { get { return DocParamIds.Instance; } }
 
-        /// <summary>What a cell holds (a value or a formula starting with "="); "" when empty.</summary>
+        /// <summary>What a cell holds (a value or a formula starting with "="; a number kept as text without its
+        /// apostrophe); "" when empty.</summary>
         public string GetCell(int sheet, int row, int col)
         {
-            return CellValue(GetSheetName(sheet), row, col);
+            string content = CellValue(GetSheetName(sheet), row, col);
+            return content.StartsWith("'") ? content.Substring(1) : content;
         }
 
         public void SetCell(int sheet, int row, int col, string value)
@@ -613,6 +615,7 @@ namespace HclAppModule
                 case "ABS": return Math.Abs(Number(One(args)));
                 case "INT": return Math.Floor(Number(One(args)));
                 case "PI": return Math.PI;
+                case "CONVERTK": return UnitConversion.Convert(args, Number);
                 default: throw new FormatException(name);
             }
         }

@@ -95,15 +95,6 @@ namespace Hnc.Controls.Manager
 
 namespace Hnc.Controls
 {
-    public partial class Framework
-    {
-        /// <summary>Whether a command-line option of the program is on (the office framework keeps them).</summary>
-        public bool IsOption(string name)
-        {
-            var office = this as Hnc.Office.Dlg.OfficeFramework;
-            return office != null && office.IsOption(name);
-        }
-    }
 }
 
 namespace Hnc.Office.Util

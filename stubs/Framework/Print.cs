@@ -13,6 +13,7 @@ namespace Hnc.Controls.Widgets
     /// <summary>A Tab is also selectable as ISelectEditable.</summary>
     public partial class Tab : ISelectEditable
     {
+        DataSource ISelectEditable.ItemsSource { get { return null; } set { } }
     }
 
     public partial class Spin

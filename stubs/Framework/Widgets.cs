@@ -712,7 +712,7 @@ namespace Hnc.Controls.Widgets
                 if (text == value)
                     return;
                 text = value;
-                Select(Math.Min(SelectionStart, text.Length), 0);
+                Select(typing ? text.Length : Math.Min(SelectionStart, text.Length), 0);
                 NotifyValueChanged();
                 if (!IsEventLock)
                 {
@@ -1083,7 +1083,7 @@ namespace Hnc.Controls.Widgets
         string Text { get; set; }
     }
 
-    public interface ITextEditable
+    public partial interface ITextEditable
     {
         string Text { get; set; }
         object BindTag { get; set; }
@@ -1098,7 +1098,7 @@ namespace Hnc.Controls.Widgets
         event EventHandler Commanding;
     }
 
-    public interface ISelectEditable : ISelectable
+    public partial interface ISelectEditable : ISelectable
     {
     }
 
