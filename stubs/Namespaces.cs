@@ -110,7 +110,6 @@ namespace Hnc.Excel.Model.Ranges.Utils { internal static class NamespaceMarker {
 namespace Hnc.Foundation.Algorithm { internal static class NamespaceMarker { } }
 namespace Hnc.Foundation.Diagnostics { internal static class NamespaceMarker { } }
 namespace Hnc.Foundation.Diagnotics { internal static class NamespaceMarker { } }
-namespace Hnc.Foundation.Diagnotics.CodeAnalysis { internal static class NamespaceMarker { } }
 namespace Hnc.Foundation.Extensions { internal static class NamespaceMarker { } }
 namespace Hnc.Foundation.Globalization { internal static class NamespaceMarker { } }
 namespace Hnc.Foundation.Host { internal static class NamespaceMarker { } }

@@ -180,6 +180,10 @@ namespace HclAppModule
                 case 53890: // cell format
                     FillCellFormat(set);
                     break;
+                case 53944: // cell styles
+                case 53838: // date and time formats
+                    FillFormatCells2(actionId, set);
+                    break;
             }
         }
 

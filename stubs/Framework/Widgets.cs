@@ -310,7 +310,7 @@ namespace Hnc.Controls.Views
             IsDisposed = true;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Dispose(true);
         }
@@ -593,6 +593,7 @@ namespace Hnc.Controls.Widgets
         Normal,
         Vertical,
         Horizontal,
+        Image,
     }
 
     /// <summary>A list of items with one selected; the user's new selection raises Commanding.</summary>

@@ -2,7 +2,7 @@ namespace Hcl.Dialog
 {
 	using System.Collections.Generic;
 	using System.Windows.Media;
-	using Hcl.EngineWrapper;
+	using HclEngineWrapper;
 	using Hnc.Controls.Widgets;
 
 	/// <summary>

@@ -362,13 +362,13 @@ namespace Hcl.Dialog
 
             if (this.symbolCombo != null)
             {
-                this.symbolCombo.Clear();
+                this.symbolCombo.RemoveAll();
 
                 for (int i = 0; i < cnt; i++)
                 {
                     Data data = new Data();
                     data.Caption = DocProxy.GetCurrencyDescription(i);
-                    this.symbolCombo.Add(data);
+                    this.symbolCombo.AddItem(data);
                 }
 
                 this.symbolCombo.SelectedIndex = SymbolIndex;
@@ -482,7 +482,7 @@ namespace Hcl.Dialog
             {
                 if ((tabPanel.Children[tabPanel.SelectedIndex]) is Panel)
                 {
-                    if (!Util.CheckValidateValue(((tabPanel.Children[tabPanel.SelectedIndex]) as Panel).Children))
+                    if (!Hnc.Controls.Util.CheckValidateValue(((tabPanel.Children[tabPanel.SelectedIndex]) as Panel).Children))
                     {
                         e.Handled = true;
                         return;
@@ -610,7 +610,7 @@ namespace Hcl.Dialog
                 else if (formatType == 1)
                     InitTimeFormatList();
 
-                dateTimeItemList.SelectedIndex = dateTimeItemList.Count - 1;
+                dateTimeItemList.SelectedIndex = dateTimeItemList.ItemsCount - 1;
 
                 if (formatType == 0)
                     UpdateDateFormatString();
@@ -635,7 +635,7 @@ namespace Hcl.Dialog
                 int index = dateTimeItemList.SelectedIndex;
                 // The list row and the curDateList/curTimeList entry share an index, so both are
                 // removed before the lists are saved back under the current locale.
-                dateTimeItemList.RemoveAt(index);
+                dateTimeItemList.RemoveItemAt(index);
 
                 if (this.categoryList.SelectedIndex == (int)CategoryPanel.Date)
                 {
@@ -718,7 +718,7 @@ namespace Hcl.Dialog
         private void OnUserDefineDelete(object sender, EventArgs e)
         {
             int sel = dateTimeItemList.SelectedIndex;
-            int cnt = dateTimeItemList.Count;
+            int cnt = dateTimeItemList.ItemsCount;
 
             int num = (int)valFormatNum[sel];
             if (num == -1 || num < kNrDefValFormats)
@@ -728,7 +728,7 @@ namespace Hcl.Dialog
                 return;
             }
 
-            dateTimeItemList.RemoveAt(sel);
+            dateTimeItemList.RemoveItemAt(sel);
 
             // NOT_INSERTED_YET is 0xFFFFFFFF, so casting num back to uint restores that marker. A
             // row carrying it exists only in this list, so there is nothing in the document to
@@ -1042,7 +1042,7 @@ namespace Hcl.Dialog
                 // This is a fixed serial date-time value used only to render the sample shown in
                 // each list row.
                 var curDate = 38269.5631365741;
-                dateTimeItemList.Clear();
+                dateTimeItemList.RemoveAll();
                 int LCID = RegLocaldID;
 
                 for (int i = 0; i < curDateList.Count; i++)
@@ -1061,12 +1061,12 @@ namespace Hcl.Dialog
                         data.Caption = dispFormat;
                     }
 
-                    dateTimeItemList.Add(data);
+                    dateTimeItemList.AddItem(data);
                 }
 
                 // FormatIndex may come from another category whose list was longer, so it is
                 // clamped to keep the selection in range.
-                if (FormatIndex >= dateTimeItemList.Count)
+                if (FormatIndex >= dateTimeItemList.ItemsCount)
                     FormatIndex = 0;
 
                 dateTimeItemList.SelectedIndex = FormatIndex;
@@ -1093,7 +1093,7 @@ namespace Hcl.Dialog
                 formatDelBtn.Visibility = AttrType.Visibility.Visible;
 
                 var curTime = 38269.5631365741;
-                dateTimeItemList.Clear();
+                dateTimeItemList.RemoveAll();
 
                 int LCId = RegLocaldID;
                 for (int i = 0; i < curTimeList.Count; i++)
@@ -1121,10 +1121,10 @@ namespace Hcl.Dialog
                     {
                         data.Caption = disp;
                     }
-                    dateTimeItemList.Add(data);
+                    dateTimeItemList.AddItem(data);
                 }
 
-                if (FormatIndex >= dateTimeItemList.Count)
+                if (FormatIndex >= dateTimeItemList.ItemsCount)
                     FormatIndex = 0;
 
                 dateTimeItemList.SelectedIndex = FormatIndex;
@@ -1172,7 +1172,7 @@ namespace Hcl.Dialog
                 userDefineEdit.Visibility = AttrType.Visibility.Collapsed;
                 formatAddBtn.Visibility = AttrType.Visibility.Collapsed;
                 formatDelBtn.Visibility = AttrType.Visibility.Collapsed;
-                dateTimeItemList.Clear();
+                dateTimeItemList.RemoveAll();
 
                 Data data;
                 string[] fractionFormatList = this.Engine.StringManager.GetString("IDS_FORMAT_FRACTION").Split(';');
@@ -1180,10 +1180,10 @@ namespace Hcl.Dialog
                 {
                     data = new Data();
                     data.Caption = item;
-                    dateTimeItemList.Add(data);
+                    dateTimeItemList.AddItem(data);
                 }
 
-                if (FormatIndex >= dateTimeItemList.Count)
+                if (FormatIndex >= dateTimeItemList.ItemsCount)
                     FormatIndex = 0;
 
                 dateTimeItemList.SelectedIndex = FormatIndex;
@@ -1248,7 +1248,7 @@ namespace Hcl.Dialog
                 userDefineEdit.Visibility = AttrType.Visibility.Collapsed;
                 formatAddBtn.Visibility = AttrType.Visibility.Collapsed;
                 formatDelBtn.Visibility = AttrType.Visibility.Collapsed;
-                dateTimeItemList.Clear();
+                dateTimeItemList.RemoveAll();
 
                 string etcFormats = this.Engine.StringManager.GetString("IDS_FORMAT_ETC");
                 Data data;
@@ -1268,10 +1268,10 @@ namespace Hcl.Dialog
                 {
                     data = new Data();
                     data.Caption = item;
-                    dateTimeItemList.Add(data);
+                    dateTimeItemList.AddItem(data);
                 }
 
-                if (FormatIndex >= dateTimeItemList.Count)
+                if (FormatIndex >= dateTimeItemList.ItemsCount)
                     FormatIndex = 0;
 
                 dateTimeItemList.SelectedIndex = FormatIndex;
@@ -1304,7 +1304,7 @@ namespace Hcl.Dialog
                 userDefineEdit.Visibility = AttrType.Visibility.Visible;
                 formatAddBtn.Visibility = AttrType.Visibility.Collapsed;
                 formatDelBtn.Visibility = AttrType.Visibility.Collapsed;
-                dateTimeItemList.Clear();
+                dateTimeItemList.RemoveAll();
                 // The map is rebuilt together with the list, so both always hold exactly one entry
                 // per row. UpdateDeleteButton and OnUserDefineDelete both index into it by the
                 // selected row.
@@ -1321,7 +1321,7 @@ namespace Hcl.Dialog
                     {
                         Data data = new Data();
                         data.Caption = customFormat;
-                        dateTimeItemList.Add(data);
+                        dateTimeItemList.AddItem(data);
                         // The row index (count) and the document format index (i) drift apart
                         // whenever GetValueFormat fails, which is why the mapping is kept in a
                         // dictionary.
@@ -1334,7 +1334,7 @@ namespace Hcl.Dialog
                 {
                     Data data = new Data();
                     data.Caption = FormatString;
-                    dateTimeItemList.Add(data);
+                    dateTimeItemList.AddItem(data);
                     // This row holds the current format string, which the document does not
                     // contain yet. It is tagged with NOT_INSERTED_YET so the delete logic can tell
                     // it apart from a real format number.
@@ -1357,7 +1357,7 @@ namespace Hcl.Dialog
             int index = DocProxy.FindValueFormat(FormatString);
             if (index == -1)
             {
-                index = dateTimeItemList.Count - 1;
+                index = dateTimeItemList.ItemsCount - 1;
             }
             return index;
         }
@@ -1406,7 +1406,7 @@ namespace Hcl.Dialog
             if (this.minusItemList == null)
                 return;
 
-            minusItemList.Clear();
+            minusItemList.RemoveAll();
 
             for (int i = 0; i < DocProxy.GetItemCount(isCurrency); i++)
             {
@@ -1445,7 +1445,7 @@ namespace Hcl.Dialog
                         data.CaptionColor = System.Windows.Media.Brushes.Black;
                 }
 
-                minusItemList.Add(data);
+                minusItemList.AddItem(data);
             }
             // The previous negative-number choice is reapplied after the list is rebuilt. It can
             // be an index past the new list's end.

@@ -876,5 +876,13 @@ namespace Hcl.Dialog
             if (this.sheetStyle == ESheetStyle.eNormal)
                 this.sheetStyle = ESheetStyle.eFontAlign;
         }
+
+        /// <summary>
+        /// Commits the dialog from outside (a tab's double-click), as its OK button does.
+        /// </summary>
+        public void ExternOnOK()
+        {
+            this.OnOK();
+        }
     }
 }

@@ -195,8 +195,45 @@ namespace Hcl.Widgets
             }
         }
         
+        /// <summary>
+        /// The gradient type drawn instead of the pattern once SetGradient has given its colours.
+        /// </summary>
+        public int GradientType
+        {
+            get { return gradientType; }
+            set
+            {
+                if (gradientType != value)
+                {
+                    gradientType = value;
+                    cachedPattern = null;
+                    InvalidateVisual();
+                }
+            }
+        }
+
+        private int gradientType = -1;
+        private System.Collections.Generic.Dictionary<int, uint> gradientColors;
+
+        /// <summary>
+        /// Draws a gradient of GradientType in these colours (key 0 the first, 1 the second) in
+        /// place of the pattern.
+        /// </summary>
+        public void SetGradient(System.Collections.Generic.Dictionary<int, uint> colors)
+        {
+            gradientColors = colors;
+            cachedPattern = null;
+            InvalidateVisual();
+        }
+
         private Image GetPatternImage(uint foreColor, uint backColor, int pattern, int width, int height)
         {
+            if (gradientColors != null && DocProxy != null)
+            {
+                IntPtr hGradientImage = DocProxy.GetGradientImage(0, 0, width, height, gradientType, gradientColors);
+                return hGradientImage == IntPtr.Zero ? null : Image.CreateFromHBitmap(Engine, hGradientImage);
+            }
+
             if (pattern < 0)    // Pattern 없음 (Solid)
                 return null;
 

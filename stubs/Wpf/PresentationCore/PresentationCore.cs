@@ -57,6 +57,7 @@ namespace System.Windows.Media
     {
         public static SolidColorBrush Black { get { return new SolidColorBrush(Color.FromRgb(0, 0, 0)); } }
         public static SolidColorBrush Red { get { return new SolidColorBrush(Color.FromRgb(255, 0, 0)); } }
+        public static SolidColorBrush LightGray { get { return new SolidColorBrush(Color.FromRgb(211, 211, 211)); } }
     }
 }
 

@@ -77,7 +77,7 @@ namespace Hcl.Actor.Format
         {
             // A fresh STYLEFORMAT set is passed for the engine to fill; a null result tells the
             // dialog to look up built-in and user styles itself.
-            return DocProxy.GetStyleFormat(index, new HncParameterSet((ushort)HclSetID.HCL_SID_STYLEFORMAT) );
+            return DocProxy.GetStyleFormat(index, new HncParameterSet((ushort)Hcl.Define.SetID.HCLSETID_STYLE_FORMAT) );
         }
 
         /// <summary>

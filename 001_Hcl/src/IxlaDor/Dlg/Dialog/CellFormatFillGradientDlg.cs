@@ -331,7 +331,7 @@ namespace IxlaDor.Dlg.Dialog
 					newIndex = 16;
 					break;
 			}
-			GradientListControl.Clear();
+			GradientListControl.RemoveAll();
 			Rect rt = new Rect(0.0, 0.0, 60.0, 60.0);
 			int count = GradientTypeList.Count;
 			for (int index = 0; index < count; ++index)
@@ -340,7 +340,7 @@ namespace IxlaDor.Dlg.Dialog
 							(int)GradientTypeList[index], GradientColors);
 				Image item = Image.CreateFromHBitmap(this.Engine, hBitmap);
 				Data data = new Data(null, item, (int)GradientTypeList[index]);
-				GradientListControl.Add(data);
+				GradientListControl.AddItem(data);
 			}
 			return newIndex;
 		}
