@@ -139,6 +139,13 @@ namespace HclAppModule
             GetStyleFormatList(set);
         }
 
+        /// <summary>The style the cell style dialog chose goes on the selection.</summary>
+        private void ApplyCellStyle(HncParameterSet set)
+        {
+            if (set != null && set.GetInt(16385) >= 0 && set.GetInt(16385) < CellStyles.Count)
+                CurrentStyle = set.GetInt(16385);
+        }
+
         private static readonly string[] presetDateFormats = { "dd/mm/yyyy", "yyyy/mm/dd", "mm/dd/yy", "d mmmm yyyy", "mmm d, yyyy", "dddd, mmmm d, yyyy" };
         private static readonly string[] presetTimeFormats = { "hh:mm", "hh:mm:ss", "hh:mm AM/PM", "[h]:mm", "m/d/yyyy h:mm" };
 

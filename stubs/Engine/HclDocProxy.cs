@@ -209,6 +209,9 @@ namespace HclAppModule
                 case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_ALL:
                     ApplyFindReplace(actionId, set);
                     break;
+                case 53944: // the chosen cell style goes on the selection
+                    ApplyCellStyle(set);
+                    break;
             }
         }
 
