@@ -224,6 +224,10 @@ namespace HclAppModule
                 case 53541: // fill series
                     FillSeriesDefault(set);
                     break;
+                case 53944: // cell styles
+                case 53838: // date and time formats
+                    FillFormatCells2(actionId, set);
+                    break;
             }
         }
 
@@ -259,6 +263,9 @@ namespace HclAppModule
                 case 53795:
                 case 55105:
                     ApplyEditInsertAction(actionId, set);
+                    break;
+                case 53944: // the chosen cell style goes on the selection
+                    ApplyCellStyle(set);
                     break;
             }
         }

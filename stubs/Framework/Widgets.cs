@@ -310,7 +310,7 @@ namespace Hnc.Controls.Views
             IsDisposed = true;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Dispose(true);
         }
@@ -593,6 +593,7 @@ namespace Hnc.Controls.Widgets
         Horizontal,
         CanCheckMask = 0x10,
         SelectColMask = 0x20,
+        Image = 0x40,
     }
 
     /// <summary>A list of items with one selected; the user's new selection raises Commanding.</summary>
