@@ -183,7 +183,6 @@ namespace HncServerModule { internal static class NamespaceMarker { } }
 namespace HncShapeLib { internal static class NamespaceMarker { } }
 namespace HncSheetLib { internal static class NamespaceMarker { } }
 namespace HncTableModule { internal static class NamespaceMarker { } }
-namespace HncWorksheetInterface { internal static class NamespaceMarker { } }
 namespace HnxDlgLib { internal static class NamespaceMarker { } }
 namespace HursOfficeModule { internal static class NamespaceMarker { } }
 namespace HwpCtrlAppModule { internal static class NamespaceMarker { } }

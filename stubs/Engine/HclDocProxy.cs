@@ -198,11 +198,24 @@ namespace HclAppModule
                 case 54179: // advanced filter
                     FillAdvancedFilterDefault(set);
                     break;
+                case 54171: // consolidate
+                case 54032: // scenarios: the list, add, edit, the changing cells' values
+                case 54034:
+                case 54035:
+                case 54036:
+                case 54038:
+                case (int)ActionId.IDM_SCENARIO_EDIT:
+                case 54258: // record form
+                case 55312: // make a table
+                case 55314: // resize a table
+                    FillDataAnalysisDefault(actionId, set);
+                    break;
             }
         }
 
-        /// <summary>Takes the change an action makes, where the document keeps what it changes.</summary>
-        public virtual void ApplyAction(int actionId, HncParameterSet set)
+        /// <summary>Takes the change an action makes, where the document keeps what it changes; false when the
+        /// document refuses it.</summary>
+        public virtual bool ApplyAction(int actionId, HncParameterSet set)
         {
             switch (actionId)
             {
@@ -228,7 +241,22 @@ namespace HclAppModule
                 case 54226:
                     ApplyExternalData(actionId, set);
                     break;
+                case 54171: // consolidate
+                case 54034: // scenarios: add, edit, save and commit the values, delete
+                case 54035:
+                case 54038:
+                case 54039:
+                case (int)ActionId.IDM_SCENARIO_SAVE:
+                case (int)ActionId.IDM_SCENARIO_EDIT:
+                case (int)HclCommandId.AddRecordAction:
+                case (int)HclCommandId.UpdateRecordAction:
+                case (int)HclCommandId.RemoveRecordAction:
+                case 55312: // make or resize a table
+                case 55314:
+                case (int)HclCommandId.BenfordAnalysisAction:
+                    return ApplyDataAnalysis(actionId, set);
             }
+            return true;
         }
 
         public const double DefaultRowHeight = 16.5;

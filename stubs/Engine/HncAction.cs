@@ -33,7 +33,7 @@ namespace HncParameterSetModule
         }
 
         /// <summary>Prints "action &lt;id&gt;" and the set's items, as the host would receive them; the document
-        /// takes the change where it keeps what the action changes.</summary>
+        /// takes the change where it keeps what the action changes, and false is returned when it refuses it.</summary>
         public bool Execute(HncParameterSet set)
         {
             Console.Out.WriteLine("action " + ActionId);
@@ -41,9 +41,7 @@ namespace HncParameterSetModule
                 Console.Out.WriteLine(set.Dump());
             Console.Out.Flush();
             var doc = marker == null ? null : marker.GetDocProxy();
-            if (doc != null)
-                doc.ApplyAction(ActionId, set);
-            return true;
+            return doc == null || doc.ApplyAction(ActionId, set);
         }
 
         /// <summary>The dialog layer the host started; PopupDlg hands it the set.</summary>

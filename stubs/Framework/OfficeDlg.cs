@@ -60,7 +60,7 @@ namespace Hnc.Office.Dlg
             var dlgSet = new HncParameterSet(dlgSetId);
             foreach (var row in rows)
                 if ((row.Dir & ConvertDir.EngineToDlg) != 0 && engineSet != null && engineSet.ItemExist(row.EngineItem))
-                    dlgSet.SetItem(row.DlgItem, engineSet.GetItem(row.EngineItem));
+                    Hand(engineSet.GetItem(row.EngineItem), dlgSet, row.DlgItem);
             return dlgSet;
         }
 
@@ -76,7 +76,17 @@ namespace Hnc.Office.Dlg
         {
             foreach (var row in rows)
                 if ((row.Dir & ConvertDir.DlgToEngine) != 0 && dlgSet != null && dlgSet.ItemExist(row.DlgItem))
-                    engineSet.SetItem(row.EngineItem, dlgSet.GetItem(row.DlgItem));
+                    Hand(dlgSet.GetItem(row.DlgItem), engineSet, row.EngineItem);
+        }
+
+        /// <summary>Puts a value into the other set: an array by reference (what one side writes into it the other
+        /// reads), anything else as a copy.</summary>
+        private static void Hand(object value, HncParameterSet target, int itemId)
+        {
+            if (value is HncParameterArray)
+                target.SetItemArray(itemId, (HncParameterArray)value);
+            else
+                target.SetItem(itemId, value);
         }
     }
 

@@ -283,7 +283,7 @@ namespace Hnc.Controls.Views
                 Show("  " + view.Id + (value == null ? "" : " = " + value));
                 var listView = view as ListView;
                 for (int row = 0; listView != null && row < listView.RowCount; row++)
-                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray));
+                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray.Select(c => c is View ? ValueOf((View)c) : c)));
             }
             Show("  (OK / Cancel / click NAME / NAME=value)");
         }
@@ -312,7 +312,7 @@ namespace Hnc.Controls.Views
             if (list != null) return list.SelectedIndex + " [" + string.Join(", ", Enumerable.Range(0, list.ItemsCount).Select(i => list.GetItemAt(i).Caption)) + "]";
             var listView = view as ListView;
             if (listView != null) return listView.SelectedIndex + " [" + string.Join("; ", Enumerable.Range(0, listView.RowCount).Select(r =>
-                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c))))) + "]";
+                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c) is View ? ValueOf((View)listView.GetItem(r, c)) : listView.GetItem(r, c))))) + "]";
             var combo = view as Combo;
             if (combo != null) return combo.SelectedIndex + " " + combo.Text;
             var number = view as INumberEditable;

@@ -21,6 +21,7 @@ namespace Hnc.Controls.AttrType
         Hidden = 1,
         Collapsed = 2,
         Disable = 3,
+        Editing = 4,
     }
 
     public enum VertAlign

@@ -42,5 +42,13 @@ namespace Hcl.Dialog
 				return Marker.GetDocProxy();
 			}
 		}
+
+		/// <summary>
+		/// Checks a condition that the layout guarantees (a debug check).
+		/// </summary>
+		protected static void Assert(bool condition)
+		{
+			System.Diagnostics.Debug.Assert(condition);
+		}
 	}
 }

@@ -246,6 +246,15 @@ namespace Hcl.Widgets
         public const int PICKRANGE_UNUSED_CONVERT_NAME = 0x00000800;
         public const int PICKRANGE_FORMULA = (PICKRANGE_CONCAT_WITH_PLUS | PICKRANGE_WITH_EQUAL);
 
+        /// <summary>
+        /// Named options: a range of any sheet, with its sheet name, or cells of the current sheet only.
+        /// </summary>
+        public enum PickingRangeOption
+        {
+            WholeArea = PICKRANGE_WITH_SHEETNAME,
+            BellowArea = PICKRANGE_CUR_SHEET_ONLY,
+        }
+
         #region ITextEditable 멤버
 
         public override bool IsEventLock
@@ -657,6 +666,16 @@ namespace Hcl.Widgets
             {
                 pickRange.SetOption(nOption);
             }
+        }
+
+        public void SetOption(HclRangePickableDlg panelDialog, PickingRangeOption option)
+        {
+            SetOption(panelDialog, (int)option);
+        }
+
+        public void SetOption(HclRangePickableDlg panelDialog, uint nOption)
+        {
+            SetOption(panelDialog, (int)nOption);
         }
 
         public void SelectAll()

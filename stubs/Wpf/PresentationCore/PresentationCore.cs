@@ -74,4 +74,9 @@ namespace System.Windows.Input
     public delegate void MouseEventHandler(object sender, MouseEventArgs e);
     public class MouseButtonEventArgs : MouseEventArgs { }
     public delegate void MouseButtonEventHandler(object sender, MouseButtonEventArgs e);
+    public class MouseWheelEventArgs : MouseEventArgs
+    {
+        public int Delta { get; set; }
+    }
+    public delegate void MouseWheelEventHandler(object sender, MouseWheelEventArgs e);
 }

@@ -11,6 +11,14 @@ namespace System.Windows
         public Thickness Margin { get; set; }
     }
 
+    public class RoutedPropertyChangedEventArgs<T> : RoutedEventArgs
+    {
+        public RoutedPropertyChangedEventArgs(T oldValue, T newValue) { OldValue = oldValue; NewValue = newValue; }
+        public T OldValue { get; private set; }
+        public T NewValue { get; private set; }
+    }
+    public delegate void RoutedPropertyChangedEventHandler<T>(object sender, RoutedPropertyChangedEventArgs<T> e);
+
     public class SizeChangedEventArgs : RoutedEventArgs { }
     public delegate void SizeChangedEventHandler(object sender, SizeChangedEventArgs e);
 

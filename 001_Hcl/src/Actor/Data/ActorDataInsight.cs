@@ -34,8 +34,8 @@ namespace Hcl.Actor.Data
             ParameterSetConverter converter = new ParameterSetConverter(0, SetId);
             // Both range fields pass true as the fifth argument, unlike the other converters in
             // this set.
-            converter.Add((int)DataAnalysisDlg.Fields.TxtRange1, 1, (int)EC_ANALYZE_PARAM.ANALYZEDRANGE, 1, true, ConvertDir.Both);
-            converter.Add((int)DataAnalysisDlg.Fields.TxtRange2, 1, (int)EC_ANALYZE_PARAM.CATEGORYRANGE, 1, true, ConvertDir.Both);
+            converter.Add((int)DataAnalysisDlg.ItemId.IDC_RowInputCell, 1, (int)EC_ANALYZE_PARAM.ANALYZEDRANGE, 1, true, ConvertDir.Both);
+            converter.Add((int)DataAnalysisDlg.ItemId.IDC_ColInputCell, 1, (int)EC_ANALYZE_PARAM.CATEGORYRANGE, 1, true, ConvertDir.Both);
             return converter;
         }
 
@@ -132,7 +132,7 @@ namespace Hcl.Actor.Data
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, SetId);
             converter.Add(
-                (int)BenfordAnalysisDlg.Fields.CmbFirstNumber,
+                (int)BenfordAnalysisDlg.ItemId.IDC_InputDataRange,
                 1,
                 (int)EC_BENFORD_ANALYSIS_PARAM.FIRSTRANGE,
                 1,
@@ -140,7 +140,7 @@ namespace Hcl.Actor.Data
                 ConvertDir.Both
                 );
             converter.Add(
-                (int)BenfordAnalysisDlg.Fields.TxtCmpRange,
+                (int)BenfordAnalysisDlg.ItemId.IDC_SelectWorkSheet,
                 5,
                 (int)EC_BENFORD_ANALYSIS_PARAM.COMPARERANGE,
                 5,
@@ -148,7 +148,7 @@ namespace Hcl.Actor.Data
                 ConvertDir.Both
                 );
             converter.Add(
-                (int)BenfordAnalysisDlg.Fields.CkStatistics,
+                (int)BenfordAnalysisDlg.ItemId.IDC_NewWorkSheetName,
                 1,
                 (int)EC_BENFORD_ANALYSIS_PARAM.SUMMARY,
                 1,
@@ -156,7 +156,7 @@ namespace Hcl.Actor.Data
                 ConvertDir.Both
                 );
             converter.Add(
-                (int)BenfordAnalysisDlg.Fields.CkGraph,
+                (int)BenfordAnalysisDlg.ItemId.IDC_OutputDataRange,
                 1,
                 (int)EC_BENFORD_ANALYSIS_PARAM.GRAPHIC,
                 1,

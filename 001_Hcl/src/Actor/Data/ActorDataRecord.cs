@@ -23,15 +23,15 @@ namespace Hcl.Actor.Data
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, SetId);
 
-            converter.Add(DataRecordDlg.fieldMatching, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nMatchingState, 5, false, ConvertDir.Both);
-            converter.Add(DataRecordDlg.fieldDataSheet, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nDataSheet, 5, false, ConvertDir.Both);
-            converter.Add(DataRecordDlg.fieldHistorySheet, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nHistorySheet, 5, false, ConvertDir.Both);
-            converter.Add(DataRecordDlg.fieldResultSheet, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nResultSheet, 5, false, ConvertDir.Both);
-            converter.Add(DataRecordDlg.fieldComboOp, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nComboOp, 5, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_StartRow, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nMatchingState, 5, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_StartCol, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nDataSheet, 5, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_EndRow, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nHistorySheet, 5, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_EndCol, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nResultSheet, 5, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_CurrentPosition, 5, (int)EC_RECORD_FIELDv2.RECORD_I_nComboOp, 5, false, ConvertDir.Both);
 
-            converter.Add(DataRecordDlg.fieldName, 32769, (int)EC_RECORD_FIELDv2.RECORD_I_lrefName, 32769, false, ConvertDir.Both);
-            converter.Add(DataRecordDlg.fieldData, 32769, (int)EC_RECORD_FIELDv2.RECORD_I_lrefData, 32769, false, ConvertDir.Both);
-            converter.Add(DataRecordDlg.fieldValue, 32769, (int)EC_RECORD_FIELDv2.RECORD_B_nValue, 32769, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_RecordArray, 32769, (int)EC_RECORD_FIELDv2.RECORD_I_lrefName, 32769, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_RecordArrayEditable, 32769, (int)EC_RECORD_FIELDv2.RECORD_I_lrefData, 32769, false, ConvertDir.Both);
+            converter.Add((int)DataRecordDlg.ItemId.ID_RecordInfo, 32769, (int)EC_RECORD_FIELDv2.RECORD_B_nValue, 32769, false, ConvertDir.Both);
 
             return converter;
         }
