@@ -245,11 +245,13 @@ namespace HclAppModule
         // column, 16389 the record's place below the header row, 16390 the record's values, 16391 which of them
         // can be edited (not formulas), 16392 which columns hold numbers ----
 
-        /// <summary>The record form's set (action 54258): the table around the selection (its first row the
-        /// header), empty value arrays and the columns that hold numbers.</summary>
+        /// <summary>The record form's set (action 54258): the selected cells, or the table around the active cell
+        /// (its first row the header), empty value arrays and the columns that hold numbers.</summary>
         private void FillRecordDefault(HncParameterSet set)
         {
-            var region = GetCurrentRegion();
+            var region = Selection;
+            if (region[0] == region[2] && region[1] == region[3])
+                region = GetCurrentRegion();
             set.SetInt(16385, region[0]);
             set.SetInt(16386, region[1]);
             set.SetInt(16387, region[2]);
