@@ -12,8 +12,9 @@ namespace HclAppModule
 {
     public partial class HclDocProxy
     {
-        /// <summary>The sheet's protection flags (0x40000000: the contents are protected).</summary>
-        public int SheetProtection { get; set; }
+        /// <summary>What the protection of the active sheet covers (0x40000000: the contents); it counts only
+        /// while the sheet is protected.</summary>
+        public int SheetProtection { get; set; } = ~0;
 
         /// <summary>Whether a drawing object, rather than cells, is selected.</summary>
         public bool ObjectSelected { get; set; }
@@ -22,7 +23,7 @@ namespace HclAppModule
         /// engine's cell format set (1098: 23041 cell format, 23042 font, 23043 paragraph).</summary>
         public IDictionary<string, HncParameterSet> CellFormats { get; } = new Dictionary<string, HncParameterSet>();
 
-        public bool GetEnableSheetProtection(int flag) { return (SheetProtection & flag) != 0; }
+        public bool GetEnableSheetProtection(int flag) { return GetEnableSheetProtection() && (SheetProtection & flag) != 0; }
         public bool IsEditingMode() { return IsEditing(); }
         public bool IsRangeSelected() { return !ObjectSelected; }
         public bool IsObjectSelected(int objType, bool checkAllObjects) { return ObjectSelected; }

@@ -43,13 +43,6 @@ namespace HclAppModule
         }
     }
 
-    /// <summary>Ids of the engine's own actions that the actors run.</summary>
-    public static partial class HclCommandId
-    {
-        /// <summary>The format painter that stays on for several pastes.</summary>
-        public const int FormatheadlichtValue = 53532;
-    }
-
     /// <summary>A clipboard format the engine offers besides the fixed ones of the paste special dialog.</summary>
     public partial class ClipboardData
     {

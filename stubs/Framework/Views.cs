@@ -283,7 +283,7 @@ namespace Hnc.Controls.Views
                 Show("  " + view.Id + (value == null ? "" : " = " + value));
                 var listView = view as ListView;
                 for (int row = 0; listView != null && row < listView.RowCount; row++)
-                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray));
+                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray.Select(c => c is View ? ValueOf((View)c) : c)));
             }
             Show("  (OK / Cancel / click NAME / NAME=value)");
         }
@@ -314,7 +314,7 @@ namespace Hnc.Controls.Views
             if (list != null) return list.SelectedIndex + " [" + string.Join(", ", Enumerable.Range(0, list.ItemsCount).Select(i => list.GetItemAt(i).Caption)) + "]";
             var listView = view as ListView;
             if (listView != null) return listView.SelectedIndex + " [" + string.Join("; ", Enumerable.Range(0, listView.RowCount).Select(r =>
-                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c))))) + "]";
+                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c) is View ? ValueOf((View)listView.GetItem(r, c)) : listView.GetItem(r, c))))) + "]";
             var number = view as INumberEditable;
             if (number != null) return (number is Spin ? ((Spin)number).ShownText : null) ?? number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var check = view as ICheckable;

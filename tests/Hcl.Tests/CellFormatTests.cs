@@ -78,6 +78,7 @@ namespace Hcl.Tests
         public void ProtectedContentsLeaveOutTheProtectionTabAndTheStartTabFallsBack()
         {
             Host.Run("IDC_CellFromat=6\nCancel\n", "ShowCellFormatDlg");
+            Host.Book.SetEnableSheetProtection(true);
             Host.Book.SheetProtection = ContentsProtected;
             try
             {
@@ -89,7 +90,8 @@ namespace Hcl.Tests
             }
             finally
             {
-                Host.Book.SheetProtection = 0;
+                Host.Book.SetEnableSheetProtection(false);
+                Host.Book.SheetProtection = ~0;
             }
         }
 
