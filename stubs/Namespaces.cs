@@ -135,7 +135,6 @@ namespace Hnc.Office.Controls.Views { internal static class NamespaceMarker { } 
 namespace Hnc.Office.Controls.Words { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Dlg.ClipartDlg { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Dlg.Doc { internal static class NamespaceMarker { } }
-namespace Hnc.Office.Dlg.Other_Dlg { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Document { internal static class NamespaceMarker { } }
 namespace Hnc.Office.EApp { internal static class NamespaceMarker { } }
 namespace Hnc.Office.Forms { internal static class NamespaceMarker { } }
@@ -151,7 +150,6 @@ namespace Hnc.Office.UI.Widgets.Color { internal static class NamespaceMarker { 
 namespace Hnc.Office.Ui { internal static class NamespaceMarker { } }
 namespace Hnc.Phoenix { internal static class NamespaceMarker { } }
 namespace Hnc.Picture.Dlg { internal static class NamespaceMarker { } }
-namespace Hnc.SplashScreen { internal static class NamespaceMarker { } }
 namespace Hnc.Text { internal static class NamespaceMarker { } }
 namespace Hnc.Utility { internal static class NamespaceMarker { } }
 namespace Hnc.Widgets { internal static class NamespaceMarker { } }

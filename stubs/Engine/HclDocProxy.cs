@@ -228,6 +228,12 @@ namespace HclAppModule
                 case 53838: // date and time formats
                     FillFormatCells2(actionId, set);
                     break;
+                case 54108: // options
+                case 54110: // custom lists
+                case 54111: // lists imported from a range
+                case 54311: // version information
+                    FillOptions(actionId, set);
+                    break;
             }
         }
 
@@ -266,6 +272,11 @@ namespace HclAppModule
                     break;
                 case 53944: // the chosen cell style goes on the selection
                     ApplyCellStyle(set);
+                    break;
+                case 54108: // options, custom lists
+                case 54110:
+                case 54111:
+                    ApplyOptions(actionId, set);
                     break;
             }
         }

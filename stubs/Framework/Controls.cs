@@ -163,7 +163,7 @@ namespace Hnc.Controls
         {
             Engine = engine;
             CurrentFrame = new FrameWindow();
-            MaxRecentFileCount = 20;
+            MaxRecentFileCount = 10;
             MaxRecentFontCount = 10;
             IsShowRecentFileList = true;
         }

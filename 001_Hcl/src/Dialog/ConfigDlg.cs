@@ -234,6 +234,47 @@ namespace Hcl.Dialog
 
 		#region DisplayTab
 
+		/// <summary>
+		/// Fills the font, size, unit and grid colour that OnApply_DisplayTab reads back (a value the
+		/// lists lack is added to them) and binds the other display options.
+		/// </summary>
+		private void initControl_DisplayTab()
+		{
+			Combo cbFontType = Find("IDC_FontType", true) as Combo;
+			foreach (string font in Hnc.Office.Controls.Manager.FontListManager.GetFonts(0))
+				cbFontType.AddItem(new Data(font, null, null));
+			SelectCaption(cbFontType, Set.GetString((int)ItemId.ID_FontType));
+
+			Combo cbFontSize = Find("IDC_FontSize", true) as Combo;
+			SelectCaption(cbFontSize, Set.GetInt((int)ItemId.ID_FontSize).ToString());
+
+			Combo cbDefaultUnit = Find("IDC_DefaultUnit", true) as Combo;
+			for (int i = 0; i < cbDefaultUnit.ItemsCount; i++)
+				if (cbDefaultUnit.GetItemData(i) == (long)Engine.DefaultUnit)
+					cbDefaultUnit.SelectedIndex = i;
+
+			ColorButton cbGridLineColor = Find("IDC_GridLineColor", true) as ColorButton;
+			cbGridLineColor.ColorInfo = new ColorInfo(Hcl.Define.HclUtil.IntToColor(Set.GetUInt((int)ItemId.ID_GridLineColor)));
+
+			Binder.BindNumberEdit(Find("IDC_SheetCount", true) as INumberEditable, Set, (int)ItemId.IDC_SheetCount, 8);
+			Binder.BindSelect(Find("IDC_Memo", true) as ISelectEditable, Set, (int)ItemId.IDC_Memo, 8);
+			foreach (ItemId id in new[] { ItemId.IDC_IsShowEditBar, ItemId.IDC_IsShowStatusBar, ItemId.IDC_IsShowCellRow, ItemId.IDC_IsShowCellCol,
+				ItemId.IDC_IsCirCularRow, ItemId.IDC_IsShowFunctionTooltip, ItemId.IDC_IsHeading, ItemId.IDC_IsZero, ItemId.IDC_IsPageBreak,
+				ItemId.IDC_IsGridLine, ItemId.IDC_IsFormula, ItemId.IDC_IsSheetDirectionChange, ItemId.IDC_IsHorzScroll, ItemId.IDC_IsVertScroll,
+				ItemId.IDC_IsSheetTab })
+				Binder.BindCheck(Find(id.ToString(), true) as ICheckable, Set, (int)id, false);
+		}
+
+		private static void SelectCaption(Combo combo, string caption)
+		{
+			combo.Text = caption;
+			if (combo.SelectedIndex < 0)
+			{
+				combo.AddItem(new Data(caption, null, null));
+				combo.SelectedIndex = combo.ItemsCount - 1;
+			}
+		}
+
 		private void OnApply_DisplayTab()
 		{
 			Combo cbFontType = Find("IDC_FontType", true) as Combo;
@@ -668,6 +709,14 @@ namespace Hcl.Dialog
 				dlg.Dispose();
 				dlg = null;
 			}
+		}
+
+		/// <summary>
+		/// Puts the font category lists back to the built-in ones.
+		/// </summary>
+		private void OnFontListDefault_Commanding(object sender, EventArgs e)
+		{
+			Hnc.Office.Controls.Manager.FontListManager.Categories = null;
 		}
 
 		private void OnApply_FontTab()
