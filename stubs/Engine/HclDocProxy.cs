@@ -240,6 +240,12 @@ namespace HclAppModule
                 case 55314: // resize a table
                     FillDataAnalysisDefault(actionId, set);
                     break;
+                case 54108: // options
+                case 54110: // custom lists
+                case 54111: // lists imported from a range
+                case 54311: // version information
+                    FillOptions(actionId, set);
+                    break;
             }
         }
 
@@ -294,6 +300,11 @@ namespace HclAppModule
                 case 55314:
                 case (int)HclCommandId.BenfordAnalysisAction:
                     return ApplyDataAnalysis(actionId, set);
+                case 54108: // options, custom lists
+                case 54110:
+                case 54111:
+                    ApplyOptions(actionId, set);
+                    break;
             }
             return true;
         }

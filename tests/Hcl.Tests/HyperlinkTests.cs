@@ -53,6 +53,7 @@ namespace Hcl.Tests
             string screen = Host.Run("IDC_ConnectHyperlinkTab=1\nIDC_SheetOrDefinedNameList=1\nIDC_ReferenceCellEdit=B2\nOK\n", "HyperlinkDlg");
             Assert.Contains("16385 = 2", screen);
             Assert.Contains("16386 = Sheet2!B2", screen);
+            book.Names.Clear();
             book.Names.Add(new DefinedName { Name = "Total", Reference = "Sheet1!$B$2:$B$4", Scope = 0, Comment = "" });
             try
             {
