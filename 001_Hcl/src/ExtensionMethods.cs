@@ -238,6 +238,13 @@ namespace Hcl
                 handler -= item as Func<List<string>, bool>;
         }
 
+        public static void Dispose(this Func<bool, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<bool, string>;
+        }
+
         public static void Dispose(this Func<int, string> handler)
         {
             if (null == handler) return;
@@ -292,6 +299,118 @@ namespace Hcl
             if (null == handler) return;
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Func<List<int>, bool>;
+        }
+
+        public static void Dispose(this Func<string, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, bool, bool>;
+        }
+
+        public static void Dispose(this Func<string[]> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string[]>;
+        }
+
+        public static void Dispose(this Func<string, bool, bool, bool, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, bool, bool, bool, bool, bool>;
+        }
+
+        public static void Dispose(this Func<string, string, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, string, bool, bool>;
+        }
+
+        public static void Dispose(this Func<List<string>, string, bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<List<string>, string, bool, bool>;
+        }
+
+        public static void Dispose(this Func<string, int, List<string>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, int, List<string>, bool>;
+        }
+
+        public static void Dispose(this Func<string, List<List<string>>, List<string>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, List<List<string>>, List<string>, bool>;
+        }
+
+        public static void Dispose(this Func<string, string, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, string, int>;
+        }
+
+        public static void Dispose(this Action<int, int, int, int> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, int, int, int>;
+        }
+
+        public static void Dispose(this Action<int, string, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, string, bool>;
+        }
+
+        public static void Dispose(this Action<int, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, bool>;
+        }
+
+        public static void Dispose(this Func<int, bool, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<int, bool, string>;
+        }
+
+        public static void Dispose(this Func<string, List<string>, List<int>, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, List<string>, List<int>, bool>;
+        }
+
+        public static void Dispose(this Action<int, string, int, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Action<int, string, int, bool>;
+        }
+
+        public static void Dispose(this EventHandler<System.Windows.RoutedEventArgs> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as EventHandler<System.Windows.RoutedEventArgs>;
+        }
+
+        public static void Dispose(this Func<bool, bool> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<bool, bool>;
         }
     }
 }

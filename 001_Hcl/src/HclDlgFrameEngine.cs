@@ -73,6 +73,7 @@ namespace Hcl
 			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "PatternPreview", new PatternPreviewLoader(this));
 			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "DefinedNameList", new DefinedNameListLoader(this));
 			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "HclRichEdit", new HclRichEditLoader(this));
+			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "HclTreeView", new HclTreeViewLoader(this));
 			// Registers the factory that builds the filter and pivot menus created in
 			// HclContextMenuFactory.
 			this.ControlEngine.ContextMenuManager.RegisterFactory(new HclContextMenuFactory(this.ControlEngine));

@@ -165,14 +165,8 @@ namespace HclAppModule
 
     public partial class HclDocProxy
     {
-        /// <summary>Cell values by "SHEET!A1": a small table on Sheet1.</summary>
-        public IDictionary<string, string> Cells { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-        {
-            { "Sheet1!A1", "Month" }, { "Sheet1!B1", "Sales" }, { "Sheet1!C1", "Cost" },
-            { "Sheet1!A2", "Jan" }, { "Sheet1!B2", "10" }, { "Sheet1!C2", "7" },
-            { "Sheet1!A3", "Feb" }, { "Sheet1!B3", "12" }, { "Sheet1!C3", "8" },
-            { "Sheet1!A4", "Mar" }, { "Sheet1!B4", "9" }, { "Sheet1!C4", "6" },
-        };
+        /// <summary>Cell contents by "SHEET!A1" (a text that reads as a number starts with an apostrophe).</summary>
+        public IDictionary<string, string> Cells { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>The charts of the document: one over the table on Sheet1, series in columns.</summary>
         public IList<Chart> Charts { get; } = new List<Chart> { new Chart(0, "Sheet1!$A$1:$C$4") };
@@ -210,7 +204,14 @@ namespace HclAppModule
             foreach (var part in parts)
             {
                 var area = CellArea.Parse(part);
-                if (area == null || SheetIndexOf(area.Sheet) < 0)
+                if (area == null)
+                {
+                    // Whole rows or columns ("$1:$3", "A:C").
+                    if (!IsReferenceText(part.Trim()))
+                        return false;
+                    continue;
+                }
+                if (SheetIndexOf(area.Sheet) < 0)
                     return false;
                 if (!isMultiCell && (area.Top != area.Bottom || area.Left != area.Right))
                     return false;

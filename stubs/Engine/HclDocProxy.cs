@@ -96,7 +96,7 @@ namespace HclAppModule
 
         public string GetServerFileId() { return ServerFileId; }
         public int GetActiveSheet() { return ActiveSheet; }
-        public string GetSheetName(int index) { return index >= 0 && index < sheets.Count ? sheets[index] : null; }
+        public string GetSheetName(int index) { if (index == -1) index = ActiveSheet; return index >= 0 && index < sheets.Count ? sheets[index] : null; }
         public int GetSheetIndex(string sheetName) { return sheets.IndexOf(sheetName); }
         public bool ExistSheetByName(string sheetName) { return sheets.Exists(s => string.Equals(s, sheetName, StringComparison.OrdinalIgnoreCase)); }
 
@@ -180,6 +180,37 @@ namespace HclAppModule
                 case 53890: // cell format
                     FillCellFormat(set);
                     break;
+                case 54226: // edit the imported query of the selection
+                    FillEditQuery(set);
+                    break;
+                case 54160: // sort
+                    FillSortDefault(set);
+                    break;
+                case 54166: // subtotal
+                    FillSubtotalDefault(set);
+                    break;
+                case 54167: // data validation
+                    FillValidationDefault(set);
+                    break;
+                case 54174: // remove duplicates
+                    FillRemoveDuplicatesDefault(set);
+                    break;
+                case 54179: // advanced filter
+                    FillAdvancedFilterDefault(set);
+                    break;
+                case 33781: // the selected form control's properties
+                    FillFormWidget(set);
+                    break;
+                case 53280: // print
+                    FillPrintDefault(set);
+                    break;
+                case 53264: // page setup, on each of its tabs
+                case 53697:
+                case 54849:
+                case 53292:
+                case 53294:
+                    FillPageSetupDefault(set);
+                    break;
             }
         }
 
@@ -204,6 +235,11 @@ namespace HclAppModule
                 case (int)HclEngineProxy.CmdFindReplace.CMD_REPLACE_ALL:
                 case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_ALL:
                     ApplyFindReplace(actionId, set);
+                    break;
+                case 54224: // import a query, new or edited
+                case 54225:
+                case 54226:
+                    ApplyExternalData(actionId, set);
                     break;
             }
         }

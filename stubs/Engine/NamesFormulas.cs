@@ -811,9 +811,4 @@ namespace HncParameterSetModule
             RemoveAll((int)removeSetId);
         }
     }
-
-    public partial class HncParameterArray
-    {
-        public void SetInt(int index, int type, long value) { SetInt(index, value); }
-    }
 }

@@ -12,11 +12,6 @@ namespace Hnc.Controls.Manager
         {
             return GetString(id);
         }
-
-        public string GetString(string id, Hnc.Controls.ContainerType containerType, bool useAppName)
-        {
-            return GetString(id, useAppName);
-        }
     }
 }
 
@@ -43,15 +38,6 @@ namespace Hnc.Controls.Views
 
 namespace Hnc.Controls.Panels
 {
-    /// <summary>A framed panel with a caption.</summary>
-    public partial class GroupBox : Panel
-    {
-        public GroupBox(Engine engine)
-            : base(engine)
-        {
-        }
-    }
-
     public partial class Panel
     {
         public Hnc.Controls.Views.View GetAt(int index)
@@ -141,20 +127,6 @@ namespace Hnc.Controls.Widgets
         public double DefaultWidth { get; set; }
     }
 
-    public partial class Combo
-    {
-        public void RemoveItemAt(int index)
-        {
-            if (index < 0 || index >= items.Count)
-                return;
-            items.RemoveAt(index);
-            if (selectedIndex == index)
-                selectedIndex = -1;
-            else if (selectedIndex > index)
-                selectedIndex--;
-        }
-    }
-
     public partial class List
     {
         private List<int> selection;
@@ -181,18 +153,6 @@ namespace Hnc.Controls.Widgets
         public int GetFirstItemIndex(string caption)
         {
             return items.FindIndex(d => d.Caption == caption);
-        }
-    }
-
-    public partial class ListView
-    {
-        private Delegate itemDbClicked;
-
-        /// <summary>Raised when a row is double-clicked; headless nobody double-clicks.</summary>
-        public event System.Windows.RoutedEventHandler ItemDbClicked
-        {
-            add { itemDbClicked = Delegate.Combine(itemDbClicked, value); }
-            remove { itemDbClicked = Delegate.Remove(itemDbClicked, value); }
         }
     }
 

@@ -315,7 +315,8 @@ namespace Hnc.Controls.Views
             Dispose(true);
         }
 
-        /// <summary>Searches a list of child views by id, depth first.</summary>
+        /// <summary>Searches a list of child views by id, depth first: each child, then the views below it,
+        /// before the next child (so a view below an earlier child comes before a later child of that id).</summary>
         internal static IView FindIn(IEnumerable<View> children, string id, bool descendant)
         {
             if (id == null)
@@ -326,12 +327,7 @@ namespace Hnc.Controls.Views
                     continue;
                 if (child.Id == id)
                     return child;
-            }
-            if (!descendant)
-                return null;
-            foreach (var child in children)
-            {
-                var found = child == null ? null : child.Find(id, true);
+                var found = descendant ? child.Find(id, true) : null;
                 if (found != null)
                     return found;
             }
@@ -548,12 +544,14 @@ namespace Hnc.Controls.Widgets
             }
         }
 
-        /// <summary>The user checked this radio: it and the head of its group raise Commanding.</summary>
+        /// <summary>The user checked this radio: it and the head of its group raise Commanding (in a panel that
+        /// owns its radios, only the radio).</summary>
         internal void OnUserChecked()
         {
             OnCommanding();
             var head = Group[0];
-            if (head != this)
+            var panel = Parent as Hnc.Controls.Panels.Panel;
+            if (head != this && (panel == null || !panel.IsRadioOwner))
                 head.OnCommanding();
         }
 
@@ -593,6 +591,8 @@ namespace Hnc.Controls.Widgets
         Normal,
         Vertical,
         Horizontal,
+        CanCheckMask = 0x10,
+        SelectColMask = 0x20,
     }
 
     /// <summary>A list of items with one selected; the user's new selection raises Commanding.</summary>
@@ -806,20 +806,28 @@ namespace Hnc.Controls.Widgets
 
         public int ItemsCount { get { return items.Count; } }
 
+        /// <summary>The selected item; an index past the items set before they are added is kept until
+        /// the item of that index comes.</summary>
         public int SelectedIndex
         {
             get { return selectedIndex; }
             set
             {
+                pendingIndex = value >= items.Count ? value : -1;
                 int index = value >= 0 && value < items.Count ? value : -1;
                 if (selectedIndex == index)
                     return;
                 selectedIndex = index;
+                string old = text;
                 if (index >= 0)
                     text = items[index].Caption ?? "";
                 NotifyValueChanged();
+                if (text != old)
+                    RaiseTextChanged();
             }
         }
+
+        private int pendingIndex = -1;
 
         /// <summary>The text of the edit part: the selected item's caption or what was typed.</summary>
         public string Text
@@ -827,9 +835,12 @@ namespace Hnc.Controls.Widgets
             get { return text; }
             set
             {
+                string old = text;
                 text = value ?? "";
                 selectedIndex = items.FindIndex(i => i.Caption == text);
                 NotifyValueChanged();
+                if (text != old)
+                    RaiseTextChanged();
             }
         }
 
@@ -842,6 +853,8 @@ namespace Hnc.Controls.Widgets
         public void AddItem(Data data)
         {
             items.Add(data);
+            if (pendingIndex == items.Count - 1)
+                SelectedIndex = pendingIndex;
         }
 
         public Data GetItemAt(int index)
@@ -861,6 +874,7 @@ namespace Hnc.Controls.Widgets
         {
             items.Clear();
             selectedIndex = -1;
+            pendingIndex = -1;
         }
 
         /// <summary>The items, as a data source that shares them; a new source replaces them.</summary>
@@ -912,6 +926,7 @@ namespace Hnc.Controls.Widgets
         Normal,
         Check,
         List,
+        Image,
     }
 
     /// <summary>A tree of TreeViewData nodes, one of them selected.</summary>
@@ -1379,9 +1394,15 @@ namespace Hnc.Controls.Native
     /// <summary>The WPF menu item of the framework; headless only its static helper is named.</summary>
     public partial class MenuItemBaseImpl
     {
-        /// <summary>Closes the popup menu that holds the element; headless no popup is open.</summary>
+        /// <summary>Closes the outermost popup menu that holds the element's view.</summary>
         public static void CloseRootMenu(System.Windows.FrameworkElement element)
         {
+            Hnc.Controls.Views.ContextMenu root = null;
+            for (var view = View.FromNative(element); view != null; view = view.Parent)
+                if (view is Hnc.Controls.Views.ContextMenu)
+                    root = (Hnc.Controls.Views.ContextMenu)view;
+            if (root != null)
+                root.IsOpen = false;
         }
     }
 }

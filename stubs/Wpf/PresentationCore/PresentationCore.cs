@@ -10,6 +10,7 @@ namespace System.Windows
         public event System.Windows.Input.MouseButtonEventHandler PreviewMouseLeftButtonUp;
         public bool Focusable { get; set; }
         public void UpdateLayout() { }
+        public bool IsEnabled { get; set; }
     }
 
     public class RoutedEventArgs : EventArgs
