@@ -10,7 +10,6 @@ namespace Hcl.AddInDocWindow { internal static class NamespaceMarker { } }
 namespace Hcl.Api { internal static class NamespaceMarker { } }
 namespace Hcl.Array { internal static class NamespaceMarker { } }
 namespace Hcl.Base { internal static class NamespaceMarker { } }
-namespace Hcl.Controls.Visuals { internal static class NamespaceMarker { } }
 namespace Hcl.Dialog.Dialogs { internal static class NamespaceMarker { } }
 namespace Hcl.Dialog.Dlg.Document { internal static class NamespaceMarker { } }
 namespace Hcl.Dialog.Receiver { internal static class NamespaceMarker { } }
@@ -75,6 +74,7 @@ namespace Hnc.Controls.Data { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.DataExchange { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Datas { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Datas.Maps { internal static class NamespaceMarker { } }
+namespace Hnc.Controls.Dialogs { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Dlg { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.Document { internal static class NamespaceMarker { } }
 namespace Hnc.Controls.ExtendPane { internal static class NamespaceMarker { } }

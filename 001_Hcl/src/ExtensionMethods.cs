@@ -412,5 +412,19 @@ namespace Hcl
             foreach (var item in handler.GetInvocationList())
                 handler -= item as Func<bool, bool>;
         }
+
+        public static void Dispose(this Func<Hnc.Controls.DataSource> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<Hnc.Controls.DataSource>;
+        }
+
+        public static void Dispose(this Func<string, string> handler)
+        {
+            if (null == handler) return;
+            foreach (var item in handler.GetInvocationList())
+                handler -= item as Func<string, string>;
+        }
     }
 }

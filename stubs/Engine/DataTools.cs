@@ -147,13 +147,17 @@ namespace HclAppModule
             return text;
         }
 
-        /// <summary>0 for an integer, 1 for a real number, 2 for text.</summary>
+        /// <summary>0 for an integer, 1 for a real number, 2 for text; a date is the number of its day (and time).</summary>
         public int DataValidateCheckNumber(string value)
         {
             string text = LimitValue(value);
             if (long.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out long whole))
                 return 0;
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double real) ? 1 : 2;
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double real))
+                return 1;
+            if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime date))
+                return date.TimeOfDay == TimeSpan.Zero ? 0 : 1;
+            return 2;
         }
 
         public bool DataValidateIsDate(string value)

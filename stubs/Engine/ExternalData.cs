@@ -155,9 +155,9 @@ namespace HclAppModule
             }
         }
 
-        private readonly CHclPivotMgrProxy pivotManager = new CHclPivotMgrProxy();
+        private CHclPivotMgrProxy pivotManager;
 
-        public CHclPivotMgrProxy GetPivotManager() { return pivotManager; }
+        public CHclPivotMgrProxy GetPivotManager() { return pivotManager ?? (pivotManager = new CHclPivotMgrProxy(this)); }
 
         /// <summary>An imported query run (54224, 54225) defines its name and keeps the query where its
         /// result goes (a new sheet at A1 when 16390 is 0, else the range 16388); an edited one (54226) takes

@@ -123,7 +123,9 @@ namespace HclAppModule
         }
 
         /// <summary>The pivot tables of the document and the one the selection lies in.</summary>
-        public CHclPivotLayoutMgrProxy PivotLayout { get; } = new CHclPivotLayoutMgrProxy();
+        private CHclPivotLayoutMgrProxy pivotLayout;
+
+        public CHclPivotLayoutMgrProxy PivotLayout { get { return pivotLayout ?? (pivotLayout = NewPivotLayout()); } }
 
         public CHclPivotLayoutMgrProxy GetPivotLayoutManager() { return PivotLayout; }
 
@@ -210,6 +212,17 @@ namespace HclAppModule
                 case 53292:
                 case 53294:
                     FillPageSetupDefault(set);
+                    break;
+                case 54208: // pivot tables: new, wizard, options, field settings, advanced, groups, calculated fields
+                case 54354:
+                case 54360:
+                case 54359:
+                case 34832:
+                case TdActions.TD_GET_PIVOT_INFO:
+                case TdActions.TD_GET_NUMBER_GROUP_VALUE:
+                case 54370:
+                case 54356:
+                    FillPivot(actionId, set);
                     break;
             }
         }

@@ -132,7 +132,7 @@ namespace Hnc.Controls.Widgets
         private List<int> selection;
 
         /// <summary>The selected rows: the one SelectedIndex names first, then the others chosen with it.</summary>
-        public List<int> SelectedIndexes
+        public IList<int> SelectedIndexes
         {
             get
             {

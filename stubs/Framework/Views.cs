@@ -320,8 +320,8 @@ namespace Hnc.Controls.Views
             var check = view as ICheckable;
             if (check != null && !(view is Button && check.IsChecked == false)) return check.IsChecked == null ? "null" : check.IsChecked.Value.ToString();
             var select = view as ISelectEditable;
-            if (select != null) return select.SelectedIndex.ToString();
-            if (view is ISelectable) return ((ISelectable)view).SelectedIndex.ToString();
+            if (select != null && !(view is Button)) return select.SelectedIndex.ToString();
+            if (view is ISelectable && !(view is Button)) return ((ISelectable)view).SelectedIndex.ToString();
             return view.Caption;
         }
 

@@ -698,9 +698,16 @@ namespace Hnc.Controls.Widgets
         public int SelectionStart { get; private set; }
         public int SelectionLength { get; private set; }
 
+        /// <summary>The selected text; a new one replaces the selection and is selected.</summary>
         public string SelectedText
         {
             get { return text.Substring(SelectionStart, SelectionLength); }
+            set
+            {
+                int start = SelectionStart;
+                Text = text.Substring(0, start) + (value ?? "") + text.Substring(start + SelectionLength);
+                Select(start, (value ?? "").Length);
+            }
         }
 
         public string Text

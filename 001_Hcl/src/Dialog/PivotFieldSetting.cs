@@ -216,6 +216,17 @@ namespace Hcl.Dialog
         }
 
         /// <summary>
+        /// A function chosen in the list means custom subtotals, so the custom option is checked.
+        /// </summary>
+        private void OnChangedFunctionList(object sender, System.EventArgs e)
+        {
+            if (this.subtotalCustom != null && this.functionList.SelectedIndexes.Count > 0)
+            {
+                this.subtotalCustom.IsChecked = new bool?(true);
+            }
+        }
+
+        /// <summary>
         /// Hiding stores 1 in item 3 and closes the dialog through the base OnOK. This deliberately
         /// skips this class's OnOK, so the name check is not run and the subtotal is not written.
         /// </summary>
@@ -238,7 +249,7 @@ namespace Hcl.Dialog
             Hnc.Controls.Widgets.ITextEditable itextEditable = this.Find("IDC_ViewFieldName", true) as Hnc.Controls.Widgets.ITextEditable;
             if (itextEditable.Text.Length == 0)
             {
-                Hnc.Controls.MessageBox.Show(base.Engine, base.Engine.StringManager.GetString("SSERROR_CANNOT_BE_MODIFIED_PTITEM_NULL", false), null, Hnc.Controls.MessageBox.ButtonStyle.BS_Ok, Hnc.Controls.MessageBox.IconStyle.IS_Error, null, null, 0);
+                Hnc.Controls.MessageBox.Show(base.Engine, base.Engine.StringManager.GetString("SSERROR_CANNOT_BE_MODIFIED_PTITEM_NULL", false), null, Hnc.Controls.MessageBox.ButtonStyle.OK, Hnc.Controls.MessageBox.IconStyle.Error, null, null, 0);
                 return;
             }
             if (this.isUseLimited == 0)

@@ -121,7 +121,7 @@ private List<List<KeyValuePair<string, bool>>> propertyMembersInfo = new List<Li
             int docKey = itemSet.GetUInt((int)HclParameterSet.ItemId.DocKey);
             int nid = itemSet.GetUInt((int)HclParameterSet.ItemId.NID);
 
-            CHclPivotObjProxy pivotObjProxy = HclDocProxy.GetPivotManager().GetPivotObj(docKey, nid);
+            CHclPivotObjProxy pivotObjProxy = DocProxy.GetPivotManager().GetPivotObj(docKey, nid);
 
             int fieldIndex = Set.GetUInt((int)ItemId.ID_FieldIndex);
 

@@ -151,7 +151,7 @@ namespace Hcl.Actor.Data
             // The engine format changes only when the dialog returns true and its own result item
             // is OK. A cancel leaves the engine value as it was.
             if (dlgRes == true &&
-                dlg.Set.GetInt((uint)HncParameterSetId._PARAM_SETID_RESULT) == Hnc.Controls.Dialogs.Dialog.OK)
+                dlg.Set.GetInt((uint)HncParameterSetId._PARAM_SETID_RESULT) == Hnc.Controls.Views.Dialog.OK)
             {
                 szVal = dlg.Set.GetString((uint)HncParameterSetId._PARAM_SETID_CELLFORMAT_USERNUMBERCODE);
 

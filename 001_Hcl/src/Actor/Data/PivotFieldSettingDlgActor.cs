@@ -117,7 +117,7 @@ namespace Hcl.Actor.Data
 
                 if (set != null)
                 {
-                    PivotFieldSettingAdvDlg dlg = new PivotFieldSettingAdvDlg(this.HclDlgApp.ControlEngine, this.Marker, set);
+                    PivotFieldSettingAdvDlg dlg = new PivotFieldSettingAdvDlg(HclDlgApp.ControlEngine, this.Marker, set);
                     bool? dlgRes = dlg.ShowDialog();
 
                     if ((dlgRes != null) && (dlgRes == true) )
