@@ -113,6 +113,17 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void DataFieldTakesTheNumberFormatChosen()
+        {
+            book.SelectionInPivotData = true;
+            string screen = Host.Run("click IDC_ValueFormat\nIDC_ValFormatList=1\nOK\nOK\n", "PivotDataFieldSettingDlg");
+            Assert.Contains("[CellFormatDlg]", screen);
+            int action = screen.IndexOf("action 54359", StringComparison.Ordinal);
+            Assert.True(action > 0, screen);
+            Assert.Contains("25 = 0" + Environment.NewLine, screen.Substring(action));
+        }
+
+        [Fact]
         public void NumbersAreGroupedByAStep()
         {
             book.PivotLayout.CurrentId = 1;
