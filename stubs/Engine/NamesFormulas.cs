@@ -55,8 +55,14 @@ namespace HclAppModule
         /// apostrophe); "" when empty.</summary>
         public string GetCell(int sheet, int row, int col)
         {
-            string content = CellValue(GetSheetName(sheet), row, col);
+            string content = GetCellContent(sheet, row, col);
             return content.StartsWith("'") ? content.Substring(1) : content;
+        }
+
+        /// <summary>What a cell holds as kept, a number kept as text with its apostrophe; "" when empty.</summary>
+        public string GetCellContent(int sheet, int row, int col)
+        {
+            return CellValue(GetSheetName(sheet), row, col);
         }
 
         public void SetCell(int sheet, int row, int col, string value)

@@ -320,7 +320,7 @@ namespace Hnc.Controls.Views
             var check = view as ICheckable;
             if (check != null && !(view is Button && check.IsChecked == false)) return check.IsChecked == null ? "null" : check.IsChecked.Value.ToString();
             var select = view as ISelectable;
-            if (select != null) return select.SelectedIndex.ToString();
+            if (select != null && !(view is Button)) return select.SelectedIndex.ToString();
             return view.Caption;
         }
 
