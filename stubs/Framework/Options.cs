@@ -13,36 +13,13 @@ namespace Hnc.Controls.Widgets
 {
     public partial class Tab
     {
-        private EventHandler bindCommanding;
-        private int boundIndex;
+        private SelectionBinding binding;
 
         /// <summary>Raised whenever the chosen page changes, by the user or by code.</summary>
         public event EventHandler BindCommanding
         {
-            add
-            {
-                if (bindCommanding == null)
-                {
-                    boundIndex = SelectedIndex;
-                    ValueChanged += FollowSelection;
-                }
-                bindCommanding += value;
-            }
-            remove
-            {
-                bindCommanding -= value;
-                if (bindCommanding == null)
-                    ValueChanged -= FollowSelection;
-            }
-        }
-
-        private void FollowSelection()
-        {
-            if (SelectedIndex == boundIndex)
-                return;
-            boundIndex = SelectedIndex;
-            if (bindCommanding != null)
-                bindCommanding(this, EventArgs.Empty);
+            add { (binding ?? (binding = new SelectionBinding(this, () => SelectedIndex))).Add(value); }
+            remove { if (binding != null) binding.Remove(value); }
         }
     }
 

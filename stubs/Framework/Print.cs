@@ -29,8 +29,7 @@ namespace Hnc.Controls.Widgets
 
     public partial class Combo
     {
-        private EventHandler bindCommanding;
-        private int boundIndex;
+        private SelectionBinding binding;
 
         /// <summary>The number kept with an item (its tag), or 0.</summary>
         public long GetItemData(int index)
@@ -56,30 +55,8 @@ namespace Hnc.Controls.Widgets
         /// set in step.</summary>
         public event EventHandler BindCommanding
         {
-            add
-            {
-                if (bindCommanding == null)
-                {
-                    boundIndex = SelectedIndex;
-                    ValueChanged += FollowSelection;
-                }
-                bindCommanding += value;
-            }
-            remove
-            {
-                bindCommanding -= value;
-                if (bindCommanding == null)
-                    ValueChanged -= FollowSelection;
-            }
-        }
-
-        private void FollowSelection()
-        {
-            if (SelectedIndex == boundIndex)
-                return;
-            boundIndex = SelectedIndex;
-            if (bindCommanding != null)
-                bindCommanding(this, EventArgs.Empty);
+            add { (binding ?? (binding = new SelectionBinding(this, () => SelectedIndex))).Add(value); }
+            remove { if (binding != null) binding.Remove(value); }
         }
     }
 

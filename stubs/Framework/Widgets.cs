@@ -375,6 +375,47 @@ namespace Hnc.Controls.Widgets
         }
     }
 
+    /// <summary>A widget's BindCommanding: raised whenever its selection changes, by the user or by code.</summary>
+    internal sealed class SelectionBinding
+    {
+        private readonly object sender;
+        private readonly Func<int> selection;
+        private EventHandler handlers;
+        private int bound;
+
+        public SelectionBinding(object sender, Func<int> selection)
+        {
+            this.sender = sender;
+            this.selection = selection;
+        }
+
+        public void Add(EventHandler handler)
+        {
+            if (handlers == null)
+            {
+                bound = selection();
+                View.ValueChanged += Follow;
+            }
+            handlers += handler;
+        }
+
+        public void Remove(EventHandler handler)
+        {
+            handlers -= handler;
+            if (handlers == null)
+                View.ValueChanged -= Follow;
+        }
+
+        private void Follow()
+        {
+            if (selection() == bound)
+                return;
+            bound = selection();
+            if (handlers != null)
+                handlers(sender, EventArgs.Empty);
+        }
+    }
+
     /// <summary>A menu item or button that may hold child items (a submenu).</summary>
     public partial class MenuItemBase : Widget
     {

@@ -31,11 +31,6 @@ namespace Hcl.Tests
             book.SetEnableSheetProtection(false);
         }
 
-        private static string Text(string id)
-        {
-            return HclDlgApp.StringManager.GetString(id);
-        }
-
         private static void AddScenario(string name, string cells, params string[] values)
         {
             Host.Book.Scenarios.Add(new Scenario { Name = name, Cells = cells, Comment = "", Protect = 1, Values = values.ToList() });
@@ -54,8 +49,8 @@ namespace Hcl.Tests
         public void ConsolidateRefusesAnEmptyOrRepeatedReferenceAndCancelStillSends()
         {
             string screen = Host.Run("click IDC_Add\nIDC_Reference=A1:B2\nclick IDC_Add\nclick IDC_Add\nCancel\n", "DataMergeDlg");
-            Assert.Contains("[Info] " + Text("IDS_ErrorInvalidReference"), screen);
-            Assert.Contains("[Info] " + Text("IDS_ErrorDuplicateReference"), screen);
+            Assert.Contains("[Info] " + Host.Text("IDS_ErrorInvalidReference"), screen);
+            Assert.Contains("[Info] " + Host.Text("IDS_ErrorDuplicateReference"), screen);
             Assert.Contains("16386: [A1:B2]", screen);
             Assert.Contains("16390 = 0", screen);
         }
@@ -68,7 +63,7 @@ namespace Hcl.Tests
             Assert.Contains("16388 = Best", screen);
             Assert.Contains("16392 = 1", screen);
             Assert.Contains("16434: [5]", screen);
-            Assert.Contains("[Info] " + Text("IDS_ResultFromNameAndFormula"), screen);
+            Assert.Contains("[Info] " + Host.Text("IDS_ResultFromNameAndFormula"), screen);
             Assert.Contains("IDC_ScenarioList = 0 [Best]", screen);
             Assert.Equal(new[] { "5" }, Host.Book.Scenarios.Single().Values);
         }
@@ -96,7 +91,7 @@ namespace Hcl.Tests
         {
             AddScenario("Best", "B2", "7");
             string screen = Host.Run("click IDC_Edit\nIDC_ScenarioName=Good\nOK\nIDC_SellectedCellInfo.0.1=8\nOK\nCancel\n", "DataScenarioDlg");
-            Assert.Contains("[DataScenarioAddDlg] " + Text("IDS_ScenarioEdit"), screen);
+            Assert.Contains("[DataScenarioAddDlg] " + Host.Text("IDS_ScenarioEdit"), screen);
             Assert.Contains("16385 = Good", screen);
             Assert.Contains("action 54038", screen);
             Assert.Equal("Good", Host.Book.Scenarios.Single().Name);
@@ -119,8 +114,8 @@ namespace Hcl.Tests
         {
             AddScenario("Best", "B2", "7");
             string screen = Host.Run("click IDC_Summary\nOK\nIDC_ResultCell=zz\nOK\nIDC_ResultCell=C2\nOK\n", "DataScenarioDlg");
-            int invalid = screen.IndexOf("[Error] " + Text("IDS_INVALID_REF"));
-            Assert.Contains("[Error] " + Text("IDS_MSG_RESULT_CELL"), screen);
+            int invalid = screen.IndexOf("[Error] " + Host.Text("IDS_INVALID_REF"));
+            Assert.Contains("[Error] " + Host.Text("IDS_MSG_RESULT_CELL"), screen);
             Assert.True(invalid > 0 && screen.IndexOf("action 54037") > invalid);
             Assert.Contains("16389 = C2", screen.Substring(screen.IndexOf("action 54037")));
         }
@@ -150,7 +145,7 @@ namespace Hcl.Tests
         {
             Host.Book.SetSelection(0, 0, 2, 2);
             string screen = Host.Run("click IDC_New\nCancel\n", "DataRecordDlg");
-            Assert.Contains("[Warning] " + Text("IDS_Cannot_List_Expand"), screen);
+            Assert.Contains("[Warning] " + Host.Text("IDS_Cannot_List_Expand"), screen);
         }
 
         [Fact]
@@ -173,7 +168,7 @@ namespace Hcl.Tests
         public void DataTableRefusesNoOrAnInvalidInputCell()
         {
             string screen = Host.Run("OK\nIDC_ColInputCell=Sheet2!B2\nOK\nCancel\n", "DataAnalysisDlg");
-            Assert.Equal(2, screen.Split(new[] { "[Info] " + Text("IDS_InvalidRef") }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, screen.Split(new[] { "[Info] " + Host.Text("IDS_InvalidRef") }, StringSplitOptions.None).Length - 1);
             Assert.DoesNotContain("action 54168", screen);
         }
 
@@ -201,8 +196,8 @@ namespace Hcl.Tests
         public void GoalSeekFailureShowsItsMessageAndKeepsTheInput()
         {
             string screen = Host.Run("IDC_FindValue=abc\nOK\nIDC_ChangCell=B2:B3\nIDC_FindValue=1\nOK\nCancel\n", "FindTargetValueDlg");
-            Assert.Contains("[Error] " + Text("IDS_GSEEK_RESULT_ONLYNUMBER"), screen);
-            Assert.Contains("[Error] " + Text("IDS_GSEEK_ONLY_ONEREFERENCE_CELL"), screen);
+            Assert.Contains("[Error] " + Host.Text("IDS_GSEEK_RESULT_ONLYNUMBER"), screen);
+            Assert.Contains("[Error] " + Host.Text("IDS_GSEEK_ONLY_ONEREFERENCE_CELL"), screen);
             Assert.DoesNotContain("action 54241", screen);
         }
 
@@ -220,9 +215,9 @@ namespace Hcl.Tests
         {
             Host.Book.SmartTables.Add(new[] { 0, 0, 0, 3, 2 });
             string screen = Host.Run("IDC_Range=\nOK\nIDC_Range=A:C\nOK\nIDC_Range=B2:E9\nOK\nCancel\n", "DataSmartTableDlg");
-            Assert.Contains("[Info] " + Text("IDS_InvalidRef"), screen);
-            Assert.Contains("[Info] " + Text("SSERROR_DATA_WHOLE_RANGE"), screen);
-            Assert.Contains("[Info] " + Text("SSERROR_DATA_TABLE_RANGE"), screen);
+            Assert.Contains("[Info] " + Host.Text("IDS_InvalidRef"), screen);
+            Assert.Contains("[Info] " + Host.Text("SSERROR_DATA_WHOLE_RANGE"), screen);
+            Assert.Contains("[Info] " + Host.Text("SSERROR_DATA_TABLE_RANGE"), screen);
             Assert.DoesNotContain("action 55312", screen);
         }
 

@@ -13,11 +13,6 @@ namespace Hcl.Tests
     {
         private static readonly string NL = Environment.NewLine;
 
-        private static string Text(string id)
-        {
-            return HclDlgApp.StringManager.GetString(id);
-        }
-
         /// <summary>Runs the command with the given control selected; the host's scroll bar is put back afterwards.</summary>
         private static string RunOn(FormWidget widget, string input)
         {
@@ -124,7 +119,7 @@ namespace Hcl.Tests
         public void RefusedRangeWarnsAndKeepsTheDialogOpen()
         {
             string screen = Host.Run("IDC_Edit_Sel_Range=??\nOK\nIDC_Edit_Sel_Range=Sheet2!$C$3\nOK\n", "FormWidgetPropertyDlg");
-            int error = screen.IndexOf("[Error] " + Text("IDS_INVALID_REF"), StringComparison.Ordinal);
+            int error = screen.IndexOf("[Error] " + Host.Text("IDS_INVALID_REF"), StringComparison.Ordinal);
             Assert.True(error >= 0, screen);
             int action = screen.IndexOf("action 33781", StringComparison.Ordinal);
             Assert.True(action > error, screen);
@@ -135,7 +130,7 @@ namespace Hcl.Tests
         public void RefusedInputRangeOfAComboWarns()
         {
             string screen = RunOn(new FormWidget { Type = 4 }, "IDC_Input_Sel_Range=Sheet9!A1\nOK\n");
-            Assert.Contains("[Error] " + Text("IDS_INVALID_REF"), screen);
+            Assert.Contains("[Error] " + Host.Text("IDS_INVALID_REF"), screen);
             Assert.DoesNotContain("action 33781", screen);
         }
 
@@ -151,7 +146,7 @@ namespace Hcl.Tests
         public void MinimumAboveMaximumWarnsAndKeepsTheDialogOpen()
         {
             string screen = Host.Run("IDC_Combospin_Min=80\nIDC_Combospin_Max=20\nOK\nIDC_Combospin_Max=90\nOK\n", "FormWidgetPropertyDlg");
-            int error = screen.IndexOf("[Error] " + Text("IDS_INVALID_FORM_SCROLLPOS"), StringComparison.Ordinal);
+            int error = screen.IndexOf("[Error] " + Host.Text("IDS_INVALID_FORM_SCROLLPOS"), StringComparison.Ordinal);
             Assert.True(error >= 0, screen);
             Assert.True(screen.IndexOf("action 33781", StringComparison.Ordinal) > error, screen);
             Assert.Contains("16551 = 80", screen);

@@ -28,6 +28,12 @@ namespace Hcl.Tests
             get { return Books.Book; }
         }
 
+        /// <summary>The text of a string id of the layer's string table.</summary>
+        public static string Text(string id)
+        {
+            return HclDlgApp.StringManager.GetString(id);
+        }
+
         /// <summary>Runs commands with the given lines as the user's input; returns what the screen showed.</summary>
         public static string Run(string input, params string[] commands)
         {

@@ -7,10 +7,6 @@ namespace Hcl.Tests
     /// <summary>The options dialog, custom lists and the about dialog, through their commands.</summary>
     public class OptionsTests
     {
-        private static string Text(string id)
-        {
-            return HclDlgApp.StringManager.GetString(id);
-        }
 
         /// <summary>Runs a command; the program's settings are put back afterwards.</summary>
         private static string Run(string input, string command)
@@ -80,12 +76,12 @@ namespace Hcl.Tests
         public void EmptyOrExistingListShowsItsMessage()
         {
             string config = Run("click IDC_Add\n", "ConfigDlg");
-            Assert.Contains("[Error] " + Text("IDS_ErrorUserListEmpty"), config);
+            Assert.Contains("[Error] " + Host.Text("IDS_ErrorUserListEmpty"), config);
             Assert.DoesNotContain("action", config);
 
             string custom = Run("click IDC_Add\nIDC_ListItem=Sun,Mon,Tue,Wed,Thu,Fri,Sat\nclick IDC_Add\n", "OptionCustomDlg");
-            Assert.Contains("[Info] " + Text("IDS_ErrorUserListEmpty"), custom);
-            Assert.Contains("[Info] " + Text("IDS_ErrorUserListSameItem"), custom);
+            Assert.Contains("[Info] " + Host.Text("IDS_ErrorUserListEmpty"), custom);
+            Assert.Contains("[Info] " + Host.Text("IDS_ErrorUserListSameItem"), custom);
             Assert.DoesNotContain("action", custom);
         }
 
@@ -95,7 +91,7 @@ namespace Hcl.Tests
             // Row 0 is the new list, rows 1 to 4 the built-in lists, row 5 the one added.
             string screen = Run("IDC_ListItem=North,South\nclick IDC_Add\nclick IDC_Delete\nNo\nIDC_UserDefindList=2\nclick IDC_Delete\n" +
                 "IDC_UserDefindList=5\nclick IDC_Delete\nYes\nOK\n", "OptionCustomDlg");
-            Assert.Equal(2, Lines(screen).Count(l => l.StartsWith("[Info] " + Text("IDS_DeletePatternMsgBoxTip"))));
+            Assert.Equal(2, Lines(screen).Count(l => l.StartsWith("[Info] " + Host.Text("IDS_DeletePatternMsgBoxTip"))));
             Assert.Contains("? click IDC_Delete", screen);
             Assert.Contains("  16385: [Sun,Mon,Tue,Wed,Thu,Fri,Sat, Sunday,", screen);
             Assert.DoesNotContain("North,South]", screen);
@@ -133,7 +129,7 @@ namespace Hcl.Tests
             try
             {
                 string empty = Run("IDC_ImportListRange=Sheet3!F1:F3\nclick IDC_ImportList\n", "ConfigDlg");
-                Assert.Contains("[Warning] " + Text("IDS_ErrorNoTextRange"), empty);
+                Assert.Contains("[Warning] " + Host.Text("IDS_ErrorNoTextRange"), empty);
                 Assert.DoesNotContain("[GetToolOptionUserDefineListDlg]", empty);
 
                 // A column is one list; a range of rows and columns asks whether its rows or its columns are lists.
@@ -141,7 +137,7 @@ namespace Hcl.Tests
                     "click IDC_ImportList\nIDC_IsMultiRow=1\nOK\nOK\n", "ConfigDlg");
                 Assert.Single(Lines(screen).Where(l => l == "[GetToolOptionUserDefineListDlg]"));
                 Assert.Equal(2, Lines(screen).Count(l => l == "  16389 = 1"));
-                Assert.Contains("[Warning] " + Text("IDS_ErrorSameItemRange"), screen);
+                Assert.Contains("[Warning] " + Host.Text("IDS_ErrorSameItemRange"), screen);
                 Assert.Contains(Group(screen, 1174), l => l.EndsWith("December, north,south, east,west]"));
             }
             finally

@@ -8,10 +8,6 @@ namespace Hcl.Tests
     /// <summary>Print, page setup, header/footer and print titles, through their commands.</summary>
     public class PrintTests
     {
-        private static string Text(string id)
-        {
-            return HclDlgApp.StringManager.GetString(id);
-        }
 
         /// <summary>Runs a command over the book changed by setUp; the book is put back afterwards.</summary>
         private static string RunOn(Action<HclDocProxy> setUp, string input, string command)
@@ -120,7 +116,7 @@ namespace Hcl.Tests
         public void WatermarkWithoutPictureOrTextWarns(string input, string message)
         {
             string screen = Host.Run(input + "OK\n", "PrintDlg");
-            Assert.Contains("[Warning] " + Text("IDS_PrintErrorPrinterwatermarkImage") + ": " + Text(message), screen);
+            Assert.Contains("[Warning] " + Host.Text("IDS_PrintErrorPrinterwatermarkImage") + ": " + Host.Text(message), screen);
             Assert.DoesNotContain("action 53280", screen);
         }
 
@@ -222,7 +218,7 @@ namespace Hcl.Tests
         public void TitlesMustBeWholeRowsOrWholeColumns(string input)
         {
             string screen = Host.Run(input + "OK\n", "PrintTitleDlg");
-            Assert.Contains("[Warning] " + Text("IDS_InvalidPrintTitles"), screen);
+            Assert.Contains("[Warning] " + Host.Text("IDS_InvalidPrintTitles"), screen);
             Assert.DoesNotContain("action 53294", screen);
         }
 
@@ -230,7 +226,7 @@ namespace Hcl.Tests
         public void InvalidPrintAreaWarnsAndAValidOneGoes()
         {
             string screen = Host.Run("IDC_RepeatCol=$A:$B\nIDC_PrintArea=zz\nOK\nIDC_PrintArea=A1:C4\nOK\n", "PrintTitleDlg");
-            Assert.Contains("[Warning] " + Text("IDS_InvalidRef"), screen);
+            Assert.Contains("[Warning] " + Host.Text("IDS_InvalidRef"), screen);
             Assert.Contains("= A1:C4", screen);
             Assert.Contains("= $A:$B", screen);
         }
@@ -259,7 +255,7 @@ namespace Hcl.Tests
             try
             {
                 string screen = Host.Run("IDC_Combo_HeaderForm=1\nCancel\n", "HeaderFooterDlg");
-                Assert.Contains("IDC_Combo_HeaderForm = 7 " + Text("IDS_CustomHeader"), screen);
+                Assert.Contains("IDC_Combo_HeaderForm = 7 " + Host.Text("IDS_CustomHeader"), screen);
                 Assert.Contains("IDC_Edit_HeaderCode = &CBudget", screen);
                 Assert.Equal(new[] { "", "Budget", "" }, Header(0));
                 Assert.Equal(new[] { "", "", "" }, Header(1));
@@ -277,7 +273,7 @@ namespace Hcl.Tests
             try
             {
                 string screen = Host.Run("click IDC_HeaderEdit\nclick IDC_PageNumber\nOK\nOK\n", "HeaderFooterDlg");
-                Assert.Contains("[HeaderFooterSubDlg] " + Text("IDS_Header"), screen);
+                Assert.Contains("[HeaderFooterSubDlg] " + Host.Text("IDS_Header"), screen);
                 Assert.Contains("action 53265", screen);
                 Assert.Contains("16385 = &L&[Page]", screen);
                 Assert.Contains("action 53697", screen);

@@ -7,10 +7,6 @@ namespace Hcl.Tests
     /// <summary>Rows, columns, sheets, protection and the password dialogs, through their commands.</summary>
     public class RowsColsSheetsTests
     {
-        private static string Text(string id)
-        {
-            return HclDlgApp.StringManager.GetString(id);
-        }
 
         /// <summary>Runs a command over the book changed by setUp; the book is put back afterwards.</summary>
         private static string RunOn(Action<HclDocProxy> setUp, string input, string command)
@@ -36,7 +32,7 @@ namespace Hcl.Tests
         public void ProtectSheetSendsLockAndPassword()
         {
             string screen = Host.Run("IDC_Password=abc\nIDC_Confirm=abc\nOK\n", "ProtectionSheetDlg");
-            Assert.Contains("[ProtectSheetDlg] " + Text("IDS_ProtectionSheetDlg"), screen);
+            Assert.Contains("[ProtectSheetDlg] " + Host.Text("IDS_ProtectionSheetDlg"), screen);
             Assert.Contains("action 54018", screen);
             Assert.Contains("16385 = 1", screen);
             Assert.Contains("16386 = abc", screen);
@@ -48,7 +44,7 @@ namespace Hcl.Tests
         public void EmptyOrUnconfirmedPasswordWarnsAndKeepsTheDialogOpen(string input, string message)
         {
             string screen = Host.Run(input + "IDC_Password=x\nIDC_Confirm=x\nOK\n", "ProtectSheetDlg");
-            Assert.Contains("[Info] " + Text(message), screen);
+            Assert.Contains("[Info] " + Host.Text(message), screen);
             Assert.Contains("16386 = x", screen);
         }
 
@@ -66,8 +62,8 @@ namespace Hcl.Tests
         public void ProtectedSheetAsksForItsPassword()
         {
             string screen = RunOn(b => b.ProtectSheet("abc"), "IDC_ConfirmPassword=abd\nOK\nIDC_ConfirmPassword=abc\nOK\n", "ProtectionSheetDlg");
-            Assert.Contains("[UnprotectSheetDlg] " + Text("IDS_UnprotectSheetDlg"), screen);
-            Assert.Contains("[Info] " + Text("IDS_Protect_Not_Valid"), screen);
+            Assert.Contains("[UnprotectSheetDlg] " + Host.Text("IDS_UnprotectSheetDlg"), screen);
+            Assert.Contains("[Info] " + Host.Text("IDS_Protect_Not_Valid"), screen);
             Assert.Contains("action 54019", screen);
             Assert.Contains("16385 = 0", screen);
         }
@@ -92,13 +88,13 @@ namespace Hcl.Tests
         public void ProtectBookThenUnprotectItWithItsPassword()
         {
             string screen = Host.Run("IDC_Password=pw\nIDC_Confirm=pw\nOK\n", "ProtectionDocDlg");
-            Assert.Contains("[ProtectDocDlg] " + Text("IDS_ProtectionDocDlg"), screen);
+            Assert.Contains("[ProtectDocDlg] " + Host.Text("IDS_ProtectionDocDlg"), screen);
             Assert.Contains("action 54021", screen);
             Assert.Contains("16386 = pw", screen);
 
             screen = RunOn(b => b.ProtectBook("pw"), "IDC_ConfirmPassword=no\nOK\nIDC_ConfirmPassword=pw\nOK\n", "ProtectionDocDlg");
             Assert.Contains("[UnprotectDocDlg]", screen);
-            Assert.Contains("[Info] " + Text("IDS_Protect_Not_Valid"), screen);
+            Assert.Contains("[Info] " + Host.Text("IDS_Protect_Not_Valid"), screen);
             Assert.Contains("action 54022", screen);
             Assert.Contains("16385 = 0", screen);
         }
@@ -107,7 +103,7 @@ namespace Hcl.Tests
         public void NewRangeIsAddedWithTheSelectionAsDefault()
         {
             string screen = Host.Run("click IDC_NewRangeDlg\nIDC_Name=Budget\nIDC_NewRange==B2:C5\nOK\nOK\n", "AllowEditRangesDlg");
-            Assert.Contains("IDC_Name = " + Text("IDS_Range") + "1", screen);
+            Assert.Contains("IDC_Name = " + Host.Text("IDS_Range") + "1", screen);
             Assert.Contains("IDC_NewRange = =A1", screen);
             Assert.Contains("action 54024", screen);
             Assert.Contains("16386: [{16387 = Budget; 16388 = B2:C5}]", screen);
@@ -122,7 +118,7 @@ namespace Hcl.Tests
                 b.AllowEditRanges.Add(new AllowEditRange("Other", "D4", null));
             };
             string screen = RunOn(twoRanges, "IDC_RangeProtectionList=1\nclick IDC_ModifyRangeDlg\nIDC_Name=New\nOK\nOK\n", "AllowEditRangesDlg");
-            Assert.Contains("[AllowEditRangesNewDlg] " + Text("IDS_RangeEdit"), screen);
+            Assert.Contains("[AllowEditRangesNewDlg] " + Host.Text("IDS_RangeEdit"), screen);
             Assert.Contains("16386: [{16387 = Old; 16388 = A1:A3; 16389 = " + HclDocProxy.PasswordHash("pw") + "}, {16387 = New; 16388 = D4}]", screen);
 
             screen = RunOn(twoRanges, "IDC_RangeProtectionList=0\nclick IDC_Delete\nOK\n", "AllowEditRangesDlg");
@@ -137,7 +133,7 @@ namespace Hcl.Tests
         {
             string screen = RunOn(b => b.AllowEditRanges.Add(new AllowEditRange("Old", "A1", null)),
                 "click IDC_NewRangeDlg\nIDC_Name=" + name + "\nOK\nCancel\n", "AllowEditRangesDlg");
-            Assert.Contains("[Warning] " + string.Format(Text(message), name), screen);
+            Assert.Contains("[Warning] " + string.Format(Host.Text(message), name), screen);
             Assert.DoesNotContain("action 54024", screen);
         }
 
@@ -145,7 +141,7 @@ namespace Hcl.Tests
         public void RangeMustNameValidCells()
         {
             string screen = Host.Run("click IDC_NewRangeDlg\nIDC_Name=Budget\nIDC_NewRange==B2:\nOK\nIDC_NewRange==B2,C3:D4\nOK\nOK\n", "AllowEditRangesDlg");
-            Assert.Contains("[Warning] " + string.Format(Text("IDS_ProtectionRangeErrorRange"), "Budget"), screen);
+            Assert.Contains("[Warning] " + string.Format(Host.Text("IDS_ProtectionRangeErrorRange"), "Budget"), screen);
             Assert.Contains("16388 = B2,C3:D4", screen);
         }
 
@@ -153,7 +149,7 @@ namespace Hcl.Tests
         public void NewRangePasswordMustBeConfirmed()
         {
             string screen = Host.Run("click IDC_NewRangeDlg\nIDC_Name=Budget\nIDC_RangePassword=pw\nOK\nIDC_Password=px\nOK\nOK\nIDC_Password=pw\nOK\nOK\n", "AllowEditRangesDlg");
-            Assert.Contains("[Warning] " + Text("IDS_MsgInvalidePassword"), screen);
+            Assert.Contains("[Warning] " + Host.Text("IDS_MsgInvalidePassword"), screen);
             Assert.Contains("[AllowEditRangesNewPasswordConfirmDlg]", screen);
             Assert.Contains("16390 = pw", screen);
         }
@@ -163,7 +159,7 @@ namespace Hcl.Tests
         {
             string screen = RunOn(b => b.AllowEditRanges.Add(new AllowEditRange("Budget", "A1:B2", "pw")),
                 "IDC_Password=bad\nOK\nIDC_Password=pw\nOK\n", "AllowEditRangesPasswordDlg");
-            Assert.Contains("[Info] " + Text("IDS_Protect_Not_Valid"), screen);
+            Assert.Contains("[Info] " + Host.Text("IDS_Protect_Not_Valid"), screen);
             Assert.Contains("action 54028", screen);
             Assert.Contains("16385 = 0", screen);
         }
@@ -209,7 +205,7 @@ namespace Hcl.Tests
         public void MoveCopySheetSendsCopyTargetAndPlace()
         {
             string screen = Host.Run("IDC_NextSheetFront=2\nIDC_SheetCopy=true\nOK\n", "MoveCopySheetDlg");
-            Assert.Contains("IDC_NextSheetFront = 0 [Sheet1, Sheet2, Sheet3, " + Text("IDS_MOVE_LAST") + "]", screen);
+            Assert.Contains("IDC_NextSheetFront = 0 [Sheet1, Sheet2, Sheet3, " + Host.Text("IDS_MOVE_LAST") + "]", screen);
             Assert.Contains("action 53623", screen);
             Assert.Contains("16385 = 1", screen);
             Assert.Contains("16386 = 2", screen);
@@ -225,7 +221,7 @@ namespace Hcl.Tests
             Assert.Contains("16392 = 1", screen);
 
             screen = Host.Run("OK\n", "UnGroupDataDlg");
-            Assert.Contains("[GroupDataDlg] " + Text("IDS_UnGroupData"), screen);
+            Assert.Contains("[GroupDataDlg] " + Host.Text("IDS_UnGroupData"), screen);
             Assert.Contains("action 54196", screen);
         }
 
