@@ -3,10 +3,15 @@
 // equation editor opened through the layer's framework, as the host does).
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
 using Hcl;
+using Hcl.Widgets;
 using HclAppModule;
 using Hnc.Controls;
+using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
+using Hnc.Frame.Loader;
 
 namespace HclHost
 {
@@ -75,6 +80,25 @@ namespace HclHost
             { "TextRightToLeft", "TextDirectionButton" },
         };
 
+        /// <summary>The ribbon's name boxes: an edit whose text its command reads.</summary>
+        private static readonly HashSet<string> NameBoxes = new HashSet<string> { "PivotTableName", "PivotTableFieldName", "SmartTableName" };
+
+        /// <summary>The ribbon box that runs a command, as the host's window holds it; null when it has none. The
+        /// defined name list is made by the loader registered for it and shows the workbook's defined names.</summary>
+        private static Widget RibbonBox(string name)
+        {
+            if (NameBoxes.Contains(name))
+                return new Edit(HclDlgApp.ControlEngine) { Command = name, CommandRef = HclDlgApp.CommandManager.GetCommand(name), ContainerType = ContainerType.Ribbon };
+            if (name != "PasteDefinedName")
+                return null;
+            var node = new XmlDocument().CreateElement("DefinedNameList");
+            node.SetAttribute("Command", name);
+            var loader = (ViewLoader)HclDlgApp.Instance.FrameEngine.UxXmlLoader.GetLoader(UxXmlLoader.NodeType.Control, "DefinedNameList");
+            var list = (DefinedNameList)loader.Load(node, ContainerType.Ribbon);
+            list.SetDefinedNameList(HclDocProxy.Active.Names.Select(n => n.Name).Distinct().ToArray());
+            return list;
+        }
+
         /// <summary>The commands the host runs itself: inserting an equation opens the equation editor on a new
         /// equation through the layer's framework.</summary>
         private static readonly Dictionary<string, Func<bool>> HostCommands = new Dictionary<string, Func<bool>>
@@ -82,13 +106,26 @@ namespace HclHost
             { "EquationEditorDlg", () => HclDlgApp.Framework.RunMathEditor(new HncOfficeModule.CMathDataSet(), IntPtr.Zero) },
         };
 
-        /// <summary>Runs one command as a click on its ribbon button; false when it is unknown or did not run.</summary>
+        /// <summary>Runs one command as a click on its ribbon button, or "NAME=value" from its ribbon box given the
+        /// value (an edit's text, the defined name whose button is clicked); false when it is unknown, its box
+        /// cannot take the value, or it did not run.</summary>
         public static bool RunCommand(string name)
         {
+            int eq = name.IndexOf('=');
+            string value = eq < 0 ? null : name.Substring(eq + 1);
+            name = eq < 0 ? name : name.Substring(0, eq);
             Command command = HclDlgApp.CommandManager.GetCommand(name);
             if (command == null)
             {
                 Console.Out.WriteLine("unknown command " + name);
+                return false;
+            }
+            if (value != null)
+            {
+                Widget box = RibbonBox(name);
+                if (box != null && RibbonScreen.Apply(box, value))
+                    return true;
+                Console.Out.WriteLine(box == null ? name + " has no ribbon box" : name + ": no " + value + " in its box");
                 return false;
             }
             Func<bool> hostPart;

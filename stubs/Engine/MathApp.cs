@@ -284,7 +284,7 @@ namespace MathAppModule
 
         public void OnTextColorChanged(System.Windows.Media.Color color)
         {
-            Print(TextColor);
+            Print(TextColor, string.Format("color #{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B));
             TextColorValue = color;
         }
 

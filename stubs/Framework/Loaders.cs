@@ -97,6 +97,10 @@ namespace Hnc.Frame.Loader
             bool? isChecked = ConvertNullableBool(attributes[UxXml.AttributeName.IsChecked]);
             if (isChecked.HasValue && view is ICheckable)
                 ((ICheckable)view).IsChecked = isChecked;
+            // A font combo's binding (which script's font it sets).
+            var fonts = view as Hnc.Office.Controls.Widgets.FontNameCombo;
+            if (fonts != null)
+                fonts.BindTag = ConvertString(attributes["BindTag"]);
             var widget = view as Widget;
             string command = ConvertString(attributes[UxXml.AttributeName.Command]);
             if (widget != null && command != null)

@@ -104,8 +104,8 @@ namespace Hnc.Controls.Views
         /// <summary>The control engine whose commands the frame runs and updates.</summary>
         public Engine Engine { get; internal set; }
 
-        /// <summary>The widgets of the frame's ribbon and toolbars that show commands. Headless no layout
-        /// builds them: the host adds the ones it wants updated.</summary>
+        /// <summary>The widgets of the frame's ribbon and toolbars that show commands (built from the application's
+        /// frame layout).</summary>
         public IList<Widget> Widgets { get { return widgets; } }
 
         /// <summary>The content of the frame's document area.</summary>
@@ -191,13 +191,15 @@ namespace Hnc.Controls.Views
             return null;
         }
 
-        /// <summary>Shows the frame until it closes. The screen: raises Loaded, then each line of input names a
-        /// command to run as a click would; "Close" or the end of input closes the frame.</summary>
+        /// <summary>Shows the frame until it closes. The screen: raises Loaded and brings the ribbon up to date
+        /// (flag -1), then each line of input names a command to run as a click would, or gives a ribbon widget a
+        /// value (<see cref="Apply"/>); "Close" or the end of input closes the frame.</summary>
         public void ShowDialog()
         {
             IsShown = true;
             if (Loaded != null)
                 Loaded(this);
+            Update(-1);
             while (IsShown)
             {
                 string line = Hnc.Foundation.UI.Screen.Read();
@@ -208,8 +210,26 @@ namespace Hnc.Controls.Views
                         break;
                 }
                 else if (line.Length > 0 && Engine != null)
-                    Engine.ActorManager.Run(line, Marker);
+                    Apply(line);
             }
+        }
+
+        /// <summary>One line of the frame's screen: a command name runs it; "&lt;widget id&gt;=&lt;value&gt;" (or the widget's
+        /// command, where one widget has it) gives that ribbon widget the value (RibbonScreen.Apply); an id that two
+        /// widgets bear is named "&lt;command&gt;.&lt;id&gt;". A line that names no command or widget is reported, as is a value refused.</summary>
+        private void Apply(string line)
+        {
+            int eq = line.IndexOf('=');
+            string name = (eq < 0 ? line : line.Substring(0, eq)).Trim();
+            var named = widgets.Where(w => w.Id == name || w.Command == name || w.Command + "." + w.Id == name).ToList();
+            if (eq < 0 && Engine.FrameSite.GetCommand(name) != null)
+                Engine.ActorManager.Run(name, Marker);
+            else if (eq < 0 || named.Count == 0)
+                Hnc.Foundation.UI.Screen.Show("unknown " + (eq < 0 ? "command " : "widget ") + name);
+            else if (named.Count > 1)
+                Hnc.Foundation.UI.Screen.Show("? " + line + " (" + string.Join(", ", named.Select(w => w.Command + "." + w.Id)) + ")");
+            else if (!RibbonScreen.Apply(named[0], line.Substring(eq + 1).Trim()))
+                Hnc.Foundation.UI.Screen.Show("? " + line);
         }
 
         /// <summary>Asks Closing; unless a handler cancels, the frame closes and Closed is raised.</summary>
@@ -245,6 +265,9 @@ namespace Hnc.Frame
         {
             var engine = Owner == null ? null : Owner.ControlEngine;
             var frame = new FrameWindow { Engine = engine };
+            if (engine != null)
+                foreach (var widget in RibbonScreen.Load(engine))
+                    frame.Widgets.Add(widget);
             if (closed != null)
                 frame.Closed += closed;
             CurrentFrame = frame;

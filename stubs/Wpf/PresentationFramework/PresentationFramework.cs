@@ -9,7 +9,12 @@ namespace System.Windows
         public event System.Windows.Controls.ContextMenuEventHandler ContextMenuOpening;
         public double MinHeight { get; set; }
         public Thickness Margin { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
     }
+
+    public enum HorizontalAlignment { Left, Center, Right, Stretch }
+    public enum VerticalAlignment { Top, Center, Bottom, Stretch }
 
     public class RoutedPropertyChangedEventArgs<T> : RoutedEventArgs
     {
@@ -75,10 +80,17 @@ namespace System.Windows.Controls
         public UIElementCollection Children { get; } = new UIElementCollection();
     }
 
-    public class UIElementCollection
+    /// <summary>Children only stored: nothing lays them out.</summary>
+    public class StackPanel : Panel { }
+
+    public class UIElementCollection : System.Collections.IEnumerable
     {
         private readonly System.Collections.Generic.List<UIElement> items = new System.Collections.Generic.List<UIElement>();
         public UIElement this[int index] { get { return items[index]; } }
+        public int Count { get { return items.Count; } }
+        public int Add(UIElement element) { items.Add(element); return items.Count - 1; }
+        public void Clear() { items.Clear(); }
+        public System.Collections.IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
     public class ComboBox : Primitives.Selector
