@@ -1,6 +1,6 @@
 // The host's part: an in-memory workbook, the current document handed to the dialog layer, the
-// layer started, and each command named on the command line run as a ribbon click would (the
-// equation editor opened through the layer's framework, as the host does).
+// layer started, and each command named on the command line run as a ribbon click would, or from its
+// ribbon box given NAME=value (the equation editor opened through the layer's framework, as the host does).
 using System;
 using System.Collections.Generic;
 using System.Linq;
