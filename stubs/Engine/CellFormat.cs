@@ -40,6 +40,28 @@ namespace HclAppModule
             set.Merge(format);
         }
 
+        /// <summary>The cell format (action 53890) goes on each cell of the selection: every item sent replaces the
+        /// cell's own, inside its cell, font and paragraph sets too.</summary>
+        private void ApplyCellFormat(HncParameterSet set)
+        {
+            var range = Selection;
+            for (int row = range[0]; row <= range[2]; row++)
+                for (int col = range[1]; col <= range[3]; col++)
+                {
+                    HncParameterSet format;
+                    if (!CellFormats.TryGetValue(row + "," + col, out format))
+                        CellFormats[row + "," + col] = format = DefaultCellFormat();
+                    foreach (long id in set.ItemIds)
+                    {
+                        var part = format.GetItemSet(id);
+                        if (part != null && set.GetItemSet(id) != null)
+                            part.Merge(set.GetItemSet(id));
+                        else
+                            format.SetItem(id, set.GetItem(id));
+                    }
+                }
+        }
+
         /// <summary>The format of a cell nobody formatted: General, bottom aligned, locked, no borders or fill.</summary>
         public static HncParameterSet DefaultCellFormat()
         {

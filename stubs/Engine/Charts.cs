@@ -113,6 +113,18 @@ namespace HclAppModule
         public string Category = "";
         public readonly List<ChartSeries> Series = new List<ChartSeries>();
 
+        /// <summary>Makes this chart what the other one is, its series copied.</summary>
+        public void CopyFrom(Chart other)
+        {
+            Sheet = other.Sheet;
+            Type = other.Type;
+            Range = other.Range;
+            SeriesInRow = other.SeriesInRow;
+            Category = other.Category;
+            Series.Clear();
+            Series.AddRange(other.Series.Select(s => new ChartSeries { Name = s.Name, Values = s.Values, YValues = s.YValues, BubbleSizes = s.BubbleSizes }));
+        }
+
         public bool IsXY
         {
             get { return Type == (int)MsLib_DCT_ChartTypeID.DCT_CHT_scatter_ID || Type == (int)MsLib_DCT_ChartTypeID.DCT_CHT_bubble_ID; }
@@ -256,12 +268,20 @@ namespace HclAppModule
             return Charts.FirstOrDefault(c => set == null || !set.ItemExist(16437) || c.Sheet == set.GetInt(16437));
         }
 
-        /// <summary>The chart's data for its dialog (actions 45780 and 45809).</summary>
-        private void FillChartData(HncParameterSet set)
+        /// <summary>The chart as its data dialog opened; a Cancel puts it back.</summary>
+        private Chart chartAtOpen;
+
+        /// <summary>The chart's data for its dialog (actions 45780 as it opens, and 45809).</summary>
+        private void FillChartData(int actionId, HncParameterSet set)
         {
             var chart = ChartOf(set);
             if (chart == null)
                 return;
+            if (actionId == 45780)
+            {
+                chartAtOpen = new Chart(chart.Sheet, chart.Range);
+                chartAtOpen.CopyFrom(chart);
+            }
             var datas = new HncParameterArray(0);
             var names = new HncParameterArray(0);
             var displayNames = new HncParameterArray(0);
@@ -297,8 +317,9 @@ namespace HclAppModule
             set.SetInt(16437, chart.Sheet);
         }
 
-        /// <summary>The chart takes one change of its data dialog: direction, data range, categories, a series
-        /// added, deleted or moved, a series' values, name or bubble sizes (series by place, item 16423).</summary>
+        /// <summary>The chart takes one change of its data dialog: direction (switched when the set names none),
+        /// data range, categories, a series added, deleted or moved, a series' values, name or bubble sizes (series
+        /// by place, item 16423); the dialog closing with chart type -1 (a Cancel) puts the chart back.</summary>
         private void ApplyChartAction(int actionId, HncParameterSet set)
         {
             var chart = ChartOf(set);
@@ -309,7 +330,12 @@ namespace HclAppModule
             switch (actionId)
             {
                 case 45768:
-                    chart.SetRange(CellArea.Parse(chart.Range), set.GetInt(16402) != 0);
+                    chart.SetRange(CellArea.Parse(chart.Range), set.ItemExist(16402) ? set.GetInt(16402) != 0 : !chart.SeriesInRow);
+                    break;
+                case 45780:
+                    if (set.GetInt(16434) == -1 && chartAtOpen != null)
+                        chart.CopyFrom(chartAtOpen);
+                    chartAtOpen = null;
                     break;
                 case 45809:
                     var area = CellArea.Parse(set.GetString(16401));

@@ -78,6 +78,14 @@ namespace HclAppModule
             rule.Operator = rule.Type == 1 ? operators[index] : 0;
             Conditions.Insert(0, rule);
         }
+
+        /// <summary>Deletes the active sheet's rules: those over the selected cell (action 54613), or all (54614).</summary>
+        private void DeleteConditions(bool selectionOnly)
+        {
+            var gone = Conditions.Where(r => r.Sheet == ActiveSheet && (!selectionOnly || CellRanges.Contains(r.Range, SelectedRow, SelectedCol))).ToList();
+            foreach (var rule in gone)
+                Conditions.Remove(rule);
+        }
     }
 
     /// <summary>Cell references in A1 form.</summary>

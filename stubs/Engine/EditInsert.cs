@@ -139,7 +139,8 @@ namespace HclAppModule
             return parsed != null || !IsValidRanges(range);
         }
 
-        /// <summary>The hyperlinks of the cells, by "Sheet!A1": type (16385), address (16386), display text (16388).</summary>
+        /// <summary>The hyperlinks of the cells, by "Sheet!A1": type (16385), address (16386), tooltip (16387), display
+        /// text (16388).</summary>
         public IDictionary<string, HncParameterSet> Hyperlinks { get; } = new Dictionary<string, HncParameterSet>();
 
         private string SelectedCellKey
@@ -233,7 +234,7 @@ namespace HclAppModule
         }
 
         /// <summary>Copy keeps the selection on the clipboard; Cut takes it away (a cut cannot be linked); a new
-        /// link goes on the selected cell.</summary>
+        /// link goes on the selected cell; HyperlinkRemove (55106) takes the selected cell's away.</summary>
         private void ApplyEditInsertAction(int actionId, HncParameterSet set)
         {
             if (actionId == 53508)
@@ -243,10 +244,12 @@ namespace HclAppModule
             }
             else if (actionId == 53507)
                 CopiedRange = null;
+            else if (actionId == 55106)
+                Hyperlinks.Remove(SelectedCellKey);
             else if (set != null)
             {
                 var link = new HncParameterSet(set.GetSetId());
-                foreach (long item in new long[] { 0x4001, 0x4002, 0x4004 })
+                foreach (long item in new long[] { 0x4001, 0x4002, 0x4003, 0x4004 })
                     if (set.ItemExist(item))
                         link.SetItem(item, set.GetItem(item));
                 Hyperlinks[SelectedCellKey] = link;

@@ -38,6 +38,19 @@ namespace HclAppModule
             set.SetDouble(16554, widget.Page);
             set.SetInt(16386, widget.VerticalAlignment);
         }
+
+        /// <summary>The selected form control keeps the new minimum, maximum, step, page and linked cell (action 33781).</summary>
+        private void ApplyFormWidget(HncParameterSet set)
+        {
+            var widget = SelectedWidget;
+            if (widget == null || set == null)
+                return;
+            widget.Min = set.ItemExist(16551) ? set.GetDouble(16551) : widget.Min;
+            widget.Max = set.ItemExist(16552) ? set.GetDouble(16552) : widget.Max;
+            widget.Step = set.ItemExist(16553) ? set.GetDouble(16553) : widget.Step;
+            widget.Page = set.ItemExist(16554) ? set.GetDouble(16554) : widget.Page;
+            widget.LinkedCell = set.ItemExist(16546) ? set.GetString(16546) : widget.LinkedCell;
+        }
     }
 
     /// <summary>The actions the engine records in macros by name.</summary>

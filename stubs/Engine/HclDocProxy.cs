@@ -148,9 +148,9 @@ namespace HclAppModule
                 case 53936: // sheet name
                     set.SetString(PSTRING.VALUE, GetSheetName(ActiveSheet));
                     break;
-                case 45780: // chart data
+                case 45780: // chart data, as its dialog opens and as its edits go
                 case 45809:
-                    FillChartData(set);
+                    FillChartData(actionId, set);
                     break;
                 case 55649: // sparkline group
                     FillSparklineGroup(set);
@@ -268,7 +268,8 @@ namespace HclAppModule
         {
             switch (actionId)
             {
-                case 45768: // chart data: direction, range, categories, series
+                case 45768: // chart data: direction, range, categories, series, the dialog closing
+                case 45780:
                 case 45809:
                 case 45810:
                 case 45811:
@@ -294,10 +295,30 @@ namespace HclAppModule
                 case 53508:
                 case 53795:
                 case 55105:
+                case 55106:
                     ApplyEditInsertAction(actionId, set);
                     break;
                 case 53944: // the chosen cell style goes on the selection
                     ApplyCellStyle(set);
+                    break;
+                case 53890: // the cell format goes on the selection
+                    ApplyCellFormat(set);
+                    break;
+                case 54613: // conditional format rules deleted from the selection or the sheet
+                case 54614:
+                    DeleteConditions(actionId == 54613);
+                    break;
+                case 33781: // the selected form control's properties
+                    ApplyFormWidget(set);
+                    break;
+                case 53273: // print area set and cleared; page setup, on each of its tabs
+                case 53274:
+                case 53264:
+                case 53697:
+                case 54849:
+                case 53292:
+                case 53294:
+                    ApplyPageSetup(actionId, set);
                     break;
                 case 54171: // consolidate
                 case 54034: // scenarios: add, edit, save and commit the values, delete

@@ -181,11 +181,52 @@ namespace HclAppModule
             return true;
         }
 
-        /// <summary>Whether there is anything to print: a cell with a value on the active sheet, or on any sheet.</summary>
+        /// <summary>Whether there is anything to print: a cell with a value on the active sheet, or on any sheet,
+        /// inside its sheet's print area where the sheet has one.</summary>
         public bool CheckPrintableRange(bool currentSheetOnly)
         {
             string prefix = GetSheetName(ActiveSheet) + "!";
-            return Cells.Any(c => !string.IsNullOrEmpty(c.Value) && (!currentSheetOnly || c.Key.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)));
+            return Cells.Any(c => !string.IsNullOrEmpty(c.Value) && (!currentSheetOnly || c.Key.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+                && InPrintArea(CellArea.Parse(c.Key)));
+        }
+
+        /// <summary>The page setup each sheet (by 0-based sheet) kept from its last page setup OK and print area
+        /// commands: its paper (1035), margins (1036) and sheet set (1037: print area 16385, title rows 16386 and
+        /// columns 16387, print options).</summary>
+        public IDictionary<int, HncParameterSet> PageSetups { get; } = new Dictionary<int, HncParameterSet>();
+
+        /// <summary>The print area of a sheet, "" when it has none.</summary>
+        public string GetPrintArea(int sheet)
+        {
+            HncParameterSet kept;
+            var sheetSet = PageSetups.TryGetValue(sheet, out kept) ? kept.GetItemSet(NxActionPsetId.PRINTSHEET) : null;
+            return sheetSet == null ? "" : sheetSet.GetString(PPrintSheet.PRINT_HORIALIGN) ?? "";
+        }
+
+        private bool InPrintArea(CellArea cell)
+        {
+            var area = cell == null ? null : CellArea.Parse(GetPrintArea(SheetIndexOf(cell.Sheet)));
+            return area == null || cell.Top >= area.Top && cell.Top <= area.Bottom && cell.Left >= area.Left && cell.Left <= area.Right;
+        }
+
+        /// <summary>The active sheet keeps page setup's set (each page setup action); SetPrintArea (53273) makes the
+        /// selection its print area, ClearPrintArea (53274) takes the print area away.</summary>
+        private void ApplyPageSetup(int actionId, HncParameterSet set)
+        {
+            if (actionId != 53273 && actionId != 53274)
+            {
+                if (set != null)
+                    PageSetups[ActiveSheet] = set.Clone();
+                return;
+            }
+            HncParameterSet kept;
+            if (!PageSetups.TryGetValue(ActiveSheet, out kept))
+                PageSetups[ActiveSheet] = kept = new HncParameterSet(set == null ? 0 : set.GetSetId());
+            var sheetSet = kept.GetItemSet(NxActionPsetId.PRINTSHEET);
+            if (sheetSet == null)
+                kept.SetItemSet(NxActionPsetId.PRINTSHEET, sheetSet = new HncParameterSet(NxActionPsetId.PRINTSHEET));
+            var range = Selection;
+            sheetSet.SetString(PPrintSheet.PRINT_HORIALIGN, actionId == 53274 ? "" : new CellArea(null, range[0], range[1], range[2], range[3]).ToString());
         }
 
         private static readonly Regex WholeLines = new Regex(
@@ -242,7 +283,7 @@ namespace HclAppModule
         }
 
         /// <summary>The page setup of the active sheet (page setup actions): the printer, A4 paper upright, its
-        /// resolutions, margins in 0.1 mm.</summary>
+        /// resolutions, margins in 0.1 mm; what the sheet kept replaces these.</summary>
         private void FillPageSetupDefault(HncParameterSet set)
         {
             set.SetUInt(NxActionPsetId.PRINT_RANGE_ALL_NOSEL, 0);
@@ -267,6 +308,9 @@ namespace HclAppModule
             adjust.SetInt(PPrintAdjust.FOOTER, 80);
             set.SetItemSet(NxActionPsetId.PRINTADJUST, adjust);
             set.SetItemSet(NxActionPsetId.PRINTSHEET, new HncParameterSet(NxActionPsetId.PRINTSHEET));
+            HncParameterSet kept;
+            if (PageSetups.TryGetValue(ActiveSheet, out kept))
+                set.Merge(kept);
         }
     }
 }
