@@ -195,8 +195,9 @@ namespace HclAppModule
         /// columns 16387, print options).</summary>
         public IDictionary<int, HncParameterSet> PageSetups { get; } = new Dictionary<int, HncParameterSet>();
 
-        /// <summary>The print area of a sheet, "" when it has none.</summary>
-        public string GetPrintArea(int sheet)
+        /// <summary>The print area of a sheet, "" when it has none (item PRINT_HORIALIGN of the sheet set, where page
+        /// setup's converter puts the print area).</summary>
+        private string GetPrintArea(int sheet)
         {
             HncParameterSet kept;
             var sheetSet = PageSetups.TryGetValue(sheet, out kept) ? kept.GetItemSet(NxActionPsetId.PRINTSHEET) : null;
