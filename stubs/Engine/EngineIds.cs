@@ -172,7 +172,7 @@ namespace HncParameterSetModule
 
     public static partial class HncInsertParamterID
     {
-        public const int HCELL_INSERT_CELLS_TYPE = 1;
+        public const int HCELL_INSERT_CELLS_TYPE = 16385;
     }
 
     public static partial class HncParameterSetId
@@ -318,10 +318,10 @@ namespace HncParameterKeyModule
     {
         public enum Item
         {
-            COUNTOPTION = 1,
-            COUNTOPTION_KIND = 2,
-            COUNTOPTION_CHAR = 3,
-            COUNTOPTION_RESERVED_TYPE = 4,
+            COUNTOPTION = 4,
+            COUNTOPTION_KIND = 5,
+            COUNTOPTION_CHAR = 6,
+            COUNTOPTION_RESERVED_TYPE = 7,
         }
     }
 
@@ -359,7 +359,7 @@ namespace HncParameterKeyModule
         }
         public enum EnginKeyType
         {
-            Item_docinfo = 1,
+            Item_docinfo = 2,
         }
     }
 }

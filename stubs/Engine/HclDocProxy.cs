@@ -175,7 +175,16 @@ namespace HclAppModule
                 case 53575: // go to
                     FillGotoDefault(set);
                     break;
-                case 53559: // remove cells
+                case 53716: // zoom
+                    FillZoomDefault(set);
+                    break;
+                case 53358: // document information
+                    FillDocInfoDefault(set);
+                    break;
+                case 53559: // remove cells; insert cells, edit cells, insert copied cells
+                case 53760:
+                case 53814:
+                case 53772:
                     FillRemoveDefault(set);
                     break;
                 case 53889: // value format of the cell format dialog

@@ -319,15 +319,3 @@ namespace Hnc.Controls.Manager
         }
     }
 }
-
-namespace Hnc.Office.Dlg
-{
-    /// <summary>The framework's dialog that splits the text of cells into columns; its layout is the framework's own.</summary>
-    public partial class SplitTextDlg : ParameterSetDlg
-    {
-        public SplitTextDlg(Hnc.Controls.Engine engine)
-            : base(engine, "split_text_dlg.xml")
-        {
-        }
-    }
-}

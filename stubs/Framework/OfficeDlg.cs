@@ -238,10 +238,10 @@ namespace Hnc.Office.Dlg
 
         public Engine Engine { get; private set; }
 
-        /// <summary>The framework's own dialog of that name.</summary>
+        /// <summary>The framework's own dialog of that name; one with no class here is the plain set dialog.</summary>
         public virtual ParameterSetDlg Create(string dlgName)
         {
-            return Create(typeof(DlgFactory).Assembly, dlgName);
+            return Create(typeof(DlgFactory).Assembly, dlgName) ?? new PlainSetDlg(Engine, dlgName);
         }
 
         public ParameterSetDlg Create(Assembly assembly, string dlgName)
