@@ -24,14 +24,14 @@ namespace Hcl.Dialog
 
 				// When several objects or cells are selected, Alignment() is told to ignore don't-care
 				// state, since the dialog cannot show one value for all of them.
-				Alignment().IgnoreDonCare = (Set.GetInt( (int)ItemId.IDC_CF_InStyle) != 0) 
-										|| (Set.GetInt((int)ItemId.IDC_CF_InConditional) != 0);
+				Alignment().IgnoreDonCare = (Set.GetInt( Define.HclParamSetMember.IsMultipleObject) != 0) 
+										|| (Set.GetInt(Define.HclParamSetMember.IsMultipleCell) != 0);
 
-				if(Set.ItemExist((int)ItemId.IDC_PS_BasicMask)) {
-					Alignment().Mask = Set.GetInt((int)ItemId.IDC_PS_BasicMask);
+				if(Set.ItemExist(Define.HclParamSetMember.Mask)) {
+					Alignment().Mask = Set.GetInt(Define.HclParamSetMember.Mask);
 				}
 
-				if(Set.GetInt((int)ItemId.None /* IsMathObject */) != 0) {
+				if(Set.GetInt(Define.HclParamSetMember.IsMathObject) != 0) {
 					if(v_AlignmentCombo != null) (v_AlignmentCombo as Combo).IsEnabled = false;
 					if(textRotationSpin != null && verticalTextCheck != null && readOrderRadio != null) {
 						(textRotationSpin as Spin).IsEnabled = false;
@@ -48,7 +48,7 @@ namespace Hcl.Dialog
 				if(Alignment().IsObjectSelected(-1, false)) {
 					Label l = null;
 					DataSource ds;
-					switch(Set.GetInt((int)ItemId.None /* SelectedObjectType */))
+					switch(Set.GetInt(Define.HclParamSetMember.SelectedObjectType))
 					{
 						case 1:
 							ds = HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment");
@@ -87,24 +87,24 @@ namespace Hcl.Dialog
 				{
 					{
 						if(!(this is FindReplaceDXFSetupDlg)) {
-							bool b1 = (Set.GetInt((int)ItemId.IDC_V_AlignmentCombo) == 0)
-										&& (Set.GetInt((int)ItemId.None /* IsTreeCellHaveInnerTables */) == 0);
-							bool b2 = !Set.ItemExist((int)ItemId.None /* ShowTextBlock */)
-										|| (Set.GetInt((int)ItemId.None /* ShowTextBlock */) == 0);
+							bool b1 = (Set.GetInt(Define.HclParamSetMember.VerAlign) == 0)
+										&& (Set.GetInt(Define.HclParamSetMember.IsTreeCellHaveInnerTables) == 0);
+							bool b2 = !Set.ItemExist(Define.HclParamSetMember.ShowTextBlock)
+										|| (Set.GetInt(Define.HclParamSetMember.ShowTextBlock) == 0);
 
 							// b1 && b2 binds tighter than ||, so merging is disabled for multiple
 							// objects, complex equations, objects in a multi-equation, or when
 							// VerAlign and inner tables are both zero and no text block is shown.
-							if(Set.GetInt((int)ItemId.IDC_CF_InStyle) != 0
-								|| Set.GetInt((int)ItemId.None /* IsCellHaveComplexEquation */) != 0
-								|| Set.GetInt((int)ItemId.None /* IsObjectExistInMultiEquation */) != 0 || b1 && b2 != false
+							if(Set.GetInt(Define.HclParamSetMember.IsMultipleObject) != 0
+								|| Set.GetInt(Define.HclParamSetMember.IsCellHaveComplexEquation) != 0
+								|| Set.GetInt(Define.HclParamSetMember.IsObjectExistInMultiEquation) != 0 || b1 && b2 != false
 							) {
 								if(mergeCellCheck != null) (mergeCellCheck as Check).IsEnabled = false;
 							}
 						}
 
-						if(Set.GetInt((int)ItemId.None /* IsMathObject */) != 0
-							|| Set.GetInt((int)ItemId.None /* IsMathText */) != 0) {
+						if(Set.GetInt(Define.HclParamSetMember.IsMathObject) != 0
+							|| Set.GetInt(Define.HclParamSetMember.IsMathText) != 0) {
 							if(wordWrapCheck != null) (wordWrapCheck as Check).IsEnabled = false;
 							if(fitInfoCellCheck != null) (fitInfoCellCheck as Check).IsEnabled = false;
 							if(mergeCellCheck != null) (mergeCellCheck as Check).IsEnabled = false;
@@ -112,9 +112,9 @@ namespace Hcl.Dialog
 
 						// 개체 좌우여백
 						if(leftMarginSpin != null) {
-							if(Set.ItemExist((int)ItemId.IDC_LeftMarginSpin)) {
+							if(Set.ItemExist(Define.HclParamSetMember.LeftMargin)) {
 								if((leftMarginSpin as Spin).IsDontCare) (leftMarginSpin as Spin).IsDontCare = false;
-								leftMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_LeftMarginSpin));
+								leftMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.LeftMargin));
 							}
 							else {
 								(leftMarginSpin as Spin).IsDontCare = true;
@@ -122,9 +122,9 @@ namespace Hcl.Dialog
 						}
 
 						if(rightMarginSpin != null) {
-							if(Set.ItemExist((int)ItemId.IDC_RightMarginSpin)) {
+							if(Set.ItemExist(Define.HclParamSetMember.RightMargin)) {
 								if((rightMarginSpin as Spin).IsDontCare) (rightMarginSpin as Spin).IsDontCare = false;
-								rightMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_RightMarginSpin));
+								rightMarginSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.RightMargin));
 							}
 							else {
 								(rightMarginSpin as Spin).IsDontCare = true;
@@ -133,8 +133,8 @@ namespace Hcl.Dialog
 
 						// Paragraph Basic
 						if(indentationSpin != null) {
-							if(Set.ItemExist((int)ItemId.IDC_IndentationSpin)) {
-								int indentationType = Set.GetInt((int)ItemId.IDC_IndentationRadio);
+							if(Set.ItemExist(Define.HclParamSetMember.IndentationValue)) {
+								int indentationType = Set.GetInt(Define.HclParamSetMember.IndentationType);
 								if(indentationType == 0) indentationSpin.IsEnabled = false;
 								// The loaded type is stored as the last index so a later switch of
 								// the indentation radio saves the value under the type it was
@@ -143,7 +143,7 @@ namespace Hcl.Dialog
 								if((indentationSpin as Spin).IsDontCare) (indentationSpin as Spin).IsDontCare = false;
 
 								if(indentationType != 0) {
-									var val = Set.GetInt((int)ItemId.IDC_IndentationSpin);
+									var val = Set.GetInt(Define.HclParamSetMember.IndentationValue);
 									Alignment().SetIndentationValue(val, indentationType);
 
 									// Type 2 is stored with a sign that the spin shows flipped;
@@ -166,10 +166,10 @@ namespace Hcl.Dialog
 						}
 
 						if(lineSpacingSpin != null) {
-							if(Set.ItemExist((int)ItemId.IDC_LineSpacingCombo)) {
-								var lspValType = Set.GetUInt((int)ItemId.IDC_LineSpacingCombo);
+							if(Set.ItemExist(Define.HclParamSetMember.LspValueType)) {
+								var lspValType = Set.GetUInt(Define.HclParamSetMember.LspValueType);
 								Alignment().LastLspIndex = lspValType;
-								if(Set.ItemExist((int)ItemId.IDC_LineSpacingSpin)) {
+								if(Set.ItemExist(Define.HclParamSetMember.LspValue)) {
 									if((lineSpacingSpin as Spin).IsDontCare) (lineSpacingSpin as Spin).IsDontCare = false;
 
 									// Type 0 is a plain decimal value limited to 0..500 and shown
@@ -179,7 +179,7 @@ namespace Hcl.Dialog
 										(lineSpacingSpin as Spin).Unit = Hnc.Controls.Native.UnitType.UNIT_DECIMAL_MILLI;
 										(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = 500;
 
-										Alignment().SetLspValue(Set.GetInt((int)ItemId.IDC_LineSpacingSpin), lspValType);
+										Alignment().SetLspValue(Set.GetInt(Define.HclParamSetMember.LspValue), lspValType);
 										lineSpacingSpin.Value = Alignment().GetLspValue(lspValType);
 									}
 									else {
@@ -187,7 +187,7 @@ namespace Hcl.Dialog
 										(lineSpacingSpin as Spin).Min = 0; (lineSpacingSpin as Spin).Max = Alignment().BlockHeight;
 										(lineSpacingSpin as Spin).Ratio = 1000;
 
-										Alignment().SetLspValue(Set.GetInt((int)ItemId.IDC_LineSpacingSpin), lspValType);
+										Alignment().SetLspValue(Set.GetInt(Define.HclParamSetMember.LspValue), lspValType);
 										lineSpacingSpin.Value = HclDef.HCLURC_VALUE(Alignment().GetLspValue(lspValType));
 									}
 								}
@@ -207,9 +207,9 @@ namespace Hcl.Dialog
 
 						// Para Spacing
 						if(paraTopSpin != null) {
-							if(Set.ItemExist((int)ItemId.IDC_ParaTopSpin)) {
+							if(Set.ItemExist(Define.HclParamSetMember.ParaTop)) {
 								if((paraTopSpin as Spin).IsDontCare) (paraTopSpin as Spin).IsDontCare = false;
-								paraTopSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_ParaTopSpin));
+								paraTopSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.ParaTop));
 							}
 							else {
 								(paraTopSpin as Spin).IsDontCare = true;
@@ -217,9 +217,9 @@ namespace Hcl.Dialog
 						}
 
 						if(paraBottomSpin != null) {
-							if(Set.ItemExist((int)ItemId.IDC_ParaBottomSpin)) {
+							if(Set.ItemExist(Define.HclParamSetMember.ParaBottom)) {
 								if((paraBottomSpin as Spin).IsDontCare) (paraBottomSpin as Spin).IsDontCare = false;
-								paraBottomSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt((int)ItemId.IDC_ParaBottomSpin));
+								paraBottomSpin.Value = HclDef.HCLURC_VALUE(Set.GetInt(Define.HclParamSetMember.ParaBottom));
 							}
 							else {
 								(paraBottomSpin as Spin).IsDontCare = true;
@@ -228,12 +228,12 @@ namespace Hcl.Dialog
 
 						// Minimize Font Size
 						if(minSpacingSpin != null) {
-							if(Set.ItemExist((int)ItemId.IDC_MinSpacingSpin)) {
+							if(Set.ItemExist(Define.HclParamSetMember.MinimizeFontSize)) {
 								if((minSpacingSpin as Spin).IsDontCare) (minSpacingSpin as Spin).IsDontCare = false;
 								// The spin shows the complement of the stored size; for example a
 								// stored 20 shows as 80, and a missing value shows 100 in the
 								// don't-care state.
-								minSpacingSpin.Value = 100 - Set.GetUInt((int)ItemId.IDC_MinSpacingSpin);
+								minSpacingSpin.Value = 100 - Set.GetUInt(Define.HclParamSetMember.MinimizeFontSize);
 							}
 							else {
 								minSpacingSpin.Value = 100;
@@ -245,7 +245,7 @@ namespace Hcl.Dialog
 						if(textRotationSpin != null && verticalTextCheck != null && readOrderRadio != null) {
 							// 255 marks vertical text. Rotation is reset to 0 and the read-order
 							// choices are disabled because they do not apply to vertical text.
-							if(Set.GetInt((int)ItemId.IDC_TextRotationSpin) == 255) {
+							if(Set.GetInt(Define.HclParamSetMember.HycTxtDir) == 255) {
 								textRotationSpin.Value = 0;
 								verticalTextCheck.IsChecked = true;
 
@@ -421,7 +421,7 @@ namespace Hcl.Dialog
 				(textRotationSpin as Spin).Value = 0;
 				// Picking vertical text resets the direction member straight in the parameter set,
 				// not only in the controls.
-				Set.SetInt((int)ItemId.IDC_TextRotationSpin, 5, 0);
+				Set.SetInt(Define.HclParamSetMember.HycTxtDir, 5, 0);
 				Alignment().Changed = true;
 			}
 		}
@@ -542,8 +542,8 @@ namespace Hcl.Dialog
 						) {
 							(fitInfoCellCheck as Check).IsEnabled = false;
 						}
-						else if(Set.GetInt((int)ItemId.None /* IsMathObject */) != 0
-							|| Set.GetInt((int)ItemId.None /* IsMathText */) != 0
+						else if(Set.GetInt(Define.HclParamSetMember.IsMathObject) != 0
+							|| Set.GetInt(Define.HclParamSetMember.IsMathText) != 0
 						) {
 							(fitInfoCellCheck as Check).IsEnabled = false;
 						}
