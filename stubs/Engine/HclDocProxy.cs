@@ -178,6 +178,11 @@ namespace HclAppModule
                 case 53559: // remove cells
                     FillRemoveDefault(set);
                     break;
+                case 54088: // formula stepping: the active cell
+                    set.SetInt(16385, SelectedRow);
+                    set.SetInt(16386, SelectedCol);
+                    set.SetInt(16387, ActiveSheet);
+                    break;
                 case 53889: // value format of the cell format dialog
                 case 53890: // cell format
                     FillCellFormat(set);

@@ -291,7 +291,9 @@ namespace HclAppModule
             return GetFormulaResult(ref result, formula, activeCell, getArrayStr, local);
         }
 
-        public CHclFormulaAnalyzerProxy GetFormulaAnalyzer(int sheet, int row, int col)
+        /// <summary>The stepping of a cell's formula; the formula stepping dialog hands row, column and sheet
+        /// (its set's items 16385 to 16387), which its actor passes on in that order.</summary>
+        public CHclFormulaAnalyzerProxy GetFormulaAnalyzer(int row, int col, int sheet)
         {
             return new CHclFormulaAnalyzerProxy(this, sheet, row, col);
         }

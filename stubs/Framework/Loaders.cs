@@ -22,6 +22,8 @@ namespace Hnc.Frame.UxXml
         public const string IsEnabled = "IsEnabled";
         public const string HasBorder = "HasBorder";
         public const string IsChecked = "IsChecked";
+        public const string Min = "Min";
+        public const string Max = "Max";
     }
 }
 
@@ -97,6 +99,13 @@ namespace Hnc.Frame.Loader
             bool? isChecked = ConvertNullableBool(attributes[UxXml.AttributeName.IsChecked]);
             if (isChecked.HasValue && view is ICheckable)
                 ((ICheckable)view).IsChecked = isChecked;
+            var spin = view as Spin;
+            double? min = ConvertDouble(attributes[UxXml.AttributeName.Min]);
+            double? max = ConvertDouble(attributes[UxXml.AttributeName.Max]);
+            if (spin != null && min.HasValue)
+                spin.Min = min.Value;
+            if (spin != null && max.HasValue)
+                spin.Max = max.Value;
             var widget = view as Widget;
             string command = ConvertString(attributes[UxXml.AttributeName.Command]);
             if (widget != null && command != null)

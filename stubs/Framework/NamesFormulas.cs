@@ -34,6 +34,21 @@ namespace Hnc.Controls.Views
         public double Left { get; set; }
         public double Top { get; set; }
     }
+
+    public static partial class DialogScreen
+    {
+        /// <summary>A grid's rows show the widgets that the code placed in them (those without an id of their own).</summary>
+        private static void ShowGridRows(Hnc.Controls.Panels.Grid grid)
+        {
+            for (int row = 0; grid != null && row < grid.RowCount; row++)
+            {
+                var cells = grid.Children.Where(c => string.IsNullOrEmpty(c.Id) && grid.GetCell(c) != null && grid.GetCell(c)[0] == row)
+                    .OrderBy(c => grid.GetCell(c)[1]).ToList();
+                if (cells.Count > 0)
+                    Show("    " + row + ": " + string.Join(" | ", cells.Select(c => ValueOf(c))));
+            }
+        }
+    }
 }
 
 namespace Hnc.Controls.Panels
@@ -182,6 +197,11 @@ namespace Hnc.Controls.Widgets
         public System.Windows.FrameworkElement Impl
         {
             get { return GetNativeImpl(); }
+        }
+
+        internal override System.Windows.FrameworkElement CreateNativeImpl()
+        {
+            return new System.Windows.Controls.RichTextBox();
         }
     }
 }

@@ -260,6 +260,8 @@ namespace Hnc.Controls.Views
                 }
                 else if (!DialogScreen.Apply(this, line))
                     Hnc.Foundation.UI.Screen.Show("? " + line);
+                else if (!closed && line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
+                    DialogScreen.ShowDialog(this);
                 if (!closed)
                     DialogResult = null;
             }
@@ -284,6 +286,7 @@ namespace Hnc.Controls.Views
                 var listView = view as ListView;
                 for (int row = 0; listView != null && row < listView.RowCount; row++)
                     Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray.Select(c => c is View ? ValueOf((View)c) : c)));
+                ShowGridRows(view as Hnc.Controls.Panels.Grid);
             }
             Show("  (OK / Cancel / click NAME / NAME=value)");
         }

@@ -70,6 +70,11 @@ namespace System.Windows.Controls
     public class Button : FrameworkElement { }
     public class CheckBox : FrameworkElement { }
 
+    public class RichTextBox : FrameworkElement
+    {
+        public System.Windows.Documents.FlowDocument Document { get; set; } = new System.Windows.Documents.FlowDocument();
+    }
+
     public class Panel : FrameworkElement
     {
         public UIElementCollection Children { get; } = new UIElementCollection();
@@ -92,6 +97,14 @@ namespace System.Windows.Controls.Primitives
     public class Selector : FrameworkElement
     {
         public int SelectedIndex { get; set; }
+    }
+}
+
+namespace System.Windows.Documents
+{
+    public class FlowDocument
+    {
+        public double MinPageWidth { get; set; }
     }
 }
 
