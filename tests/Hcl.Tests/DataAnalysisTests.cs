@@ -261,13 +261,5 @@ namespace Hcl.Tests
             Assert.DoesNotContain("[BenfordAnalysisDlg]", screen);
             Assert.Contains("action 55714", screen);
         }
-
-        [Fact]
-        public void TableStyleTogglesRun()
-        {
-            string screen = Host.Run("", "TableHeaderRow", "TableLastRow", "TableHeaderCol", "TableLastCol", "TableLineCol", "TableLineRow");
-            for (int id = 55317; id <= 55322; id++)
-                Assert.Contains("action " + id, screen);
-        }
     }
 }

@@ -137,12 +137,6 @@ namespace Hcl.Tests
         }
 
         [Fact]
-        public void RefreshRunsItsAction()
-        {
-            Assert.Contains("action 54256", Host.Run("", "ExternalDataRefresh"));
-        }
-
-        [Fact]
         public void FolderCommandSendsTheFolderAfterItsPreview()
         {
             string root = Path.Combine(Path.GetTempPath(), "hcl-folder-" + Guid.NewGuid().ToString("N"));

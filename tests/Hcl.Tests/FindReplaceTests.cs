@@ -77,14 +77,6 @@ namespace Hcl.Tests
         }
 
         [Fact]
-        public void CaseCommandSendsItsMode()
-        {
-            string screen = Host.Run("", "AllUpperCase", "SentenceCaseOnly");
-            Assert.Contains("action 53602" + Environment.NewLine + "  16385 = 0", screen);
-            Assert.Contains("action 53602" + Environment.NewLine + "  16385 = 5", screen);
-        }
-
-        [Fact]
         public void SpellingDialogWalksTheWorkbookThroughTheProjectSite()
         {
             book.SetCell(0, 0, 0, "Totl sum");

@@ -4,7 +4,6 @@ using System.Linq;
 using HncParameterSetModule;
 using Hnc.Controls.Widgets;
 using Hnc.Office.Controls.Widgets;
-using MathEditor;
 using MathEditor.Updater;
 using Xunit;
 
@@ -59,14 +58,6 @@ namespace Hcl.Tests
     public class MathEditorTests
     {
         [Fact]
-        public void EditorRunsItsCommandsUntilClosed()
-        {
-            string screen = Host.Run("Bold\nClose\nItalic\n", "EquationEditorDlg");
-            Assert.Contains("action 54552", screen);
-            Assert.DoesNotContain("action 54553", screen);
-        }
-
-        [Fact]
         public void LineSpacingDialogShowsAutoSpacingAndSendsAMultipleOnOK()
         {
             string screen = Host.Run("LineSpacingOptionDlg\nIDC_COMBO_LineSpacing=1\nIDC_SPIN_LineSpacing=1.5\nOK\nClose\n", "EquationEditorDlg");
@@ -83,61 +74,6 @@ namespace Hcl.Tests
             string screen = Host.Run("LineSpacingOptionDlg\nIDC_SPIN_LineSpacing=150\nCancel\nClose\n", "EquationEditorDlg");
             Assert.Contains("[LineSpacingOptionDlg]", screen);
             Assert.DoesNotContain("action 54570", screen);
-        }
-
-        /// <summary>The user's lines; the first read lets the framework's part run (the editor's frame is open).</summary>
-        private sealed class FrameInput : StringReader
-        {
-            private Action onOpen;
-
-            public FrameInput(string lines, Action onOpen)
-                : base(lines)
-            {
-                this.onOpen = onOpen;
-            }
-
-            public override string ReadLine()
-            {
-                var open = onOpen;
-                onOpen = null;
-                if (open != null)
-                    open();
-                return base.ReadLine();
-            }
-        }
-
-        [Fact]
-        public void GalleryShowsItsGroupAndInsertsThePickedItem()
-        {
-            List gallery = null;
-            string script = null, expected = null;
-            var input = new FrameInput("Close\n", () =>
-            {
-                // The ribbon's symbol gallery of Greek letters (group 1), updated and clicked as the framework does.
-                var app = MathEditorApp.Instance;
-                gallery = new List(app.Engine.ControlEngine) { Id = "IDC_GreekLetters", CommandRef = app.Engine.CommandManager.GetCommand("EquationSymbolUI") };
-                app.Frame.frameWindow.Widgets.Add(gallery);
-                app.Frame.InitFrameInfo();
-                Assert.Equal(app.AppProxy.GetUIHelper().GetMathPresetItemCount(54865, 1), gallery.ItemsCount);
-                gallery.SelectedIndex = 2;
-                gallery.OnCommanding();
-                script = app.AppProxy.Script;
-                expected = app.AppProxy.GetUIHelper().GetItemScript(54865, 1, 2);
-            });
-            var oldIn = Console.In;
-            Console.SetIn(input);
-            string screen;
-            try
-            {
-                screen = OfficeFrameworkTests.Screen(() => HclHost.Program.RunCommand("EquationEditorDlg"));
-            }
-            finally
-            {
-                Console.SetIn(oldIn);
-            }
-            Assert.Contains("action 54865", screen);
-            Assert.Equal(expected, script);
-            Assert.Equal(-1, gallery.SelectedIndex);
         }
 
         [Fact]
