@@ -1,6 +1,4 @@
-using System;
 using HclAppModule;
-using HncParameterSetModule;
 using Xunit;
 
 namespace Hcl.Tests
