@@ -213,6 +213,10 @@ namespace HclAppModule
                 case 53294:
                     FillPageSetupDefault(set);
                     break;
+                case 53265: // the header/footer editor run as its own command, and its font
+                case 53952:
+                    FillHeaderFooterDefault(actionId, set);
+                    break;
                 case 53527: // paste special
                     FillPasteSpecialDefault(set);
                     break;

@@ -111,12 +111,23 @@ namespace HncParameterSetModule
                 items.Remove(key);
         }
 
-        /// <summary>Copies every item of the other set into this one, replacing those of the same id.</summary>
+        /// <summary>Copies every item of the other set into this one, replacing those of the same id; a nested set
+        /// that both hold is merged item by item (into a copy of this one's).</summary>
         public void Merge(HncParameterSet other)
         {
             if (other == null) return;
             foreach (var item in other.items)
-                items[item.Key] = HncParameterArray.CloneValue(item.Value);
+            {
+                var mine = GetItemSet(item.Key);
+                if (mine != null && item.Value is HncParameterSet theirs)
+                {
+                    mine = mine.Clone();
+                    mine.Merge(theirs);
+                    items[item.Key] = mine;
+                }
+                else
+                    items[item.Key] = HncParameterArray.CloneValue(item.Value);
+            }
         }
 
         public HncParameterSet Clone()

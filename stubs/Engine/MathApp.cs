@@ -135,6 +135,8 @@ namespace MathAppModule
         /// <summary>0 a multiple of one line (240), 2 an exact value.</summary>
         public sbyte LineSpacingMode { get; set; }
         public short LineSpacing { get; set; }
+
+        /// <summary>The space before and after the paragraph in twentieths of a point; -1 is automatic.</summary>
         public short SpaceBefore { get; set; }
         public short SpaceAfter { get; set; }
 
@@ -300,14 +302,15 @@ namespace MathAppModule
             return true;
         }
 
-        /// <summary>Sets the paragraph's line spacing (mode 0 a multiple of 240, 2 exact) and its space before and after.</summary>
+        /// <summary>Sets the paragraph's line spacing (mode 0 a multiple of 240, 2 exact) and its space before and after,
+        /// given in points (a negative one is automatic); GetLineSpacing gives them back in twentieths of a point.</summary>
         public void SetLineSpacing(sbyte mode, short spacing, short beforeSpace, short afterSpace)
         {
             Print(LineSpacingOption, string.Format("mode {0}, spacing {1}, before {2}, after {3}", mode, spacing, beforeSpace, afterSpace));
             LineSpacingMode = mode;
             LineSpacing = spacing;
-            SpaceBefore = beforeSpace;
-            SpaceAfter = afterSpace;
+            SpaceBefore = (short)(beforeSpace < 0 ? -1 : beforeSpace * 20);
+            SpaceAfter = (short)(afterSpace < 0 ? -1 : afterSpace * 20);
             if (site != null)
                 site.OnCaretPositionChanged();
         }

@@ -268,6 +268,16 @@ namespace HclAppModule
             set.SetItemSet(NxActionPsetId.PRINTADJUST, adjust);
             set.SetItemSet(NxActionPsetId.PRINTSHEET, new HncParameterSet(NxActionPsetId.PRINTSHEET));
         }
+
+        /// <summary>The header action's set (53265): the header is the part edited; the header/footer font's (53952):
+        /// the header's font, which is the Normal style's.</summary>
+        private void FillHeaderFooterDefault(int actionId, HncParameterSet set)
+        {
+            if (actionId == HncActionModule.HnxActionId.PAGESETUP_HEADER)
+                set.SetUInt(NxActionPsetId.CLICKEDITEMID, actionId);
+            else
+                set.SetItemSet(23042, CellStyles[0].Format.GetItemSet(23042).Clone());
+        }
     }
 }
 

@@ -14,7 +14,8 @@ namespace HncBaseModule
 
     /// <summary>The file dialog, headless: ShowDialog prints its title, folder, file name, filters and the option
     /// items added, then reads the user's lines (FileName=path, FilterIndex=n, &lt;option id&gt;=&lt;item id or
-    /// true/false&gt;, OK, Cancel); the end of input is Cancel. A path is taken as typed; no file is opened.</summary>
+    /// true/false&gt;, OK, Cancel); the end of input is Cancel. A name without a folder is in the shown folder, a saved
+    /// name without an extension gets the chosen type's; no file is opened.</summary>
     public partial class ExplorerStyleFileDlg : IDisposable
     {
         public enum DIALOG_TYPE
@@ -178,7 +179,7 @@ namespace HncBaseModule
         private void Print()
         {
             Screen.Show("[" + (string.IsNullOrEmpty(title) ? dialogType.ToString() : title) + "]");
-            Screen.Show("  Folder = " + (recentFolder ? "(recent folders) " : "") + (folder ?? GetLastFolder() ?? ""));
+            Screen.Show("  Folder = " + (recentFolder ? "(recent folders) " : "") + ShownFolder);
             Screen.Show("  FileName = " + fileName + (multiSelect ? " (several paths split by |)" : ""));
             var filters = Enumerable.Range(1, FilterCount).Select(i => i + " " + filter[i * 2 - 2] + "|" + filter[i * 2 - 1]);
             Screen.Show("  FilterIndex = " + GetFilterIndex() + " (" + string.Join(", ", filters) + ")");
@@ -228,15 +229,25 @@ namespace HncBaseModule
             return true;
         }
 
+        /// <summary>The folder shown: the one set, else the one this type of dialog was last left in, else the documents.</summary>
+        private string ShownFolder
+        {
+            get { return string.IsNullOrEmpty(folder) ? GetLastFolder() ?? Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) : folder; }
+        }
+
         /// <summary>OK: takes the typed paths and asks the FileOkClick handlers; false keeps the dialog open.</summary>
         private bool Accept()
         {
             paths.Clear();
             foreach (var typed in multiSelect ? fileName.Split('|') : new[] { fileName })
             {
-                string path = typed.Trim();
-                if (path.Length > 0 && !string.IsNullOrEmpty(defaultExtension) && !Path.HasExtension(path))
-                    path += "." + defaultExtension;
+                string path = typed.Trim(), extension = defaultExtension, type = GetSelectedFileType().Split(';')[0];
+                if (dialogType == DIALOG_TYPE.SAVE && type.StartsWith("*.") && type != "*.*")
+                    extension = type.Substring(2);
+                if (path.Length > 0 && !string.IsNullOrEmpty(extension) && !Path.HasExtension(path))
+                    path += "." + extension;
+                if (path.Length > 0 && !Path.IsPathRooted(path) && !Hnc.Util.PathUtil.IsWebPath(path))
+                    path = Path.Combine(ShownFolder, path);
                 if (path.Length > 0)
                     paths.Add(path);
             }
