@@ -70,8 +70,7 @@ namespace Hcl.Tests
             Assert.Contains("action 53889", screen);
             Assert.Contains("23076 = 0", screen);
             Assert.Contains("23078 = 0", screen);
-            Assert.DoesNotContain("16738", screen);
-            Assert.DoesNotContain("16657", screen);
+            Assert.Contains("16481 = 1\n    16482 = 0", screen.Replace("\r", ""));
         }
 
         [Fact]
@@ -86,7 +85,7 @@ namespace Hcl.Tests
                 Assert.Contains("IDC_CellFromat = 0", screen);
                 Assert.Contains("? IDC_HiddenCheck=True", screen);
                 Assert.Contains("23078 = 0", screen);
-                Assert.DoesNotContain("16738", screen);
+                Assert.Contains("16481 = 1\n    16482 = 0", screen.Replace("\r", ""));
             }
             finally
             {

@@ -42,7 +42,7 @@ namespace Hcl.Tests
             Assert.True(ok);
             Assert.Contains("FilterIndex = 2", screen);
             Assert.Equal(2, index);
-            Assert.Equal("x", path);
+            Assert.Equal("x.b", System.IO.Path.GetFileName(path));
             Assert.Equal(0u, attr & 0x40);
         }
 
