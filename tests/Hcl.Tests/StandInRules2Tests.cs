@@ -13,6 +13,7 @@ namespace Hcl.Tests
         public void NewStyleMadeWithABoldFontKeepsItsProtection()
         {
             var book = Host.Book;
+            book.CellFormats.Clear();
             try
             {
                 string screen = Host.Run("IDC_StyleNameEdit=Kept\nclick IDC_ModifyStyleButton\nclick IDC_TextBoldButton\nOK\n"
@@ -46,6 +47,7 @@ namespace Hcl.Tests
         public void HeaderCommandEditsTheHeaderAndItsFontDialogShowsTheHeaderFont()
         {
             var book = Host.Book;
+            book.HeadFoot.Clear();
             try
             {
                 string screen = Host.Run("click IDC_FontName\nOK\nclick IDC_PageNumber\nOK\n", "HeaderFooterSubDlg");

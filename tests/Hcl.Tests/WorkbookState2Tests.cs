@@ -34,6 +34,7 @@ namespace Hcl.Tests
         [Fact]
         public void CellFormatStaysOnTheSelection()
         {
+            Host.Book.CellFormats.Clear();
             try
             {
                 string screen = Host.Run("IDC_ValFormatList=11\nIDC_UserDefineEdit=0.000\nOK\nOK\n", "ShowCellFormatDlg", "ShowCellFormatDlg");
