@@ -243,11 +243,19 @@ namespace HclAppModule
             return Cells.TryGetValue(sheet + "!" + name, out value) ? value : "";
         }
 
-        /// <summary>Both ranges valid (the location is null for one sparkline); an empty data range fails.</summary>
+        /// <summary>Both ranges valid (the location is null for one sparkline); an empty data range fails. The location
+        /// is one row or column, a sparkline for each row or each column of the data.</summary>
         public bool CheckSparkLineRanges(string dataRange, string dataPosition)
         {
-            return IsValidRanges(dataRange, true, false, true, false)
-                && (dataPosition == null || IsValidRanges(dataPosition, true, false, true, false));
+            if (!IsValidRanges(dataRange, true, false, true, false)
+                || dataPosition != null && !IsValidRanges(dataPosition, true, false, true, false))
+                return false;
+            CellArea data = CellArea.Parse(dataRange.Trim().TrimStart('=')), at = CellArea.Parse((dataPosition ?? "").Trim().TrimStart('='));
+            if (data == null || at == null)
+                return true;
+            int length = Math.Max(at.Bottom - at.Top, at.Right - at.Left) + 1;
+            return (at.Top == at.Bottom || at.Left == at.Right)
+                && (length == data.Bottom - data.Top + 1 || length == data.Right - data.Left + 1);
         }
 
         /// <summary>The chart on the sheet the set names (item 16437), else the first.</summary>

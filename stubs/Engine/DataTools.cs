@@ -240,18 +240,23 @@ namespace HclAppModule
             return RefUnParseCol(range[1], false) + "$" + (range[0] + 1) + ":" + RefUnParseCol(range[3], false) + "$" + (range[2] + 1);
         }
 
-        /// <summary>The sort dialog's set (action 54160): the selection as the sort area, its column letters and
-        /// row numbers, the active cell, and no stored sort levels (the items of DataSortDlg.ParameterId).</summary>
+        /// <summary>The sort dialog's set (action 54160): the selection as the sort area (a single cell: its current
+        /// region, whose first row of texts is its header, sorted by the active cell's column), its column letters and row
+        /// numbers, the active cell, and the levels the sheet keeps from its last sort (the items of DataSortDlg.ParameterId).</summary>
         private void FillSortDefault(HncParameterSet set)
         {
             var area = Selection;
+            bool region = area[0] == area[2] && area[1] == area[3];
+            if (region)
+                area = GetCurrentRegion();
+            bool header = region && area[2] > area[0] && Enumerable.Range(area[1], area[3] - area[1] + 1).All(c => GetCell(area[0], c) is string);
             set.SetInt(16385, area[0]);
             set.SetInt(16386, area[2]);
             set.SetInt(16387, area[1]);
             set.SetInt(16388, area[3]);
             set.SetInt(16389, 0);   // by columns
             set.SetInt(16390, 0);   // not case sensitive
-            set.SetInt(16391, 0);   // no header
+            set.SetInt(16391, header ? 1 : 0);   // a region's row of texts is its header
             set.SetInt(16392, 1);   // a header takes one row
             set.SetInt(16393, 1);   // or one column
             set.SetInt(16394, 0);
@@ -271,10 +276,12 @@ namespace HclAppModule
             var levels = new HncParameterArray[7];
             for (int i = 0; i < levels.Length; i++)
                 levels[i] = new HncParameterArray(0);
-            for (int n = 0; n < SortLevels.Count; n++)
+            // A region sorts by the active cell's column unless the sheet keeps levels.
+            var stored = region && SortLevels.Count == 0 ? new List<int[]> { new[] { area[0], SelectedCol, area[2], SelectedCol, 0, 0 } } : SortLevels;
+            for (int n = 0; n < stored.Count; n++)
             {
                 for (int i = 0; i < 6; i++)
-                    levels[i].SetInt(n, SortLevels[n][i]);
+                    levels[i].SetInt(n, stored[n][i]);
                 levels[6].SetString(n, "");
             }
             int[] ids = { 16404, 16406, 16405, 16407, 16408, 16410, 16411 };
@@ -327,6 +334,17 @@ namespace HclAppModule
             error.SetUInt((int)EC_DVEngineParams.DV_B_erro_show, 1);
             error.SetUInt((int)EC_DVEngineParams.DV_B_erro_style, 0);
             set.SetItemSet((int)EC_DVEngineParams.DV_B_errorItem, error);
+        }
+
+        /// <summary>A validation (action 54167) whose list (type 3) takes its items from a range is refused unless
+        /// the range is one row or one column.</summary>
+        private bool ApplyValidation(HncParameterSet set)
+        {
+            var engine = set.GetItemSet((int)EC_DVEngineParams.DV_B_engineItem);
+            string source = engine == null ? "" : engine.GetString((int)EC_DVEngineParams.DV_B_min_expret) ?? "";
+            var area = engine != null && engine.GetInt((int)EC_DVEngineParams.DV_B_type_engine) == 3 && source.StartsWith("=")
+                ? CellArea.Parse(source.Substring(1)) : null;
+            return area == null || area.Top == area.Bottom || area.Left == area.Right;
         }
     }
 }

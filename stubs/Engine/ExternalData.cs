@@ -20,8 +20,17 @@ namespace HclAppModule
         private OdbcConnection database;
         private string databaseError;
 
-        /// <summary>The imported queries: each keeps its name, connection, SQL and the cell it starts at.</summary>
+        /// <summary>The imported queries: each keeps its name, connection, SQL, the values bound to it and the cell
+        /// it starts at.</summary>
         public IList<ImportedQuery> ImportedQueries { get; } = new List<ImportedQuery>();
+
+        /// <summary>The query manager of the query dialog last opened on the document: the values of its queries.</summary>
+        internal HclQueryManagerProxy QueryManager;
+
+        private string[] QueryValues(string sql)
+        {
+            return QueryManager == null ? new string[0] : QueryManager.BoundValues(sql);
+        }
 
         public string[] GetCellNames() { return Names.Select(n => n.Name).ToArray(); }
 
@@ -142,7 +151,7 @@ namespace HclAppModule
             {
                 using (var command = new OdbcCommand(sql, database))
                 {
-                    foreach (string value in HclQueryManagerProxy.BoundValues(sql))
+                    foreach (string value in QueryValues(sql))
                         command.Parameters.Add(new OdbcParameter { Value = value });
                     step(command);
                 }
@@ -172,6 +181,7 @@ namespace HclAppModule
                 {
                     query.Connect = set.GetString(16386);
                     query.Sql = set.GetString(16387);
+                    query.Values = QueryValues(query.Sql);
                 }
                 return;
             }
@@ -185,7 +195,7 @@ namespace HclAppModule
             string sheet = target.Sheet ?? GetSheetName(ActiveSheet);
             foreach (var old in ImportedQueries.Where(q => q.Row == target.Top && q.Col == target.Left && string.Equals(q.Sheet, sheet, StringComparison.OrdinalIgnoreCase)).ToList())
                 ImportedQueries.Remove(old);
-            ImportedQueries.Add(new ImportedQuery { Name = name, Connect = set.GetString(16386), Sql = set.GetString(16387), Sheet = sheet, Row = target.Top, Col = target.Left });
+            ImportedQueries.Add(new ImportedQuery { Name = name, Connect = set.GetString(16386), Sql = set.GetString(16387), Values = QueryValues(set.GetString(16387)), Sheet = sheet, Row = target.Top, Col = target.Left });
         }
 
         /// <summary>The imported query whose result starts at the selected cell of the active sheet fills the
@@ -199,12 +209,15 @@ namespace HclAppModule
             set.SetString(16385, query.Name);
             set.SetString(16386, query.Connect);
             set.SetString(16387, query.Sql);
+            if (QueryManager != null)
+                QueryManager.Bind(query.Sql, query.Values);
         }
     }
 
     public partial class ImportedQuery
     {
         public string Name, Connect, Sql, Sheet;
+        public string[] Values = new string[0];
         public int Row, Col;
     }
 
@@ -277,7 +290,7 @@ namespace HclAppModule
     public partial class HclQueryManagerProxy : IDisposable
     {
         private static readonly string[] Operators = { "=", "<>", ">", ">=", "<", "<=", "LIKE", "NOT LIKE" };
-        private static readonly Dictionary<string, string[]> bound = new Dictionary<string, string[]>();
+        private readonly Dictionary<string, string[]> bound = new Dictionary<string, string[]>();
 
         private class Condition
         {
@@ -290,12 +303,22 @@ namespace HclAppModule
         private readonly List<Tuple<string, int>> sorts = new List<Tuple<string, int>>();
         private string query = "";
 
-        /// <summary>The values bound to a statement that MakeQuery built; none for any other.</summary>
-        public static string[] BoundValues(string sql)
+        /// <summary>A new manager (a new query dialog) keeps the values of its own queries for the active document.</summary>
+        public HclQueryManagerProxy()
+        {
+            if (HclDocProxy.Active != null)
+                HclDocProxy.Active.QueryManager = this;
+        }
+
+        /// <summary>The values bound to a statement that this manager built or read; none for any other.</summary>
+        public string[] BoundValues(string sql)
         {
             string[] values;
             return sql != null && bound.TryGetValue(sql, out values) ? values : new string[0];
         }
+
+        /// <summary>Binds an imported query's values again to its statement, when the query is edited.</summary>
+        internal void Bind(string sql, string[] values) { bound[sql] = values; }
 
         public void ClearDataSelected() { selected.Clear(); }
 

@@ -175,6 +175,9 @@ namespace HclAppModule
                 case 53575: // go to
                     FillGotoDefault(set);
                     break;
+                case 53777: // function wizard
+                    FillFunctionDefault(set);
+                    break;
                 case 53559: // remove cells
                     FillRemoveDefault(set);
                     break;
@@ -313,6 +316,8 @@ namespace HclAppModule
                 case 55314:
                 case (int)HclCommandId.BenfordAnalysisAction:
                     return ApplyDataAnalysis(actionId, set);
+                case 54167: // data validation
+                    return ApplyValidation(set);
                 case 54108: // options, custom lists
                 case 54110:
                 case 54111:

@@ -253,6 +253,12 @@ namespace HclAppModule
             set.SetUInt(16389, 1);
         }
 
+        /// <summary>The function goes into the cell's edit as a formula: after the text being edited, else after "=" (16390).</summary>
+        private void FillFunctionDefault(HncParameterSet set)
+        {
+            set.SetString(16390, EditText ?? "=");
+        }
+
         /// <summary>-1 (ask the user) for cells; the whole rows or columns selected say themselves what to delete.</summary>
         private void FillRemoveDefault(HncParameterSet set)
         {
@@ -262,7 +268,8 @@ namespace HclAppModule
         // ---- formulas ----
 
         /// <summary>Evaluates a formula (with or without "="): an array constant, numbers, "text", references
-        /// and ranges, names, + - * / and the functions the evaluator knows. A range gives an array string when asked.</summary>
+        /// and ranges, names, + - * / and the functions the evaluator knows; a cell kept as text is text, which the
+        /// functions over a range skip. A range gives an array string when asked (its texts in quotes).</summary>
         public bool GetFormulaResult(ref string result, string formula, string activeCell, bool getArrayStr, bool local)
         {
             if (IsArrayConstant((formula ?? "").Trim().TrimStart('=')))
@@ -275,7 +282,7 @@ namespace HclAppModule
                 var value = new FormulaEvaluator(this, formula).Evaluate();
                 var list = value as List<object>;
                 if (list != null)
-                    result = getArrayStr ? "{" + string.Join(",", list.Select(FormulaEvaluator.Text)) + "}" : FormulaEvaluator.Text(list.FirstOrDefault());
+                    result = getArrayStr ? "{" + string.Join(",", list.Select(v => (v as string ?? "").Length > 0 ? "\"" + v + "\"" : FormulaEvaluator.Text(v))) + "}" : FormulaEvaluator.Text(list.FirstOrDefault());
                 else
                     result = FormulaEvaluator.Text(value);
                 return true;
@@ -594,8 +601,10 @@ namespace HclAppModule
 
         private object CellValue(int sheet, int row, int col)
         {
-            string content = doc.GetCell(sheet, row, col);
+            string content = doc.GetCellContent(sheet, row, col);
             double number;
+            if (content.StartsWith("'"))
+                return content.Substring(1);
             if (content.StartsWith("="))
                 return new FormulaEvaluator(doc, content).Evaluate();
             return double.TryParse(content, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? (object)number : content;

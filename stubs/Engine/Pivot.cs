@@ -269,7 +269,7 @@ namespace HclAppModule
         private static readonly Regex Token = new Regex(@"\s*('(?<name>[^']+)'|(?<name>[\p{L}_][\p{L}\p{Nd}_.]*)|\d+(\.\d+)?|[-+*/^()&])");
 
         /// <summary>Adds, changes or (isDelete) removes a calculated field. A formula is "=" and an expression of
-        /// numbers, operators and the names of the table's fields; any other is refused.</summary>
+        /// numbers and the names of the table's fields joined by operators; any other is refused.</summary>
         public bool SetFormulaField(int sheet, int id, string fieldName, string formula, bool isDelete)
         {
             var pivot = GetPivotObj(sheet, id);
@@ -305,15 +305,22 @@ namespace HclAppModule
             if (formula == null || !formula.StartsWith("=") || formula.Substring(1).Trim().Length == 0)
                 return false;
             string rest = formula.Substring(1);
-            int at = 0;
+            int at = 0, depth = 0;
+            bool operand = true;   // an operand (or "(" or a sign) comes next, else an operator or ")"
             for (var m = Token.Match(rest); m.Success && m.Index == at; m = m.NextMatch())
             {
                 at += m.Length;
-                string name = m.Groups["name"].Success ? m.Groups["name"].Value : null;
+                string name = m.Groups["name"].Success ? m.Groups["name"].Value : null, token = m.Value.Trim();
                 if (name != null && !pivot.Fields.Any(f => string.Equals(f.Name, name, StringComparison.CurrentCultureIgnoreCase)))
                     return false;
+                bool value = name != null || char.IsDigit(token[0]), sign = token == "-" || token == "+";
+                if (token == ")" ? operand || --depth < 0 : (value || token == "(") != operand && !(operand && sign))
+                    return false;
+                if (token == "(")
+                    depth++;
+                operand = token != ")" && !value;
             }
-            return rest.Substring(at).Trim().Length == 0;
+            return rest.Substring(at).Trim().Length == 0 && !operand && depth == 0;
         }
 
         public bool RecalcPivotTable(int sheet, int id, bool refresh)
