@@ -181,6 +181,9 @@ namespace HclAppModule
                 case 53358: // document information
                     FillDocInfoDefault(set);
                     break;
+                case 53777: // function wizard
+                    FillFunctionDefault(set);
+                    break;
                 case 53559: // remove cells; insert cells, edit cells, insert copied cells
                 case 53760:
                 case 53814:
@@ -352,6 +355,8 @@ namespace HclAppModule
                 case 55314:
                 case (int)HclCommandId.BenfordAnalysisAction:
                     return ApplyDataAnalysis(actionId, set);
+                case 54167: // data validation
+                    return ApplyValidation(set);
                 case 54108: // options, custom lists
                 case 54110:
                 case 54111:

@@ -14,6 +14,7 @@ namespace Hcl.Tests
         {
             var book = Host.Book;
             book.CellFormats.Clear();
+            book.CurrentStyle = 0;
             try
             {
                 string screen = Host.Run("IDC_StyleNameEdit=Kept\nclick IDC_ModifyStyleButton\nclick IDC_TextBoldButton\nOK\n"
