@@ -409,13 +409,15 @@ namespace Hnc.Controls.Views
             int eq = line.IndexOf('=');
             if (eq <= 0)
                 return false;
-            var view = Target(dlg, line.Substring(0, eq).Trim());
+            string id = line.Substring(0, eq).Trim();
+            var view = Target(dlg, id);
             string value = line.Substring(eq + 1);
             if (view == null || !IsReachable(view))
                 return false;
             LeaveTyping(dlg, view);
             var culture = System.Globalization.CultureInfo.InvariantCulture;
-            var text = view as ITextable;
+            // While picking, a line naming the range panel goes to the panel's edit in the pick-mode holder.
+            var text = view as ITextable ?? (view is Hnc.Controls.Panels.Panel && dlg.Find(id, true) is ITextable ? Inner<Edit>(view) : null);
             var combo = view as Combo;
             var number = view as INumberEditable;
             var checkable = view as Check;
@@ -434,7 +436,7 @@ namespace Hnc.Controls.Views
                     if (edit != null)
                         edit.RaiseGotFocus();
                 }
-                if (view is Edit) ((Edit)view).Type(value); else text.Text = value;
+                if (text is Edit) ((Edit)text).Type(value); else text.Text = value;
                 return true;
             }
             if (combo != null) { if (int.TryParse(value, out index)) { combo.OpenDropDown(); combo.SelectedIndex = index; } else combo.Text = value; }
