@@ -147,7 +147,7 @@ namespace Hnc.Controls.Widgets
         /// <summary>The views the rows hold.</summary>
         internal override IEnumerable<View> ChildViews
         {
-            get { return table.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.OfType<View>()); }
+            get { return table.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.Select(CellView).Where(v => v != null)); }
         }
 
         /// <summary>A widget a row holds is named "&lt;list view id&gt;.&lt;row&gt;.&lt;n&gt;": the n-th widget
@@ -158,13 +158,13 @@ namespace Hnc.Controls.Widgets
             int row, n;
             if (parts == null || parts.Length != 2 || !int.TryParse(parts[0], out row) || !int.TryParse(parts[1], out n) || row < 0 || row >= RowCount)
                 return null;
-            var cells = table.Rows[row].ItemArray.OfType<View>().ToList();
+            var cells = table.Rows[row].ItemArray.Select(CellView).Where(v => v != null).ToList();
             foreach (var cell in cells)
                 cell.Parent = this;
             return cells.SelectMany(Leaves).ElementAtOrDefault(n);
         }
 
-        private static IEnumerable<View> Leaves(View view)
+        internal static IEnumerable<View> Leaves(View view)
         {
             return view is Panels.Panel ? view.ChildViews.SelectMany(Leaves) : new[] { view };
         }

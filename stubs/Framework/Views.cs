@@ -244,6 +244,7 @@ namespace Hnc.Controls.Views
         {
             while (!closed)
             {
+                DialogScreen.Idle();
                 string line = Hnc.Foundation.UI.Screen.Read();
                 if (line == null)
                 {
@@ -274,6 +275,16 @@ namespace Hnc.Controls.Views
     {
         private static void Show(string text) { Hnc.Foundation.UI.Screen.Show(text); }
 
+        /// <summary>The program waits for the user's next line: the dispatcher of the window's thread first runs
+        /// what the dialog queued on it (BeginInvoke), as the message loop does when it is idle.</summary>
+        internal static void Idle()
+        {
+            var frame = new System.Windows.Threading.DispatcherFrame();
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.SystemIdle,
+                new System.Windows.Threading.DispatcherOperationCallback(f => { ((System.Windows.Threading.DispatcherFrame)f).Continue = false; return null; }), frame);
+            System.Windows.Threading.Dispatcher.PushFrame(frame);
+        }
+
         public static void ShowDialog(Dialog dlg)
         {
             Show("[" + dlg.Id + "]" + (string.IsNullOrEmpty(dlg.Caption) ? "" : " " + dlg.Caption));
@@ -283,7 +294,7 @@ namespace Hnc.Controls.Views
                 Show("  " + view.Id + (value == null ? "" : " = " + value));
                 var listView = view as ListView;
                 for (int row = 0; listView != null && row < listView.RowCount; row++)
-                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray.Select(c => c is View ? ValueOf((View)c) : c)));
+                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray.Select(CellText)));
             }
             Show("  (OK / Cancel / click NAME / NAME=value)");
         }
@@ -314,7 +325,7 @@ namespace Hnc.Controls.Views
             if (list != null) return list.SelectedIndex + " [" + string.Join(", ", Enumerable.Range(0, list.ItemsCount).Select(i => list.GetItemAt(i).Caption)) + "]";
             var listView = view as ListView;
             if (listView != null) return listView.SelectedIndex + " [" + string.Join("; ", Enumerable.Range(0, listView.RowCount).Select(r =>
-                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c) is View ? ValueOf((View)listView.GetItem(r, c)) : listView.GetItem(r, c))))) + "]";
+                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => CellText(listView.GetItem(r, c)))))) + "]";
             var number = view as INumberEditable;
             if (number != null) return (number is Spin ? ((Spin)number).ShownText : null) ?? number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var check = view as ICheckable;
@@ -322,6 +333,13 @@ namespace Hnc.Controls.Views
             var select = view as ISelectable;
             if (select != null && !(view is Button)) return select.SelectedIndex.ToString();
             return view.Caption;
+        }
+
+        /// <summary>A list view cell as shown: the values of the widgets of the view it stands for, else the cell.</summary>
+        private static object CellText(object cell)
+        {
+            var view = ListView.CellView(cell);
+            return view == null ? cell : view is Hnc.Controls.Panels.Panel ? string.Join(" | ", ListView.Leaves(view).Select(ValueOf)) : ValueOf(view);
         }
 
         /// <summary>Whether the user can reach the view: it and every view above it shown and enabled.</summary>
@@ -371,6 +389,8 @@ namespace Hnc.Controls.Views
                 edit.RaiseLostFocus();
             if (typing is Edit)
                 ((Edit)typing).OnCommanding();
+            // The focus moves before the next widget takes the input: what the move queued runs first.
+            Idle();
         }
 
         /// <summary>Applies one line to the dialog; false when the line names nothing the dialog can take.</summary>
@@ -389,10 +409,13 @@ namespace Hnc.Controls.Views
             }
             if (line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
             {
-                var widget = Target(dlg, line.Substring(6).Trim()) as Widget;
+                string name = line.Substring(6).Trim();
+                var widget = Target(dlg, name) as Widget;
                 if (widget == null || !IsReachable(widget))
                     return false;
                 LeaveTyping(dlg, widget);
+                // What leaving queued may have rebuilt the widgets (a list view's rows): the name is found again.
+                widget = Target(dlg, name) as Widget ?? widget;
                 if (widget is DialogButton && widget.Id == "IDC_Ok") { dlg.PressOK(); return true; }
                 if (widget is DialogButton && widget.Id == "IDC_Cancel") { dlg.PressCancel(); return true; }
                 var check = widget as Check;
@@ -415,6 +438,7 @@ namespace Hnc.Controls.Views
             if (view == null || !IsReachable(view))
                 return false;
             LeaveTyping(dlg, view);
+            view = Target(dlg, id) ?? view;
             var culture = System.Globalization.CultureInfo.InvariantCulture;
             // While picking, a line naming the range panel goes to the panel's edit in the pick-mode holder.
             var text = view as ITextable ?? (view is Hnc.Controls.Panels.Panel && dlg.Find(id, true) is ITextable ? Inner<Edit>(view) : null);

@@ -1200,6 +1200,12 @@ namespace Hnc.Controls.Widgets
 
         public int RowCount { get { return table.Rows.Count; } }
 
+        /// <summary>The view a cell stands for: a view placed in it, or the view whose native element it holds.</summary>
+        internal static View CellView(object cell)
+        {
+            return cell as View ?? FromNative(cell as System.Windows.FrameworkElement);
+        }
+
         public int SelectedIndex
         {
             get { return selectedIndexes.Count > 0 && selectedIndexes[0] < RowCount ? selectedIndexes[0] : -1; }

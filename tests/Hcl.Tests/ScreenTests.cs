@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Hcl.Tests
@@ -10,6 +11,19 @@ namespace Hcl.Tests
             string screen = Host.Run("click IDC_NewRangeDlg\nIDC_Name=Budget\nclick IDC_NewRange\nIDC_NewRange==B2:C5\nclick IDC_NewRange\nOK\nOK\n", "AllowEditRangesDlg");
             Assert.DoesNotContain("? IDC_NewRange", screen);
             Assert.Contains("16388 = B2:C5", screen);
+        }
+
+        [Fact]
+        public void NewRuleFilledInTheManagersRowReachesItsAction()
+        {
+            Host.Book.Conditions.Clear();
+            // The row's widgets: 0 the kind, 1 the operator, 2 and 4 the two values of "between".
+            string screen = Host.Run("click IDC_CF_NewRuleButton\nIDC_CF_ListView.0.2=5\nIDC_CF_ListView.0.4=9\nOK\n", "ConditionFormatManageRuleDlg");
+            Assert.Contains("action 54556", screen);
+            var rule = Host.Book.Conditions.Single();
+            Assert.Equal("5", rule.First);
+            Assert.Equal("9", rule.Second);
+            Host.Book.Conditions.Clear();
         }
     }
 }

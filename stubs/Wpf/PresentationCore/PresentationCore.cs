@@ -2,7 +2,7 @@
 // that the signatures and statements of run paths name. Events are never raised; properties only store.
 namespace System.Windows
 {
-    public class UIElement
+    public class UIElement : DependencyObject
     {
         public event RoutedEventHandler GotFocus;
         public event RoutedEventHandler LostFocus;
