@@ -254,7 +254,7 @@ namespace Hnc.Office.Dlg
         public RegisterAutoTextDlg(Engine engine)
             : base(engine, null)
         {
-            name = new Edit(engine) { Id = "IDC_Name" };
+            name = new Edit(engine) { Id = "IDC_Name", MaxLength = HncOfficeModule.AutoTextProxy.GetInstance().MaxKeyLen() };
             text = new Edit(engine) { Id = "IDC_Text" };
             ignore = new Button(engine) { Id = "IDC_Ignore" };
             ignore.Commanding += (sender, e) => { Ignored = true; OnCancel(); };

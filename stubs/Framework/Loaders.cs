@@ -22,6 +22,7 @@ namespace Hnc.Frame.UxXml
         public const string IsEnabled = "IsEnabled";
         public const string HasBorder = "HasBorder";
         public const string IsChecked = "IsChecked";
+        public const string IsEditable = "IsEditable";
     }
 }
 
@@ -97,6 +98,9 @@ namespace Hnc.Frame.Loader
             bool? isChecked = ConvertNullableBool(attributes[UxXml.AttributeName.IsChecked]);
             if (isChecked.HasValue && view is ICheckable)
                 ((ICheckable)view).IsChecked = isChecked;
+            bool? editable = ConvertNullableBool(attributes[UxXml.AttributeName.IsEditable]);
+            if (editable.HasValue && view is Combo)
+                ((Combo)view).IsEditable = editable.Value;
             var widget = view as Widget;
             string command = ConvertString(attributes[UxXml.AttributeName.Command]);
             if (widget != null && command != null)

@@ -90,15 +90,6 @@ namespace Hnc.Frame
     }
 }
 
-namespace Hnc.Controls.Widgets
-{
-    public partial class Password
-    {
-        /// <summary>How many characters the box takes; 0 for no limit.</summary>
-        public int MaxLength { get; set; }
-    }
-}
-
 namespace Hnc.Office.Dlg
 {
     public static partial class PathUtil

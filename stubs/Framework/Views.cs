@@ -460,12 +460,22 @@ namespace Hnc.Controls.Views
                     if (edit != null)
                         edit.RaiseGotFocus();
                 }
-                if (text is Edit) ((Edit)text).Type(value); else text.Text = value;
+                // A text box takes no more characters than its MaxLength.
+                var typed = text as Edit;
+                if (typed != null) typed.Type(typed.MaxLength > 0 && value.Length > typed.MaxLength ? value.Substring(0, typed.MaxLength) : value); else text.Text = value;
                 return true;
             }
-            if (combo != null) { if (int.TryParse(value, out index)) { combo.OpenDropDown(); combo.SelectedIndex = index; } else combo.Text = value; }
+            // A combo takes typed text only where it is editable; elsewhere the user picks a row by its number
+            // (or its caption, as a combo's text search finds it).
+            if (combo != null)
+            {
+                if (int.TryParse(value, out index)) { combo.OpenDropDown(); combo.SelectedIndex = index; }
+                else if (combo.IsEditable || Enumerable.Range(0, combo.ItemsCount).Any(i => combo.GetItemAt(i).Caption == value)) combo.Text = value;
+                else return false;
+            }
             else if (number != null && double.TryParse(value, System.Globalization.NumberStyles.Float, culture, out d)) number.Cur = d;
             else if (checkable != null && bool.TryParse(value, out b)) checkable.IsChecked = b;
+            else if (view is Radio && int.TryParse(value, out index) && (index < 0 || index >= ((Radio)view).Group.Count)) return false;
             else if (select != null && int.TryParse(value, out index)) select.SelectedIndex = index;
             else if (list != null && int.TryParse(value, out index)) { if (!list.PassesCheckValid()) return true; list.SelectedIndex = index; }
             else if (view is ISelectable && int.TryParse(value, out index)) ((ISelectable)view).SelectedIndex = index;

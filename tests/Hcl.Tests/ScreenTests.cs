@@ -25,5 +25,27 @@ namespace Hcl.Tests
             Assert.Equal("9", rule.Second);
             Host.Book.Conditions.Clear();
         }
+
+        [Fact]
+        public void TypedPasswordIsCutAtTheBoxsMaxLength()
+        {
+            string screen = Host.Run("IDC_Password=abcdefghijklmnopqrst\nIDC_Confirm=abcdefghijklmnopqrst\nOK\n", "ProtectSheetDlg");
+            Assert.Contains("16386 = abcdefghijklmno\n", screen);
+        }
+
+        [Fact]
+        public void RowPastARadioGroupIsRefused()
+        {
+            string screen = Host.Run("IDC_RowCol=5\nOK\n", "GroupDataDlg");
+            Assert.Contains("? IDC_RowCol=5", screen);
+            Assert.Contains("16385 = 0", screen);
+        }
+
+        [Fact]
+        public void TextTypedIntoAComboThatIsNotEditableIsRefused()
+        {
+            string screen = Host.Run("IDC_ExistingFile=/home/kim/report.cell\nCancel\n", "HyperlinkDlg");
+            Assert.Contains("? IDC_ExistingFile=/home/kim/report.cell", screen);
+        }
     }
 }
