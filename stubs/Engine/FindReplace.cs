@@ -172,9 +172,15 @@ namespace HclAppModule
         public string FindDxf { get; set; }
         public string ReplaceDxf { get; set; }
 
+        /// <summary>The edit of the last pick on the sheet: headless a range is picked by typing its reference there.</summary>
+        public IHclPickRangeSiteCli PickSite { get; set; }
+
+        /// <summary>The format of the cell picked on the sheet (the first cell of the picked range), else of the active cell.</summary>
         public void SetFindReplaceDXF(bool isFind)
         {
-            string cell = GetSheetName(ActiveSheet) + "!" + CellName(SelectedRow, SelectedCol);
+            string picked = PickSite == null ? "" : (PickSite.GetText() ?? "").Trim().TrimStart('=').Replace("$", "").Split(':')[0];
+            string cell = picked.Length == 0 ? GetSheetName(ActiveSheet) + "!" + CellName(SelectedRow, SelectedCol)
+                : picked.Contains("!") ? picked : GetSheetName(ActiveSheet) + "!" + picked;
             if (isFind) FindDxf = cell; else ReplaceDxf = cell;
         }
 

@@ -77,7 +77,7 @@ namespace HclAppModule
         public bool IsPicking { get; private set; }
         public string Text { get; private set; }
 
-        public void StartPickRange() { IsPicking = true; }
+        public void StartPickRange() { IsPicking = true; if (doc != null) doc.PickSite = site; }
         public void EndPickRange() { IsPicking = false; }
         public void SetText(string text) { Text = text; }
         public void SetOption(int option) { this.option = option; }
@@ -119,6 +119,8 @@ namespace HclAppModule
 
         public void Dispose()
         {
+            if (doc != null && doc.PickSite == site)
+                doc.PickSite = null;
         }
     }
 }

@@ -368,13 +368,17 @@ namespace Hnc.Controls.Views
         }
 
         /// <summary>The view a line names: the one the user can reach where several bear the id (a range
-        /// panel and its stand-in while picking), else the first.</summary>
+        /// panel and its stand-in while picking), else the first. While picking with a panel made in code
+        /// (no id), the hidden button that started the pick names the pick-mode holder: the one child of the
+        /// dialog left to reach, whose edit has the focus.</summary>
         private static View Target(Dialog dlg, string id)
         {
             var found = dlg.Find(id, true) as View;
             if (found == null || IsReachable(found))
                 return found;
-            return Named(dlg.MainPanel).FirstOrDefault(v => v.Id == id && IsReachable(v)) ?? found;
+            var shown = dlg.MainPanel.Children.Where(IsReachable).ToList();
+            var holder = found is Button && shown.Count == 1 && shown[0].Id == null && Inner<Edit>(shown[0]) != null && Inner<Edit>(shown[0]).IsFocused ? shown[0] : null;
+            return Named(dlg.MainPanel).FirstOrDefault(v => v.Id == id && IsReachable(v)) ?? holder ?? found;
         }
 
         /// <summary>The user leaves the widget typed into (as with Tab) when a line goes to another one.</summary>
@@ -441,7 +445,7 @@ namespace Hnc.Controls.Views
             view = Target(dlg, id) ?? view;
             var culture = System.Globalization.CultureInfo.InvariantCulture;
             // While picking, a line naming the range panel goes to the panel's edit in the pick-mode holder.
-            var text = view as ITextable ?? (view is Hnc.Controls.Panels.Panel && dlg.Find(id, true) is ITextable ? Inner<Edit>(view) : null);
+            var text = view as ITextable ?? (view is Hnc.Controls.Panels.Panel && (dlg.Find(id, true) is ITextable || view.Id != id) ? Inner<Edit>(view) : null);
             var combo = view as Combo;
             var number = view as INumberEditable;
             var checkable = view as Check;

@@ -14,6 +14,15 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void PickedCellsFormatBecomesTheFindFormat()
+        {
+            Host.Book.FindDxf = null;
+            string screen = Host.Run("click IDC_PickFormatFind\nIDC_PickFormatFind=Sheet2!$B$2\nclick IDC_PickFormatFind\nCancel\n", "FindDlg");
+            Assert.DoesNotContain("? ", screen);
+            Assert.Equal("Sheet2!B2", Host.Book.FindDxf);
+        }
+
+        [Fact]
         public void NewRuleFilledInTheManagersRowReachesItsAction()
         {
             Host.Book.Conditions.Clear();

@@ -527,6 +527,7 @@ namespace IxlaDor.Dlg.Dialog
 			// The pick panel is created here in code, not found among the dialog controls, so it
 			// is always present for the handlers that use it.
 			pickPanel = new PickRangePanel(Engine);
+			pickPanel.GetNativeImpl();
 			pickPanel.PickRangeUpdate += PickRangeUpdated;
 			pickPanel.PanelDialog = this;
 
