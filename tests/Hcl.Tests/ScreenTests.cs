@@ -1,4 +1,5 @@
 using System.Linq;
+using HclAppModule;
 using Xunit;
 
 namespace Hcl.Tests
@@ -33,6 +34,19 @@ namespace Hcl.Tests
             Assert.Equal("5", rule.First);
             Assert.Equal("9", rule.Second);
             Host.Book.Conditions.Clear();
+        }
+
+        [Fact]
+        public void RuleEditedInTheManagerIsPushedWhenTheFocusMoves()
+        {
+            var book = Host.Book;
+            book.Conditions.Clear();
+            book.SelectedRow = book.SelectedCol = 0;
+            book.Conditions.Add(new ConditionalFormatRule { Priority = 101, Sheet = book.ActiveSheet, Range = "$A$1", Type = 1, Operator = 5, First = "1" });
+            // A "greater than" rule: its one value is the row's widget 5; OK moves the focus, which queues the push.
+            Host.Run("IDC_CF_ListView.0.5=7\nOK\n", "ConditionFormatManageRuleDlg");
+            Assert.Equal("7", book.Conditions.Single().First);
+            book.Conditions.Clear();
         }
 
         [Fact]
