@@ -370,14 +370,15 @@ namespace Hnc.Controls.Views
         /// <summary>The view a line names: the one the user can reach where several bear the id (a range
         /// panel and its stand-in while picking), else the first. While picking with a panel made in code
         /// (no id), the hidden button that started the pick names the pick-mode holder: the one child of the
-        /// dialog left to reach, whose edit has the focus.</summary>
+        /// dialog left to reach, holding the panel's edit (with the focus) and pick button.</summary>
         private static View Target(Dialog dlg, string id)
         {
             var found = dlg.Find(id, true) as View;
             if (found == null || IsReachable(found))
                 return found;
             var shown = dlg.MainPanel.Children.Where(IsReachable).ToList();
-            var holder = found is Button && shown.Count == 1 && shown[0].Id == null && Inner<Edit>(shown[0]) != null && Inner<Edit>(shown[0]).IsFocused ? shown[0] : null;
+            var edit = found is Button && shown.Count == 1 && shown[0].Id == null ? Inner<Edit>(shown[0]) : null;
+            var holder = edit != null && edit.IsFocused && ListView.Leaves(shown[0]).Count() == 2 ? shown[0] : null;
             return Named(dlg.MainPanel).FirstOrDefault(v => v.Id == id && IsReachable(v)) ?? holder ?? found;
         }
 
