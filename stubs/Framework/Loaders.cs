@@ -24,6 +24,7 @@ namespace Hnc.Frame.UxXml
         public const string IsChecked = "IsChecked";
         public const string Min = "Min";
         public const string Max = "Max";
+        public const string IsEditable = "IsEditable";
     }
 }
 
@@ -110,6 +111,9 @@ namespace Hnc.Frame.Loader
                 spin.Min = min.Value;
             if (spin != null && max.HasValue)
                 spin.Max = max.Value;
+            bool? editable = ConvertNullableBool(attributes[UxXml.AttributeName.IsEditable]);
+            if (editable.HasValue && view is Combo)
+                ((Combo)view).IsEditable = editable.Value;
             var widget = view as Widget;
             string command = ConvertString(attributes[UxXml.AttributeName.Command]);
             if (widget != null && command != null)

@@ -244,6 +244,7 @@ namespace Hnc.Controls.Views
         {
             while (!closed)
             {
+                DialogScreen.Idle();
                 string line = Hnc.Foundation.UI.Screen.Read();
                 if (line == null)
                 {
@@ -276,6 +277,16 @@ namespace Hnc.Controls.Views
     {
         private static void Show(string text) { Hnc.Foundation.UI.Screen.Show(text); }
 
+        /// <summary>The program waits for the user's next line: the dispatcher of the window's thread first runs
+        /// what the dialog queued on it (BeginInvoke), as the message loop does when it is idle.</summary>
+        internal static void Idle()
+        {
+            var frame = new System.Windows.Threading.DispatcherFrame();
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.SystemIdle,
+                new System.Windows.Threading.DispatcherOperationCallback(f => { ((System.Windows.Threading.DispatcherFrame)f).Continue = false; return null; }), frame);
+            System.Windows.Threading.Dispatcher.PushFrame(frame);
+        }
+
         public static void ShowDialog(Dialog dlg)
         {
             Show("[" + dlg.Id + "]" + (string.IsNullOrEmpty(dlg.Caption) ? "" : " " + dlg.Caption));
@@ -285,7 +296,7 @@ namespace Hnc.Controls.Views
                 Show("  " + view.Id + (value == null ? "" : " = " + value));
                 var listView = view as ListView;
                 for (int row = 0; listView != null && row < listView.RowCount; row++)
-                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray.Select(c => c is View ? ValueOf((View)c) : c)));
+                    Show("    " + row + ": " + string.Join(" | ", listView.dataTable.Rows[row].ItemArray.Select(CellText)));
                 ShowGridRows(view as Hnc.Controls.Panels.Grid);
             }
             Show("  (OK / Cancel / click NAME / NAME=value)");
@@ -317,7 +328,7 @@ namespace Hnc.Controls.Views
             if (list != null) return list.SelectedIndex + " [" + string.Join(", ", Enumerable.Range(0, list.ItemsCount).Select(i => list.GetItemAt(i).Caption)) + "]";
             var listView = view as ListView;
             if (listView != null) return listView.SelectedIndex + " [" + string.Join("; ", Enumerable.Range(0, listView.RowCount).Select(r =>
-                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => listView.GetItem(r, c) is View ? ValueOf((View)listView.GetItem(r, c)) : listView.GetItem(r, c))))) + "]";
+                string.Join(" ", Enumerable.Range(0, listView.dataTable.Columns.Count).Select(c => CellText(listView.GetItem(r, c)))))) + "]";
             var number = view as INumberEditable;
             if (number != null) return (number is Spin ? ((Spin)number).ShownText : null) ?? number.Cur.ToString(System.Globalization.CultureInfo.InvariantCulture);
             var check = view as ICheckable;
@@ -325,6 +336,13 @@ namespace Hnc.Controls.Views
             var select = view as ISelectable;
             if (select != null && !(view is Button)) return select.SelectedIndex.ToString();
             return view.Caption;
+        }
+
+        /// <summary>A list view cell as shown: the values of the widgets of the view it stands for, else the cell.</summary>
+        private static object CellText(object cell)
+        {
+            var view = ListView.CellView(cell);
+            return view == null ? cell : view is Hnc.Controls.Panels.Panel ? string.Join(" | ", ListView.Leaves(view).Select(ValueOf)) : ValueOf(view);
         }
 
         /// <summary>Whether the user can reach the view: it and every view above it shown and enabled.</summary>
@@ -353,13 +371,18 @@ namespace Hnc.Controls.Views
         }
 
         /// <summary>The view a line names: the one the user can reach where several bear the id (a range
-        /// panel and its stand-in while picking), else the first.</summary>
+        /// panel and its stand-in while picking), else the first. While picking with a panel made in code
+        /// (no id), the hidden button that started the pick names the pick-mode holder: the one child of the
+        /// dialog left to reach, holding the panel's edit (with the focus) and pick button.</summary>
         private static View Target(Dialog dlg, string id)
         {
             var found = dlg.Find(id, true) as View;
             if (found == null || IsReachable(found))
                 return found;
-            return Named(dlg.MainPanel).FirstOrDefault(v => v.Id == id && IsReachable(v)) ?? found;
+            var shown = dlg.MainPanel.Children.Where(IsReachable).ToList();
+            var edit = found is Button && shown.Count == 1 && shown[0].Id == null ? Inner<Edit>(shown[0]) : null;
+            var holder = edit != null && edit.IsFocused && ListView.Leaves(shown[0]).Count() == 2 ? shown[0] : null;
+            return Named(dlg.MainPanel).FirstOrDefault(v => v.Id == id && IsReachable(v)) ?? holder ?? found;
         }
 
         /// <summary>The user leaves the widget typed into (as with Tab) when a line goes to another one.</summary>
@@ -374,6 +397,8 @@ namespace Hnc.Controls.Views
                 edit.RaiseLostFocus();
             if (typing is Edit)
                 ((Edit)typing).OnCommanding();
+            // The focus moves before the next widget takes the input: what the move queued runs first.
+            Idle();
         }
 
         /// <summary>Applies one line to the dialog; false when the line names nothing the dialog can take.</summary>
@@ -392,10 +417,13 @@ namespace Hnc.Controls.Views
             }
             if (line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
             {
-                var widget = Target(dlg, line.Substring(6).Trim()) as Widget;
+                string name = line.Substring(6).Trim();
+                var widget = Target(dlg, name) as Widget;
                 if (widget == null || !IsReachable(widget))
                     return false;
                 LeaveTyping(dlg, widget);
+                // What leaving queued may have rebuilt the widgets (a list view's rows): the name is found again.
+                widget = Target(dlg, name) as Widget ?? widget;
                 if (widget is DialogButton && widget.Id == "IDC_Ok") { dlg.PressOK(); return true; }
                 if (widget is DialogButton && widget.Id == "IDC_Cancel") { dlg.PressCancel(); return true; }
                 var check = widget as Check;
@@ -412,13 +440,16 @@ namespace Hnc.Controls.Views
             int eq = line.IndexOf('=');
             if (eq <= 0)
                 return false;
-            var view = Target(dlg, line.Substring(0, eq).Trim());
+            string id = line.Substring(0, eq).Trim();
+            var view = Target(dlg, id);
             string value = line.Substring(eq + 1);
             if (view == null || !IsReachable(view))
                 return false;
             LeaveTyping(dlg, view);
+            view = Target(dlg, id) ?? view;
             var culture = System.Globalization.CultureInfo.InvariantCulture;
-            var text = view as ITextable;
+            // While picking, a line naming the range panel goes to the panel's edit in the pick-mode holder.
+            var text = view as ITextable ?? (view is Hnc.Controls.Panels.Panel && (dlg.Find(id, true) is ITextable || view.Id != id) ? Inner<Edit>(view) : null);
             var combo = view as Combo;
             var number = view as INumberEditable;
             var checkable = view as Check;
@@ -437,12 +468,22 @@ namespace Hnc.Controls.Views
                     if (edit != null)
                         edit.RaiseGotFocus();
                 }
-                if (view is Edit) ((Edit)view).Type(value); else text.Text = value;
+                // A text box takes no more characters than its MaxLength.
+                var typed = text as Edit;
+                if (typed != null) typed.Type(typed.MaxLength > 0 && value.Length > typed.MaxLength ? value.Substring(0, typed.MaxLength) : value); else text.Text = value;
                 return true;
             }
-            if (combo != null) { if (int.TryParse(value, out index)) { combo.OpenDropDown(); combo.SelectedIndex = index; } else combo.Text = value; }
+            // A combo takes typed text only where it is editable; elsewhere the user picks a row by its number
+            // (or its caption, as a combo's text search finds it).
+            if (combo != null)
+            {
+                if (int.TryParse(value, out index)) { combo.OpenDropDown(); combo.SelectedIndex = index; }
+                else if (combo.IsEditable || Enumerable.Range(0, combo.ItemsCount).Any(i => combo.GetItemAt(i).Caption == value)) combo.Text = value;
+                else return false;
+            }
             else if (number != null && double.TryParse(value, System.Globalization.NumberStyles.Float, culture, out d)) number.Cur = d;
             else if (checkable != null && bool.TryParse(value, out b)) checkable.IsChecked = b;
+            else if (view is Radio && int.TryParse(value, out index) && (index < 0 || index >= ((Radio)view).Group.Count)) return false;
             else if (select != null && int.TryParse(value, out index)) select.SelectedIndex = index;
             else if (list != null && int.TryParse(value, out index)) { if (!list.PassesCheckValid()) return true; list.SelectedIndex = index; }
             else if (view is ISelectable && int.TryParse(value, out index)) ((ISelectable)view).SelectedIndex = index;
