@@ -111,9 +111,13 @@ namespace HclAppModule
 
         private readonly List<Tuple<int, int, int>> findResults = new List<Tuple<int, int, int>>();
 
+        /// <summary>The set of the last find or replace, which RepeatFind (34263) finds again.</summary>
+        private HncParameterSet lastFind;
+
         /// <summary>Runs a find or replace action on the cells.</summary>
         private void ApplyFindReplace(int actionId, HncParameterSet set)
         {
+            lastFind = set.Clone();
             var matches = Matches(set);
             switch ((HclEngineProxy.CmdFindReplace)actionId)
             {

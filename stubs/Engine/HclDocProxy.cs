@@ -163,6 +163,7 @@ namespace HclAppModule
                 case 53398: // document security level
                 case 54019: // sheet protection
                 case 54022: // book protection
+                case 54018: // the options the sheet was last protected with
                 case 54024: // allow-edit ranges
                 case 54028: // the allow-edit range of the selection
                 case 54194: // group
@@ -259,6 +260,9 @@ namespace HclAppModule
                 case 54356:
                     FillPivot(actionId, set);
                     break;
+                case 34263: // repeat the last find
+                    set.Merge(lastFind);
+                    break;
             }
         }
 
@@ -318,6 +322,30 @@ namespace HclAppModule
                 case 54111:
                     ApplyOptions(actionId, set);
                     break;
+                case 53937: // sheets: hide, unhide, rename, standard width; protection: sheet, book, allow-edit ranges
+                case 53938:
+                case 53936:
+                case 53928:
+                case 54018:
+                case 54019:
+                case 54021:
+                case 54022:
+                case 54024:
+                    return ApplyRowsColsSheets(actionId, set);
+                case 53731: // freeze panes, unfreeze
+                case 53732:
+                    WindowFixed = actionId == 53731;
+                    break;
+                case 54049: // macros: record, options, the selected object's macro
+                case 54055:
+                case 54056:
+                    ApplyMacro(actionId, set);
+                    break;
+                case 34263: // repeat the last find from the active cell
+                    FindNext(set);
+                    break;
+                case 53575: // go to
+                    return ApplyGoto(set);
             }
             return true;
         }

@@ -119,6 +119,32 @@ namespace HclAppModule
         {
             name = ObjectMacro ?? "";
         }
+
+        /// <summary>Keeps a recorded macro (54049: 16385 name, 16387 key, 16389 description; it replaces one of
+        /// the same name), a macro's new key and description (54055: 16386 name) and the selected object's
+        /// macro (54056: 16385).</summary>
+        private void ApplyMacro(int actionId, HncParameterSet set)
+        {
+            switch (actionId)
+            {
+                case 54049:
+                    DeleteMacro(set.GetString(16385));
+                    Macros.Add(new HclMacro(set.GetString(16385), set.GetString(16387), set.GetString(16389)));
+                    Modified = true;
+                    break;
+                case 54055:
+                    var macro = FindMacro(set.GetString(16386));
+                    if (macro == null)
+                        break;
+                    macro.Key = set.GetString(16387) ?? "";
+                    macro.Description = set.GetString(16389) ?? "";
+                    Modified = true;
+                    break;
+                case 54056:
+                    ObjectMacro = set.GetString(16385) ?? "";
+                    break;
+            }
+        }
     }
 }
 

@@ -251,6 +251,24 @@ namespace HclAppModule
         private void FillGotoDefault(HncParameterSet set)
         {
             set.SetUInt(16389, 1);
+            var history = new HncParameterArray(GotoHistory.Count);
+            for (int i = 0; i < GotoHistory.Count; i++)
+                history.SetString(i, GotoHistory[i]);
+            set.SetItemArray(16386, history);
+        }
+
+        /// <summary>The cells earlier go-tos reached ("Sheet1!B3"), the latest last.</summary>
+        public IList<string> GotoHistory { get; } = new List<string>();
+
+        /// <summary>Goes to the reference or name of 16385 and keeps the cell reached in the history.</summary>
+        private bool ApplyGoto(HncParameterSet set)
+        {
+            if (!OnEditGoto(set, false))
+                return false;
+            string reached = GetSheetName(ActiveSheet) + "!" + CellName(SelectedRow, SelectedCol);
+            GotoHistory.Remove(reached);
+            GotoHistory.Add(reached);
+            return true;
         }
 
         /// <summary>-1 (ask the user) for cells; the whole rows or columns selected say themselves what to delete.</summary>

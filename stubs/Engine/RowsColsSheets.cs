@@ -22,6 +22,13 @@ namespace HclAppModule
             PasswordHash = string.IsNullOrEmpty(password) ? (ushort)0 : HclDocProxy.PasswordHash(password);
         }
 
+        public AllowEditRange(string name, string range, ushort passwordHash)
+        {
+            Name = name;
+            Range = range;
+            PasswordHash = passwordHash;
+        }
+
         public string Name { get; private set; }
         public string Range { get; private set; }
         public ushort PasswordHash { get; private set; }
@@ -31,6 +38,9 @@ namespace HclAppModule
     {
         /// <summary>Protected sheets, each with its password's verifier (0: protected without a password).</summary>
         private readonly Dictionary<int, ushort> sheetProtection = new Dictionary<int, ushort>();
+
+        /// <summary>The options (what users may still do) each sheet was last protected with.</summary>
+        private readonly Dictionary<int, HncParameterSet> sheetProtectionOptions = new Dictionary<int, HncParameterSet>();
 
         /// <summary>The book's protection verifier; null while the book is not protected.</summary>
         private ushort? bookProtection;
@@ -185,6 +195,11 @@ namespace HclAppModule
                 case 53398:
                     set.SetInt(28673, SecurityLevel);
                     break;
+                case 54018:
+                    HncParameterSet options;
+                    if (sheetProtectionOptions.TryGetValue(ActiveSheet, out options))
+                        set.Merge(options);
+                    break;
                 case 54019:
                     ushort sheetVerifier;
                     set.SetInt(16385, sheetProtection.TryGetValue(ActiveSheet, out sheetVerifier) ? 1 : 0);
@@ -218,6 +233,70 @@ namespace HclAppModule
                     set.SetUInt(16392, actionId == 54194 ? 1 : 0);
                     break;
             }
+        }
+
+        /// <summary>Keeps what the sheet and protection actions change; false when the document refuses it.</summary>
+        private bool ApplyRowsColsSheets(int actionId, HncParameterSet set)
+        {
+            switch (actionId)
+            {
+                case 53937: // hides the active sheet, unless it is the last one shown; the next shown one becomes active
+                    if (HiddenSheets.Count + 1 >= Sheets.Count)
+                        return false;
+                    HiddenSheets.Add(ActiveSheet);
+                    ActiveSheet = Enumerable.Range(1, Sheets.Count).Select(d => (ActiveSheet + d) % Sheets.Count).First(i => !HiddenSheets.Contains(i));
+                    break;
+                case 53938: // shows the chosen sheet again and activates it
+                    int sheet = set.GetInt(PVALUE.VALUE);
+                    if (HiddenSheets.Remove(sheet))
+                        ActiveSheet = sheet;
+                    break;
+                case 53936:
+                    string name = set.GetString(PSTRING.VALUE);
+                    int same = sheets.FindIndex(s => string.Equals(s, name, StringComparison.OrdinalIgnoreCase));
+                    if (string.IsNullOrEmpty(name) || same >= 0 && same != ActiveSheet)
+                        return false;
+                    Sheets[ActiveSheet] = name;
+                    break;
+                case 53928:
+                    StandardColWidth = set.GetDouble(16386);
+                    break;
+                case 54018: // 16385 locks, 16386 the password, 16391-16405 what users may still do
+                    if (set.GetInt(16385) != 1)
+                        break;
+                    ProtectSheet(set.GetString(16386));
+                    var options = set.Clone();
+                    options.RemoveItem(16385);
+                    options.RemoveItem(16386);
+                    sheetProtectionOptions[ActiveSheet] = options;
+                    break;
+                case 54019: // 16385 = 0 once the password was accepted
+                    if (set.GetInt(16385) == 0)
+                        SetEnableSheetProtection(false);
+                    break;
+                case 54021:
+                    if (set.GetInt(16385) == 1)
+                        ProtectBook(set.GetString(16386));
+                    break;
+                case 54022:
+                    if (set.GetInt(16385) == 0)
+                        SetEnableBookProtection(false);
+                    break;
+                case 54024: // each range: 16387 name, 16388 reference, 16390 a new password or 16389 the kept verifier
+                    var ranges = set.GetItemArray(16386);
+                    if (ranges == null)
+                        break;
+                    AllowEditRanges.Clear();
+                    for (int i = 0; i < ranges.GetCount(); i++)
+                    {
+                        var item = ranges.GetItemSet(i);
+                        AllowEditRanges.Add(item.ItemExist(16390)
+                            ? new AllowEditRange(item.GetString(16387), item.GetString(16388), item.GetString(16390))
+                            : new AllowEditRange(item.GetString(16387), item.GetString(16388), (ushort)item.GetUInt(16389)));
+                    }
+                    break;
+            }
+            return true;
         }
     }
 }
