@@ -124,7 +124,7 @@ namespace Hcl.Tests
             screen = Host.Run("IDC_Macro_Name=Sales\nOK\nNo\nOK\nYes\n", "MacroRecorderDlg");
             Assert.Equal(2, screen.Split(new[] { "already exists" }, System.StringSplitOptions.None).Length - 1);
             Assert.Contains("16385 = Sales", screen);
-            Assert.Empty(book.Macros);
+            Assert.Equal(new[] { "Sales" }, Names(book));
             Assert.True(book.Modified);
         }
 

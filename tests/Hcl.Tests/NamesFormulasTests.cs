@@ -10,6 +10,7 @@ namespace Hcl.Tests
         {
             var book = Host.Book;
             book.Names.Clear();
+            book.GotoHistory.Clear();
             book.EditText = null;
             book.ActiveSheet = 0;
             book.SelectedRow = 0;

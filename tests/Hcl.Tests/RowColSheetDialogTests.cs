@@ -2,8 +2,17 @@ using Xunit;
 
 namespace Hcl.Tests
 {
-    public class RowColSheetDialogTests
+    public class RowColSheetDialogTests : System.IDisposable
     {
+        private readonly string[] names = System.Linq.Enumerable.ToArray(Host.Book.Sheets);
+
+        /// <summary>The book keeps a new sheet name; each test puts the names back.</summary>
+        public void Dispose()
+        {
+            for (int i = 0; i < names.Length; i++)
+                Host.Book.Sheets[i] = names[i];
+        }
+
         [Fact]
         public void RowHeightDialogShowsTheHeightAndSendsTheNewOne()
         {
