@@ -55,6 +55,16 @@ namespace HclHost
         /// <summary>Starts the dialog layer over a new workbook of three sheets.</summary>
         public static Workbooks Start()
         {
+            var books = NewWorkbooks();
+            HclDlgApp.Instance.InitInstance();
+            // The engine hands the layer's dialogs their sets through the layer's framework.
+            HncParameterSetModule.HncAction.DialogLayer = HclDlgApp.Framework;
+            return books;
+        }
+
+        /// <summary>A new workbook of three sheets, handed to the layer as the current document.</summary>
+        public static Workbooks NewWorkbooks()
+        {
             var books = new Workbooks(new HclDocProxy("Book1", "Sheet1", "Sheet2", "Sheet3"));
             // A small table on Sheet1!A1:C4 (its codes are stored as text); A1 is selected.
             object[,] table = { { "Item", "Qty", "Code" }, { "pear", 3.0, "10" }, { "apple", 1.0, "7" }, { "fig", 2.0, "12" } };
@@ -66,9 +76,6 @@ namespace HclHost
             books.Book.SelectedWidget = new FormWidget { Type = 0x80, Min = 0, Max = 100, Step = 1, Page = 10, LinkedCell = "$A$1" };
             HclDlgApp.Instance.CurrentMakerGetter = books;
             HclDlgApp.Instance.DocumentsManager = books;
-            HclDlgApp.Instance.InitInstance();
-            // The engine hands the layer's dialogs their sets through the layer's framework.
-            HncParameterSetModule.HncAction.DialogLayer = HclDlgApp.Framework;
             return books;
         }
 

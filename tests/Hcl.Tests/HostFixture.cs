@@ -5,9 +5,20 @@ using HclAppModule;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Hcl.Tests.FreshWorkbook]
 
 namespace Hcl.Tests
 {
+    /// <summary>After each test the host's workbook is a new one, so no test sees what another left.</summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class FreshWorkbookAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void After(System.Reflection.MethodInfo methodUnderTest)
+        {
+            Host.NewWorkbook();
+        }
+    }
+
     /// <summary>Starts the layer once over the host's workbook, as examples/HclHost does.</summary>
     public static class Host
     {
@@ -21,6 +32,12 @@ namespace Hcl.Tests
                     books = HclHost.Program.Start();
                 return books;
             }
+        }
+
+        public static void NewWorkbook()
+        {
+            if (books != null)
+                books = HclHost.Program.NewWorkbooks();
         }
 
         public static HclDocProxy Book
