@@ -295,6 +295,10 @@ namespace Hnc.Frame.Loader
                 else if (menu != null)
                     menu.Add(childView);
             }
+            // A combo's first choice, once its items are in: SelectedIndex="n".
+            int selected;
+            if (view is Combo && node.Attributes["SelectedIndex"] != null && int.TryParse(node.Attributes["SelectedIndex"].Value, out selected))
+                ((Combo)view).SelectedIndex = selected;
             return view;
         }
     }

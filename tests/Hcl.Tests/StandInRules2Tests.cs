@@ -81,5 +81,12 @@ namespace Hcl.Tests
                 book.Hyperlinks.Clear();
             }
         }
+
+        [Fact]
+        public void DuplicateValuesRuleOpensOnItsFirstChoice()
+        {
+            string screen = Host.Run("OK\n", "ConditionFormatStessDuplicateDlg");
+            Assert.Contains("action 54563\n  1 = 0\n", screen.Replace("\r", ""));
+        }
     }
 }
