@@ -6,12 +6,6 @@ namespace Hcl.Tests
     {
         private const int ContentsProtected = 0x40000000;
 
-        /// <summary>Each test starts on unformatted cells: the workbook keeps the formats the dialogs send.</summary>
-        public CellFormatTests()
-        {
-            Host.Book.CellFormats.Clear();
-        }
-
         [Fact]
         public void ShowCellFormatDlgSendsTheUserFormat()
         {

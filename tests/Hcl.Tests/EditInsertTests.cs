@@ -18,7 +18,6 @@ namespace Hcl.Tests
             book.SelectedCol = 0;
             book.Selection = null;
             book.CopiedRange = null;
-            book.SetCell(0, 0, 0, "Item");   // the function wizard's tests leave a formula in A1
             return book;
         }
 

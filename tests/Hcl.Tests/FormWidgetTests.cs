@@ -13,12 +13,6 @@ namespace Hcl.Tests
     {
         private static readonly string NL = Environment.NewLine;
 
-        /// <summary>Each test starts on the host's scroll bar as the host made it: the workbook keeps what the dialog sends.</summary>
-        public FormWidgetTests()
-        {
-            Host.Book.SelectedWidget = new FormWidget { Type = 0x80, Min = 0, Max = 100, Step = 1, Page = 10, LinkedCell = "$A$1" };
-        }
-
         /// <summary>Runs the command with the given control selected; the host's scroll bar is put back afterwards.</summary>
         private static string RunOn(FormWidget widget, string input)
         {

@@ -10,7 +10,6 @@ namespace Hcl.Tests
         {
             var book = Host.Book;
             book.Names.Clear();
-            book.GotoHistory.Clear();
             book.EditText = null;
             book.ActiveSheet = 0;
             book.SelectedRow = 0;

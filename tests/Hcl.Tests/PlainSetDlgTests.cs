@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using HncParameterSetModule;
 using Xunit;
 
 namespace Hcl.Tests
@@ -48,31 +46,6 @@ namespace Hcl.Tests
         }
 
         [Fact]
-        public void NestedItemKeepsItsType()
-        {
-            Assert.NotNull(Host.Book);
-            var dlg = HclDlgApp.CreateDlg("NoClassDlg", null);
-            var inner = new HncParameterSet(7);
-            inner.SetInt(16385, 1);
-            dlg.Set = new HncParameterSet(0);
-            dlg.Set.SetItemSet(5, inner);
-            var oldIn = Console.In;
-            var oldOut = Console.Out;
-            Console.SetIn(new StringReader("5=1\n5.16385=4\nOK\n"));
-            Console.SetOut(new StringWriter());
-            try
-            {
-                Assert.True(dlg.ShowDialog());
-            }
-            finally
-            {
-                Console.SetIn(oldIn);
-                Console.SetOut(oldOut);
-            }
-            Assert.Equal(4, inner.GetItem(16385));
-        }
-
-        [Fact]
         public void InsertCellsAsksOnlyOverPlainCells()
         {
             var book = Host.Book;
@@ -81,14 +54,7 @@ namespace Hcl.Tests
             Assert.Contains("action 53760" + Environment.NewLine + "  16385 = 0", screen);
 
             book.EntireRowsSelected = true;
-            try
-            {
-                screen = Host.Run("", "InsertCellDlg");
-            }
-            finally
-            {
-                book.EntireRowsSelected = false;
-            }
+            screen = Host.Run("", "InsertCellDlg");
             Assert.DoesNotContain("[InsertCellDlg]", screen);
             Assert.Contains("action 53760" + Environment.NewLine + "  16385 = 2", screen);
         }

@@ -8,11 +8,6 @@ namespace Hcl.Tests
     /// <summary>Print, page setup, header/footer and print titles, through their commands.</summary>
     public class PrintTests
     {
-        /// <summary>Each test starts on the default page setup: the workbook keeps what page setup sends.</summary>
-        public PrintTests()
-        {
-            Host.Book.PageSetups.Clear();
-        }
 
         /// <summary>Runs a command over the book changed by setUp; the book is put back afterwards.</summary>
         private static string RunOn(Action<HclDocProxy> setUp, string input, string command)

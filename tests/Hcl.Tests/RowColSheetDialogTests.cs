@@ -2,17 +2,8 @@ using Xunit;
 
 namespace Hcl.Tests
 {
-    public class RowColSheetDialogTests : System.IDisposable
+    public class RowColSheetDialogTests
     {
-        private readonly string[] names = System.Linq.Enumerable.ToArray(Host.Book.Sheets);
-
-        /// <summary>The book keeps a new sheet name; each test puts the names back.</summary>
-        public void Dispose()
-        {
-            for (int i = 0; i < names.Length; i++)
-                Host.Book.Sheets[i] = names[i];
-        }
-
         [Fact]
         public void RowHeightDialogShowsTheHeightAndSendsTheNewOne()
         {

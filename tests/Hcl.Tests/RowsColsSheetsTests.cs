@@ -5,18 +5,8 @@ using Xunit;
 namespace Hcl.Tests
 {
     /// <summary>Rows, columns, sheets, protection and the password dialogs, through their commands.</summary>
-    public class RowsColsSheetsTests : IDisposable
+    public class RowsColsSheetsTests
     {
-        /// <summary>The book keeps what the commands change; each test leaves it as it found it.</summary>
-        public void Dispose()
-        {
-            var book = Host.Book;
-            book.SetEnableSheetProtection(false);
-            book.SetEnableBookProtection(false);
-            book.AllowEditRanges.Clear();
-            book.StandardColWidth = HclDocProxy.DefaultColWidth;
-            book.ActiveSheet = 0;
-        }
 
         /// <summary>Runs a command over the book changed by setUp; the book is put back afterwards.</summary>
         private static string RunOn(Action<HclDocProxy> setUp, string input, string command)

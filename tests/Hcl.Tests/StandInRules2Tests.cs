@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using HncParameterSetModule;
 using Xunit;
 
 namespace Hcl.Tests
@@ -12,26 +11,12 @@ namespace Hcl.Tests
         [Fact]
         public void NewStyleMadeWithABoldFontKeepsItsProtection()
         {
-            var book = Host.Book;
-            book.CellFormats.Clear();
-            book.CurrentStyle = 0;
-            try
-            {
-                string screen = Host.Run("IDC_StyleNameEdit=Kept\nclick IDC_ModifyStyleButton\nclick IDC_TextBoldButton\nOK\n"
-                    + "click IDC_AddStyleButton\nOK\nCancel\n", "CellStyleDlg", "CellStyleDlg");
-                string reopened = screen.Substring(screen.LastIndexOf("[CellStyleDlg]"));
-                Assert.Contains("IDC_StyleNameEdit = Kept", reopened);
-                Assert.Matches(@"IDC_CharShapeLabel = .*, Bold", reopened);
-                Assert.Contains("IDC_ProtectionLabel = Locked", reopened);
-            }
-            finally
-            {
-                var names = book.GetStyleFormatList(new HncParameterSet(0)).GetItemArray(16386);
-                for (int i = names.GetCount() - 1; i >= 0; i--)
-                    if (names.GetString(i) == "Kept")
-                        book.DeleteStyleFormat(i);
-                book.CurrentStyle = 0;
-            }
+            string screen = Host.Run("IDC_StyleNameEdit=Kept\nclick IDC_ModifyStyleButton\nclick IDC_TextBoldButton\nOK\n"
+                + "click IDC_AddStyleButton\nOK\nCancel\n", "CellStyleDlg", "CellStyleDlg");
+            string reopened = screen.Substring(screen.LastIndexOf("[CellStyleDlg]"));
+            Assert.Contains("IDC_StyleNameEdit = Kept", reopened);
+            Assert.Matches(@"IDC_CharShapeLabel = .*, Bold", reopened);
+            Assert.Contains("IDC_ProtectionLabel = Locked", reopened);
         }
 
         [Fact]
@@ -48,38 +33,21 @@ namespace Hcl.Tests
         public void HeaderCommandEditsTheHeaderAndItsFontDialogShowsTheHeaderFont()
         {
             var book = Host.Book;
-            book.HeadFoot.Clear();
-            try
-            {
-                string screen = Host.Run("click IDC_FontName\nOK\nclick IDC_PageNumber\nOK\n", "HeaderFooterSubDlg");
-                Assert.Contains("[HeaderFooterSubDlg] " + Host.Text("IDS_Header"), screen);
-                Assert.Contains("IDC_StandardSizeSpin = 1100", screen);
-                Assert.Equal("&[Page]", book.HeadFoot[Tuple.Create(book.ActiveSheet, true)][0]);
-                Assert.False(book.HeadFoot.ContainsKey(Tuple.Create(book.ActiveSheet, false)));
-            }
-            finally
-            {
-                book.HeadFoot.Clear();
-            }
+            string screen = Host.Run("click IDC_FontName\nOK\nclick IDC_PageNumber\nOK\n", "HeaderFooterSubDlg");
+            Assert.Contains("[HeaderFooterSubDlg] " + Host.Text("IDS_Header"), screen);
+            Assert.Contains("IDC_StandardSizeSpin = 1100", screen);
+            Assert.Equal("&[Page]", book.HeadFoot[Tuple.Create(book.ActiveSheet, true)][0]);
+            Assert.False(book.HeadFoot.ContainsKey(Tuple.Create(book.ActiveSheet, false)));
         }
 
         [Fact]
         public void SavedNameGetsTheShownFolderAndTheChosenTypesExtension()
         {
-            var book = Host.Book;
-            book.Hyperlinks.Clear();
-            try
-            {
-                string screen = Host.Run("IDC_ConnectHyperlinkTab=0\nIDC_SelectedFileType=1\nclick IDC_NewFileBrowse\nFileName=plan\nOK\nOK\n",
-                    "HyperlinkDlg");
-                string folder = Regex.Match(screen, @"Folder = (.*)").Groups[1].Value.TrimEnd('\r');
-                Assert.NotEqual("", folder);
-                Assert.Contains("16402 = " + Path.Combine(folder, "plan.cell"), screen);
-            }
-            finally
-            {
-                book.Hyperlinks.Clear();
-            }
+            string screen = Host.Run("IDC_ConnectHyperlinkTab=0\nIDC_SelectedFileType=1\nclick IDC_NewFileBrowse\nFileName=plan\nOK\nOK\n",
+                "HyperlinkDlg");
+            string folder = Regex.Match(screen, @"Folder = (.*)").Groups[1].Value.TrimEnd('\r');
+            Assert.NotEqual("", folder);
+            Assert.Contains("16402 = " + Path.Combine(folder, "plan.cell"), screen);
         }
 
         [Fact]

@@ -4,18 +4,8 @@ using Xunit;
 namespace Hcl.Tests
 {
     /// <summary>The workbook keeps what one command changes, so the next command of the same run sees it.</summary>
-    public class WorkbookStateTests : IDisposable
+    public class WorkbookStateTests
     {
-        public void Dispose()
-        {
-            var book = Host.Book;
-            book.HiddenSheets.Clear();
-            book.ActiveSheet = 0;
-            book.SetEnableSheetProtection(false);
-            book.Macros.Clear();
-            book.WindowFixed = false;
-        }
-
         [Fact]
         public void HiddenSheetIsListedThenShownAgain()
         {
