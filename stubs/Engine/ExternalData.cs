@@ -648,6 +648,12 @@ namespace HclAppModule
             }, out error);
         }
 
+        /// <summary>The databases of the source (SQLTables with SQL_ALL_CATALOGS).</summary>
+        public static List<string[]> Catalogs(string connect, out string error)
+        {
+            return WithStatement(connect, (dbc, stmt) => Fetch(stmt, SQLTablesW(stmt, "%", 1, "", 0, "", 0, null, 0), 1), out error);
+        }
+
         /// <summary>Name, type name, size, decimal digits, nullable and data type of each column.</summary>
         public static List<string[]> Columns(string connect, string table, out string error)
         {

@@ -2,7 +2,8 @@
 // CHclPivotLayoutMgrProxy, HclPivotOLAPProxy) and the ids of their sets: the document holds one pivot table on
 // Sheet1 over the table A1:C4 (rows by its first field, the sum of its second), its fields read from the cells;
 // the pivot dialogs' actions start from its values (HclDocProxy.FillDefault). What the host would apply is
-// printed. No OLAP server and no OLE DB provider for OLAP is here.
+// printed. The OLAP access is over ODBC: its server is a data source of this machine, its catalogs the source's
+// databases, its cubes a catalog's tables.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -337,30 +338,72 @@ namespace HclAppModule
             Console.Out.Flush();
         }
 
-        /// <summary>The cubes of an OLAP source; no OLAP server is here.</summary>
+        /// <summary>The cubes of an OLAP source: the tables of its catalog.</summary>
         public bool GetCubeDefs(string connectString, ref List<string> cubes)
         {
-            return false;
+            string error;
+            var rows = OdbcCatalog.Tables(HclPivotOLAPProxy.OdbcConnect(connectString), out error);
+            if (rows != null)
+                cubes.AddRange(rows.Select(r => r[0]));
+            return rows != null;
         }
     }
 
-    /// <summary>The engine's OLAP access; no OLAP provider or server is here.</summary>
+    /// <summary>The engine's OLAP access over ODBC: one provider, whose server is a data source of this machine.</summary>
     public partial class HclPivotOLAPProxy
     {
-        /// <summary>The OLE DB providers for OLAP installed: display name and provider id; none here.</summary>
+        /// <summary>The OLE DB providers for OLAP installed: display name and provider id; the one over ODBC here.</summary>
         public bool GetProviders(ref Dictionary<string, string> providers)
         {
+            providers["OLE DB Provider for ODBC Drivers"] = "MSDASQL";
             return providers.Count > 0;
         }
 
+        /// <summary>Connects with the dialog's string; false when the source refuses it.</summary>
         public bool OpenFromInitializationString(string connectString)
         {
-            return false;
+            try
+            {
+                using (var connection = new System.Data.Odbc.OdbcConnection(OdbcConnect(connectString)))
+                    connection.Open();
+                return true;
+            }
+            catch (System.Data.Odbc.OdbcException)
+            {
+                return false;
+            }
         }
 
+        /// <summary>The catalogs of the server: the data source's databases.</summary>
         public bool GetCatalogNames(string connectString, ref List<string> catalogs)
         {
-            return false;
+            string error;
+            var rows = OdbcCatalog.Catalogs(OdbcConnect(connectString), out error);
+            if (rows != null)
+                catalogs.AddRange(rows.Select(r => r[0]));
+            return rows != null;
+        }
+
+        /// <summary>The ODBC string of an OLAP one: its Data Source is the data source name, its Initial Catalog the
+        /// database; with integrated security the source's own logon, else the typed user and password.</summary>
+        internal static string OdbcConnect(string connectString)
+        {
+            var olap = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = connectString };
+            var odbc = new System.Data.Odbc.OdbcConnectionStringBuilder { Dsn = Value(olap, "Data Source") };
+            if (!olap.ContainsKey("Integrated Security"))
+            {
+                odbc["UID"] = Value(olap, "User ID");
+                odbc["PWD"] = Value(olap, "Password");
+            }
+            if (olap.ContainsKey("Initial Catalog"))
+                odbc["DATABASE"] = olap["Initial Catalog"];
+            return odbc.ConnectionString;
+        }
+
+        private static string Value(System.Data.Common.DbConnectionStringBuilder builder, string key)
+        {
+            object value;
+            return builder.TryGetValue(key, out value) ? (string)value : "";
         }
     }
 

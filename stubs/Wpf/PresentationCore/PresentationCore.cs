@@ -80,4 +80,11 @@ namespace System.Windows.Input
         public int Delta { get; set; }
     }
     public delegate void MouseWheelEventHandler(object sender, MouseWheelEventArgs e);
+
+    public sealed class Cursor { }
+
+    public static class Cursors
+    {
+        public static Cursor Wait { get; } = new Cursor();
+    }
 }

@@ -11,6 +11,7 @@ namespace System.Windows
         public Thickness Margin { get; set; }
         public HorizontalAlignment HorizontalAlignment { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
+        public System.Windows.Input.Cursor Cursor { get; set; }
     }
 
     public enum HorizontalAlignment { Left, Center, Right, Stretch }
