@@ -107,8 +107,12 @@ namespace HclAppModule
         public int SelectedRow { get; set; }
         public int SelectedCol { get; set; }
 
-        /// <summary>Whether the selection lies in the data area of a pivot table.</summary>
-        public bool SelectionInPivotData { get; set; }
+        /// <summary>Whether the selection lies in the data area of a pivot table: the active cell in a data column
+        /// of the selected pivot table, below its header.</summary>
+        public bool SelectionInPivotData
+        {
+            get { return PivotLayout.SelectedPivot != null && SelectedPivotColumn(true) >= PivotLayout.SelectedPivot.AreaFields(1).Count; }
+        }
 
         public bool IsSelectionHasMemo() { return Memos.Contains(SelectedRow + "," + SelectedCol); }
         public bool IsRangeInPivotTableData() { return SelectionInPivotData; }

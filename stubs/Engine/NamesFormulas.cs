@@ -45,9 +45,9 @@ namespace HclAppModule
         /// <summary>Smart tables, each as sheet, top row, left column, bottom row, right column.</summary>
         public IList<int[]> SmartTables { get; } = new List<int[]>();
 
-        /// <summary>Whether whole rows or whole columns are selected.</summary>
-        public bool EntireRowsSelected { get; set; }
-        public bool EntireColsSelected { get; set; }
+        /// <summary>Whether whole rows (every column) or whole columns (every row) are selected.</summary>
+        public bool EntireRowsSelected { get { return Selection[1] == 0 && Selection[3] == 16383; } }
+        public bool EntireColsSelected { get { return Selection[0] == 0 && Selection[2] == 1048575; } }
 
         public DocParamIds DocParamId { get { return DocParamIds.Instance; } }
 
@@ -193,19 +193,21 @@ namespace HclAppModule
             return new[] { sheet, Math.Min(first[0], last[0]), Math.Min(first[1], last[1]), Math.Max(first[0], last[0]), Math.Max(first[1], last[1]) };
         }
 
-        /// <summary>Selects the reference or defined name that 16385 holds; false when it names nothing.</summary>
+        /// <summary>Selects the reference (a cell, a range, whole rows 2:3 or whole columns B:C) or defined name that
+        /// 16385 holds, its first cell active; false when it names nothing.</summary>
         public bool OnEditGoto(HncParameterSet set, bool fromDlg)
         {
             string text = set.GetString(16385);
             int number = FindName(text, ActiveSheet);
             if (number > 0)
                 text = Names[number - 1].Reference;
+            text = Regex.Replace((text ?? "").Trim(), @"^(.*!)?\$?(\d+):\$?(\d+)$", "${1}A$2:XFD$3");
+            text = Regex.Replace(text, @"^(.*!)?\$?([A-Za-z]{1,3}):\$?([A-Za-z]{1,3})$", "${1}${2}1:${3}1048576");
             var range = ParseRange(text, ActiveSheet);
             if (range == null)
                 return false;
             ActiveSheet = range[0];
-            SelectedRow = range[1];
-            SelectedCol = range[2];
+            SetSelection(range[1], range[2], range[3], range[4]);
             return true;
         }
 

@@ -178,6 +178,19 @@ namespace HclAppModule
             return Axis.Where(a => a.Value == axis).Select(a => a.Key).OrderBy(f => f).ToList();
         }
 
+        /// <summary>The cells the table occupies from its location: a header row, a row per item of its row field
+        /// and a total row; a column per row field, then one per data field.</summary>
+        public CellArea Area
+        {
+            get
+            {
+                var at = CellArea.Parse(Location);
+                var rows = AreaFields(1);
+                int items = rows.Count == 0 ? 0 : Values(rows[0]).Distinct().Count();
+                return new CellArea(at.Sheet, at.Top, at.Left, at.Top + items + 1, at.Left + rows.Count + DataFields.Count - 1);
+            }
+        }
+
         public int GetPivotObjID() { return Id; }
 
         public int GetFieldsCount() { return Fields.Count; }
@@ -409,10 +422,22 @@ namespace HclAppModule
             return new CHclPivotLayoutMgrProxy { SelectedPivot = Pivots.FirstOrDefault() };
         }
 
-        /// <summary>The pivot field the user works on: the layout's current field, else the first row field.</summary>
+        /// <summary>The pivot field the user works on: the layout's current field, else the row field of the active
+        /// cell's column, else the first row field.</summary>
         private int CurrentPivotField(CHclPivotObjProxy pivot)
         {
-            return PivotLayout.CurrentId >= 0 ? PivotLayout.CurrentId : pivot.AreaFields(1).DefaultIfEmpty(0).First();
+            var rows = pivot.AreaFields(1);
+            int column = SelectedPivotColumn(false);
+            return PivotLayout.CurrentId >= 0 ? PivotLayout.CurrentId : column >= 0 && column < rows.Count ? rows[column] : rows.DefaultIfEmpty(0).First();
+        }
+
+        /// <summary>The column of the selected pivot table (its row fields', then its data fields') that holds the
+        /// active cell, anywhere in the table or only below its header; -1 outside.</summary>
+        private int SelectedPivotColumn(bool belowHeader)
+        {
+            var area = PivotLayout.SelectedPivot == null ? null : PivotLayout.SelectedPivot.Area;
+            return area != null && GetSheetIndex(area.Sheet) == ActiveSheet && SelectedRow >= area.Top + (belowHeader ? 1 : 0)
+                && SelectedRow <= area.Bottom && SelectedCol >= area.Left && SelectedCol <= area.Right ? SelectedCol - area.Left : -1;
         }
 
         /// <summary>The sheet a reference names (the active one when it names none), or -1.</summary>

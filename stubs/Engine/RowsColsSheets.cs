@@ -50,7 +50,7 @@ namespace HclAppModule
         public IList<AllowEditRange> AllowEditRanges { get; } = new List<AllowEditRange>();
 
         /// <summary>Whether whole rows or columns are selected (grouping then needs no question).</summary>
-        public bool WholeLinesSelected { get; set; }
+        public bool WholeLinesSelected { get { return EntireRowsSelected || EntireColsSelected; } }
 
         /// <summary>The document's security level: 0 low, 1 normal, 2 high, 3 highest.</summary>
         public int SecurityLevel { get; set; }

@@ -193,17 +193,7 @@ namespace Hcl.Tests
         [Fact]
         public void RemoveIsSkippedWhenTheEngineKnowsWhatToDelete()
         {
-            var book = Fresh();
-            book.EntireRowsSelected = true;
-            string screen;
-            try
-            {
-                screen = Host.Run("", "RemoveDlg");
-            }
-            finally
-            {
-                book.EntireRowsSelected = false;
-            }
+            string screen = Host.Run("IDC_Reference=2:3\nOK\n", "GotoDlg", "RemoveDlg");
             Assert.DoesNotContain("[RemoveDlg]", screen);
             Assert.Contains("action 53559", screen);
             Assert.Contains("16385 = 2", screen);

@@ -37,7 +37,6 @@ namespace Hcl.Tests
             book.Cells.Clear();
             foreach (var cell in savedCells)
                 book.Cells[cell.Key] = cell.Value;
-            book.SelectionInPivotData = false;
             book.PivotLayout.CurrentId = -1;
         }
 
@@ -104,7 +103,7 @@ namespace Hcl.Tests
         [Fact]
         public void DataFieldIsRenamed()
         {
-            book.SelectionInPivotData = true;
+            Host.Run("IDC_Reference=G4\nOK\n", "GotoDlg");
             string screen = Host.Run("IDC_ViewFieldName=Total\nOK\n", "PivotDataFieldSettingDlg");
             Assert.Contains("IDC_ViewFieldName = Sum : Qty", screen);
             Assert.Contains("action 54359", screen);
@@ -115,7 +114,7 @@ namespace Hcl.Tests
         [Fact]
         public void DataFieldTakesTheNumberFormatChosen()
         {
-            book.SelectionInPivotData = true;
+            Host.Run("IDC_Reference=G4\nOK\n", "GotoDlg");
             string screen = Host.Run("click IDC_ValueFormat\nIDC_ValFormatList=1\nOK\nOK\n", "PivotDataFieldSettingDlg");
             Assert.Contains("[CellFormatDlg]", screen);
             int action = screen.IndexOf("action 54359", StringComparison.Ordinal);
@@ -243,7 +242,7 @@ namespace Hcl.Tests
             string field = Host.Run("IDC_ViewFieldName=\nOK\n", "PivotFieldSettingDlg");
             Assert.Contains("A pivot table field name cannot be empty.", field);
             Assert.DoesNotContain("action", field);
-            book.SelectionInPivotData = true;
+            Host.Run("IDC_Reference=G4\nOK\n", "GotoDlg");
             string data = Host.Run("IDC_ViewFieldName=\nOK\n", "PivotDataFieldSettingDlg");
             Assert.Contains("A pivot table field name cannot be empty.", data);
             Assert.DoesNotContain("action", data);
@@ -293,7 +292,7 @@ namespace Hcl.Tests
         public void FieldSettingsOpenTheDialogOfTheSelectedArea()
         {
             Assert.Contains("[PivotFieldSettingDlg]", Host.Run("", "PivotFieldSettingCmdDlg"));
-            book.SelectionInPivotData = true;
+            Host.Run("IDC_Reference=G4\nOK\n", "GotoDlg");
             Assert.Contains("[PivotDataFieldSettingDlg]", Host.Run("", "PivotFieldSettingCmdDlg"));
         }
 

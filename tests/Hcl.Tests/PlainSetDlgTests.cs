@@ -48,13 +48,11 @@ namespace Hcl.Tests
         [Fact]
         public void InsertCellsAsksOnlyOverPlainCells()
         {
-            var book = Host.Book;
             string screen = Host.Run("1=0\nOK\n", "InsertCellDlg");
             Assert.Contains("[InsertCellDlg]", screen);
             Assert.Contains("action 53760" + Environment.NewLine + "  16385 = 0", screen);
 
-            book.EntireRowsSelected = true;
-            screen = Host.Run("", "InsertCellDlg");
+            screen = Host.Run("IDC_Reference=2:3\nOK\n", "GotoDlg", "InsertCellDlg");
             Assert.DoesNotContain("[InsertCellDlg]", screen);
             Assert.Contains("action 53760" + Environment.NewLine + "  16385 = 2", screen);
         }

@@ -23,7 +23,6 @@ namespace Hcl.Tests
                 book.SetEnableBookProtection(false);
                 book.HiddenSheets.Clear();
                 book.AllowEditRanges.Clear();
-                book.WholeLinesSelected = false;
                 book.SecurityLevel = 0;
             }
         }
@@ -228,7 +227,7 @@ namespace Hcl.Tests
         [Fact]
         public void WholeLinesGroupWithoutDialog()
         {
-            string screen = RunOn(b => b.WholeLinesSelected = true, "", "GroupDataDlg");
+            string screen = Host.Run("IDC_Reference=2:3\nOK\n", "GotoDlg", "GroupDataDlg");
             Assert.DoesNotContain("[GroupDataDlg]", screen);
             Assert.Contains("action 54194", screen);
             Assert.Contains("16386 = 1", screen);
