@@ -516,11 +516,11 @@ namespace HclAppModule
         }
     }
 
-    /// <summary>A small formula evaluator over the workbook; a value is a double, a string or a list (a range).
+    /// <summary>A small formula evaluator over the workbook; a value is a double, a string or a list (a range or an array constant).
     /// What it cannot read throws FormatException.</summary>
     internal sealed class FormulaEvaluator
     {
-        private static readonly Regex Token = new Regex(@"\G\s*(""[^""]*""|\d+(\.\d+)?|('[^']+'|[\p{L}_\\][\p{L}\p{Nd}_.\\]*)!\$?[A-Za-z]{1,3}\$?\d+(:\$?[A-Za-z]{1,3}\$?\d+)?|\$?[A-Za-z]{1,3}\$?\d+(:\$?[A-Za-z]{1,3}\$?\d+)?(?![\w(])|[\p{L}_\\][\p{L}\p{Nd}_.\\]*|[-+*/(),:])");
+        private static readonly Regex Token = new Regex(@"\G\s*(""[^""]*""|\{[^{}]*\}|\d+(\.\d+)?|('[^']+'|[\p{L}_\\][\p{L}\p{Nd}_.\\]*)!\$?[A-Za-z]{1,3}\$?\d+(:\$?[A-Za-z]{1,3}\$?\d+)?|\$?[A-Za-z]{1,3}\$?\d+(:\$?[A-Za-z]{1,3}\$?\d+)?(?![\w(])|[\p{L}_\\][\p{L}\p{Nd}_.\\]*|[-+*/(),:])");
         private readonly HclDocProxy doc;
         private readonly List<string> tokens = new List<string>();
         private int pos;
@@ -592,6 +592,8 @@ namespace HclAppModule
             }
             if (token.StartsWith("\""))
                 return token.Trim('"');
+            if (token.StartsWith("{"))
+                return token.Trim('{', '}').Split(',').Select(Constant).ToList();
             if (double.TryParse(token, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                 return number;
             if (Peek == "(")
@@ -617,6 +619,18 @@ namespace HclAppModule
                 for (int col = range[2]; col <= range[4]; col++)
                     values.Add(CellValue(range[0], row, col));
             return values.Count == 1 && !token.Contains(":") ? values[0] : values;
+        }
+
+        /// <summary>One item of an array constant: a number or a "text".</summary>
+        private static object Constant(string item)
+        {
+            double number;
+            item = item.Trim();
+            if (Regex.IsMatch(item, @"^""[^""]*""$"))
+                return item.Trim('"');
+            if (double.TryParse(item, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                return number;
+            throw new FormatException(item);
         }
 
         private object CellValue(int sheet, int row, int col)
