@@ -282,15 +282,16 @@ namespace HclAppModule
             return true;
         }
 
-        /// <summary>Stages a cell value condition of the condition list's index (0 between, 1 not between).</summary>
+        /// <summary>Stages a cell value condition of the condition list's index (0 between, 1 not between);
+        /// each value must pass CheckValue, as in the rule dialogs.</summary>
         public bool NewConditionWithCellValueBetween(int priority, int conditionIndex, string first, string second)
         {
-            return !string.IsNullOrEmpty(first) && !string.IsNullOrEmpty(second) && Stage(priority, 1, conditionIndex + 1, first, second);
+            return !string.IsNullOrEmpty(first) && !string.IsNullOrEmpty(second) && CheckValue(first) == 0 && CheckValue(second) == 0 && Stage(priority, 1, conditionIndex + 1, first, second);
         }
 
         public bool NewConditionWithCellValueOne(int priority, int conditionIndex, string value)
         {
-            return !string.IsNullOrEmpty(value) && Stage(priority, 1, conditionIndex + 1, value, null);
+            return !string.IsNullOrEmpty(value) && CheckValue(value) == 0 && Stage(priority, 1, conditionIndex + 1, value, null);
         }
 
         public bool NewConditionWithFormula(int priority, string formula)
