@@ -1,6 +1,7 @@
 // The host's part: an in-memory workbook, the current document handed to the dialog layer, the
 // layer started, and each command named on the command line run as a ribbon click would, or from its
-// ribbon box given NAME=value (the equation editor opened through the layer's framework, as the host does).
+// ribbon box given NAME=value (the equation editor opened through the layer's framework, as the host does), and
+// the layer's context menus shown as a right-click or a filter button shows them (ContextMenu=id[:style]).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -113,6 +114,39 @@ namespace HclHost
             { "EquationEditorDlg", () => HclDlgApp.Framework.RunMathEditor(new HncOfficeModule.CMathDataSet(), IntPtr.Zero) },
         };
 
+        /// <summary>A right-click or a filter button: "id" or "id:style" (decimal or 0x hex), the menu's number and
+        /// the state bits of what was clicked. A filter menu is handed what it filters before it opens: the active
+        /// cell's column (46, 47) or the pivot table the selection lies in (48). False when no menu has the id.</summary>
+        public static bool ShowContextMenu(string value)
+        {
+            string[] parts = (value ?? "").Split(':');
+            bool hex = parts.Length == 2 && parts[1].StartsWith("0x", StringComparison.OrdinalIgnoreCase);
+            int id;
+            ulong style = 0;
+            var manager = (Hnc.Office.Controls.Manager.OfficeContextMenuManager)HclDlgApp.ContextMenuManager;
+            var menu = int.TryParse(parts[0], out id) && parts.Length <= 2 && (parts.Length == 1 || ulong.TryParse(hex ? parts[1].Substring(2) : parts[1],
+                hex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.None, null, out style)) ? manager.Create(id, style) : null;
+            if (menu == null)
+            {
+                Console.Out.WriteLine("no context menu has the id " + value);
+                return false;
+            }
+            var doc = HclDlgApp.CurrentMarker.GetDocProxy();
+            var filter = menu as FilterMenu;
+            var pivot = menu as PivotFilterMenu;
+            if (filter != null || pivot != null)
+                doc.SetShowPopList(true, true);
+            if (filter != null)
+            {
+                filter.filterData = doc.GetAutoFilterData();
+                filter.InitCtrl();
+            }
+            if (pivot != null)
+                pivot.pivotObj = doc.GetPivotLayoutManager().GetSelectedPivotObj();
+            manager.Open(menu);
+            return true;
+        }
+
         /// <summary>Runs one command as a click on its ribbon button, or "NAME=value" from its ribbon box given the
         /// value (an edit's text, the defined name whose button is clicked); false when it is unknown, its box
         /// cannot take the value, or it did not run.</summary>
@@ -121,6 +155,8 @@ namespace HclHost
             int eq = name.IndexOf('=');
             string value = eq < 0 ? null : name.Substring(eq + 1);
             name = eq < 0 ? name : name.Substring(0, eq);
+            if (name == "ContextMenu")
+                return ShowContextMenu(value);
             Command command = HclDlgApp.CommandManager.GetCommand(name);
             if (command == null)
             {

@@ -197,6 +197,18 @@ namespace HclAppModule
         }
     }
 
+    public partial class HclDocProxy
+    {
+        /// <summary>The auto filter data of the active cell's column: the distinct values of its cells under the
+        /// header of the current region (numbers as numbers), a blank when one is empty.</summary>
+        public HclAutoFilterDataProxy GetAutoFilterData()
+        {
+            var region = GetCurrentRegion();
+            var cells = Enumerable.Range(region[0] + 1, region[2] - region[0]).Select(row => GetCell(row, SelectedCol)).ToList();
+            return new HclAutoFilterDataProxy(cells.Where(v => v != null).Distinct().ToArray()) { HasBlank = cells.Contains(null) };
+        }
+    }
+
     /// <summary>A pivot table as the filter menu sees it. A plain (not OLAP) table answers its filter
     /// through the engine action's set; the OLAP member calls keep their lists here.</summary>
     public partial class CHclPivotObjProxy

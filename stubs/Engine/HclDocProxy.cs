@@ -279,6 +279,7 @@ namespace HclAppModule
                 case TdActions.TD_GET_NUMBER_GROUP_VALUE:
                 case 54370:
                 case 54356:
+                case 54361: // the pivot filter menu's field
                     FillPivot(actionId, set);
                     break;
                 case 34263: // repeat the last find

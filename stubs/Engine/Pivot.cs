@@ -572,6 +572,36 @@ namespace HclAppModule
             set.SetItemSet(HncParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO, info);
         }
 
+        /// <summary>The pivot filter menu's field (54361, its index in 16394): its axis, the fields of that axis and their
+        /// names, the field's items (its distinct source values) with their check state (all shown) and indexes.</summary>
+        private void FillPivotFilter(HncParameterSet set, CHclPivotObjProxy pivot)
+        {
+            int field = set.GetUInt(16394), axis;
+            pivot.Axis.TryGetValue(field, out axis);
+            var fields = pivot.AreaFields(axis);
+            var items = pivot.Values(field).Select(v => v.StartsWith("'") ? v.Substring(1) : v).Distinct().ToList();
+            HncParameterArray indexes = new HncParameterArray(0), names = new HncParameterArray(0), strings = new HncParameterArray(0),
+                checks = new HncParameterArray(0), itemIndexes = new HncParameterArray(0);
+            for (int i = 0; i < fields.Count; i++)
+            {
+                indexes.SetUInt(i, fields[i]);
+                names.SetString(i, pivot.Fields[fields[i]].Caption);
+            }
+            for (int i = 0; i < items.Count; i++)
+            {
+                strings.SetString(i, items[i]);
+                checks.SetUInt(i, 1);
+                itemIndexes.SetUInt(i, i);
+            }
+            set.SetUInt(16393, axis);
+            set.SetItemArray(16401, indexes);
+            set.SetItemArray(16402, names);
+            set.SetItemArray(16391, strings);
+            set.SetItemArray(16392, checks);
+            set.SetUInt(16400, items.Count);
+            set.SetItemArray(16403, itemIndexes);
+        }
+
         /// <summary>The values the pivot table actions start from.</summary>
         private void FillPivot(int actionId, HncParameterSet set)
         {
@@ -604,6 +634,10 @@ namespace HclAppModule
                     break;
                 case 54356:
                     FillPivotFormula(set);
+                    break;
+                case 54361:
+                    if (pivot != null)
+                        FillPivotFilter(set, pivot);
                     break;
             }
         }

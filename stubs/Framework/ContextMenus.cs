@@ -123,6 +123,128 @@ namespace Hnc.Controls.Views
             }
         }
     }
+
+    /// <summary>The screen stand-in for an open menu, as for a dialog: its items that are not hidden (a submenu's
+    /// indented under it) and its widgets' values; it reads the user's lines until the menu closes.</summary>
+    public static partial class DialogScreen
+    {
+        /// <summary>Shows the open menu and reads lines while it is open; the end of input closes it.</summary>
+        public static void ShowMenu(ContextMenu menu)
+        {
+            ShowMenuItems(menu);
+            while (menu.IsOpen)
+            {
+                Idle();
+                string line = Hnc.Foundation.UI.Screen.Read();
+                if (line == null)
+                    menu.IsOpen = false;
+                else if (!ApplyMenu(menu, line))
+                    Show("? " + line);
+                else if (menu.IsOpen && line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
+                    ShowMenuItems(menu);
+            }
+        }
+
+        private static void ShowMenuItems(ContextMenu menu)
+        {
+            Show("[" + menu.Id + "]");
+            ShowItems(menu.Children, "  ");
+            Show("  (OK / Cancel / click ID / click SUBMENU.ID / ID=value / TREE.ROW=true|false)");
+        }
+
+        /// <summary>Each shown item: its id (or command), caption or value, command, checked or disabled state; a
+        /// tree's rows (depth first, numbered) with their check state.</summary>
+        private static void ShowItems(IEnumerable<View> items, string indent)
+        {
+            foreach (var item in items.Where(i => i != null && i.Visibility == Hnc.Controls.AttrType.Visibility.Visible))
+            {
+                var menuItem = item as MenuItemBase;
+                string command = item is Widget ? ((Widget)item).Command : null, value = menuItem != null ? item.Caption : ValueOf(item);
+                if (item.Id == null && command == null)
+                    continue;
+                Show(indent + (item.Id ?? command) + (value == null ? "" : menuItem != null ? " " + value : " = " + value)
+                    + (item.Id != null && command != null ? " [" + command + "]" : "") + (menuItem != null && menuItem.IsChecked == true ? " (checked)" : "")
+                    + (item.IsEnabled ? "" : " (disabled)"));
+                var tree = item as TreeView;
+                int row = 0;
+                foreach (var data in tree == null ? Enumerable.Empty<TreeViewData>() : Rows(tree))
+                    Show(indent + new string(' ', 2 * Depth(data)) + "  " + row++ + ": " + (data is CheckableTreeViewData ? (((CheckableTreeViewData)data).IsChecked?.ToString() ?? "null") + " " : "") + data.Caption);
+                if (menuItem != null)
+                    ShowItems(menuItem.Items, indent + "  ");
+            }
+        }
+
+        private static IEnumerable<TreeViewData> Rows(TreeView tree)
+        {
+            for (var data = tree.GetRootData(); data != null; data = tree.GetNextItem(data))
+                yield return data;
+        }
+
+        private static int Depth(TreeViewData data)
+        {
+            return data.Parent == null ? 0 : 1 + Depth(data.Parent);
+        }
+
+        /// <summary>The item a line names: an item of the menu, or one inside a submenu as "submenu.item".</summary>
+        private static View MenuItem(ContextMenu menu, string path)
+        {
+            View item = menu;
+            foreach (string id in path.Split('.'))
+                item = item == null ? null : item.Find(id, false) as View;
+            return item;
+        }
+
+        /// <summary>Applies one line to the open menu; false when no item can take it (hidden, disabled, a
+        /// submenu's head, unknown). An item whose layout names a command closes the menu and runs it.</summary>
+        private static bool ApplyMenu(ContextMenu menu, string line)
+        {
+            bool ok = string.Equals(line, "OK", StringComparison.OrdinalIgnoreCase);
+            if (ok || string.Equals(line, "Cancel", StringComparison.OrdinalIgnoreCase))
+            {
+                // OK and Cancel press the menu's buttons; Cancel closes a menu that has none (Escape).
+                if (ok || menu.Find("IDC_Cancel", false) != null)
+                    return ApplyMenu(menu, "click " + (ok ? "IDC_Ok" : "IDC_Cancel"));
+                menu.IsOpen = false;
+                return true;
+            }
+            if (line.StartsWith("click ", StringComparison.OrdinalIgnoreCase))
+            {
+                var widget = MenuItem(menu, line.Substring(6).Trim()) as Widget;
+                if (widget == null || !IsReachable(widget) || widget is MenuItemBase && ((MenuItemBase)widget).Items.Count > 0)
+                    return false;
+                if (widget.CommandRef != null)
+                    menu.IsOpen = false;
+                if (widget is Button) ((Button)widget).Click(); else widget.OnCommanding();
+                return true;
+            }
+            int eq = line.IndexOf('='), index;
+            if (eq <= 0)
+                return false;
+            int dot = line.LastIndexOf('.', eq);
+            string value = line.Substring(eq + 1);
+            bool check;
+            var tree = dot > 0 ? MenuItem(menu, line.Substring(0, dot)) as TreeView : null;
+            if (tree != null)
+            {
+                // A tree row's check box, the user's change (the menu's handler follows it).
+                var data = int.TryParse(line.Substring(dot + 1, eq - dot - 1), out index) ? Rows(tree).ElementAtOrDefault(index) as CheckableTreeViewData : null;
+                if (data == null || !IsReachable(tree) || !bool.TryParse(value, out check))
+                    return false;
+                data.IsChecked = check;
+                return true;
+            }
+            var view = MenuItem(menu, line.Substring(0, eq).Trim());
+            var combo = view as Combo;
+            if (view == null || !IsReachable(view))
+                return false;
+            if (combo != null && int.TryParse(value, out index) && index >= 0 && index < combo.ItemsCount) combo.SelectedIndex = index;
+            else if (combo != null && Enumerable.Range(0, combo.ItemsCount).Any(i => combo.GetItemAt(i).Caption == value)) combo.Text = value;
+            else if (combo == null && view is ITextable) { ((ITextable)view).Text = value; return true; }
+            else return false;
+            combo.OnCommanding();
+            return true;
+        }
+    }
 }
 
 namespace Hnc.Office.Controls.Manager
@@ -195,8 +317,9 @@ namespace Hnc.Office.Controls.Manager
             return null;
         }
 
-        /// <summary>Creates, adjusts and opens the menu of this id; null when the id names no menu.</summary>
-        public ContextMenu Show(int id, ulong style)
+        /// <summary>Creates and adjusts the menu of this id, not yet open (the host hands a filter menu what it
+        /// filters, then opens it); null when the id names no menu.</summary>
+        public ContextMenu Create(int id, ulong style)
         {
             string name;
             if (!MenuMap.TryGetValue(id, out name))
@@ -206,12 +329,29 @@ namespace Hnc.Office.Controls.Manager
                 return null;
             menu.InitContextMenu();
             OnModify(menu, id, style);
-            menu.IsOpen = true;
             return menu;
         }
 
+        /// <summary>Opens the menu: the screen stand-in shows it and reads the user's lines until it closes.</summary>
+        public void Open(ContextMenu menu)
+        {
+            menu.IsOpen = true;
+            DialogScreen.ShowMenu(menu);
+        }
+
+        /// <summary>Creates, adjusts and opens the menu of this id; null when the id names no menu.</summary>
+        public ContextMenu Show(int id, ulong style)
+        {
+            var menu = Create(id, style);
+            if (menu != null)
+                Open(menu);
+            return menu;
+        }
+
+        /// <summary>The framework's own menus: 1, the text edit box's menu.</summary>
         protected virtual void OnInit(IDictionary<int, string> menuMap)
         {
+            menuMap.Add(1, "IDC_EditMenu");
         }
 
         protected virtual void OnModify(ContextMenu menu, int id, ulong style)

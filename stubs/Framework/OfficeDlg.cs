@@ -363,9 +363,10 @@ namespace Hnc.Office.Dlg
 
         public bool IsOleServerMode() { return OleServerMode; }
 
+        /// <summary>The layout set in use; the default one when the application named none.</summary>
         public string GetUxXmlName()
         {
-            return Engine == null ? null : Engine.PathManager.UxXmlName;
+            return Engine == null ? null : Engine.PathManager.UxXmlName ?? Hnc.Controls.Manager.PathManager.DefaultUxXmlName;
         }
 
         public string GetCulture()

@@ -325,6 +325,12 @@ namespace Hcl.Widgets
             disposed = true;
         }
 
+        protected override void OnInitContextMenu()
+        {
+            base.OnInitContextMenu();
+            Init();
+        }
+
         #endregion Protected Methods
 
         #region Private Methods
