@@ -200,12 +200,25 @@ namespace HclAppModule
     public partial class HclDocProxy
     {
         /// <summary>The auto filter data of the active cell's column: the distinct values of its cells under the
-        /// header of the current region (numbers as numbers), a blank when one is empty.</summary>
+        /// header of the current region (numbers as numbers), a blank when one is empty; their distinct fills and
+        /// font colours (CellFormats), and whether some cell has no fill or the automatic font colour.</summary>
         public HclAutoFilterDataProxy GetAutoFilterData()
         {
             var region = GetCurrentRegion();
-            var cells = Enumerable.Range(region[0] + 1, region[2] - region[0]).Select(row => GetCell(row, SelectedCol)).ToList();
-            return new HclAutoFilterDataProxy(cells.Where(v => v != null).Distinct().ToArray()) { HasBlank = cells.Contains(null) };
+            var rows = Enumerable.Range(region[0] + 1, region[2] - region[0]).ToList();
+            var cells = rows.Select(row => GetCell(row, SelectedCol)).ToList();
+            var data = new HclAutoFilterDataProxy(cells.Where(v => v != null).Distinct().ToArray()) { HasBlank = cells.Contains(null) };
+            HncParameterSet format;
+            var formats = rows.Select(row => CellFormats.TryGetValue(row + "," + SelectedCol, out format) ? format : DefaultCellFormat()).ToList();
+            var fills = formats.Select(f => f.GetItemSet(23041)).Select(c => new[] { (uint)c.GetUInt(16466), (uint)c.GetUInt(16467), (uint)c.GetUInt(16465) }).ToList();
+            foreach (var fill in fills.Where(c => c[1] != 0xffffffff || c[2] != 0).GroupBy(c => string.Join(",", c)).Select(g => g.First()))
+                data.AddCellColor(fill[0], fill[1], (int)fill[2]);
+            var fonts = formats.Select(f => (uint)f.GetItemSet(23042).GetUInt(16507)).ToList();
+            foreach (var color in fonts.Where(c => c != 0).Distinct())
+                data.AddFontColor(color);
+            data.HasCellDefaultColor = fills.Any(c => c[1] == 0xffffffff && c[2] == 0);
+            data.HasFontDefaultColor = fonts.Contains(0);
+            return data;
         }
     }
 

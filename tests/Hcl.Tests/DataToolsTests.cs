@@ -1,8 +1,4 @@
-using System;
-using System.IO;
 using HclAppModule;
-using Hcl.Widgets;
-using Hnc.Controls.Widgets;
 using Xunit;
 
 namespace Hcl.Tests
@@ -170,70 +166,35 @@ namespace Hcl.Tests
             Assert.Contains("action 54169", screen);
         }
 
-        /// <summary>Opens filter menu 46 over a column, lets the test pick an item, with the given user lines.</summary>
-        private static string FilterMenu(HclAutoFilterDataProxy column, string input, Action<FilterMenu> pick)
-        {
-            var book = Host.Book;
-            var output = new StringWriter();
-            var oldOut = Console.Out;
-            var oldIn = Console.In;
-            Console.SetOut(output);
-            Console.SetIn(new StringReader(input));
-            try
-            {
-                book.SetShowPopList(true, true);
-                var menu = (FilterMenu)((HclContextMenuManager)HclDlgApp.ContextMenuManager).Show(46, 0);
-                menu.filterData = column;
-                menu.InitCtrl();
-                pick(menu);
-                Assert.False(menu.IsOpen);
-                Assert.False(book.PopListShown);
-            }
-            finally
-            {
-                Console.SetOut(oldOut);
-                Console.SetIn(oldIn);
-            }
-            return output.ToString();
-        }
-
-        private static void Click(FilterMenu menu, string submenu, string item)
-        {
-            ((Button)((Button)menu.FindMenuItem(submenu, false)).FindById(item, true)).Click();
-        }
-
         [Fact]
         public void FilterMenuCustomFilterSendsTheOperand()
         {
-            string screen = FilterMenu(new HclAutoFilterDataProxy("pear", "apple"), "IDC_OperandCombo1=pear\nOK\n",
-                menu => Click(menu, "IDC_TextFilter", "IDC_CustomFilter"));
+            string screen = Host.Run("click IDC_TextFilter.IDC_CustomFilter\nIDC_OperandCombo1=pear\nOK\n", "ContextMenu=46");
             Assert.Contains("[DataFilterCustomDlg]", screen);
             Assert.Contains("autofilter custom", screen);
             Assert.Contains("16387 = pear", screen);
+            Assert.False(Host.Book.PopListShown);
         }
 
         [Fact]
         public void FilterMenuTopTenAndMoreColorsOpenTheirDialogs()
         {
-            string screen = FilterMenu(new HclAutoFilterDataProxy(3.0, 1.0, 2.0), "IDC_RefValueSpin=2\nOK\n",
-                menu => Click(menu, "IDC_NumberFilter", "IDC_Top10"));
+            Host.Book.SelectedCol = 1;
+            string screen = Host.Run("click IDC_NumberFilter.IDC_Top10\nIDC_RefValueSpin=2\nOK\n", "ContextMenu=46");
             Assert.Contains("autofilter top10", screen);
             Assert.Contains("16386 = 2", screen);
-            var colored = new HclAutoFilterDataProxy("pear");
-            colored.AddCellColor(0xDFFFFFFF, 0xFF00FF00, 0);
-            screen = FilterMenu(colored, "OK\n", menu => Click(menu, "IDC_ColorFilter", "IDC_MoreColor_Cell"));
+            var green = HclDocProxy.DefaultCellFormat();
+            green.GetItemSet(23041).SetUInt(16467, 0xFF00FF00);
+            Host.Book.CellFormats["1,1"] = green;
+            screen = Host.Run("click IDC_ColorFilter.IDC_MoreColor_Cell\nOK\n", "ContextMenu=46");
             Assert.Contains("autofilter color", screen);
         }
 
         [Fact]
         public void FilterMenuValueListAppliesTheCheckedValues()
         {
-            string screen = FilterMenu(new HclAutoFilterDataProxy("pear", "apple"), "", menu =>
-            {
-                ((Hnc.Controls.CheckableTreeViewData)((TreeView)menu.Find("IDC_FilterContents", true)).ItemsSource[2]).IsChecked = false;
-                menu.KeyDownForEnter();
-            });
-            Assert.Contains("autofilter values pear", screen);
+            string screen = Host.Run("IDC_FilterContents.2=false\nOK\n", "ContextMenu=46");
+            Assert.Contains("autofilter values pear, fig", screen);
         }
     }
 }
