@@ -214,6 +214,8 @@ namespace Hnc.Controls.Views
                     return false;
                 if (widget.CommandRef != null)
                     menu.IsOpen = false;
+                if (widget is Check)
+                    ((Check)widget).IsChecked = ((Check)widget).IsChecked != true;
                 if (widget is Button) ((Button)widget).Click(); else widget.OnCommanding();
                 return true;
             }
@@ -239,7 +241,7 @@ namespace Hnc.Controls.Views
                 return false;
             if (combo != null && int.TryParse(value, out index) && index >= 0 && index < combo.ItemsCount) combo.SelectedIndex = index;
             else if (combo != null && Enumerable.Range(0, combo.ItemsCount).Any(i => combo.GetItemAt(i).Caption == value)) combo.Text = value;
-            else if (combo == null && view is ITextable) { ((ITextable)view).Text = value; return true; }
+            else if (view is Edit) { ((Edit)view).Text = value; return true; }
             else return false;
             combo.OnCommanding();
             return true;
@@ -260,14 +262,13 @@ namespace Hnc.Office.Controls.Manager
 
         public Engine Engine { get; private set; }
 
+        /// <summary>The menu of this name with the items of its layout; null when no layout gives the menu.</summary>
         public ContextMenu Create(string id)
         {
             var menu = OnCreate(id);
             if (menu != null && menu.Id == null)
                 menu.Id = id;
-            if (menu != null)
-                Hnc.Frame.Loader.UxXmlLoader.LoadMenuItems(menu, id);
-            return menu;
+            return menu != null && Hnc.Frame.Loader.UxXmlLoader.LoadMenuItems(menu, id) ? menu : null;
         }
 
         protected virtual ContextMenu OnCreate(string id)

@@ -286,13 +286,14 @@ namespace Hnc.Frame.Loader
         }
 
         /// <summary>Gives a context menu the items its layout lists: the &lt;ContextMenu Id="..."&gt; node of
-        /// contextmenus.xml in the resource folder that bears the menu's name.</summary>
-        internal static void LoadMenuItems(ContextMenu menu, string name)
+        /// contextmenus.xml in the resource folder that bears the menu's name; false when there is none.</summary>
+        internal static bool LoadMenuItems(ContextMenu menu, string name)
         {
             var engine = menu.Engine;
             string path = Path.Combine(engine.PathManager.ResourceAppDir, "contextmenus.xml");
+            bool found = false;
             if (!File.Exists(path))
-                return;
+                return found;
             var document = new XmlDocument();
             document.Load(path);
             var loader = engine.FrameEngine == null ? new UxXmlLoader(null) : engine.FrameEngine.UxXmlLoader;
@@ -300,9 +301,11 @@ namespace Hnc.Frame.Loader
             {
                 if (node.Attributes == null || node.Attributes["Id"] == null || node.Attributes["Id"].Value != name)
                     continue;
+                found = true;
                 foreach (XmlNode child in node.ChildNodes)
                     menu.Add(loader.LoadView(engine, child, Hnc.Controls.ContainerType.DropDown));
             }
+            return found;
         }
     }
 }
