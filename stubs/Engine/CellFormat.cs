@@ -19,9 +19,16 @@ namespace HclAppModule
         /// <summary>Whether a drawing object, rather than cells, is selected.</summary>
         public bool ObjectSelected { get; set; }
 
-        /// <summary>Formats of the active sheet's cells that differ from the default, by "row,col", as the
+        /// <summary>Formats of the cells that differ from the default, by "sheet,row,col", as the
         /// engine's cell format set (1098: 23041 cell format, 23042 font, 23043 paragraph).</summary>
         public IDictionary<string, HncParameterSet> CellFormats { get; } = new Dictionary<string, HncParameterSet>();
+
+        /// <summary>The format of a cell: its own, else the default.</summary>
+        internal HncParameterSet FormatOf(int sheet, int row, int col)
+        {
+            HncParameterSet format;
+            return CellFormats.TryGetValue(sheet + "," + row + "," + col, out format) ? format : DefaultCellFormat();
+        }
 
         public bool GetEnableSheetProtection(int flag) { return GetEnableSheetProtection() && (SheetProtection & flag) != 0; }
         public bool IsEditingMode() { return IsEditing(); }
@@ -34,10 +41,7 @@ namespace HclAppModule
         /// <summary>Gives set 1098 the active cell's format (action 53889 value format, 53890 cell format).</summary>
         private void FillCellFormat(HncParameterSet set)
         {
-            HncParameterSet format;
-            if (!CellFormats.TryGetValue(SelectedRow + "," + SelectedCol, out format))
-                format = DefaultCellFormat();
-            set.Merge(format);
+            set.Merge(FormatOf(ActiveSheet, SelectedRow, SelectedCol));
         }
 
         /// <summary>The cell format (action 53890) goes on each cell of the selection: every item sent replaces the
@@ -47,19 +51,23 @@ namespace HclAppModule
             var range = Selection;
             for (int row = range[0]; row <= range[2]; row++)
                 for (int col = range[1]; col <= range[3]; col++)
-                {
-                    HncParameterSet format;
-                    if (!CellFormats.TryGetValue(row + "," + col, out format))
-                        CellFormats[row + "," + col] = format = DefaultCellFormat();
-                    foreach (long id in set.ItemIds)
-                    {
-                        var part = format.GetItemSet(id);
-                        if (part != null && set.GetItemSet(id) != null)
-                            part.Merge(set.GetItemSet(id));
-                        else
-                            format.SetItem(id, set.GetItem(id));
-                    }
-                }
+                    FormatCell(ActiveSheet, row, col, set);
+        }
+
+        /// <summary>Puts a format's items on one cell.</summary>
+        internal void FormatCell(int sheet, int row, int col, HncParameterSet set)
+        {
+            HncParameterSet format;
+            if (!CellFormats.TryGetValue(sheet + "," + row + "," + col, out format))
+                CellFormats[sheet + "," + row + "," + col] = format = DefaultCellFormat();
+            foreach (long id in set.ItemIds)
+            {
+                var part = format.GetItemSet(id);
+                if (part != null && set.GetItemSet(id) != null)
+                    part.Merge(set.GetItemSet(id));
+                else
+                    format.SetItem(id, set.GetItem(id));
+            }
         }
 
         /// <summary>The format of a cell nobody formatted: General, bottom aligned, locked, no borders or fill.</summary>

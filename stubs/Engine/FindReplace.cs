@@ -66,17 +66,32 @@ namespace HclAppModule
             return ((long)cell.Item1 << 48) | ((long)(byColumns ? cell.Item3 : cell.Item2) << 24) | (long)(byColumns ? cell.Item2 : cell.Item3);
         }
 
-        /// <summary>The cells the find set matches (the active sheet or the workbook), in search order.</summary>
+        /// <summary>The cells the find set matches (the active sheet or the workbook), in search order: their text
+        /// holds the find text and their format the find format's items; with no find text, every cell whose format
+        /// holds them (formatted empty cells too).</summary>
         private List<Tuple<int, int, int>> Matches(HncParameterSet set)
         {
-            string find = set.GetString(FindText);
-            if (string.IsNullOrEmpty(find))
+            string find = set.GetString(FindText) ?? "";
+            if (find.Length == 0 && FindFormat == null)
                 return new List<Tuple<int, int, int>>();
             var comparison = set.GetInt(MatchCase) == 1 ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
             bool wholeCell = set.GetInt(MatchAllCell) == 1, byColumns = set.GetInt(Order) == 1;
-            return CellsByPlace().Where(c => (set.GetInt(Range) == 1 || c.Key.Item1 == ActiveSheet)
-                    && (wholeCell ? string.Equals(c.Value, find, comparison) : c.Value.IndexOf(find, comparison) >= 0))
+            var cells = CellsByPlace();
+            if (find.Length == 0)
+                foreach (var key in CellFormats.Keys.Select(k => k.Split(',').Select(int.Parse).ToArray()))
+                    cells[Tuple.Create(key[0], key[1], key[2])] = GetCell(key[0], key[1], key[2]);
+            return cells.Where(c => (set.GetInt(Range) == 1 || c.Key.Item1 == ActiveSheet)
+                    && (find.Length == 0 || (wholeCell ? string.Equals(c.Value, find, comparison) : c.Value.IndexOf(find, comparison) >= 0))
+                    && (FindFormat == null || Holds(FormatOf(c.Key.Item1, c.Key.Item2, c.Key.Item3), FindFormat)))
                 .Select(c => c.Key).OrderBy(k => Place(k, byColumns)).ToList();
+        }
+
+        /// <summary>Whether a format holds each item of another (inside its nested sets too).</summary>
+        private static bool Holds(HncParameterSet format, HncParameterSet items)
+        {
+            return items.ItemIds.All(id => items.GetItemSet(id) != null
+                ? format.GetItemSet(id) != null && Holds(format.GetItemSet(id), items.GetItemSet(id))
+                : format.ItemExist(id) && HncParameterValue.Text(format.GetItem(id)) == HncParameterValue.Text(items.GetItem(id)));
         }
 
         /// <summary>Selects the first match after the selected cell, going round to the first one.</summary>
@@ -97,8 +112,13 @@ namespace HclAppModule
             SelectedCol = cell.Item3;
         }
 
+        /// <summary>Replaces the find text of a cell (none: its text stays) and puts the replace format on it.</summary>
         private void Replace(Tuple<int, int, int> cell, HncParameterSet set)
         {
+            if (ReplaceFormat != null)
+                FormatCell(cell.Item1, cell.Item2, cell.Item3, ReplaceFormat);
+            if (string.IsNullOrEmpty(set.GetString(FindText)))
+                return;
             string replace = set.GetString(ReplaceText) ?? "";
             if (set.GetInt(MatchAllCell) == 1)
             {
@@ -176,6 +196,27 @@ namespace HclAppModule
         public string FindDxf { get; set; }
         public string ReplaceDxf { get; set; }
 
+        /// <summary>The find and replace formats (set 1098): a picked cell's, or the items the format dialog sent;
+        /// null when there is none.</summary>
+        public HncParameterSet FindFormat { get; set; }
+        public HncParameterSet ReplaceFormat { get; set; }
+
+        /// <summary>Keeps the format the format dialog sent (53620 find, 53633 replace) or drops it (53621, 53634).</summary>
+        private void ApplyFindReplaceFormat(int actionId, HncParameterSet set)
+        {
+            var format = actionId == 53620 || actionId == 53633 ? set.Clone() : null;
+            if (actionId == 53620 || actionId == 53621)
+            {
+                FindFormat = format;
+                FindDxf = null;
+            }
+            else
+            {
+                ReplaceFormat = format;
+                ReplaceDxf = null;
+            }
+        }
+
         /// <summary>The edit of the last pick on the sheet: headless a range is picked by typing its reference there.</summary>
         public IHclPickRangeSiteCli PickSite { get; set; }
 
@@ -185,7 +226,9 @@ namespace HclAppModule
             string picked = PickSite == null ? "" : (PickSite.GetText() ?? "").Trim().TrimStart('=').Replace("$", "").Split(':')[0];
             string cell = picked.Length == 0 ? GetSheetName(ActiveSheet) + "!" + CellName(SelectedRow, SelectedCol)
                 : picked.Contains("!") ? picked : GetSheetName(ActiveSheet) + "!" + picked;
-            if (isFind) FindDxf = cell; else ReplaceDxf = cell;
+            var area = CellArea.Parse(cell);
+            var format = area == null || SheetIndexOf(area.Sheet) < 0 ? null : FormatOf(SheetIndexOf(area.Sheet), area.Top, area.Left).Clone();
+            if (isFind) { FindDxf = cell; FindFormat = format; } else { ReplaceDxf = cell; ReplaceFormat = format; }
         }
 
         /// <summary>The words the spelling check knows (the engine's dictionary and the user's).</summary>

@@ -311,6 +311,12 @@ namespace HclAppModule
                 case (int)HclEngineProxy.CmdFindReplace.CMD_FIND_ALL:
                     ApplyFindReplace(actionId, set);
                     break;
+                case 53620: // the find and replace formats: set and removed
+                case 53621:
+                case 53633:
+                case 53634:
+                    ApplyFindReplaceFormat(actionId, set);
+                    break;
                 case 54224: // import a query, new or edited
                 case 54225:
                 case 54226:

@@ -24,7 +24,7 @@ namespace Hcl.Tests
             format.GetItemSet(23043).SetInt(16386, 700);     // left margin
             format.GetItemSet(23043).SetInt(16390, 300);     // space below
             format.GetItemSet(23041).SetInt(16386, 1);       // top aligned: no merging
-            book.CellFormats["0,0"] = format;
+            book.CellFormats["0,0,0"] = format;
             try
             {
                 foreach (var several in new[] { false, true })
@@ -40,7 +40,7 @@ namespace Hcl.Tests
             }
             finally
             {
-                book.CellFormats.Remove("0,0");
+                book.CellFormats.Remove("0,0,0");
                 book.Selection = null;
             }
         }
