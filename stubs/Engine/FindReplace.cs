@@ -1,4 +1,4 @@
-// Stand-in for the host engine's find/replace and spelling check (HclAppModule): plain searches over the
+// Stand-in for the host engine's find/replace and spelling check (HclAppModule): plain searches over the formats and
 // texts of the in-memory workbook's cells, and a spelling walk against the document's word list.
 using System;
 using System.Collections.Generic;
