@@ -204,6 +204,10 @@ namespace HclAppModule
                 case 53890: // cell format
                     FillCellFormat(set);
                     break;
+                case 53620: // the find and replace formats: the one kept, else a plain cell's
+                case 53633:
+                    set.Merge((actionId == 53620 ? FindFormat : ReplaceFormat) ?? DefaultCellFormat());
+                    break;
                 case 54226: // edit the imported query of the selection
                     FillEditQuery(set);
                     break;

@@ -21,14 +21,20 @@ namespace Hcl.Tests
         [Fact]
         public void FindAllFindsTheCellsOfThePickedFormatUntilItIsRemoved()
         {
-            Host.Book.Selection = new[] { 1, 1, 2, 1 };
-            Host.Book.SelectedRow = Host.Book.SelectedCol = 1;
-            Host.Run("click IDC_TextBoldButton\nOK\n", "ShowCellFormatDlg");
+            Host.Run("IDC_Reference=B2:B3\nOK\nclick IDC_TextBoldButton\nOK\n", "GotoDlg", "ShowCellFormatDlg");
             string screen = Host.Run("click IDC_PickFormatFind\nIDC_PickFormatFind=B2\nclick IDC_PickFormatFind\nIDC_FindString=\nclick IDC_FindAll\n"
                 + "IDC_FindString=pear\nclick IDC_FindAll\nclick IDC_RemoveFormatFind\nclick IDC_FindAll\nCancel\n", "FindDlg");
             Assert.Contains("action 53621", screen);
             Assert.Equal(new[] { "IDC_AllFindResult = 0 [Book1 Sheet1 B2 3; Book1 Sheet1 B3 1]", "IDC_AllFindResult = -1 []",
                 "IDC_AllFindResult = 0 [Book1 Sheet1 A2 pear]" }, Results(screen));
+        }
+
+        [Fact]
+        public void FindFormatDialogStartsFromAPlainCell()
+        {
+            string screen = Host.Run("IDC_Reference=B2\nOK\nclick IDC_TextBoldButton\nOK\nclick IDC_CellFormatFind\nclick IDC_TextBoldButton\nOK\n"
+                + "click IDC_FindAll\nCancel\n", "GotoDlg", "ShowCellFormatDlg", "FindDlg");
+            Assert.Equal(new[] { "IDC_AllFindResult = 0 [Book1 Sheet1 B2 3]" }, Results(screen));
         }
 
         [Fact]
