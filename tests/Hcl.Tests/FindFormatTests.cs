@@ -32,7 +32,7 @@ namespace Hcl.Tests
         [Fact]
         public void FindFormatDialogStartsFromAPlainCell()
         {
-            string screen = Host.Run("IDC_Reference=B2\nOK\nclick IDC_TextBoldButton\nOK\nclick IDC_CellFormatFind\nclick IDC_TextBoldButton\nOK\n"
+            string screen = Host.Run("IDC_Reference=B2\nOK\nclick IDC_TextBoldButton\nOK\nclick IDC_CellFormatFind\nclick IDC_TextBoldButton\nOK\nIDC_FindString=\n"
                 + "click IDC_FindAll\nCancel\n", "GotoDlg", "ShowCellFormatDlg", "FindDlg");
             Assert.Equal(new[] { "IDC_AllFindResult = 0 [Book1 Sheet1 B2 3]" }, Results(screen));
         }
