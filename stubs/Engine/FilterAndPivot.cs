@@ -208,8 +208,7 @@ namespace HclAppModule
             var rows = Enumerable.Range(region[0] + 1, region[2] - region[0]).ToList();
             var cells = rows.Select(row => GetCell(row, SelectedCol)).ToList();
             var data = new HclAutoFilterDataProxy(cells.Where(v => v != null).Distinct().ToArray()) { HasBlank = cells.Contains(null) };
-            HncParameterSet format;
-            var formats = rows.Select(row => CellFormats.TryGetValue(row + "," + SelectedCol, out format) ? format : DefaultCellFormat()).ToList();
+            var formats = rows.Select(row => FormatOf(ActiveSheet, row, SelectedCol)).ToList();
             var fills = formats.Select(f => f.GetItemSet(23041)).Select(c => new[] { (uint)c.GetUInt(16466), (uint)c.GetUInt(16467), (uint)c.GetUInt(16465) }).ToList();
             foreach (var fill in fills.Where(c => c[1] != 0xffffffff || c[2] != 0).GroupBy(c => string.Join(",", c)).Select(g => g.First()))
                 data.AddCellColor(fill[0], fill[1], (int)fill[2]);

@@ -185,7 +185,7 @@ namespace Hcl.Tests
             Assert.Contains("16386 = 2", screen);
             var green = HclDocProxy.DefaultCellFormat();
             green.GetItemSet(23041).SetUInt(16467, 0xFF00FF00);
-            Host.Book.CellFormats["1,1"] = green;
+            Host.Book.CellFormats["0,1,1"] = green;
             screen = Host.Run("click IDC_ColorFilter.IDC_MoreColor_Cell\nOK\n", "ContextMenu=46");
             Assert.Contains("autofilter color", screen);
         }
