@@ -322,6 +322,9 @@ namespace HclAppModule
         /// <summary>The pivot table the selection lies in, or null.</summary>
         public CHclPivotObjProxy SelectedPivot { get; set; }
 
+        /// <summary>The document whose active cell stands for the field the user clicked.</summary>
+        public HclDocProxy Document { get; set; }
+
         /// <summary>The field the user works on: its area position and id.</summary>
         public int CurrentPos { get; set; } = -1;
         public int CurrentId { get; set; } = -1;
@@ -332,6 +335,8 @@ namespace HclAppModule
         {
             srcPos = CurrentPos;
             srcId = CurrentId;
+            if (CurrentId < 0 && Document != null)
+                Document.ActivePivotItem(ref srcPos, ref srcId);
         }
 
         public void Start(uint change) { this.change = change; srcPos = srcId = dstArea = dstPos = -1; }

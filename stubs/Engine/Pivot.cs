@@ -462,7 +462,21 @@ namespace HclAppModule
         /// <summary>The layout manager; the selection lies in the first pivot table.</summary>
         private CHclPivotLayoutMgrProxy NewPivotLayout()
         {
-            return new CHclPivotLayoutMgrProxy { SelectedPivot = Pivots.FirstOrDefault() };
+            return new CHclPivotLayoutMgrProxy { SelectedPivot = Pivots.FirstOrDefault(), Document = this };
+        }
+
+        /// <summary>The pivot field of the active cell's column in the selected pivot table: a row field's index and its
+        /// position among the row fields, or a data field's source field and its position among the data fields;
+        /// left as given outside the table.</summary>
+        internal void ActivePivotItem(ref int pos, ref int id)
+        {
+            var pivot = PivotLayout.SelectedPivot;
+            int column = SelectedPivotColumn(false);
+            if (pivot == null || column < 0)
+                return;
+            var rows = pivot.AreaFields(1);
+            pos = column < rows.Count ? column : column - rows.Count;
+            id = column < rows.Count ? rows[column] : pivot.DataFields[pos].Field;
         }
 
         /// <summary>The pivot field the user works on: the layout's current field, else the row field of the active

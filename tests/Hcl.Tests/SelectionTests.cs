@@ -32,5 +32,12 @@ namespace Hcl.Tests
             Assert.Contains("[PivotFieldSettingDlg]", screen);
             Assert.Contains("IDC_ViewFieldName = Code", screen);
         }
+
+        [Fact]
+        public void AFieldMoveTakesTheDataFieldOfTheSelectedColumn()
+        {
+            string screen = Host.Run("IDC_Reference=G4\nOK\n", "GotoDlg", "PivotMoveRow");
+            Assert.Contains("pivot layout 1: field 1 at 0 to area 4", screen);
+        }
     }
 }
