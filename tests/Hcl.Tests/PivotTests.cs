@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Hcl.Widgets;
 using HclAppModule;
 using HncParameterSetModule;
@@ -38,26 +37,6 @@ namespace Hcl.Tests
             foreach (var cell in savedCells)
                 book.Cells[cell.Key] = cell.Value;
             book.PivotLayout.CurrentId = -1;
-        }
-
-        /// <summary>Runs a part of the program with the given lines as the user's input; returns what the screen showed.</summary>
-        private static string Screen(string input, Action run)
-        {
-            var output = new StringWriter();
-            var oldOut = Console.Out;
-            var oldIn = Console.In;
-            Console.SetOut(output);
-            Console.SetIn(new StringReader(input));
-            try
-            {
-                run();
-            }
-            finally
-            {
-                Console.SetOut(oldOut);
-                Console.SetIn(oldIn);
-            }
-            return output.ToString();
         }
 
         /// <summary>Puts dates in the Item column, so that the row field groups by dates.</summary>
@@ -172,7 +151,7 @@ namespace Hcl.Tests
             menu.Add(item);
             var command = HclDlgApp.CommandManager.GetCommand("PivotFieldProperty");
 
-            string screen = Screen("IDC_FunctionList=1\nOK\n", () => HclDlgApp.ActorManager.Run(new RunEventArgs(HclDlgApp.ControlEngine, command, item)));
+            string screen = Screen.Run("IDC_FunctionList=1\nOK\n", () => HclDlgApp.ActorManager.Run(new RunEventArgs(HclDlgApp.ControlEngine, command, item)));
             Assert.Contains("[PivotDataFieldSettingDlg]", screen);
             Assert.Contains("action 54365", screen);
             // Picking Count renames the field after its function.
@@ -192,7 +171,7 @@ namespace Hcl.Tests
             dlg.Set.SetUInt(1, 0);
 
             bool? ok = null;
-            string screen = Screen("IDC_CmbLevels=1\nIDC_ListPropMbrs=1\nclick IDC_OneRight\nOK\n", () => ok = dlg.ShowDialog());
+            string screen = Screen.Run("IDC_CmbLevels=1\nIDC_ListPropMbrs=1\nclick IDC_OneRight\nOK\n", () => ok = dlg.ShowDialog());
             Assert.True(ok, screen);
             Assert.Contains("IDS_Hierarchy = Item", screen);
             var members = dlg.Set.GetItemArray(2);
