@@ -1540,7 +1540,7 @@ namespace Hcl.Actor.CellFormat
                     }
                     if (paraShape.ItemExist(ID_CHAR_OVERLINE_COLOR))
                     {
-                        dlgSet.SetUInt(CFSI_OVERLINE_COLOR, UNSIGNED_CHAR, paraShape.GetUInt(ID_CHAR_OVERLINE_COLOR));
+                        dlgSet.SetUInt(CFSI_OVERLINE_COLOR, UINTEGER, paraShape.GetUInt(ID_CHAR_OVERLINE_COLOR));
                     }
                 }
                 if (engineSet.ItemExist(PROPSET_CELL_FORMAT))
@@ -1634,7 +1634,7 @@ namespace Hcl.Actor.CellFormat
                         int nVal = (formatInfo.GetInt(ID_OP_BORDER1_USE_FLAG + i) != 0) ? formatInfo.GetInt(ID_OP_BORDER1 + i) : BORDER_INDERTERMINATE;
                         dlgSet.SetInt(CFSI_BORDER_TYPE0 + i, INTEGER, nVal);
                         int uiVal = formatInfo.GetUInt(ID_OP_BORDER1_COLOR + i);
-                        dlgSet.SetUInt(CFSI_BORDER_COLOR0 + i, UNSIGNED_CHAR, uiVal);
+                        dlgSet.SetUInt(CFSI_BORDER_COLOR0 + i, UINTEGER, uiVal);
                     }
                 }
             }
@@ -1949,7 +1949,7 @@ namespace Hcl.Actor.CellFormat
                     }
                     if (dlgSet.ItemExist(CFSI_FONT_SIZE))
                     {
-                        charShape.SetUInt(ID_CHAR_HEIGHT, UNSIGNED_CHAR, dlgSet.GetUInt(CFSI_FONT_SIZE));
+                        charShape.SetUInt(ID_CHAR_HEIGHT, UNSIGNED_SHORT, dlgSet.GetUInt(CFSI_FONT_SIZE));
                     }
                     if (dlgSet.ItemExist(CFSI_BOLD))
                     {
@@ -1997,7 +1997,7 @@ namespace Hcl.Actor.CellFormat
                     }
                     if (dlgSet.ItemExist(CFSI_COLOR))
                     {
-                        charShape.SetUInt(ID_CHAR_COLOR, UNSIGNED_CHAR, dlgSet.GetUInt(CFSI_COLOR));
+                        charShape.SetUInt(ID_CHAR_COLOR, UINTEGER, dlgSet.GetUInt(CFSI_COLOR));
                     }
                     if (dlgSet.ItemExist(CFSI_SHADOW_COLOR))
                     {
