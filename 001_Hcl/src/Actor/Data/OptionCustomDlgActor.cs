@@ -35,7 +35,7 @@ namespace Hcl.Actor.Data
             }
 
             // When the action has no parameters, engineSet is still null at this point.
-            HncParameterSetModule.HncParameterSet userListSet = engineSet.GetItemSet(1174);
+            HncParameterSetModule.HncParameterSet userListSet = engineSet != null ? engineSet.GetItemSet(1174) : null;
             if (userListSet == null)
             {
                 if (engineSet != null)
