@@ -88,7 +88,7 @@ namespace Hcl.Actor.Edit
         #region [ Method Overrides ]
         protected override bool OnInit(HclCommand command)
         {
-            bool result = base.OnInit(command);
+            bool result = true;
 
             // replaceMode is 0 only for this exact actor's command. A null command, or the
             // FindReplaceDlgActor command, gives 1.
