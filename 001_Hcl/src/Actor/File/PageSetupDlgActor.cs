@@ -279,6 +279,7 @@ namespace Hcl.Actor.File
                 printPaperSet.SetUInt(PPrintPaper.COPY_COLLECT, 9, dlgSet.GetUInt(12));
                 printPaperSet.SetUInt(PPrintPaper.REPEAT_ROW, 9, dlgSet.GetUInt(13));
                 printPaperSet.SetString(PPrintPaper.PAPER_NAME, dlgSet.GetString(15));
+                printPaperSet.SetUInt(PPrintPaper.BIN, 6, dlgSet.GetUInt(16));
                 printPaperSet.SetUInt(PPrintPaper.PPRINTQUALITY, 6, dlgSet.GetUInt(17));
                 printPaperSet.SetUInt(PPrintPaper.PCONDENSE_TYPE, 9, dlgSet.GetUInt(18));
                 printPaperSet.SetUInt(PPrintPaper.BSMALL_PRINT, 6, dlgSet.GetUInt(19));
