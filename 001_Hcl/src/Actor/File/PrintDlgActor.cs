@@ -77,7 +77,7 @@ namespace Hcl.Actor.File
                 if (pWatermarkSet.ItemExist(16408))
                     pSet.SetInt(19, 5, pWatermarkSet.GetInt(16408));
                 if (pWatermarkSet.ItemExist(16389))
-                    pSet.SetInt(20, 6, pWatermarkSet.GetInt(16389));
+                    pSet.SetInt(20, 6, (int)System.Math.Round(pWatermarkSet.GetInt(16389) / 2.55));
                 if (pWatermarkSet.ItemExist(16425))
                     pSet.SetString(21, pWatermarkSet.GetString(16425));
                 if (pWatermarkSet.ItemExist(16426))
