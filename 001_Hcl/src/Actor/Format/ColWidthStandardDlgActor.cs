@@ -25,7 +25,7 @@ namespace Hcl.Actor.Format
         protected override void OnUpdateEngineSet(HncParameterSetModule.HncParameterSet engineSet)
         {
             engineSet.SetInt(16385
-                , 5, (int)PVALUE.WIDTH_OR_HEIGHT.HEIGHT); // Width: 0, Height: 1
+                , 5, (int)PVALUE.WIDTH_OR_HEIGHT.WIDTH); // Width: 0, Height: 1
         }
     }
 }
