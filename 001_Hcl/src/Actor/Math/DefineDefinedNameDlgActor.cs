@@ -176,7 +176,7 @@ namespace Hcl.Actor.Math
 							string szRangeString = set.GetString(16391);
 							item.SetString(2, szRangeString);
 							string szRangeStringForValue = "";
-							DocProxy.GetFormulaResult(ref szRangeStringForValue, szRangeString, szSheetName, true, true);
+							DocProxy.GetFormulaResult(ref szRangeStringForValue, szRangeString, sheetNum == 0 ? "" : DocProxy.GetSheetName(sheetNum - 1), true, true);
 							item.SetString(1, szRangeStringForValue);
 
 							// A scope of 0 means the whole workbook. Otherwise the scope is
