@@ -199,7 +199,7 @@ namespace Hcl.Dialog
                 if (!goalSeek)
                 {
                     string key = string.Empty;
-                    var errCode = Set.GetUInt(StatusItem);
+                    var errCode = set.GetUInt(StatusItem);
                     // Maps the status code from the failed call to a message key. Unknown codes
                     // show no message but still cancel the recording.
                     switch (errCode)    
