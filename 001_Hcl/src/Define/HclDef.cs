@@ -210,10 +210,10 @@ namespace Hcl.Define
         public const int HCL_OBJ_WORDSHOP = 6;
         /// <summary>
         /// This constant matches ContextMenuType.HNXLCTX_CHART_OBJECT, which the enum numbering
-        /// gives 18 because members count up from HNXLCTX_CELL_CONTENTS = 2. Inserting an enum
+        /// gives 19 because members count up from HNXLCTX_CELL_CONTENTS = 2. Inserting an enum
         /// member before it would shift the enum value and break the match.
         /// </summary>
-        public const int HNXLCTX_CHART_OBJECT = 18;
+        public const int HNXLCTX_CHART_OBJECT = 19;
         public const int HCL_PROT_AUTOFILTER = 0x1000;
         public const int HCL_PROT_CONTENTS = 0x40000000;
         /// <summary>
