@@ -245,15 +245,22 @@ namespace Hcl.Dialog
 			{
 				dlg.password = strPassword;
 			}
-			else if (hashPassword != null)
+			else if (hashIntPassword != 0)
 			{
 				dlg.password = hashPassword;
+			}
+			else
+			{
+				dlg.password = "";
 			}
 
 			var retOK = dlg.ShowDialog();
 			if (true == retOK)
 			{
-				object[] values = { dlg.name, dlg.ranges, dlg.password, null };
+				// A null password means the kept password was not changed (its box is hidden then).
+				object hashItem = (strPassword == null && hashIntPassword != 0 && dlg.password == null)
+					? listView.GetItem(index, (int)RangeId.ID_Hash_Password, false) : null;
+				object[] values = { dlg.name, dlg.ranges, dlg.password ?? strPassword, hashItem };
 				// Replacing the row in place keeps its position, so the same index can be
 				// reselected.
 				listView.RemoveRow(index);
@@ -272,6 +279,9 @@ namespace Hcl.Dialog
 		}
 		private void  OnDelete_Executor(object sender, System.EventArgs e)
 		{
+			if (listView.SelectedIndexes.Count == 0)
+				return;
+
 			int index = listView.SelectedIndexes[0];
 			listView.RemoveRow(index);
 			isChanged=true;
