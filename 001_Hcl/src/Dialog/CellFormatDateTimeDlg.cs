@@ -480,6 +480,11 @@ namespace Hcl.Dialog
 			ResetCurrentFormatList();
 			ResetAllFormatList();
 
+			if (this.insertFormatBtn != null)
+			{
+				this.insertFormatBtn.IsEnabled = false;
+			}
+
 			if (this.curFormatListCtrl != null)
 			{
 				// After switching type, the first current entry is selected. For the built-in
