@@ -961,12 +961,14 @@ namespace Hcl.Dialog
 		{
             if (null != readOrderRadio && null != textRotationSpin)
 			{
+				// Toggling vertical text in either direction resets the angle to 0. When checked,
+				// item 36 gets VERTICAL_TEXT on apply.
+				bool bVertical = ((Check)sender).IsChecked == true;
+				textRotationSpin.Value = 0;
+				((Check)sender).IsChecked = bVertical;
 				(readOrderRadio as Radio).SetEnable(0, !(((Check)sender).IsChecked == true));
 				(readOrderRadio as Radio).SetEnable(1, !(((Check)sender).IsChecked == true));
 				(readOrderRadio as Radio).SetEnable(2, !(((Check)sender).IsChecked == true));
-				// Toggling vertical text in either direction resets the angle to 0. When checked,
-				// item 36 gets VERTICAL_TEXT on apply.
-				textRotationSpin.Value = 0;
 				AlignmentSet.SetInt(36, 5, 0);
 				textRotationCtrl.SetDegree(0);
 				Changed = true;
@@ -1090,7 +1092,10 @@ namespace Hcl.Dialog
 					if (bEnable)
 					{
 						(lineSpacingSpin as Spin).Focus();
-						(lineSpacingSpin as Spin).IsDontCare = false;
+						if (1 == mode)
+						{
+							(lineSpacingSpin as Spin).IsDontCare = false;
+						}
 					}
 				}
 			}
