@@ -334,7 +334,7 @@ namespace Hcl.Dialog
 			{
 				string text = edit.Text;
 
-				// When there is no saved range, non-empty text falls through without notifying the
+				// When there is no saved range, empty text returns without notifying the
 				// host.
 				if (!Set.ItemExist((int)ItemId.ID_RANGES))
 				{
@@ -343,7 +343,7 @@ namespace Hcl.Dialog
 				}
 				else if (Set.GetString((int)ItemId.ID_RANGES).Equals(text) == true)
                     return;
-				else if (ChangeDataRange != null)
+				if (ChangeDataRange != null)
                 {
                     if (IsValidChartFormula(edit) == false)
                         return;
@@ -709,7 +709,7 @@ namespace Hcl.Dialog
 			// point to a different series.
 			m_SeriesList.RemoveItemAt(selected);
 
-			DeleteSeriesData(curId);
+			DeleteSeriesData(selected);
 			if (m_SeriesList.ItemsCount == 0)
 			{
 				m_SeriesList.SelectedIndex = -1;
@@ -727,7 +727,7 @@ namespace Hcl.Dialog
 				m_SeriesList.SelectedIndex = selected; // 이전에 선택된 시리이즈가 다시 선택되도록 처리한다.
 			}
 
-			// The host receives the list position, not the Tag that DeleteSeriesData used.
+			// The host receives the list position, the same one DeleteSeriesData used.
 			if (DelSeries != null)
 				DelSeries(selected);
 
@@ -736,7 +736,7 @@ namespace Hcl.Dialog
 
 		private void DeleteSeriesData(int selectedIndex)
 		{
-			// The input is a series Tag, used here as an array position. Each later entry moves
+			// The input is the array position of the series. Each later entry moves
 			// down one place before the arrays shrink by one. For example, with four entries and
 			// input 1, entries 2 and 3 move to 1 and 2, and the count becomes 3.
 			for (int i = selectedIndex; i < seriesDatas.GetCount() - 1; i++)
@@ -760,8 +760,7 @@ namespace Hcl.Dialog
 		private void m_AddBtn_Commanding(object sender, System.EventArgs e)
 		{
 			int itemCount = m_SeriesList.ItemsCount;
-			// The new series gets position itemCount. Its Tag is also itemCount, which matches
-			// DeleteSeriesData's use of Tags as positions.
+			// The new series gets position itemCount. Its Tag is also itemCount.
 			Set.SetInt((int)ItemId.ID_SERIES_COUNT, 5, itemCount + 1);
 			seriesNames.SetCount(itemCount + 1);
 			seriesNames.SetString(itemCount, "");
