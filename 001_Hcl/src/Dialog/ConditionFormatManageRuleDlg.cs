@@ -556,8 +556,7 @@ namespace Hcl.Dialog
 				    item.NeedConfirmed = true;
 				return;
 			}
-			if (action == null)
-				action = () =>
+			action = () =>
 				{
 					// A stored new rule gets a real priority, so the list is rebuilt to show it.
 					if (this.PushCondition(priority, true) && priority == 0)
@@ -832,7 +831,7 @@ namespace Hcl.Dialog
 			}
 			
 			/// <summary>
-			/// When IsNew is false, all four cells get one "ing ..." label as a placeholder until
+			/// When IsNew is false, each of the four cells gets an "ing ..." label as a placeholder until
 			/// CreateConditionCtrlItem replaces the whole row.
 			/// </summary>
 			public ConditionItem(HclRangePickableDlg parent, ref System.Data.DataTable dataTable, ref System.Data.DataRow row, bool IsNew)
@@ -845,9 +844,14 @@ namespace Hcl.Dialog
 				}
 				else
 				{
-                    Label ingLabel = new Label(parent.Engine);
-                    ingLabel.Caption = "ing ...";
-                    row.ItemArray = new object[]{ingLabel.GetNativeImpl(), ingLabel.GetNativeImpl(), ingLabel.GetNativeImpl(), ingLabel.GetNativeImpl()};
+                    var cells = new object[4];
+                    for (int i = 0; i < cells.Length; i++)
+                    {
+                        Label ingLabel = new Label(parent.Engine);
+                        ingLabel.Caption = "ing ...";
+                        cells[i] = ingLabel.GetNativeImpl();
+                    }
+                    row.ItemArray = cells;
 				}
             }
 
