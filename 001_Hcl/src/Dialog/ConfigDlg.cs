@@ -824,9 +824,9 @@ namespace Hcl.Dialog
 			string szBuff = edMaxChangeCount.Text;
 			if (szBuff != null)
 			{
-				if (IsNumber(szBuff) == true)
+				double d;
+				if (IsNumber(szBuff) == true && double.TryParse(szBuff, out d))
 				{
-					double d = double.Parse(szBuff);
 					Set.SetDouble((int)ItemId.IDC_MaxChangeCount, 11, d);
 				}
 				else
