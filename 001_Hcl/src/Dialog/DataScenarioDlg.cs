@@ -367,9 +367,9 @@ namespace Hcl.Dialog
 
                 EnalbleCotrols(true);
 
-                // This reads ProtectList at the row index rather than the tag; the two match only
-                // when no scenario is hidden.
-                bool isProtected = (ProtectList[scenarioList.SelectedIndex] == 1);
+                // This reads ProtectList at the tag, which is the scenario position rather than
+                // the row index.
+                bool isProtected = (ProtectList[(int)scenarioList.SelectedItem.Tag] == 1);
 
                 if (isProtectedSheet == true && isProtected == true)
                 {
