@@ -169,7 +169,7 @@ namespace Hcl.Dialog
         {
             string strInfo = string.Empty;
             HncParameterSetModule.HncParameterArray pValueArray = Set.GetItemArray((int)HclParameterSetModule.HclParameterSet.Item.IDS_CELLVALUEDISPLAY);
-            for (int i = 0; i < valueEdit.Length; ++i)
+            for (int i = 0; valueEdit != null && i < valueEdit.Length; ++i)
             {
                 string text = valueEdit[i].Text;
                 // The text != "" check has to come first so text[0] is never read on an empty
