@@ -292,7 +292,7 @@ namespace Hcl.Dialog
 			// whose text can be turned into a number. Only the level's column (or row) within the
 			// range is scanned.
 			while (nIndex < nCount && !bExistAligningNum) {
-				nLevel = pLevel[nIndex];
+				nLevel = Math.Abs(pLevel[nIndex]);
 				if (nLevel == 0)
 					break;
 				if (bSortByRow == false) {
@@ -520,6 +520,8 @@ namespace Hcl.Dialog
 			label.Append(" ");
 			label.Append((sortStandardListView.RowCount+1).ToString());
 			Grid pGrid = CreateRowColItem(nRow1, nCol1, nRow2, nCol2, nIndex, label.ToString());
+			if (pGrid == null)
+				return;
 			pGrid.Margin = new Thickness(leftMargin, 0, 0, 0);
 
 			Combo combo1 = new Combo(Engine, null);
@@ -561,6 +563,8 @@ namespace Hcl.Dialog
 			label.Append((sortStandardListView.RowCount+1).ToString());
 
 			Grid pGrid = CreateRowColItem((int)m_SortRow1, (int)m_SortCol1, (int)m_SortRow2, (int)m_SortCol2, -1, label.ToString());
+			if (pGrid == null)
+				return;
 			pGrid.Margin = new Thickness(leftMargin, 0, 0, 0);
 
 			Combo combo1 = new Combo(Engine, null);
