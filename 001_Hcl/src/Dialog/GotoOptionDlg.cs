@@ -170,9 +170,18 @@ namespace Hcl.Dialog
             conditionOptionContainer = Find("IDC_ConditionOptionContainer", true) as Linear;
 
             //* Bind UI
-            leftOptionType.SelectedIndex = (int)Set.GetUInt((uint)SetId.Main);
-            // Only the left group starts with a selection, taken from item 0 of the set.
-            rightOptionType.SelectedIndex = -1;
+            optionType = (int)Set.GetUInt((uint)SetId.Main);
+            // The group holding the index from item 0 of the set starts selected; the other is cleared.
+            if (optionType < rightOptionStartIndex)
+            {
+                leftOptionType.SelectedIndex = optionType;
+                rightOptionType.SelectedIndex = -1;
+            }
+            else
+            {
+                leftOptionType.SelectedIndex = -1;
+                rightOptionType.SelectedIndex = optionType - rightOptionStartIndex;
+            }
 
             Binder.BindCheck(valueNumber, Set, (uint)ItemId.IDC_ValueNumber, false);
             Binder.BindCheck(valueText, Set, (uint)ItemId.IDC_ValueText, false);
