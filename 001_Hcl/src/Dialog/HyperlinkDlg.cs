@@ -575,9 +575,10 @@ namespace Hcl.Dialog
 							}
 						}
 
-						// OK needs both the existing-file text and the new-document path to be
-						// non-empty, whichever file type is selected.
-						if (existingFile.Text.Length > 0 && newDocumentPath.Text.Length > 0)
+						// OK needs the existing-file text or the new-document path to be
+						// non-empty, depending on which file type is selected.
+						if ((selectedFileType.SelectedIndex == 0 && existingFile.Text.Length > 0) ||
+							(selectedFileType.SelectedIndex == 1 && newDocumentPath.Text.Length > 0))
 						{
 							EnableOkBtn(true);
 						}
@@ -799,7 +800,7 @@ namespace Hcl.Dialog
 			var item = bookmarkTree.SelectedItem as BookmarkItem;
 			// Links without a URL are ignored. The URL item is written only if the parameter set
 			// already has it.
-			if (string.IsNullOrEmpty(item.Url))
+			if (item == null || string.IsNullOrEmpty(item.Url))
 				return;
 
 			if (Set.ItemExist((global::System.Int32)ItemId.IDC_URLText))
@@ -912,10 +913,12 @@ namespace Hcl.Dialog
 				if (string.IsNullOrEmpty(szString))
 					return;
 				// Recent entries have the form "mailto:addr?subject=title". The address is
-				// everything before the last '?' and the title everything after the last '='.
+				// everything before the first '?' and the title everything after the first '='
+				// that follows it.
 				// Example: "mailto:a@b?subject=Hi" gives "mailto:a@b" and "Hi".
-				var szAddress = szString.Remove(szString.LastIndexOf("?"), szString.Length - szString.LastIndexOf("?"));
-				var szTitle = szString.Remove(0, szString.LastIndexOf("=") + 1);
+				var nQuery = szString.IndexOf("?");
+				var szAddress = szString.Remove(nQuery, szString.Length - nQuery);
+				var szTitle = szString.Remove(0, szString.IndexOf("=", nQuery) + 1);
 				emailAddress.Text = szAddress;
 				emailTitle.Text = szTitle;
 
