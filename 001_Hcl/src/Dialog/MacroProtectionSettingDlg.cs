@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using Hnc.Controls;
 using Hnc.Controls.AttrType;
@@ -133,6 +134,7 @@ namespace Hcl.Dialog
             {
                 var listView = this.Find("IDC_MacroProtectionName", true) as ListView;
                 var selectedIndex = listView.SelectedIndexes;
+                if (!selectedIndex.Any()) return;
                 var objId = listView.GetItem(selectedIndex[0], 0, false) as string;
                 var description = listView.GetItem(selectedIndex[0], 1, false) as string;
 
