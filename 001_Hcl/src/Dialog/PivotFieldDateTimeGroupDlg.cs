@@ -198,11 +198,13 @@ namespace Hcl.Dialog
         private void OnSelectAutoMin(object sender, EventArgs e)
         {
             bool? bCheck = (sender as ICheckable).IsChecked;
-            // Checking Auto resets the bound to the source minimum. Setting the text fires
-            // OnChangeMinEdit, which sees the box still checked and may clear it again.
+            // Checking Auto resets the bound to the source minimum. OnChangeMinEdit is detached
+            // while the text is set so that the box stays checked.
             if (bCheck == true)
             {
+                editMin.TextChanged -= OnChangeMinEdit;
                 editMin.Text = Set.GetString((int)ItemId.ID_SrcMin);
+                editMin.TextChanged += OnChangeMinEdit;
             }
         }
 
@@ -211,7 +213,9 @@ namespace Hcl.Dialog
             bool? bCheck = (sender as ICheckable).IsChecked;
             if (bCheck == true)
             {
+                editMax.TextChanged -= OnChangeMaxEdit;
                 editMax.Text = Set.GetString((int)ItemId.ID_SrcMax);
+                editMax.TextChanged += OnChangeMaxEdit;
             }
         }
 
