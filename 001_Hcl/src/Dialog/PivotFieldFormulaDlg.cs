@@ -302,11 +302,14 @@ namespace Hcl.Dialog
         }
 
         /// <summary>
-        /// Exact, case-sensitive caption match against the formula-field list; ItemsSource must be
-        /// set.
+        /// Exact, case-sensitive caption match against the formula-field list; an unset
+        /// ItemsSource gives false.
         /// </summary>
         private bool FindFormulaField(string formulaField)
         {
+            if (formulaFields.ItemsSource == null)
+                return false;
+
             foreach (Data data in formulaFields.ItemsSource)
             {
                 if (data.Caption.CompareTo(formulaField) == 0)
@@ -322,6 +325,9 @@ namespace Hcl.Dialog
         /// </summary>
         private bool FindField(string formulaField)
         {
+            if (listFields.ItemsSource == null)
+                return false;
+
             foreach (Data data in listFields.ItemsSource)
             {
                 if (data.Caption.CompareTo(formulaField) == 0)
