@@ -212,13 +212,13 @@ namespace Hcl.Dialog
         }
 
         /// <summary>
-        /// Any edit to the minimum clears the auto flag, including the fill made by OnSelectAutoMin
-        /// itself.
+        /// An edit that sets the minimum to anything other than the source minimum clears the auto
+        /// flag; the fill made by OnSelectAutoMin keeps it.
         /// </summary>
         private void OnChangeMinEdit(object sender, System.Windows.RoutedEventArgs e)
         {
             bool? isChecked = autoMin.IsChecked;
-            if (isChecked == true)
+            if (isChecked == true && editMin.Text != base.Set.GetString((int)(ItemId.ID_SrcMin)))
             {
                 autoMin.IsChecked = false;
             }
@@ -227,7 +227,7 @@ namespace Hcl.Dialog
         private void OnChangeMaxEdit(object sender, System.Windows.RoutedEventArgs e)
         {
             bool? isChecked = autoMax.IsChecked;
-            if (isChecked == true)
+            if (isChecked == true && editMax.Text != base.Set.GetString((int)(ItemId.ID_SrcMax)))
             {
                 autoMax.IsChecked = false;
             }
