@@ -292,7 +292,7 @@ private List<List<KeyValuePair<string, bool>>> propertyMembersInfo = new List<Li
             }
 
             string strPropMbr = propMbrs.GetItemAt(selIndex).Caption;
-            SetStatePropMembers(strPropMbr, true);
+            SetStatePropMembers(strPropMbr, false);
             usedPropMbrs.AddItem(new Data(strPropMbr, null, null));
             // The member just added is selected so the user sees where it landed.
             usedPropMbrs.SelectedIndex = usedPropMbrs.ItemsCount - 1;
@@ -313,7 +313,7 @@ private List<List<KeyValuePair<string, bool>>> propertyMembersInfo = new List<Li
             for(int i = 0; i < itemCount; ++i)
             {
                 string strPropMbr = propMbrs.GetItemAt(i).Caption;
-                SetStatePropMembers(strPropMbr, true);
+                SetStatePropMembers(strPropMbr, false);
                 usedPropMbrs.AddItem(new Data(strPropMbr, null, null));
             }
             // The loop reads captions by index, so the list is cleared only after every item has
@@ -330,7 +330,7 @@ private List<List<KeyValuePair<string, bool>>> propertyMembersInfo = new List<Li
             }
 
             string strUsedPropMbr = usedPropMbrs.GetItemAt(selIndex).Caption;
-            SetStatePropMembers(strUsedPropMbr, false);
+            SetStatePropMembers(strUsedPropMbr, true);
             usedPropMbrs.RemoveItemAt(selIndex);
             if(0 < selIndex)
             {
@@ -349,7 +349,7 @@ private List<List<KeyValuePair<string, bool>>> propertyMembersInfo = new List<Li
             for(int i = 0; i < itemCount; ++i)
             {
                 string strPropMbr = usedPropMbrs.GetItemAt(i).Caption;
-                SetStatePropMembers(strPropMbr, false);
+                SetStatePropMembers(strPropMbr, true);
             }
             usedPropMbrs.RemoveAll();
 
