@@ -567,7 +567,7 @@ namespace Hcl.Dialog
 				string query		= odbc.GetString(OdbcQueryString);
 				string connection	= odbc.GetString(OdbcConnectString);
 
-				if (query == null && query == string.Empty && connection == null && connection == string.Empty)
+				if (query != null && query != string.Empty && connection != null && connection != string.Empty)
 				{
 					create = false;
 				}
@@ -802,7 +802,7 @@ namespace Hcl.Dialog
 			}
 
 			// Characters rejected in sheet names; any one of them fails the name.
-			string invalidStr = ":/?*[]";
+			string invalidStr = ":\\/?*[]";
 
 			if (sheet.IndexOfAny(invalidStr.ToCharArray()) != -1)
 			{
