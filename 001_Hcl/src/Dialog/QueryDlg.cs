@@ -2108,7 +2108,7 @@ namespace Hcl.Dialog
                     System.Windows.Controls.Panel valuePart = mainPanel.Children[1] as System.Windows.Controls.Panel;
                     if (valuePart != null)
                     {
-                        System.Windows.Controls.ComboBox valueCombo = valuePart.Children[0] as System.Windows.Controls.ComboBox;
+                        System.Windows.Controls.ComboBox valueCombo = conditionCombo != null ? conditionPart.Children[1] as System.Windows.Controls.ComboBox : null;
                         if (conditionCombo != null && valueCombo != null)
                         {
                             if (-1 < (int)conditionCombo.SelectedIndex)
@@ -2116,13 +2116,13 @@ namespace Hcl.Dialog
                                 valueCombo.IsEnabled = true;
                                 isEnabledValueCombo = conditionCombo.IsEnabled == true && valueCombo.Text.Length > 0;
                                 onComplete = isEnabledValueCombo;
-                                this.EnableConditionRadio(conditionPart, valuePart, isEnabledValueCombo);
+                                this.EnableConditionRadio(valuePart, valuePart, isEnabledValueCombo);
                             }
                             else
                             {
                                 valueCombo.IsEnabled = false;
                                 onComplete = false;
-                                this.EnableConditionRadio(conditionPart, valuePart, false);
+                                this.EnableConditionRadio(valuePart, valuePart, false);
                             }
                         }
                     }
@@ -2130,7 +2130,7 @@ namespace Hcl.Dialog
             }
         }
         /// <summary>
-        /// Enables child 1 of both panels.
+        /// Enables child 0 of the first panel and child 1 of the second.
         /// </summary>
         private void EnableConditionRadio(System.Windows.Controls.Panel firstPart, System.Windows.Controls.Panel secondPart, bool enable)
         {
@@ -2138,7 +2138,7 @@ namespace Hcl.Dialog
             {
                 return;
             }
-            var firstRadio = firstPart.Children[1];
+            var firstRadio = firstPart.Children[0];
             if (firstRadio != null)
             {
                 firstRadio.IsEnabled = enable;
