@@ -43,7 +43,7 @@ namespace Hcl.Dialog
             {
                 UnregisterEvent();
 
-               // range was already disposed by UnregisterEvent just above; here it is nulled.
+               // range was already disposed and nulled by UnregisterEvent just above.
                if(range != null)
                 {
                     this.range.Dispose();
@@ -62,7 +62,11 @@ namespace Hcl.Dialog
 
         private void UnregisterEvent()
         {
-            this.range.Dispose();
+            if (this.range != null)
+            {
+                this.range.Dispose();
+                this.range = null;
+            }
         }
 
         protected override void OnInitDialog()
