@@ -68,9 +68,8 @@ namespace Hcl.Dialog
 		/// <returns></returns>
 		private bool CheckName()
 		{
-			// These characters are rejected. The warning text also mentions a backslash, but it is
-			// not in this list.
-			string[] invalidStrings = { ":", "/", "?", "*", "[", "]" };
+			// These characters are rejected, matching those listed in the warning text.
+			string[] invalidStrings = { ":", "\\", "/", "?", "*", "[", "]" };
 			bool isInvalid = false;
             //IDS_INVALID_SHEET_NAME	시트 이름은 비워둘 수 없으며 다음 문자 중 하나를 포함할 수 없습니다: \ / ? * [ ] : 
             //IDS_SHEET_NAME_INUSE	문서에서 사용 중인 이름입니다. 다른 이름을 지정하십시오.
