@@ -190,11 +190,16 @@ namespace Hcl.Dialog {
 			int index = ValueFormat().FindValueFormat(ValueFormat().Format);
 			
 			// A -1 lookup means the current format was appended last by InitUserDefineFormatList,
-			// so the last item is selected.
+			// so the last item is selected. Otherwise the table index is mapped to its list position.
 			if (index == -1)
-				index = dateTimeItemList.ItemsCount - 1;
+				return dateTimeItemList.ItemsCount - 1;
 			
-			return index;
+			for (int pos = 0; pos < dateTimeItemList.ItemsCount; pos++) {
+				if (valFormatNum[pos] == (ulong)index)
+					return pos;
+			}
+			
+			return 0;
 		}
 
 		/// <summary>
