@@ -533,9 +533,9 @@ namespace Hcl.Dialog
             if (index == 0 || index == 1)
             {
                 // Turning emboss on clears engrave, outline and shadow. The check compares
-                // textOutlineButton with textShadowButton but never tests textShadowButton for
+                // textOutlineButton with textShadowButton and tests textShadowButton for
                 // null before reading it.
-                if (textEngraveButton != null && textOutlineButton != null && textOutlineButton != textShadowButton && index == 1)
+                if (textEngraveButton != null && textOutlineButton != null && textShadowButton != null && textOutlineButton != textShadowButton && index == 1)
                 {
                     if (textEngraveButton.IsChecked != false)
                     {
@@ -577,7 +577,7 @@ namespace Hcl.Dialog
             if (index == 0 || index == 1)
             {
                 // Engrave mirrors emboss: turning it on clears emboss, outline and shadow.
-                if (textEmbossButton != null && textOutlineButton != null && textOutlineButton != textShadowButton && index == 1)
+                if (textEmbossButton != null && textOutlineButton != null && textShadowButton != null && textOutlineButton != textShadowButton && index == 1)
                 {
                     if (textEmbossButton.IsChecked != false)
                     {
@@ -920,9 +920,9 @@ namespace Hcl.Dialog
                     }
 
                     // Ordinary and accounting underlines exclude each other: checking this one
-                    // clears the accounting underline. textAccUnderlineButton is read here without
-                    // a null check.
-                    if (textAccUnderlineButton.IsEnabled && (textAccUnderlineButton.IsChecked == true || textAccUnderlineButton.IsChecked == null))
+                    // clears the accounting underline. textAccUnderlineButton is read here only
+                    // when it exists.
+                    if (textAccUnderlineButton != null && textAccUnderlineButton.IsEnabled && (textAccUnderlineButton.IsChecked == true || textAccUnderlineButton.IsChecked == null))
                     {
                         textAccUnderlineButton.IsChecked = false;
                         UpdateAccountUnderline();
