@@ -111,7 +111,7 @@ namespace Hcl
             // Reads document state, not a style bit; true only when GetSelectedSheets returns
             // exactly 1. CurrentMarker is null when no getter is set, so this line needs a current
             // document.
-            bool isMultisheeted = HclDlgApp.CurrentMarker.GetDocProxy().GetSelectedSheets() == 1 ? true : false;
+            bool isMultisheeted = HclDlgApp.CurrentMarker.GetDocProxy()?.GetSelectedSheets() == 1 ? true : false;
             bool isWidgetObject = IsEqualStyle(style, 0x200UL);
             bool hasType = IsEqualStyle(style, 0x40000000UL);
             bool isConHyperlinkCell = IsEqualStyle(style, 0x1000000000000UL);
@@ -129,7 +129,7 @@ namespace Hcl
             bool isPicDouble = IsEqualStyle(style, 0x100000UL);
             bool isShapeSelected = IsEqualStyle(style, 0x40000UL);
             bool isConMergeRangeCell = IsEqualStyle(style, 0x2000UL);
-            bool isWindowFixed = HclDlgApp.CurrentMarker.GetDocProxy().IsWindowFixed();
+            bool isWindowFixed = HclDlgApp.CurrentMarker.GetDocProxy()?.IsWindowFixed() == true;
             bool isOfficeMode = false;
             bool isAIServiceDisable = false;
             // Framework can be null, so both options keep their false default when it is missing.
