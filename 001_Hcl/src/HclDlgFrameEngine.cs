@@ -60,9 +60,10 @@ namespace Hcl
 		public override bool Init(string productName, string versionName, string appName, string uxXmlName = null, string skinName = null, string cultureName = null, string helpMainUrl = null)
 		{
 
-			// The base Init's result is ignored and this method always returns true. The base must
+			// If the base Init fails, this method returns false without registering anything. The base must
 			// run first so that UxXmlLoader and ControlEngine exist before anything is registered.
-			base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl);
+			if (!base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl))
+				return false;
 			// 加载器注册
 			this.UxXmlLoader.Register(Hnc.Frame.Loader.UxXmlLoader.NodeType.Control, "PickRangePanel", new PickRangePanelLoader(this));
 			// Each loader is keyed by the control node name used in the layout XML, so these names
