@@ -68,6 +68,7 @@ namespace Hcl
             var img = HclDlgApp.ImageManager.GetImage(path);
             var bmpsource = img.Source;
             Bitmap r;
+            IntPtr h;
             // Round-trips the WPF image through BMP encoding so System.Drawing can load it; the
             // Bitmap is built while the stream is still open.
             using (var ms = new MemoryStream())
@@ -76,11 +77,12 @@ namespace Hcl
                 enc.Frames.Add(BitmapFrame.Create(bmpsource));
                 enc.Save(ms);
                 r = new Bitmap(ms);
+                h = r.GetHbitmap();
             }
 
             // GetHbitmap creates a new GDI bitmap on every call; the caller owns the returned
             // handle and must release it. The intermediate Bitmap is not disposed here.
-            return r.GetHbitmap();
+            return h;
         }
 
         public override void ExecuteCommand(string commandName, string commandArgs = null)
