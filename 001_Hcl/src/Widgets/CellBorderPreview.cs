@@ -905,10 +905,9 @@ namespace Hcl.Widgets
                     DrawBorder(dc, drawingRect, true);
                 }
 
-                // Diagonals are drawn once per half. The early return means the multi-column and
-                // row-and-column branches below never run once rows are multiple and any diagonal
-                // is set.
-                if (0 < this.IsMultiRows)
+                // Diagonals are drawn once per half when only rows are multiple. The early return
+                // skips the branches below for this render.
+                if (0 < this.IsMultiRows && this.IsMultiCols <= 0)
                 {
                     if (0 < this.styles[(int)BorderType.DiagDown] || 0 < this.styles[(int)BorderType.DiagUp])
                     {
@@ -922,9 +921,9 @@ namespace Hcl.Widgets
                         return;
                     }
                 }
-                // Reached only when rows are single or no diagonal is set. Diagonals are then
-                // drawn in the left and right halves.
-                if (0 < this.IsMultiCols)
+                // Taken only when rows are single. Diagonals are then drawn in the left and right
+                // halves.
+                if (this.IsMultiRows <= 0 && 0 < this.IsMultiCols)
                 {
                     if (0 < this.styles[(int)BorderType.DiagDown] || 0 < this.styles[(int)BorderType.DiagUp])
                     {
