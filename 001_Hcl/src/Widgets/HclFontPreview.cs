@@ -85,7 +85,7 @@ namespace Hcl.Widgets
         protected override void OnRender(System.Windows.Media.DrawingContext dc)
         {
             // Until UpdateSet gives a parameter set, nothing is drawn.
-            if (this.dlgSet != null)
+            if (this.dlgSet != null && DocProxy != null)
             {
                 IntPtr hBitmap = DocProxy.GetFontPreviewImage(this.dlgSet, Bounds.Width, Bounds.Height, lineShape, lineColor);
                 Hnc.Controls.Image image = Hnc.Controls.Image.CreateFromHBitmap(HclDlgApp.ControlEngine, hBitmap);
