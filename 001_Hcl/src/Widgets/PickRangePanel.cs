@@ -276,7 +276,7 @@ namespace Hcl.Widgets
                 pickRangeEdit.IsEditable = value;
             }
         }
-        bool ITextEditable.IsEventLock { get; set; }
+        bool ITextEditable.IsEventLock { get { return IsEventLock; } set { IsEventLock = value; } }
         bool ITextEditable.IsEnabled { get; set; }
         object ITextEditable.BindTag { get; set; }
 
