@@ -896,11 +896,11 @@ namespace Hcl.Widgets
 
                     if (itemText.Contains(searchText))
                     {
-                        searchList.Add(itemText, i);
+                        searchList.Add(i.ToString(), i);
                     }
                     else if (i == aryItemString.GetCount() - 1 && itemText == "")
                     {
-                        searchList.Add(itemText, i);
+                        searchList.Add(i.ToString(), i);
                     }
                 }
 
@@ -990,7 +990,7 @@ namespace Hcl.Widgets
                 // Matches start checked, so applying right after typing keeps exactly the matching
                 // items.
                 SetCheckState(hChk, 1);
-                filterItemStatus[Idx] = true;
+                filterItemStatus[(int)aryItemIndexes.GetUInt(Idx)] = true;
 
                 OnCheckStatusChange(hChk, hChk.IsChecked);
             }
@@ -1079,6 +1079,7 @@ namespace Hcl.Widgets
         {
             if(pivotObj.IsOLAPPivotTable())
             {
+                mUniqueNames.Clear();
                 List<string> cstrItemString = new List<string>();
                 List<string> cstrUniqueName = new List<string>();
 
@@ -1864,9 +1865,9 @@ namespace Hcl.Widgets
 
                         int nRemoveSize = removeIndex.Count;
 
-                        for (int nRemoveCount = 0; nRemoveCount < nRemoveSize; nRemoveCount++)
+                        for (int nRemoveCount = nRemoveSize - 1; nRemoveCount >= 0; nRemoveCount--)
                         {
-                            HiddenLevelMemberArr.RemoveAt(removeIndex[nRemoveCount]);
+                            DonCareLevelMemberArr.RemoveAt(removeIndex[nRemoveCount]);
                         }
                     }
                 }
@@ -1926,7 +1927,10 @@ namespace Hcl.Widgets
                         
                         mDonCareMembers[nLevel].Add(mUniqueNames[(int)hCurrItem.Tag]);
 
-                        TraceTree(hCurrItem, nLevel + 1);
+                        if (hCurrItem.Items != null && hCurrItem.Items.Count > 0)
+                        {
+                            TraceTree((CheckableTreeViewData)hCurrItem.Items[0], nLevel + 1);
+                        }
                     }
                     else
                     {
