@@ -795,7 +795,6 @@ namespace Hnc.Controls.Widget
                         if (sortIndex == maxIndex)
                         {
                             isLoop = false;
-                            break;
                         }
                     }
                 }
