@@ -98,7 +98,6 @@ namespace MathEditor.Actor
     {
         protected override bool OnRun(RunEventArgs args)
         {
-			System.Windows.Forms.MessageBox.Show("MathEditorSelectEditableActor OnRun");
             Hnc.Controls.Widgets.ISelectEditable combo = null;
             combo = args.Sender as Hnc.Controls.Widgets.ISelectEditable;
             if (combo== null)
@@ -115,7 +114,6 @@ namespace MathEditor.Actor
 
         protected virtual bool DoAction(int itemIndex)
         {
-			System.Windows.Forms.MessageBox.Show("MathEditorSelectEditableActor DoAction");
             int nCtrlID = this.OnGetActionId(itemIndex);
             bool bFlag = MathEditorApp.Instance.AppProxy.SendCommandMessage(nCtrlID);
 
