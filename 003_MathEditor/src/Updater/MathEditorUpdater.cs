@@ -351,7 +351,6 @@ namespace MathEditor.Updater
 
         protected virtual int OnGetItemCount(string id)
         {
-            System.Windows.Forms.MessageBox.Show("OnGetItemCount");
             MathEditorFrame frame = MathEditorApp.Instance.Frame;
             if (frame == null)
                 return 0;
