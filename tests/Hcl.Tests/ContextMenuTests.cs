@@ -68,5 +68,28 @@ namespace Hcl.Tests
             Assert.Contains("16391: [pear, apple, fig]", screen);
             Assert.Contains("16392: [1, 0, 1]", screen);
         }
+
+        [Fact]
+        public void EditMenuOfAClosedDocumentOpensWithTheBaseRules()
+        {
+            var books = Host.Books;
+            HclDlgApp.Instance.CurrentMakerGetter = new ClosedDocument();
+            try
+            {
+                Assert.Contains("[IDC_EditMenu]", Host.Run("", "ContextMenu=1"));
+            }
+            finally
+            {
+                HclDlgApp.Instance.CurrentMakerGetter = books;
+            }
+        }
+
+        private sealed class ClosedDocument : ICurrentMakerGetter
+        {
+            public HclAppModule.HclMarker GetCurrentMarker()
+            {
+                return new HclAppModule.HclMarker(new System.IntPtr(9999));
+            }
+        }
     }
 }

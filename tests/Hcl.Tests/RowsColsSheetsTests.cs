@@ -192,6 +192,14 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void StandardWidthIsSentAsAColumnWidth()
+        {
+            string screen = Host.Run("IDC_ColStandardWidth=10\nOK\n", "ColWidthStandardDlg");
+            Assert.Contains("action 53928", screen);
+            Assert.Contains("16385 = 0", screen);
+        }
+
+        [Fact]
         public void HiddenSheetIsListedAndChosen()
         {
             string screen = RunOn(b => b.HiddenSheets.Add(1), "OK\n", "CancelHideSheetDlg");
