@@ -124,6 +124,14 @@ namespace Hcl.Tests
             Assert.Contains("16386: [{16387 = Other; 16388 = D4}]", screen);
         }
 
+        [Fact]
+        public void RenamedRangeKeepsItsPassword()
+        {
+            string screen = RunOn(b => b.AllowEditRanges.Add(new AllowEditRange("Old", "A1:A3", "pw")),
+                "IDC_RangeProtectionList=0\nclick IDC_ModifyRangeDlg\nIDC_Name=New\nOK\nOK\n", "AllowEditRangesDlg");
+            Assert.Contains("16386: [{16387 = New; 16388 = A1:A3; 16389 = " + HclDocProxy.PasswordHash("pw") + "}]", screen);
+        }
+
         [Theory]
         [InlineData("1st", "IDS_ProtectionRangeErrorValidTitle")]
         [InlineData("Bad-name", "IDS_ProtectionRangeErrorValidTitle")]
