@@ -488,11 +488,12 @@ namespace Hcl.Dialog
 					}
 
 					lineSpacingSpin.IsEnabled = enable;
-					// Enabling the spin also clears don't-care, so the value shown becomes an
+					// Picking a spacing type (mode 1) clears don't-care, so the value shown becomes an
 					// explicit choice.
 					if(enable) {
 						(lineSpacingSpin as Spin).Focus();
-						(lineSpacingSpin as Spin).IsDontCare = false;
+						if(mode == 1)
+							(lineSpacingSpin as Spin).IsDontCare = false;
 					}
 				}
 			}
