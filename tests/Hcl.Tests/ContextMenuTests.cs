@@ -58,6 +58,15 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void PivotFilterMenuSearchTakesItemsThatDifferOnlyInCase()
+        {
+            Host.Book.SetCell(0, 3, 0, "Pear");
+            string screen = Host.Run("IDC_SearchEdit=ea\nOK\n", "ContextMenu=48");
+            Assert.Contains("action 54361", screen);
+            Assert.Contains("16392: [1, 0, 1]", screen);
+        }
+
+        [Fact]
         public void PivotFilterMenuSendsTheUncheckedItem()
         {
             string screen = Host.Run("IDC_FilterContents.2=false\nOK\n", "ContextMenu=48");

@@ -116,6 +116,17 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void AutoMinimumStaysChecked()
+        {
+            book.PivotLayout.CurrentId = 1;
+            string screen = Host.Run("IDC_Min=2\nclick IDC_AutoMin\nOK\n", "PivotFieldNumGroupDlg");
+            int action = screen.IndexOf("action 54370");
+            Assert.True(action > 0, screen);
+            // The automatic minimum goes to the engine checked.
+            Assert.Contains("  6 = 1" + Environment.NewLine, screen.Substring(action));
+        }
+
+        [Fact]
         public void DatesAreGroupedByMonths()
         {
             ItemsAreDates();
@@ -177,6 +188,22 @@ namespace Hcl.Tests
             var members = dlg.Set.GetItemArray(2);
             Assert.Equal(1, members.GetCount());
             Assert.Equal("Code", members.GetString(0));
+        }
+
+        [Fact]
+        public void PropertyMemberMovedBackIsAvailableAgain()
+        {
+            var dlg = HclDlgApp.CreateDlg("PivotPropertyFieldDlg", HclDlgApp.CurrentMarker);
+            var info = new HncParameterSet(HncParameterSetId._PARAM_SETID_PIVOT_OBJ_INFO);
+            info.SetUInt(16385, 0);
+            info.SetUInt(16386, 1);
+            dlg.Set = new HncParameterSet(0);
+            dlg.Set.SetItemSet(0, info);
+            dlg.Set.SetUInt(1, 0);
+
+            string screen = Screen.Run("IDC_CmbLevels=1\nIDC_ListPropMbrs=1\nclick IDC_OneRight\nclick IDC_OneLeft\nOK\n", () => dlg.ShowDialog());
+            string last = screen.Substring(screen.LastIndexOf("IDC_ListPropMbrs"));
+            Assert.Contains("Code", last.Substring(0, last.IndexOf(Environment.NewLine)));
         }
 
         [Fact]
