@@ -192,7 +192,7 @@ namespace Hcl.Dialog
                 }
             }
 
-            string invalidShName = ":/?*[]";
+            string invalidShName = ":\\/?*[]";
             // Index 0 imports into a new sheet and checks only the sheet name; any other index
             // checks only the target range, and the unused one is stored as empty.
             if (destRadio.SelectedIndex == 0)
