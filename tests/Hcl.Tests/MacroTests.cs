@@ -158,5 +158,23 @@ namespace Hcl.Tests
             Assert.Contains("action 54056", screen);
             Assert.Contains("16385 = Total", screen);
         }
+
+        [Fact]
+        public void ProtectionDeleteWithNoRowSelectedKeepsTheObject()
+        {
+            var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\TALRETEC\HCell\Script\Objects");
+            key.SetValue("Button1", "Button 1");
+            try
+            {
+                string screen = Host.Run("click IDC_MacroRegisterDelete\nOK\n", "MacroProtectionSettingDlg");
+                Assert.Contains("action 54051", screen);
+                Assert.Equal("Button 1", key.GetValue("Button1"));
+            }
+            finally
+            {
+                key.DeleteValue("Button1", false);
+                key.Close();
+            }
+        }
     }
 }

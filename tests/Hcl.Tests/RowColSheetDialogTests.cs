@@ -34,6 +34,7 @@ namespace Hcl.Tests
 
         [Theory]
         [InlineData("a:b")]
+        [InlineData("a\\b")]
         [InlineData("")]
         [InlineData("abcdefghijklmnopqrstuvwxyz0123456")]
         public void InvalidSheetNameWarnsAndKeepsTheDialogOpen(string name)
