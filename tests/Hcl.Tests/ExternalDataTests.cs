@@ -137,6 +137,14 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void NewSheetNameWithABackslashIsRefused()
+        {
+            string screen = Host.Run("IDC_FileNameEdit=Sales\nIDC_DestRadio=0\nIDC_NewNameEdit=a\\b\nOK\n", "ExecuteQueryDlg");
+            Assert.Contains("[Info] 시트 이름은 비워둘 수 없으며", screen);
+            Assert.DoesNotContain("action", screen);
+        }
+
+        [Fact]
         public void FolderCommandSendsTheFolderAfterItsPreview()
         {
             string root = Path.Combine(Path.GetTempPath(), "hcl-folder-" + Guid.NewGuid().ToString("N"));
