@@ -934,8 +934,8 @@ namespace Hcl.Dialog
             if (show == 0 || show == 1)
             {
                 // textOutlineButton != textShadowButton guards the case where both lookups return
-                // the same control. textShadowButton is not null-checked here.
-                if (this.textEngraveButton != null && this.textOutlineButton != null && this.textOutlineButton != this.textShadowButton && show == 1)
+                // the same control. textShadowButton is null-checked here.
+                if (this.textEngraveButton != null && this.textOutlineButton != null && this.textShadowButton != null && this.textOutlineButton != this.textShadowButton && show == 1)
                 {
                     if (this.textEngraveButton.IsChecked != false)
                     {
@@ -988,7 +988,7 @@ namespace Hcl.Dialog
 
             if (show == 0 || show == 1)
             {
-                if (this.textEmbossButton != null && this.textOutlineButton != null && this.textOutlineButton != this.textShadowButton && show == 1)
+                if (this.textEmbossButton != null && this.textOutlineButton != null && this.textShadowButton != null && this.textOutlineButton != this.textShadowButton && show == 1)
                 {
                     if (this.textEmbossButton.IsChecked != false)
                     {
@@ -1324,7 +1324,7 @@ namespace Hcl.Dialog
                     }
                     // Underline and accent underline exclude each other. Checking one unchecks the
                     // other and refreshes it, which only goes on to the unchecked branch.
-                    if (this.textAccUnderlineButton.IsEnabled)
+                    if (this.textAccUnderlineButton != null && this.textAccUnderlineButton.IsEnabled)
                     {
                         if (this.textAccUnderlineButton.IsChecked != false)
                         {
