@@ -1342,8 +1342,8 @@ namespace Hcl.Dialog
                 }
 
                 // When FindValueFormat returns -1, FindValueFormatIndex selects the last row,
-                // which is the appended current-format row. Otherwise the document index is used
-                // directly as the list row.
+                // which is the appended current-format row. Otherwise the document index is mapped
+                // to its list row.
                 dateTimeItemList.SelectedIndex = FindValueFormatIndex();
 
                 UpdateUserDefineFormatString();
@@ -1357,9 +1357,14 @@ namespace Hcl.Dialog
             int index = DocProxy.FindValueFormat(FormatString);
             if (index == -1)
             {
-                index = dateTimeItemList.ItemsCount - 1;
+                return dateTimeItemList.ItemsCount - 1;
             }
-            return index;
+            for (int pos = 0; pos < dateTimeItemList.ItemsCount; pos++)
+            {
+                if (valFormatNum[pos] == (ulong)index)
+                    return pos;
+            }
+            return 0;
         }
 
         private void UpdateUserDefineFormatString()
