@@ -58,6 +58,15 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void PivotFilterMenuSearchTakesItemsThatDifferOnlyInCase()
+        {
+            Host.Book.SetCell(0, 3, 0, "Pear");
+            string screen = Host.Run("IDC_SearchEdit=ea\nOK\n", "ContextMenu=48");
+            Assert.Contains("action 54361", screen);
+            Assert.Contains("16392: [1, 0, 1]", screen);
+        }
+
+        [Fact]
         public void PivotFilterMenuSendsTheUncheckedItem()
         {
             string screen = Host.Run("IDC_FilterContents.2=false\nOK\n", "ContextMenu=48");
@@ -67,6 +76,29 @@ namespace Hcl.Tests
             Assert.Contains("action 54361", screen);
             Assert.Contains("16391: [pear, apple, fig]", screen);
             Assert.Contains("16392: [1, 0, 1]", screen);
+        }
+
+        [Fact]
+        public void EditMenuOfAClosedDocumentOpensWithTheBaseRules()
+        {
+            var books = Host.Books;
+            HclDlgApp.Instance.CurrentMakerGetter = new ClosedDocument();
+            try
+            {
+                Assert.Contains("[IDC_EditMenu]", Host.Run("", "ContextMenu=1"));
+            }
+            finally
+            {
+                HclDlgApp.Instance.CurrentMakerGetter = books;
+            }
+        }
+
+        private sealed class ClosedDocument : ICurrentMakerGetter
+        {
+            public HclAppModule.HclMarker GetCurrentMarker()
+            {
+                return new HclAppModule.HclMarker(new System.IntPtr(9999));
+            }
         }
     }
 }
