@@ -11,15 +11,15 @@ namespace Hcl.Dialog
     partial class MacroRunnerDlg : HclParameterSetDlg
     {
         #region 정의
-        private Func<int> ef;
-        private Func<string, bool> eg;
-        private Func<List<string>, bool> eh;
-        private Func<List<string>, bool> ei;
-        private Func<string, bool> ej;
-        private Func<bool> ek;
-        private Func<string, bool> el;
-        private Func<string, bool> em;
-        private Func<string, bool> en;
+        private Func<int> getScriptType;
+        private Func<string, bool> macroExists;
+        private Func<List<string>, bool> getVBAList;
+        private Func<List<string>, bool> getVBSList;
+        private Func<string, bool> deleteMacro;
+        private Func<bool> sendScriptEditorDeleteMacro;
+        private Func<string, bool> runMacroEdit;
+        private Func<string, bool> newMacro;
+        private Func<string, bool> macroOption;
         private bool disposed;
         /// <summary>
         /// Applied to the name box as MaxLength, so typed names are capped at 64 characters.
@@ -39,48 +39,48 @@ namespace Hcl.Dialog
         /// </summary>
         public event Func<int> GetScriptType
         {
-            add { ef = Delegate.Combine(ef, value) as Func<int>; }
-            remove { ef = Delegate.Remove(ef, value) as Func<int>; }
+            add { getScriptType = Delegate.Combine(getScriptType, value) as Func<int>; }
+            remove { getScriptType = Delegate.Remove(getScriptType, value) as Func<int>; }
         }
         public event Func<string, bool> MacroExists
         {
-            add { eg = Delegate.Combine(eg, value) as Func<string, bool>; }
-            remove { eg = Delegate.Remove(eg, value) as Func<string, bool>; }
+            add { macroExists = Delegate.Combine(macroExists, value) as Func<string, bool>; }
+            remove { macroExists = Delegate.Remove(macroExists, value) as Func<string, bool>; }
         }
         public event Func<List<string>, bool> GetVBAList
         {
-            add { eh = Delegate.Combine(eh, value) as Func<List<string>, bool>; }
-            remove { eh = Delegate.Remove(eh, value) as Func<List<string>, bool>; }
+            add { getVBAList = Delegate.Combine(getVBAList, value) as Func<List<string>, bool>; }
+            remove { getVBAList = Delegate.Remove(getVBAList, value) as Func<List<string>, bool>; }
         }
         public event Func<List<string>, bool> GetVBSList
         {
-            add { ei = Delegate.Combine(ei, value) as Func<List<string>, bool>; }
-            remove { ei = Delegate.Remove(ei, value) as Func<List<string>, bool>; }
+            add { getVBSList = Delegate.Combine(getVBSList, value) as Func<List<string>, bool>; }
+            remove { getVBSList = Delegate.Remove(getVBSList, value) as Func<List<string>, bool>; }
         }
         public event Func<string, bool> DeleteMacro
         {
-            add { ej = Delegate.Combine(ej, value) as Func<string, bool>; }
-            remove { ej = Delegate.Remove(ej, value) as Func<string, bool>; }
+            add { deleteMacro = Delegate.Combine(deleteMacro, value) as Func<string, bool>; }
+            remove { deleteMacro = Delegate.Remove(deleteMacro, value) as Func<string, bool>; }
         }
         public event Func<bool> SendScriptEditorDeleteMacro
         {
-            add { ek = Delegate.Combine(ek, value) as Func<bool>; }
-            remove { ek = Delegate.Remove(ek, value) as Func<bool>; }
+            add { sendScriptEditorDeleteMacro = Delegate.Combine(sendScriptEditorDeleteMacro, value) as Func<bool>; }
+            remove { sendScriptEditorDeleteMacro = Delegate.Remove(sendScriptEditorDeleteMacro, value) as Func<bool>; }
         }
         public event Func<string, bool> RunMacroEdit
         {
-            add { el = Delegate.Combine(el, value) as Func<string, bool>; }
-            remove { el = Delegate.Remove(el, value) as Func<string, bool>; }
+            add { runMacroEdit = Delegate.Combine(runMacroEdit, value) as Func<string, bool>; }
+            remove { runMacroEdit = Delegate.Remove(runMacroEdit, value) as Func<string, bool>; }
         }
         public event Func<string, bool> NewMacro
         {
-            add { em = Delegate.Combine(em, value) as Func<string, bool>; }
-            remove { em = Delegate.Remove(em, value) as Func<string, bool>; }
+            add { newMacro = Delegate.Combine(newMacro, value) as Func<string, bool>; }
+            remove { newMacro = Delegate.Remove(newMacro, value) as Func<string, bool>; }
         }
         public event Func<string, bool> MacroOption
         {
-            add { en = Delegate.Combine(en, value) as Func<string, bool>; }
-            remove { en = Delegate.Remove(en, value) as Func<string, bool>; }
+            add { macroOption = Delegate.Combine(macroOption, value) as Func<string, bool>; }
+            remove { macroOption = Delegate.Remove(macroOption, value) as Func<string, bool>; }
         }
         #endregion 이벤트 등록, 삭제
         #region 생성,소멸
@@ -109,15 +109,15 @@ namespace Hcl.Dialog
         /// </summary>
         private void UnregisterEvent()
         {
-            ef.Dispose();
-            eg.Dispose();
-            eh.Dispose();
-            ei.Dispose();
-            ej.Dispose();
-            ek.Dispose();
-            el.Dispose();
-            em.Dispose();
-            en.Dispose();
+            getScriptType.Dispose();
+            macroExists.Dispose();
+            getVBAList.Dispose();
+            getVBSList.Dispose();
+            deleteMacro.Dispose();
+            sendScriptEditorDeleteMacro.Dispose();
+            runMacroEdit.Dispose();
+            newMacro.Dispose();
+            macroOption.Dispose();
 
             Edit eMacroName = Find("IDC_Macro_Name", true) as Edit;
             if (eMacroName != null)
@@ -266,7 +266,7 @@ namespace Hcl.Dialog
             string strMacroText = pMacroName.Text;
 
             // 새로 작성해야할 매크로의 이름이 비정상적일 경우
-            if (false == em(strMacroText))
+            if (false == newMacro(strMacroText))
             {
                 this.Engine.Framework.WarningMessageUsingKey("IDS_MacroNameError", "IDS_MacroRecTitle", 0, default(IntPtr?), 0, "");
                 return;
@@ -298,7 +298,7 @@ namespace Hcl.Dialog
                 // After a successful delete the list is reloaded keeping the same position, or one
                 // up when the last item was removed. Example: deleting index 4 of 5 items
                 // reselects index 3.
-                if (ej(strMacroName))
+                if (deleteMacro(strMacroName))
                 {
                     if (iIndex == pMacroList.ItemsCount - 1)
                         RefreshListBox(iIndex - 1);
@@ -312,7 +312,7 @@ namespace Hcl.Dialog
                 pMacroName.Text = "";
 
             // Called on every delete click, whether or not anything was deleted.
-            ek();
+            sendScriptEditorDeleteMacro();
 
             EnableCtrls();
         }
@@ -329,7 +329,7 @@ namespace Hcl.Dialog
             strMacroName = pMacroName.Text;
 
             // 매크로러닝 옵션 창 열기(화면 캡쳐의 경우 사용)
-            en(strMacroName);
+            macroOption(strMacroName);
         }
         /// <summary>
         /// Sets the buttons from three states of the typed name: empty, not a known macro, or a
@@ -367,7 +367,7 @@ namespace Hcl.Dialog
             {
                 // Only here can a new macro be created, so the new button replaces the edit
                 // button.
-                if (eg(strMacroName) == false)  // 매크로 이름 텍스트가 리스트에 없을때
+                if (macroExists(strMacroName) == false)  // 매크로 이름 텍스트가 리스트에 없을때
                 {
                     pMacroEdit.Visibility = Visibility.Hidden;
 
@@ -411,7 +411,7 @@ namespace Hcl.Dialog
                 return;
 
             OnOK();
-            el(pMacroName.Text);
+            runMacroEdit(pMacroName.Text);
         }
         #endregion 매크로러컨트롤 이벤트
 
@@ -444,7 +444,7 @@ namespace Hcl.Dialog
 
             pExecute.IsEnabled = true;
 
-            int iScriptType = ef();
+            int iScriptType = getScriptType();
             switch (iScriptType)
             {
                 case SCRIPT_TYPE_VBSCRIPT:
@@ -464,7 +464,7 @@ namespace Hcl.Dialog
         private void RefreshListBox(int iIndex)
         {
             // The script type is read again on each refresh rather than cached.
-            int iScriptType = ef();
+            int iScriptType = getScriptType();
             switch (iScriptType)
             {
                 case SCRIPT_TYPE_VBSCRIPT:
@@ -493,9 +493,9 @@ namespace Hcl.Dialog
 
             bool bLoadScriptList = false;
             if (bVbsScript)
-                bLoadScriptList = ei(vecString);
+                bLoadScriptList = getVBSList(vecString);
             else
-                bLoadScriptList = eh(vecString);
+                bLoadScriptList = getVBAList(vecString);
             if (bLoadScriptList)
             {
                 foreach (string strAddItem in vecString)
