@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Hcl.Tests
 {
-    /// <summary>Array constants in formulas, and the rule manager's check of typed values (issue 38).</summary>
+    /// <summary>Array constants in formulas, and the rule manager's check of typed values.</summary>
     public class FormulaRuleTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Hcl.Tests
 {
-    /// <summary>Job 19: the office framework calls the layer back by action id.</summary>
+    /// <summary>The office framework calls the layer back by action id.</summary>
     public class OfficeFrameworkTests
     {
         internal static string Screen(Action run)
@@ -54,7 +54,7 @@ namespace Hcl.Tests
         }
     }
 
-    /// <summary>Job 20: the equation editor, opened as the host opens it.</summary>
+    /// <summary>The equation editor, opened as the host opens it.</summary>
     public class MathEditorTests
     {
         [Fact]

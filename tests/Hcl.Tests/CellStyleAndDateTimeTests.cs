@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Hcl.Tests
 {
-    public class CellFormat2Tests
+    public class CellStyleAndDateTimeTests
     {
         /// <summary>Forgets the date and time lists the user saved, so the dialogs start from the locale's.</summary>
         private static void ForgetSavedDateTimeLists()

@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Hcl.Tests
 {
-    /// <summary>Issue 33, items 7-10: stand-in rules that gave a wrong result on good input.</summary>
-    public class StandInRules2Tests
+    /// <summary>Stand-in rules that gave a wrong result on good input.</summary>
+    public class StandInResultTests
     {
         [Fact]
         public void NewStyleMadeWithABoldFontKeepsItsProtection()

@@ -7,7 +7,7 @@ namespace Hcl.Tests
 {
     /// <summary>What the workbook keeps from one command for the next in the same run: charts, cells, form
     /// controls, print.</summary>
-    public class WorkbookState2Tests
+    public class WorkbookContentsStateTests
     {
         private static int Count(string screen, string line)
         {
