@@ -82,7 +82,7 @@ namespace Hcl.Tests
         public void EditMenuOfAClosedDocumentOpensWithTheBaseRules()
         {
             var books = Host.Books;
-            HclDlgApp.Instance.CurrentMakerGetter = new ClosedDocument();
+            HclDlgApp.Instance.CurrentMakerGetter = new CommandTests.MarkerGetter { Marker = new HclAppModule.HclMarker(new System.IntPtr(9999)) };
             try
             {
                 Assert.Contains("[IDC_EditMenu]", Host.Run("", "ContextMenu=1"));
@@ -90,14 +90,6 @@ namespace Hcl.Tests
             finally
             {
                 HclDlgApp.Instance.CurrentMakerGetter = books;
-            }
-        }
-
-        private sealed class ClosedDocument : ICurrentMakerGetter
-        {
-            public HclAppModule.HclMarker GetCurrentMarker()
-            {
-                return new HclAppModule.HclMarker(new System.IntPtr(9999));
             }
         }
     }

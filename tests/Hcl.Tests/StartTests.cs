@@ -163,7 +163,7 @@ namespace Hcl.Tests
             Assert.Contains("action 54400", screen);
         }
 
-        private sealed class MarkerGetter : ICurrentMakerGetter
+        internal sealed class MarkerGetter : ICurrentMakerGetter
         {
             public HclMarker Marker { get; set; }
 
