@@ -138,6 +138,9 @@ namespace Hcl.Tests
             Assert.Contains("16390: [kiwi, 4, ]", screen);
             Assert.Equal("kiwi", Host.Book.GetCell(4, 0));
             Assert.Equal(4.0, Host.Book.GetCell(4, 1));
+
+            Host.Run("click IDC_New\nIDC_List.0.1=lime\nOK\n", "DataRecordDlg");
+            Assert.Equal("lime", Host.Book.GetCell(5, 0));
         }
 
         [Fact]
@@ -154,6 +157,30 @@ namespace Hcl.Tests
             string screen = Host.Run("click IDC_Condition\nIDC_List.0.1=fig\nclick IDC_Next\nclick IDC_Delete\nYes\nCancel\n", "DataRecordDlg");
             Assert.Contains("16389 = 3", screen);
             Assert.Contains("16390: [fig, 2, 12]", screen);
+        }
+
+        [Theory]
+        [InlineData("?i*", "3/3")]
+        [InlineData("a?*e", "2/3")]
+        [InlineData("*z", "1/3")]
+        [InlineData("fig?", "1/3")]
+        public void RecordCriteriaWildcardsStandForOneOrManyCharacters(string criterion, string reached)
+        {
+            string screen = Host.Run("click IDC_Condition\nIDC_List.0.1=" + criterion + "\nclick IDC_Next\nCancel\n", "DataRecordDlg");
+            Assert.StartsWith("IDC_RecordPageNum = " + reached + "\n", screen.Substring(screen.LastIndexOf("IDC_RecordPageNum")).Replace("\r", ""));
+        }
+
+        [Fact]
+        public void RecordAFailedSearchKeepsTheShownRecord()
+        {
+            string search = "click IDC_Condition\nIDC_List.0.1=kiwi\nclick IDC_Next\n";
+            Host.Run(search + "IDC_List.1.1=5\nclick IDC_Restore\nIDC_List.1.1=5\nOK\n", "DataRecordDlg");
+            Assert.Equal("pear", Host.Book.GetCell(1, 0));
+            Assert.Equal(5.0, Host.Book.GetCell(1, 1));
+
+            Host.Run(search + "click IDC_Delete\nYes\nCancel\n", "DataRecordDlg");
+            Assert.Equal("apple", Host.Book.GetCell(1, 0));
+            Assert.Equal("fig", Host.Book.GetCell(2, 0));
         }
 
         [Fact]

@@ -60,6 +60,10 @@ namespace Hcl.Tests
             Assert.Contains("16545 = Sheet2!$A$1:$A$5", screen);
             Assert.Contains("16546 = $B$1", screen);
             Assert.Contains("16547 = 8", screen);
+
+            screen = RunOn(new FormWidget { Type = 4 }, "IDC_Combo_Items=eight\nOK\nCancel\n");
+            Assert.Contains("[Error] " + Host.Text("IDS_ErrorInputNumber"), screen);
+            Assert.DoesNotContain("16547 =", screen);
         }
 
         [Fact]

@@ -136,6 +136,10 @@ namespace Hcl.Tests
             string screen = Host.Run("IDC_Reference=B3\nOK\n", "GotoDlg");
             Assert.Contains("action 53575", screen);
             Assert.Contains("16385 = B3", screen);
+
+            screen = Host.Run("IDC_RenameSheet=S\nOK\nIDC_Reference=B2\nOK\nIDC_RenameSheet=Summary\nOK\nCancel\n",
+                "RenameSheetDlg", "GotoDlg", "RenameSheetDlg", "GotoDlg");
+            Assert.Contains("IDC_HistoryList = 0 [S!B2, Sheet1!B3]", screen);
         }
 
         [Fact]

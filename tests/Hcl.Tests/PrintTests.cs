@@ -184,6 +184,10 @@ namespace Hcl.Tests
             string paper = screen.Substring(screen.IndexOf("1035: set 1035"));
             Assert.Contains("    16385 = 2100", paper);
             Assert.Contains("    16392 = 9", paper);
+
+            screen = Host.Run("IDC_Tab=3\nOK\n", "PageSetupDlg");
+            margins = screen.Substring(screen.IndexOf("1036: set 1036"));
+            Assert.Contains("    16393 = 1", margins.Substring(0, margins.IndexOf("1037: set 1037")));
         }
 
         [Fact]

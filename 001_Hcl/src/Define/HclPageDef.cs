@@ -22,13 +22,12 @@ namespace Hcl.Define
         public static int PAGE_MIN_NUM = 1;
         public static int PAGE_MAX_NUM = 32767;
         public static double DEFAULT_PAGEBREAKVIEW_VIEW = 75.0d;
-        /// <summary>
-        /// Static fields initialise in text order, so DEF_VIEW is still 0 when this runs and this
-        /// field starts at 0, not 100.
-        /// </summary>
-        public static double DEFAULT_NORMALVIEW_VIEW = DEF_VIEW;
         public static double MAX_VIEW = 400;
         public static double DEF_VIEW = 100;
+        /// <summary>
+        /// Static fields initialise in text order, so this field follows DEF_VIEW and starts at 100.
+        /// </summary>
+        public static double DEFAULT_NORMALVIEW_VIEW = DEF_VIEW;
         public static double MIN_VIEW = 12;
 
         /// <summary>

@@ -738,6 +738,11 @@ namespace Hcl.Dialog
                 DocProxy.DeleteValueFormat(num);
             }
 
+            // The rows below move up one row, and their document formats down one number.
+            for (int pos = sel; pos < cnt - 1; pos++)
+                valFormatNum[pos] = valFormatNum[pos + 1] == NOT_INSERTED_YET ? NOT_INSERTED_YET : valFormatNum[pos + 1] - 1;
+            valFormatNum.Remove(cnt - 1);
+
             cnt -= 1;
 
             // cnt now counts the rows left after the removal. If the deleted row was the last one,

@@ -273,8 +273,7 @@ namespace Hcl.Dialog
 			int pos = curPos;
 			bool isFind = false;
 			// Searches backwards from the current row and stops at row 1. If nothing matches,
-			// curPos and the displayed row stay unchanged, although rowData has been overwritten
-			// by the last row tried.
+			// curPos and the displayed row stay unchanged, and rowData is read again from curPos.
 			while (false == isFind && pos >= 2)
 			{
 				pos--;
@@ -311,6 +310,10 @@ namespace Hcl.Dialog
 				curPos = pos;
 				SetRecordData(rowData);
 				SetUpdateContorl();
+			}
+			else
+			{
+				GetRowData(curPos, rowData);
 			}
 		}
 
@@ -357,6 +360,10 @@ namespace Hcl.Dialog
 				curPos = pos;
 				SetRecordData(rowData);
 				SetUpdateContorl();
+			}
+			else
+			{
+				GetRowData(curPos, rowData);
 			}
 		}
 
@@ -474,6 +481,7 @@ namespace Hcl.Dialog
 			Set.SetInt((int)ItemId.ID_StartCol, 5, startCol);
 			Set.SetInt((int)ItemId.ID_EndRow, 5, endRow);
 			Set.SetInt((int)ItemId.ID_EndCol, 5, endCol);
+			Set.SetInt((int)ItemId.ID_CurrentPosition, 5, curPos);
 
 			if (RecordManagerDelete(Set))
 			{
@@ -953,23 +961,20 @@ namespace Hcl.Dialog
 			int pos = 0;
 			string info;
 
-			// tokenSign is the two-character string "?*", so IndexOf looks for that exact pair,
-			// not for either character alone. A word without the pair becomes one literal token.
-			if (word.IndexOf(tokenSign) == -1)
+			// tokenSign holds the wildcards "?" and "*", and IndexOfAny looks for either one. A word
+			// without them becomes one literal token.
+			if (word.IndexOfAny(tokenSign.ToCharArray()) == -1)
 			{
 				tokens.Add(word);
 				return;
 			}
 
-			// IndexOf returns -1 when the pair is absent, never word.Length, so this loop only
-			// ends if a Substring call throws. Editing the condition must keep the loop's exit in
-			// mind.
-			while ((pos = word.IndexOf(tokenSign)) != word.Length)
+			// The loop ends when no wildcard is left; the rest of the word is the last token.
+			while ((pos = word.IndexOfAny(tokenSign.ToCharArray())) != -1)
 			{
 				if (pos == 0)
 				{
-					// At position 0 one character is split off, so every pass either consumes text
-					// or throws.
+					// At position 0 the wildcard itself is split off, so every pass consumes text.
 					pos++;
 				}
 				info = word.Substring(0, pos);
@@ -993,10 +998,13 @@ namespace Hcl.Dialog
 			{
 				tempToken = tokens[i];
 
-				// "?" skips exactly one character of the source, and Substring(1) throws on an
-				// empty source.
+				// "?" skips exactly one character of the source; an empty source does not match.
 				if (tempToken.CompareTo("?") == 0)
 				{
+					if (src.Length == 0)
+					{
+						return false;
+					}
 					src = src.Substring(1);
 				}
 				else if (tempToken.CompareTo("*") == 0)
@@ -1007,10 +1015,9 @@ namespace Hcl.Dialog
 				}
 				else
 				{
-					// When the token is absent, pos is -1, so the skip after "*" is (length - 1)
-					// characters, not a failure.
+					// A token that is absent after "*" fails the match like one not at the front.
 					pos = src.IndexOf(tempToken);
-					if (IsFind)
+					if (IsFind && pos != -1)
 					{
 						src = src.Substring((tempToken.Length) + pos);
 						IsFind = false;
@@ -1119,8 +1126,17 @@ namespace Hcl.Dialog
 
 		protected override void OnOK()
 		{
-			// Pending edits are saved before the dialog closes with OK.
+			// Pending edits are saved before the dialog closes with OK; a new record typed is added
+			// as New would add it.
 			UpdateRowData();
+			if (isModeNew && !isCondition && restoreButton != null && restoreButton.IsEnabled)
+			{
+				if (false == IsValidNewRecord())
+				{
+					return;
+				}
+				RecordManagerAdd(Set);
+			}
 			base.OnOK();
 		}
 

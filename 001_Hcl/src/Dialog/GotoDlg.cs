@@ -260,8 +260,8 @@ namespace Hcl.Dialog
                 {
                     string item;
                     string str = historyItem.GetString(i);
-                    // Substring throws if an entry is shorter than the active sheet name.
-                    string s = str.Substring(0, select.Length);
+                    // An entry shorter than the active sheet name is compared whole.
+                    string s = str.Substring(0, Math.Min(select.Length, str.Length));
                     if (s == select)//判断历史中是否有当前表名
                     {
                         item = str.Substring(select.Length + 1);

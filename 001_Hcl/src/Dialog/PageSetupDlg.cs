@@ -897,8 +897,11 @@ namespace Hcl.Dialog
             #region 打印质量
             // Stores the caption including the " dpi" suffix, so reopening finds it again with
             // GetItemIndex.
-            this.Set.SetString((int)ItemId.ID_PrintQuality,
+            if (this.comboResolution.SelectedIndex > -1)
+            {
+                this.Set.SetString((int)ItemId.ID_PrintQuality,
                                 this.comboResolution.GetItemAt(this.comboResolution.SelectedIndex).Caption);
+            }
             #endregion
 
             // Tells the consumer of the Set that page tab values were actually set up.
@@ -1715,7 +1718,7 @@ namespace Hcl.Dialog
 
                 this.HeaderFooterComboUpdate(this.comboFooter, this.strFooter, this.listFooterCode, this.isFooterUpdate);
 
-                if (this.codeSize < this.listHeaderCode.Count)
+                if (this.codeSize < this.listFooterCode.Count)
                 {
                     this.isFooterUpdate = true;
                 }

@@ -537,6 +537,10 @@ namespace Hcl.Dialog
                 {
                     ValueFormat().DeleteValueFormat(valIndex);
                 }
+                // The rows below move up one row, and their stored formats down one number.
+                for (int pos = selIndex; pos < count - 1; pos++)
+                    this.valFormatNum[pos] = this.valFormatNum[pos + 1] == NOT_INSERTED_YET ? NOT_INSERTED_YET : this.valFormatNum[pos + 1] - 1;
+                this.valFormatNum.Remove(count - 1);
                 // count now holds the rows left after the removal. The selection stays on the same
                 // index unless that was the last row, in which case it moves to the new last row.
                 // For example, deleting row 4 of 5 selects row 3.

@@ -94,7 +94,7 @@ namespace Hcl.Dialog
 			rowLines = this.Find("IDC_Combo_Items", true) as Edit;
 			if (rowLines != null)
 			{
-				// Caps the line count at five digits so int.Parse in OnOK stays within int range
+				// Caps the line count at five digits so the number read in OnOK stays within int range
 				// for digit-only input.
 				rowLines.MaxLength = 5;
 				if (Set.ItemExist(16547))
@@ -121,9 +121,14 @@ namespace Hcl.Dialog
 				return;
 			}
 
-			// An empty line count is stored as 0; non-numeric text makes int.Parse throw.
-			Set.SetInt(16547, 4,
-				(string.IsNullOrEmpty(rowLines.Text) ? 0 : int.Parse(rowLines.Text)));
+			// An empty line count is stored as 0; non-numeric text is refused.
+			int lines = 0;
+			if (!string.IsNullOrEmpty(rowLines.Text) && !int.TryParse(rowLines.Text, out lines))
+			{
+				Engine.Framework.ErrorMessageUsingKey("IDS_ErrorInputNumber");
+				return;
+			}
+			Set.SetInt(16547, 4, lines);
 
 			base.OnOK();
 		}

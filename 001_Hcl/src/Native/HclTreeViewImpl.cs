@@ -236,8 +236,8 @@ namespace Hcl.Native
 		}
 
 		/// <summary>
-		/// Follows last children down while each is expanded. The cast assumes every child
-		/// container is already generated.
+		/// Follows last children down while each is expanded. A child container not generated yet
+		/// gives null, as FindLastItem does.
 		/// </summary>
 		private HclTreeViewItem FindLastChildItem(HclTreeViewItem item)
 		{
@@ -246,7 +246,7 @@ namespace Hcl.Native
 			if (item.Items.Count > 0)
 			{
 				retItem = item.ItemContainerGenerator.ContainerFromIndex(item.Items.Count - 1) as HclTreeViewItem;
-				if (((TreeViewData)retItem.DataContext).IsExpanded)
+				if (retItem != null && ((TreeViewData)retItem.DataContext).IsExpanded)
 					retItem = FindLastChildItem(retItem);
 			}
 			else

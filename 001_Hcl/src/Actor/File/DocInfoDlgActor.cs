@@ -47,19 +47,19 @@ namespace Hcl.Actor.File
                 // strings.
                 if (engineSet.ItemExist((int)HncParameterKeyModule.HncParameterKey.EnginKeyType.Item_docinfo))
                     pDocInfoSet = engineSet.GetItemSet((int)HncParameterKeyModule.HncParameterKey.EnginKeyType.Item_docinfo);
-                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.NEED_TO))
+                if (pDocInfoSet != null && pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.NEED_TO))
                     pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Unit, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.NEED_TO));
-                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.TO_WHOM))
+                if (pDocInfoSet != null && pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.TO_WHOM))
                     pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Person, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.TO_WHOM));
-                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.OBJECT))
+                if (pDocInfoSet != null && pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.OBJECT))
                     pSet.SetString((int)DocIfoDlgKey.DocCount_Config_Purpose, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord.Item.OBJECT));
-                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION))
+                if (pDocInfoSet != null && pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION))
                     pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOption, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION));
-                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND))
+                if (pDocInfoSet != null && pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND))
                     pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionKind, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_KIND));
-                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR))
+                if (pDocInfoSet != null && pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR))
                     pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionChar, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_CHAR));
-                if (pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE))
+                if (pDocInfoSet != null && pDocInfoSet.ItemExist((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE))
                     pSet.SetString((int)DocIfoDlgKey.DocCountOption_CountOptionReservedType, pDocInfoSet.GetString((int)HncParameterKeyModule.HncDlgDocInfo_MakeInfoRecord_Option.Item.COUNTOPTION_RESERVED_TYPE));
 
                 HncParameterSet pCountSet = null;
@@ -67,19 +67,19 @@ namespace Hcl.Actor.File
                 // follow the dialog order.
                 if (engineSet.ItemExist(1043))
                     pCountSet = engineSet.GetItemSet(1043);
-                if (pCountSet.ItemExist(16391))
+                if (pCountSet != null && pCountSet.ItemExist(16391))
                     pSet.SetString(4, pCountSet.GetString(16391));
-                if (pCountSet.ItemExist(16389))
+                if (pCountSet != null && pCountSet.ItemExist(16389))
                     pSet.SetString(12, pCountSet.GetString(16389));
-                if (pCountSet.ItemExist(16390))
+                if (pCountSet != null && pCountSet.ItemExist(16390))
                     pSet.SetString(13, pCountSet.GetString(16390));
-                if (pCountSet.ItemExist(16388))
+                if (pCountSet != null && pCountSet.ItemExist(16388))
                     pSet.SetString(14, pCountSet.GetString(16388));
-                if (pCountSet.ItemExist(16385))
+                if (pCountSet != null && pCountSet.ItemExist(16385))
                     pSet.SetString(15, pCountSet.GetString(16385));
-                if (pCountSet.ItemExist(16386))
+                if (pCountSet != null && pCountSet.ItemExist(16386))
                     pSet.SetString(16, pCountSet.GetString(16386));
-                if (pCountSet.ItemExist(16387))
+                if (pCountSet != null && pCountSet.ItemExist(16387))
                     pSet.SetString(17, pCountSet.GetString(16387));
 
                 HncParameterSet pCountInfoSet = null;
@@ -87,17 +87,17 @@ namespace Hcl.Actor.File
                 // with type 5; the rest are strings.
                 if (engineSet.ItemExist(1045))
                     pCountInfoSet = engineSet.GetItemSet(1045);
-                if (pCountInfoSet.ItemExist(16385))
+                if (pCountInfoSet != null && pCountInfoSet.ItemExist(16385))
                     pSet.SetInt(18, 5, pCountInfoSet.GetInt(16385));
-                if (pCountInfoSet.ItemExist(16390))
+                if (pCountInfoSet != null && pCountInfoSet.ItemExist(16390))
                     pSet.SetString(19, pCountInfoSet.GetString(16390));
-                if (pCountInfoSet.ItemExist(16386))
+                if (pCountInfoSet != null && pCountInfoSet.ItemExist(16386))
                     pSet.SetString(20, pCountInfoSet.GetString(16386));
-                if (pCountInfoSet.ItemExist(16387))
+                if (pCountInfoSet != null && pCountInfoSet.ItemExist(16387))
                     pSet.SetString(21, pCountInfoSet.GetString(16387));
-                if (pCountInfoSet.ItemExist(16388))
+                if (pCountInfoSet != null && pCountInfoSet.ItemExist(16388))
                     pSet.SetString(22, pCountInfoSet.GetString(16388));
-                if (pCountInfoSet.ItemExist(16389))
+                if (pCountInfoSet != null && pCountInfoSet.ItemExist(16389))
                     pSet.SetString(23, pCountInfoSet.GetString(16389));
 
                 return pSet;

@@ -296,6 +296,7 @@ namespace Hcl.Actor.File
                 printAdjustSet.SetUInt(PPrintAdjust.INCLUDE_HEAD_FOOT_IN_MARGIN, 6, dlgSet.GetUInt(28));
                 printAdjustSet.SetUInt(PPrintAdjust.INCLUDE_HEAD_FOOT_IN_ROW_COL, 6, dlgSet.GetUInt(29));
                 printAdjustSet.SetUInt(PPrintAdjust.AUTOFIT_WIDTH, 6, dlgSet.GetUInt(30));
+                printAdjustSet.SetUInt(HncParameterSetModule.PPrintAdjust.SHEET_SIZE, 6, dlgSet.GetUInt(42));
                 engineSet.SetItemSet(NxActionPsetId.PRINTADJUST, printAdjustSet);
                 
                 // 시트 설정.
@@ -311,7 +312,6 @@ namespace Hcl.Actor.File
                 // Radio item 41 is 1 exactly when comment removal is chosen, so it is passed
                 // through as the flag.
                 printSheetSet.SetUInt(PPrintSheet.REMOVE_COMMENT, 9, dlgSet.GetUInt(41));
-                printSheetSet.SetUInt(HncParameterSetModule.PPrintAdjust.SHEET_SIZE, 6, dlgSet.GetUInt(42));
                 engineSet.SetItemSet(NxActionPsetId.PRINTSHEET, printSheetSet);
 
                 return engineSet;
